@@ -1,0 +1,9 @@
+namespace ValreVio
+{
+    /// <summary>
+    /// Entity Klasse für Entity EVwParteiobjekt
+    /// </summary>
+    public partial class EVwParteiobjekt
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace QuaneNo.Records
+{
+    /// <summary>
+    /// Empty specialisation; all behaviour comes from EAuftrag.
+    /// </summary>
+    public class RecAuftrag : ValreVio.EAuftrag
+    {
+    }
+}

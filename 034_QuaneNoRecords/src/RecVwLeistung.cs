@@ -1,0 +1,9 @@
+using ValreVio;
+
+namespace QuaneNo.Records
+{
+	/// <inheritdoc cref="EVwLeistung" />
+	public class RecVwLeistung : EVwLeistung
+	{
+	}
+}

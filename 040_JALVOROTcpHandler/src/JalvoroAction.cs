@@ -1,0 +1,10 @@
+namespace JALVORO.TcpHandler
+{
+    public class JalvoroAction
+    {
+        public int ActionId { get; set; }
+
+        public string ActionParam { get; set; }
+        public int ActionType { get; set; }
+    }
+}

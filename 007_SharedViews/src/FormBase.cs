@@ -5,7 +5,7 @@ using WNClassLibrary;
 
 namespace SharedViews
 {
-  public class FormBase : Form, IViewBase
+  public partial class FormBase : Form, IViewBase
   {
     private readonly ControllerBase ctrl;
     private IViewModel viewModel;

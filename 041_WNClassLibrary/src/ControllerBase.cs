@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using WNClassLibrary.MVC;
+using WNClassLibrary.UnitTypeDefs;
+
+namespace WNClassLibrary
+{
+    /// <summary>
+    /// Controller of the MVC pattern: the views send actions through HandleAction, the engines
+    /// send notifications through InvokeNotifyChange, which the views receive as OnNotifyChange.
+    /// </summary>
+    public abstract class ControllerBase
+    {
+        public delegate void NotifyChangeEventHandler(object sender, NotifyChangeEventArgs e);
+
+        public class NotifyChangeEventArgs : EventArgs
+        {
+            public NotifyChangeEventArgs(int changeId, object parameter)
+            {
+                ChangeId = changeId;
+                Parameter = parameter;
+            }
+
+            public int ChangeId { get; }
+            public object Parameter { get; }
+        }
+
+        private readonly Dictionary<int, IViewModel> viewModels = new Dictionary<int, IViewModel>();
+        private object dataEngine;
+
+        public event NotifyChangeEventHandler OnNotifyChange;
+
+        protected ControllerBase(IPlattformAdapter pfAdapter, ViewGeneratorBase viewGen)
+        {
+            PlattformAdapter = pfAdapter;
+            ViewGenerator = viewGen;
+            if (viewGen != null)
+            {
+                viewGen.Ctrl = this;
+            }
+            DataProvider = CreateDataProvider(this);
+        }
+
+        public IPlattformAdapter PlattformAdapter { get; }
+
+        public ViewGeneratorBase ViewGenerator { get; }
+
+        public IDataModulProvider DataProvider { get; }
+
+        /// <summary>
+        /// An object handed between a view and the controller.
+        /// </summary>
+        public object ExchangeObject { get; set; }
+
+        protected virtual IDataModulProvider CreateDataProvider(ControllerBase controllerBase)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// The engine of the program; it serves as view model where no other is added.
+        /// </summary>
+        protected void SetDataEngine(object engine)
+        {
+            dataEngine = engine;
+        }
+
+        public IViewModel GetViewModel(int modelId)
+        {
+            lock (viewModels)
+            {
+                if (!viewModels.TryGetValue(modelId, out IViewModel viewModel))
+                {
+                    viewModel = AddViewModel(modelId);
+                    if (viewModel != null)
+                    {
+                        viewModels.Add(modelId, viewModel);
+                    }
+                }
+                return viewModel;
+            }
+        }
+
+        protected virtual IViewModel AddViewModel(int modelId)
+        {
+            return dataEngine as IViewModel;
+        }
+
+        public bool HandleAction(int actionId, object actionParam = null)
+        {
+            HandleActionResult actionResult = null;
+            return HandleAction(actionId, actionParam, ref actionResult);
+        }
+
+        /// <summary>
+        /// An exception of the action goes to InternalHandleException; one it does not handle is
+        /// shown to the user.
+        /// </summary>
+        public bool HandleAction(int actionId, object actionParam, ref HandleActionResult actionResult)
+        {
+            try
+            {
+                return InternalHandleAction(actionId, actionParam, ref actionResult);
+            }
+            catch (Exception exception)
+            {
+                if (!InternalHandleException(exception))
+                {
+                    ViewGenerator?.ShowMessage(exception.Message, "Fehler", MessageTyp.Error);
+                }
+                return false;
+            }
+        }
+
+        protected virtual bool InternalHandleAction(int actionId, object actionParam, ref HandleActionResult actionResult)
+        {
+            return false;
+        }
+
+        protected virtual bool InternalHandleException(Exception exception)
+        {
+            return false;
+        }
+
+        public void InvokeNotifyChange(int changeId, object param)
+        {
+            InvokeNotifyChange(this, changeId, param);
+        }
+
+        public void InvokeNotifyChange(object sender, int changeId, object param)
+        {
+            OnNotifyChange?.Invoke(sender, new NotifyChangeEventArgs(changeId, param));
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace WNClassLibrary
+{
+    public interface IDataModulProvider
+    {
+        IDataModul GetDataModul(string moduleName);
+    }
+}

@@ -1,0 +1,9 @@
+namespace WNClassLibrary
+{
+    public interface IPlattformAdapter
+    {
+        IConfiguration Configuration { get; }
+
+        void Initialize();
+    }
+}

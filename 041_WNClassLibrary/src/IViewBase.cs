@@ -1,0 +1,11 @@
+namespace WNClassLibrary
+{
+    public interface IViewBase
+    {
+        bool ShowDlg();
+
+        void Show();
+
+        void Close();
+    }
+}

@@ -1,0 +1,11 @@
+namespace WNClassLibrary.UnitTypeDefs
+{
+    public enum MessageTyp
+    {
+        Information,
+        Warning,
+        Error,
+        Question,
+        YesNoMessage
+    }
+}

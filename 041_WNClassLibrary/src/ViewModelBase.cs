@@ -1,0 +1,15 @@
+namespace WNClassLibrary
+{
+    /// <summary>
+    /// Base of the view models a controller creates in AddViewModel.
+    /// </summary>
+    public abstract class ViewModelBase : IViewModel
+    {
+        protected ViewModelBase(ControllerBase ctrl)
+        {
+            Ctrl = ctrl;
+        }
+
+        protected ControllerBase Ctrl { get; }
+    }
+}

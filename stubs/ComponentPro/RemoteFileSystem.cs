@@ -251,7 +251,16 @@ namespace ComponentPro.IO
             {
                 cancelRequested = false;
                 operation = new Operation(sizes.Sum());
-                long sent = transfer();
+                long sent;
+                try
+                {
+                    sent = transfer();
+                }
+                catch (Exception ex) when (cancelRequested && !(ex is OperationCanceledException))
+                {
+                    // The protocol library wraps the stop in its own exception.
+                    throw new OperationCanceledException("The transfer was cancelled.", ex);
+                }
                 operation.FinishFile();
                 Report(true);
                 return sent;
@@ -271,7 +280,7 @@ namespace ComponentPro.IO
                     {
                         transfer(i);
                     }
-                    catch (OperationCanceledException)
+                    catch (Exception) when (cancelRequested)
                     {
                         break;
                     }

@@ -171,6 +171,10 @@ namespace ComponentPro.IO
         protected virtual void OnEncodingChanged()
         {
         }
+        /// <summary>Called after a transfer was stopped by Cancel.</summary>
+        protected virtual void OnCancelled()
+        {
+        }
         protected abstract void ChangeDirectory(string path);
         protected abstract void MakeDirectory(string path);
         protected abstract bool DirExists(string path);
@@ -256,9 +260,12 @@ namespace ComponentPro.IO
                 {
                     sent = transfer();
                 }
-                catch (Exception ex) when (cancelRequested && !(ex is OperationCanceledException))
+                catch (Exception ex) when (cancelRequested)
                 {
+                    OnCancelled();
                     // The protocol library wraps the stop in its own exception.
+                    if (ex is OperationCanceledException)
+                        throw;
                     throw new OperationCanceledException("The transfer was cancelled.", ex);
                 }
                 operation.FinishFile();
@@ -282,6 +289,7 @@ namespace ComponentPro.IO
                     }
                     catch (Exception) when (cancelRequested)
                     {
+                        OnCancelled();
                         break;
                     }
                     operation.FinishFile();

@@ -51,9 +51,9 @@ namespace ComponentPro.Net
             }
         }
 
-        protected override void ChangeDirectory(string path) => Client.ChangeDirectory(path);
+        protected override void ChangeDirectory(string path) => Client.ChangeDirectory(Full(path));
 
-        protected override void MakeDirectory(string path) => Client.CreateDirectory(path);
+        protected override void MakeDirectory(string path) => Client.CreateDirectory(Full(path));
 
         protected override bool DirExists(string path)
         {
@@ -63,7 +63,7 @@ namespace ComponentPro.Net
 
         protected override IEnumerable<RemoteFileInfo> List(string path)
         {
-            return Client.ListDirectory(path)
+            return Client.ListDirectory(Full(path))
                 .Where(f => f.Name != "." && f.Name != ".." && !f.IsSymbolicLink)
                 .Select(ToInfo)
                 .ToList();
@@ -75,13 +75,13 @@ namespace ComponentPro.Net
             return item == null ? null : ToInfo(item);
         }
 
-        protected override void Remove(string path) => Client.DeleteFile(path);
+        protected override void Remove(string path) => Client.DeleteFile(Full(path));
 
-        protected override void Move(string oldPath, string newPath) => Client.RenameFile(oldPath, newPath);
+        protected override void Move(string oldPath, string newPath) => Client.RenameFile(Full(oldPath), Full(newPath));
 
         protected override void Put(Stream source, string remotePath, bool append)
         {
-            using (var remote = Client.Open(remotePath, append ? FileMode.Append : FileMode.Create, FileAccess.Write))
+            using (var remote = Client.Open(Full(remotePath), append ? FileMode.Append : FileMode.Create, FileAccess.Write))
             {
                 source.CopyTo(remote);
             }
@@ -89,7 +89,7 @@ namespace ComponentPro.Net
 
         protected override void Get(string remotePath, long offset, Stream target)
         {
-            using (var remote = Client.OpenRead(remotePath))
+            using (var remote = Client.OpenRead(Full(remotePath)))
             {
                 remote.Seek(offset, SeekOrigin.Begin);
                 remote.CopyTo(target);
@@ -106,11 +106,23 @@ namespace ComponentPro.Net
             }
         }
 
+        /// <summary>
+        /// SSH.NET resolves a relative path below a folder only when the file exists, so every
+        /// path is made absolute from the working directory first.
+        /// </summary>
+        private string Full(string path)
+        {
+            if (string.IsNullOrEmpty(path))
+                return Client.WorkingDirectory;
+            path = path.Replace('\\', '/');
+            return path.StartsWith("/") ? path : Client.WorkingDirectory.TrimEnd('/') + "/" + path;
+        }
+
         private ISftpFile Find(string path)
         {
             try
             {
-                return Client.Get(path);
+                return Client.Get(Full(path));
             }
             catch (SftpPathNotFoundException)
             {

@@ -2,11 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using BraneRa;
-using LorleVel;
+using MHSingleton;
+using WNClassLibrary;
 using ComponentPro.IO;
 using ComponentPro.Net;
-using GalteTia;
 
 namespace MeldaVex.FtpService
 {

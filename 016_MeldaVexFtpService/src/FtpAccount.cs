@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System;
 using MeldaVex.GZip;
-using LorleVel;
+using WNClassLibrary;
 
 namespace MeldaVex.FtpService
 {

@@ -7,7 +7,7 @@ namespace MeldaVex.FtpService
     /// XmlSerializer, which needs the public parameterless constructor.
     /// </summary>
     [Serializable] 
-    public class FtpParams : LorleVel.AccountParams
+    public class FtpParams : WNClassLibrary.AccountParams
     {
         private string ftpServer;
         private string ftpRootDir;
@@ -109,7 +109,7 @@ namespace MeldaVex.FtpService
         /// <summary>
         /// Throws InvalidCastException if source is not an FtpParams. FtpKey is not copied.
         /// </summary>
-        public override void Clone(LorleVel.AccountParams source)
+        public override void Clone(WNClassLibrary.AccountParams source)
         {
             base.Clone(source);
             FtpServer = ((FtpParams)source).FtpServer;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using LorleVel;
+using WNClassLibrary;
 
 namespace MeldaVex.FtpService
 {

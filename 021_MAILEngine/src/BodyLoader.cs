@@ -97,7 +97,7 @@ public class BodyLoader
         var cont = bodyFile.ReadToList();
         var sb = new StringBuilder();
         foreach (var line in cont)
-            sb.Append(line);
+            sb.AppendLine(line);
         return GetBodyLine(sb.ToString(), pdfInfo);
     }
 

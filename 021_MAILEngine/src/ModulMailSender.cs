@@ -353,7 +353,7 @@ namespace MAILEngine
 
         private DateTime lastSent = DateTime.Today;
         /// <summary>
-        /// The counters are copied on every event. The states are passed on as 0 (Init), 1
+        /// The counters are copied on every event. The states are passed on as 0 (Start), 1
         /// (Running) and 2 (Finished).
         /// </summary>
         private void mailHandler_OnMailProgress(object sender, MailProgressEventArgs e)
@@ -361,7 +361,7 @@ namespace MAILEngine
             cntErr = e.CntErr;
             cntOk = e.CntOk;
 
-            if (e.State == MailProgressEventArgs.ProgressState.Init)
+            if (e.State == MailProgressEventArgs.ProgressState.Start)
             {
                 controller.InvokeNotifyChange((int)MailParams.NotifyChangeId.ProgressState, 0);
             }

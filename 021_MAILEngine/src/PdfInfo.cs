@@ -35,7 +35,7 @@ namespace MAILEngine
 
     /// <summary>
     /// The name parts are parsed in the constructor. PDF metadata is read lazily on first access to
-    /// Name, Email, Titel, Firma, Ertragsgruppe or ZusatzInfo.
+    /// one of its properties.
     /// </summary>
     public class PdfInfo : IFtpItem
     {
@@ -135,15 +135,14 @@ namespace MAILEngine
         }
 
         /// <summary>
-        /// These do not trigger loading. They keep their defaults until one of the loading
-        /// properties has been read.
+        /// Gesendet does not trigger loading; the others load the PDF like the properties above.
         /// </summary>
         public bool Gesendet { get { return gesendet; } }
-        public string Betreff { get { return betreff; } }
-        public string Dateiname { get { return dateiname; } }
-        public string Anrede { get { return anrede; } }
-        public string Syntax { get { return syntax; } }
-        public bool JedeRechnungExtra { get { return jedeRechnungExtra; } }
+        public string Betreff { get { if (!loaded) LoadPdf(); return betreff; } }
+        public string Dateiname { get { if (!loaded) LoadPdf(); return dateiname; } }
+        public string Anrede { get { if (!loaded) LoadPdf(); return anrede; } }
+        public string Syntax { get { if (!loaded) LoadPdf(); return syntax; } }
+        public bool JedeRechnungExtra { get { if (!loaded) LoadPdf(); return jedeRechnungExtra; } }
 
         public PdfInfo(FileInfo fileInfo)
         {

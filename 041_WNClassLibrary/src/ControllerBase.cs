@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using WNClassLibrary.MVC;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 
 namespace WNClassLibrary
 {

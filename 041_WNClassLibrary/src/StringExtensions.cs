@@ -20,5 +20,31 @@ namespace WNClassLibrary
         {
             return new string((text ?? "").Where(char.IsDigit).ToArray());
         }
+
+        /// <summary>
+        /// True for an ini line "name=value" of the given name (case is ignored).
+        /// </summary>
+        public static bool HasIniName(this string line, string name)
+        {
+            return string.Equals(line.GetIniName(), name, System.StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// The name of an ini line "name=value"; null for a line without "=".
+        /// </summary>
+        public static string GetIniName(this string line)
+        {
+            int pos = (line ?? "").IndexOf('=');
+            return pos < 0 ? null : line.Substring(0, pos).Trim();
+        }
+
+        /// <summary>
+        /// The value of an ini line "name=value"; "" for a line without "=".
+        /// </summary>
+        public static string GetIniValue(this string line)
+        {
+            int pos = (line ?? "").IndexOf('=');
+            return pos < 0 ? "" : line.Substring(pos + 1).Trim();
+        }
     }
 }

@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 
 namespace WNClassLibrary
 {

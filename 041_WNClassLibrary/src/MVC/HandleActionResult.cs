@@ -1,5 +1,5 @@
 using System;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 
 namespace WNClassLibrary.MVC
 {

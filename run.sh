@@ -1,0 +1,91 @@
+#!/usr/bin/env bash
+# Starts a program as a user would: bash run.sh <exe> [args]
+# Makes the configuration the program reads if it is missing (under run/), starts the servers it
+# needs on 127.0.0.1 and starts the program (under Xvfb when there is no display).
+set -eu
+cd "$(dirname "$0")"
+root=$(pwd)
+exe=${1:?usage: bash run.sh <exe> [args]}
+shift
+
+need=()
+command -v mono >/dev/null || need+=(mono-devel)
+command -v xvfb-run >/dev/null || need+=(xvfb xauth)
+ls /usr/lib/libgdiplus.so* /usr/lib/*/libgdiplus.so* >/dev/null 2>&1 || need+=(libgdiplus)
+case $exe in
+  MailSender) [ -d /usr/lib/python3/dist-packages/aiosmtpd ] || need+=(python3-aiosmtpd)
+              [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
+esac
+if [ ${#need[@]} -gt 0 ]; then
+  apt-get update -qq
+  DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null
+fi
+
+dotnet build "start/$exe/$exe.csproj" -nologo -v q >/dev/null
+
+run=$root/run
+mkdir -p "$run"
+
+# Writes a value into Mono's registry files (HKEY_LOCAL_MACHINE\<key>).
+set_registry() {
+  local dir=/etc/mono/registry/LocalMachine/$(echo "$1" | tr '\\' '/' | tr 'A-Z' 'a-z')
+  mkdir -p "$dir"
+  [ -f "$dir/values.xml" ] && grep -q "name=\"$2\"" "$dir/values.xml" && return
+  printf '<values>\n<value name="%s"\ntype="string">%s</value>\n</values>\n' "$2" "$3" > "$dir/values.xml"
+}
+
+# Starts a server in the background unless something listens on the port already.
+start_server() {
+  local port=$1; shift
+  (exec 3<>/dev/tcp/127.0.0.1/"$port") 2>/dev/null && return
+  nohup "$@" >"$run/server-$port.log" 2>&1 &
+  for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/"$port") 2>/dev/null && return; sleep 0.1; done
+}
+
+ftp_account() {
+  [ -f "$1" ] || cat > "$1" <<XML
+<?xml version="1.0" encoding="utf-8"?>
+<FtpParams>
+  <Username>beldadex</Username>
+  <Password>beldadex</Password>
+  <FtpServer>ftp://127.0.0.1</FtpServer>
+  <FtpRootDir>$2</FtpRootDir>
+  <Port>2121</Port>
+</FtpParams>
+XML
+}
+
+case $exe in
+  MailSender)
+    ini=$run/ini
+    mkdir -p "$ini" "$run/PDF/CONFIG" "$run/ftp/dms" "$run/ftp/support" "$run/mail"
+    set_registry 'SOFTWARE\Beldadex\Config\Standard' IniPath "$ini/"
+    [ -f "$ini/Beldadex.ini" ] || printf '[Pfade]\nPDFPFAD=%s\n' "$run/PDF" > "$ini/Beldadex.ini"
+    [ -f "$ini/email.xml" ] || cat > "$ini/email.xml" <<XML
+<?xml version="1.0" encoding="utf-8"?>
+<EmailSettings>
+  <Typ>Mime</Typ>
+  <Server>127.0.0.1</Server>
+  <Port>2525</Port>
+  <Ssl>false</Ssl>
+  <User>beldadex</User>
+  <Passwort>beldadex</Passwort>
+  <Absender>buero@example.com</Absender>
+  <Subject>Rechnung [ReNr]</Subject>
+  <Body>Sehr geehrte(r) [Name], anbei Ihre Rechnung.</Body>
+  <ProviderLimit>300</ProviderLimit>
+</EmailSettings>
+XML
+    ftp_account "$ini/Dms.xml" dms
+    ftp_account "$ini/BeldadexSupport.xml" support
+    start_server 2525 /usr/bin/python3 "$root/tools/smtp_server.py" 127.0.0.1 2525 "$run/mail" beldadex beldadex
+    start_server 2121 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d "$run/ftp" -u beldadex -P beldadex
+    ;;
+esac
+
+export MONO_IOMAP=all
+if [ -n "${DISPLAY:-}" ]; then
+  exec mono "start/bin/$exe.exe" "$@"
+else
+  exec xvfb-run -a mono "start/bin/$exe.exe" "$@"
+fi

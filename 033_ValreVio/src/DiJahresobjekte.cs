@@ -62,10 +62,10 @@ namespace ValreVio
         public DateTime? Bearbeitung { get; set; }
 
         /// <summary>
-        /// Each DataBaseTypes.Boolean field is a non-nullable bool, so it is false when no value
+        /// Each DataBaseTypes.Bool field is a non-nullable bool, so it is false when no value
         /// has been set.
         /// </summary>
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Aliquot { get; set; }
 
         [DbProperty]
@@ -103,7 +103,7 @@ namespace ValreVio
         [DbProperty]
         public double? Pauschalbetrag { get; set; }
 
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Abrechnen { get; set; }
 
         [DbProperty]
@@ -142,7 +142,7 @@ namespace ValreVio
         [DbProperty]
         public float? Objgeb { get; set; }
 
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Kehrkarte { get; set; }
 
         [DbProperty]
@@ -155,7 +155,7 @@ namespace ValreVio
         [DbProperty]
         public DateTime? Aufnahme { get; set; }
 
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Jahresabschluss { get; set; }
 
         /// <summary>
@@ -170,13 +170,13 @@ namespace ValreVio
         [DbProperty]
         public int? Route3 { get; set; }
 
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Quittierung { get; set; }
 
         [DbProperty]
         public int? Gemeindenr { get; set; }
 
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Drucktermine { get; set; }
 
         [DbProperty]
@@ -188,16 +188,16 @@ namespace ValreVio
         [DbProperty]
         public string Vereinbarung { get; set; }
 
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Druckkehrtermine { get; set; }
 
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Ktmail { get; set; }
 
         [DbProperty]
         public short? Hk { get; set; }
 
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Aktiviert { get; set; }
 
         /// <summary>
@@ -215,10 +215,10 @@ namespace ValreVio
         [DbProperty]
         public string Internebezeichnung { get; set; }
 
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Peradresse { get; set; }
 
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Kehrkunde { get; set; }
 
         /// <summary>
@@ -688,7 +688,7 @@ namespace ValreVio
         [DbProperty]
         public string Subdircreated { get; set; }
 
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Kehrplanankunde { get; set; }
 
         [DbProperty]
@@ -748,7 +748,7 @@ namespace ValreVio
         [DbProperty]
         public double? Sort6 { get; set; }
 
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Insketchchim { get; set; }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace ValreVio
         /// Stored as a CHAR column but exposed as bool. ENotiz.LoadProperty reads "J" as true and
         /// anything else as false.
         /// </summary>
-        [DbProperty(type: DataBaseTypes.CHAR)]
+        [DbProperty(dataBase: DataBaseTypes.Char)]
         public bool Quittiert { get; set; }
         [DbProperty()]
         public string Zustaendig { get; set; }

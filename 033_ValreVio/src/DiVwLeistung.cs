@@ -26,7 +26,7 @@ namespace ValreVio
         /// SqlBit maps the bit column to a non-nullable bool, so a record not yet loaded reads as
         /// false.
         /// </summary>
-        [DbProperty(DataBaseTypes.SqlBit)]public Boolean Aktiviert { get; set; }
+        [DbProperty(DataBaseTypes.Bit)]public Boolean Aktiviert { get; set; }
         [DbProperty()]public string Kehrinfo { get; set; }
         [DbProperty()]public int? Route{ get; set; }
         [DbProperty()]public string Planmitarbeiter { get; set; }
@@ -59,7 +59,7 @@ namespace ValreVio
         /// </summary>
         [DbProperty(ReadOnly = true)]	public string Sortfang { get; set; }
         [DbProperty(ReadOnly = true)]	public string Sortfeuer { get; set; }
-        [DbProperty(DataBaseTypes.SqlBit)]public Boolean Geloescht { get; set; }
+        [DbProperty(DataBaseTypes.Bit)]public Boolean Geloescht { get; set; }
         [DbProperty()]public string Rechnungstext { get; set; }
         [DbProperty()]public string Extra { get; set; }
         /// <summary>

@@ -29,11 +29,11 @@ namespace ValreVio
         [DbProperty]
         public DateTime? Bearbeitung { get; set; } // gd_bearbeitung, DATE
         /// <summary>
-        /// BIT columns are marked with DataBaseTypes.BIT explicitly, unlike the other properties.
+        /// BIT columns are marked with DataBaseTypes.Bit explicitly, unlike the other properties.
         /// They are plain bool rather than bool?, so an unset flag reads false and there is no
         /// separate "no value" state to test for.
         /// </summary>
-        [DbProperty(DataBaseTypes.BIT)]
+        [DbProperty(DataBaseTypes.Bit)]
         public bool Aliquot { get; set; } // gb_aliquot, BIT
         /// <summary>
         /// short is wider than TINYINT, so the property type itself does not stop a value the
@@ -60,7 +60,7 @@ namespace ValreVio
         /// </summary>
         [DbProperty]
         public double? Pauschalbetrag { get; set; } // gd_pauschalbetrag, NUMERIC
-        [DbProperty(DataBaseTypes.BIT)]
+        [DbProperty(DataBaseTypes.Bit)]
         public bool Abrechnen { get; set; } // gb_abrechnen, BIT
         [DbProperty]
         public string Suchcode { get; set; } // gc_suchcode, VC
@@ -76,19 +76,19 @@ namespace ValreVio
         public int? Besitzer { get; set; } // gi_besitzer, INT
         [DbProperty]
         public float? Objgeb { get; set; } // gi_objgeb, FLOAT
-        [DbProperty(DataBaseTypes.BIT)]
+        [DbProperty(DataBaseTypes.Bit)]
         public bool Kehrkarte { get; set; } // gb_kehrkarte, BIT
         [DbProperty]
         public string Text { get; set; } // gc_text, VC
         [DbProperty]
         public DateTime? Aufnahme { get; set; } // gd_aufnahme, DATE
-        [DbProperty(DataBaseTypes.BIT)]
+        [DbProperty(DataBaseTypes.Bit)]
         public bool Jahresabschluss { get; set; } // gb_jahresabschluss, BIT
-        [DbProperty(DataBaseTypes.BIT)]
+        [DbProperty(DataBaseTypes.Bit)]
         public bool Quittierung { get; set; } // gb_quittierung, BIT
         [DbProperty]
         public int? Gemeindenr { get; set; } // gi_gemeindenr, INT
-        [DbProperty(DataBaseTypes.BIT)]
+        [DbProperty(DataBaseTypes.Bit)]
         public bool Drucktermine { get; set; } // gb_drucktermine, BIT
         [DbProperty]
         public DateTime? Feuerbeschau { get; set; } // gd_feuerbeschau, DATE
@@ -96,17 +96,17 @@ namespace ValreVio
         public DateTime? Messung { get; set; } // gd_messung, DATE
         [DbProperty]
         public string Vereinbarung { get; set; } // gc_vereinbarung, VC
-        [DbProperty(DataBaseTypes.BIT)]
+        [DbProperty(DataBaseTypes.Bit)]
         public bool Druckkehrtermine { get; set; } // gb_druckkehrtermine, BIT
         [DbProperty]
         public short? Hk { get; set; } // gi_hk, TINYINT
-        [DbProperty(DataBaseTypes.BIT)]
+        [DbProperty(DataBaseTypes.Bit)]
         public bool Aktiviert { get; set; } // gb_aktiviert, BIT
         [DbProperty]
         public short? Jahr { get; set; } // gi_jahr, SMALLINT
         [DbProperty]
         public string Sammelnr { get; set; } // gc_sammelnr, VC
-        [DbProperty(DataBaseTypes.BIT)]
+        [DbProperty(DataBaseTypes.Bit)]
         public bool Kehrkunde { get; set; } // gb_kehrkunde, BIT
         [DbProperty]
         public short? Vonzeit { get; set; } // gi_vonzeit, SMALLINT
@@ -116,11 +116,11 @@ namespace ValreVio
         public string Outlookid { get; set; } // gc_outlookid, VC
         [DbProperty]
         public string Objektart { get; set; } // gc_objektart, VC
-        [DbProperty(DataBaseTypes.BIT)]
+        [DbProperty(DataBaseTypes.Bit)]
         public bool Peradresse { get; set; } // gb_peradresse, BIT
         [DbProperty]
         public string Internebezeichnung { get; set; } // gc_internebezeichnung, VC
-        [DbProperty(DataBaseTypes.BIT)]
+        [DbProperty(DataBaseTypes.Bit)]
         public bool Ktmail { get; set; } // gb_ktmail, BIT
         [DbProperty]
         public int? Lastchangeid { get; set; } // gi_lastchangeid, INT
@@ -291,7 +291,7 @@ namespace ValreVio
         public string Subdir { get; set; } // gc_subdir, VC
         [DbProperty]
         public string Subdircreated { get; set; } // gc_subdircreated, VC
-        [DbProperty(DataBaseTypes.BIT)]
+        [DbProperty(DataBaseTypes.Bit)]
         public bool Kehrplanankunde { get; set; } // gb_kehrplanankunde, BIT
         [DbProperty]
         public string Terminanmerkung { get; set; } // gc_terminanmerkung, VC
@@ -334,7 +334,7 @@ namespace ValreVio
         public double? Sort5 { get; set; } // gd_sort5, NUMERIC
         [DbProperty]
         public double? Sort6 { get; set; } // gd_sort6, NUMERIC
-        [DbProperty(DataBaseTypes.BIT)]
+        [DbProperty(DataBaseTypes.Bit)]
         public bool Insketchchim { get; set; } // gb_insketchchim, BIT
         #endregion
     }

@@ -24,10 +24,10 @@ namespace ValreVio
         [DbProperty]
         public DateTime? Bearbeitung { get; set; }
         /// <summary>
-        /// Flag columns are plain bool marked with DataBaseTypes.Boolean. They have no null state,
+        /// Flag columns are plain bool marked with DataBaseTypes.Bool. They have no null state,
         /// and a newly constructed instance holds false until loaded.
         /// </summary>
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Aliquot { get; set; }
         [DbProperty]
         public short? Firma { get; set; }
@@ -53,7 +53,7 @@ namespace ValreVio
         /// </summary>
         [DbProperty]
         public double? Pauschalbetrag { get; set; }
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Abrechnen { get; set; }
         [DbProperty]
         public string Suchcode { get; set; }
@@ -75,13 +75,13 @@ namespace ValreVio
         public int? Besitzer { get; set; }
         [DbProperty]
         public float? Objgeb { get; set; }
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Kehrkarte { get; set; }
         [DbProperty]
         public string Text { get; set; }
         [DbProperty]
         public DateTime? Aufnahme { get; set; }
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Jahresabschluss { get; set; }
         [DbProperty]
         public int? Route { get; set; }
@@ -89,11 +89,11 @@ namespace ValreVio
         public int? Route2 { get; set; }
         [DbProperty]
         public int? Route3 { get; set; }
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Quittierung { get; set; }
         [DbProperty]
         public int? Gemeindenr { get; set; }
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Drucktermine { get; set; }
         [DbProperty]
         public DateTime? Feuerbeschau { get; set; }
@@ -101,9 +101,9 @@ namespace ValreVio
         public DateTime? Messung { get; set; }
         [DbProperty]
         public string Vereinbarung { get; set; }
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Druckkehrtermine { get; set; }
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Ktmail { get; set; }
         [DbProperty]
         public int? Gwz1 { get; set; }
@@ -115,7 +115,7 @@ namespace ValreVio
         public string Stringfeld { get; set; }
         [DbProperty]
         public short? Hk { get; set; }
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Aktiviert { get; set; }
         /// <summary>
         /// The year is a short, which is wide enough for four-digit years.
@@ -126,11 +126,11 @@ namespace ValreVio
         public string Sammelnr { get; set; }
         [DbProperty]
         public string Objektart { get; set; }
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Peradresse { get; set; }
         [DbProperty]
         public string Internebezeichnung { get; set; }
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Kehrkunde { get; set; }
         [DbProperty]
         public short? Vonzeit { get; set; }
@@ -282,7 +282,7 @@ namespace ValreVio
         public string Subdir { get; set; }
         [DbProperty]
         public string Subdircreated { get; set; }
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Kehrplanankunde { get; set; }
         [DbProperty]
         public string Terminanmerkung { get; set; }
@@ -324,7 +324,7 @@ namespace ValreVio
         public double? Sort5 { get; set; }
         [DbProperty]
         public double? Sort6 { get; set; }
-        [DbProperty(DataBaseTypes.Boolean)]
+        [DbProperty(DataBaseTypes.Bool)]
         public bool Insketchchim { get; set; }
     }
 }

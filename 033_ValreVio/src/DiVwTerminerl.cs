@@ -21,7 +21,7 @@ namespace ValreVio
         /// Typed as BOOL for the database layer; the loader maps the column's "J" to true and
         /// anything else, including NULL, to false, so this is never null.
         /// </summary>
-        [DbProperty(DataBaseTypes.BOOL)]
+        [DbProperty(DataBaseTypes.Bool)]
         public Boolean Hk { get; set; }
 
 

@@ -28,7 +28,7 @@ public class EObjekt_jahr : RecordId {
     /// <summary>
     /// Returns null when T is not a type the data item can be cast to, rather than throwing.
     /// </summary>
-    public override T? GetData<T>() => this.Ditem as T;
+    public override T GetData<T>() => this.Ditem as T;
 
     protected override int? IdGetter() => Ditem.Id;
     

@@ -9,7 +9,7 @@ namespace ValreVio
     /// column. The class has no fields and only the one static method, so no instance is needed to
     /// use it.
     /// </summary>
-    public class TableFactory
+    public partial class TableFactory
     {
         /// <summary>
         /// Each call builds and returns a new TableDescription, with its own statements and its own

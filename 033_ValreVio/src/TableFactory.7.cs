@@ -9,7 +9,7 @@ namespace ValreVio
     /// Groups builders for table descriptions. The member shown is static, so callers use it
     /// without creating an instance of this class.
     /// </summary>
-    public class TableFactory
+    public partial class TableFactory
     {
         /// <summary>
         /// Builds a new TableDescription on every call, with new SqlParameterData objects, so each

@@ -168,7 +168,7 @@ namespace ValreVio
 			// own description.
 			return new TableDescription("VwTerminerl")
 			{
-				SqlGenerator = Base.TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetDsTableVwTerminerl()),
+				SqlGenerator = ValreVio.TablesEnhanced.TableFactoryLegacy.ConvertTable(dbVersion, GetDsTableVwTerminerl()),
 				AutoGenerateChangeSql = true
 			};
 		}
@@ -195,7 +195,7 @@ namespace ValreVio
 		{
 			// The whole TableDescription is converted here, unlike the overload at line 148, which
 			// converts only the DsTable.
-			return Base.TablesEnhanced.TableFactoryLegacy.ConvertTable
+			return ValreVio.TablesEnhanced.TableFactoryLegacy.ConvertTable
 				(dbVersion,GetTableVwTerminerl());
 		}
 		/// <summary>

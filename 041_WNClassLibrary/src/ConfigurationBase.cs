@@ -45,5 +45,8 @@ namespace WNClassLibrary
         protected void SetDeviceName(string value) => DeviceName = value;
         protected void SetApplicationName(string value) => ApplicationName = value;
         protected void SetIsPc(bool value) => IsPc = value;
+    
+        public string DeviceId { get; private set; }
+        protected void SetDeviceId(string value) => DeviceId = value;
     }
 }

@@ -20,5 +20,24 @@ namespace WNClassLibrary
         {
             return new string((text ?? "").Where(char.IsDigit).ToArray());
         }
+    
+        /// <summary>
+        /// Position of the first character that is not a digit: "12a" gives 2, "12" gives 2.
+        /// </summary>
+        public static int GetFirstNotNumber(this string text)
+        {
+            int pos = 0;
+            while (pos < text.Length && char.IsDigit(text[pos]))
+                pos++;
+            return pos;
+        }
+
+        /// <summary>
+        /// The text as a number; 0 when it is none.
+        /// </summary>
+        public static int TryToInt(this string text)
+        {
+            return int.TryParse(text, out int value) ? value : 0;
+        }
     }
 }

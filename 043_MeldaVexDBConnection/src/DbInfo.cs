@@ -1,0 +1,27 @@
+namespace MeldaVex.DBConnection
+{
+    /// <summary>
+    /// What a table layout is adapted to: a mobile database and the schema version.
+    /// </summary>
+    public class DbInfo
+    {
+        public DbInfo()
+        {
+        }
+
+        public DbInfo(int dbVersion, bool mobile = false)
+        {
+            DbVersion = dbVersion;
+            Mobile = mobile;
+        }
+
+        public bool Mobile { get; set; }
+
+        public int DbVersion { get; set; }
+
+        public override string ToString()
+        {
+            return DbVersion.ToString();
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Collections;
+using System.Data;
+
+namespace MeldaVex.DBConnection
+{
+    /// <summary>
+    /// An open database connection.
+    /// </summary>
+    public interface IDataConnection : IDisposable
+    {
+        /// <summary>
+        /// Starts a transaction; it commits when disposed unless rolled back.
+        /// </summary>
+        IDataTransaction GetDataTransaction(bool readOnly);
+
+        DataTable GetSchema(string collectionName);
+    }
+
+    /// <summary>
+    /// A transaction: reads lists, writes records and runs statements. Failures are reported by
+    /// the result and LastException, not thrown.
+    /// </summary>
+    public interface IDataTransaction : IDisposable
+    {
+        Exception LastException { get; }
+
+        int TransId { get; }
+
+        bool Fill(TableDescription td, IList list);
+
+        bool Fill(TableDescription td, IList list, Action<RecordBase> onLoad);
+
+        bool ExecuteCommand(SqlCommand cmd);
+
+        bool ExecuteCommand(SqlCommand cmd, bool ignoreError);
+
+        object ExecuteScalar(string sql);
+
+        object ExecuteScalar(TableDescription td);
+
+        bool PostUpdates(TableDescription td, IRecBase record);
+
+        bool PostUpdates(RecordList list);
+
+        void Rollback();
+    }
+
+    /// <summary>
+    /// The transaction a record is posted in (DoBeforePost).
+    /// </summary>
+    public interface IWorkingDataTransaction : IDataTransaction
+    {
+    }
+}

@@ -1,0 +1,85 @@
+using System;
+
+namespace MeldaVex.DBConnection
+{
+    public interface IRecKennung
+    {
+        int RecId();
+
+        string Kurz();
+
+        string Lang();
+    }
+
+    public interface IRecChangeInfo
+    {
+        string Objekt { get; }
+
+        string GetChangeInfo();
+    }
+
+    /// <summary>A postal address of a person or an object.</summary>
+    public interface IRecAnschrift
+    {
+        string Strasse { get; set; }
+        string Titelname { get; }
+        string Name1 { get; set; }
+        string Name2 { get; set; }
+        string Name3 { get; set; }
+        string Titel { get; set; }
+        string Anrede { get; set; }
+        string Vorname { get; set; }
+        short? Hnr { get; set; }
+        string Hnrtxt { get; set; }
+        string Hausnr { get; set; }
+        string Plz { get; set; }
+        string Ort { get; set; }
+        string Staat { get; }
+        string Bezirk { get; }
+        string Tel1 { get; }
+        string Email { get; }
+    }
+
+    public interface IRec
+    {
+    }
+
+    public interface IRecId
+    {
+        int? Id { get; set; }
+    }
+
+    public interface IRecObjekt
+    {
+    }
+
+    public interface IRecTe
+    {
+    }
+
+    /// <summary>An appointment: day and times (hhmm).</summary>
+    public interface ITermin
+    {
+        DateTime? Datum { get; set; }
+        short? Vonzeit { get; set; }
+        short? Biszeit { get; set; }
+    }
+
+    public interface IHasPartei
+    {
+        int? Parteiid { get; }
+    }
+
+    public interface IRecAnzeige
+    {
+        string Anzeige { get; }
+    }
+
+    public interface ISylefen
+    {
+    }
+
+    public interface ISylefenHersteller
+    {
+    }
+}

@@ -14,6 +14,9 @@ if [ ${#need[@]} -gt 0 ]; then
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${need[@]}" >/dev/null || { echo "apt-get install ${need[*]} failed"; exit 1; }
 fi
 
+# The Firebird server the data layer tests use (each test class makes its own database from db/).
+bash db/start.sh
+
 export MONO_IOMAP=all
 dotnet build tests/Tests.csproj -nologo -v q 2>&1 | grep -E "error|Build succeeded" | sort -u
 [ "${PIPESTATUS[0]}" -eq 0 ] || { echo "0 passed, 1 failed"; exit 1; }

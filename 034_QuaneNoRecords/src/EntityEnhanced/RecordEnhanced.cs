@@ -45,7 +45,7 @@ namespace QuaneNo.Records.EntityEnhanced
 		{
 			// New records have nothing in the database yet, so an empty list is returned without a
 			// query.
-			if (UpdateState == UpdateStates.Created)
+			if (UpdateState == UpdateStates.Insert)
 				return new RecordList<EFeuerstaette>();
 
 			TableDescription td = Table.GetDetailTable("FEUERSTAETTE");
@@ -65,7 +65,7 @@ namespace QuaneNo.Records.EntityEnhanced
 		}
 		private RecordList<EEmission> LoadMessungen()
 		{
-			if (UpdateState == UpdateStates.Created)
+			if (UpdateState == UpdateStates.Insert)
 				return new RecordList<EEmission>();
 
 			TableDescription td = Table.GetDetailTable("MESSUNGEN");
@@ -84,7 +84,7 @@ namespace QuaneNo.Records.EntityEnhanced
 
 		private RecordList<EAufgaben> LoadAufgaben()
 		{
-			if (UpdateState == UpdateStates.Created)
+			if (UpdateState == UpdateStates.Insert)
 				return new RecordList<EAufgaben>();
 
 			TableDescription td = Table.GetDetailTable("AUFGABEN");
@@ -122,7 +122,7 @@ namespace QuaneNo.Records.EntityEnhanced
 
 		private RecordList<EVwLeistung> LoadLeistungen()
 		{
-			if (UpdateState == UpdateStates.Created)
+			if (UpdateState == UpdateStates.Insert)
 				return new RecordList<EVwLeistung>();
 
 			TableDescription td = Table.GetDetailTable("LEISTUNGEN");
@@ -156,7 +156,7 @@ namespace QuaneNo.Records.EntityEnhanced
 
 		private RecordList<EAuftrag> LoadAuftrag()
 		{
-			if (UpdateState == UpdateStates.Created)
+			if (UpdateState == UpdateStates.Insert)
 				return new RecordList<EAuftrag>();
 
 			TableDescription td = Table.GetDetailTable("AUFTRAG");
@@ -182,7 +182,7 @@ namespace QuaneNo.Records.EntityEnhanced
 
 		private RecordList<EArbeit> LoadArbeit()
 		{
-			if (UpdateState == UpdateStates.Created)
+			if (UpdateState == UpdateStates.Insert)
 				return new RecordList<EArbeit>();
 
 			TableDescription td = Table.GetDetailTable("ARBEIT");
@@ -224,7 +224,7 @@ namespace QuaneNo.Records.EntityEnhanced
 
 		private RecordList<EAufgaben> LoadAufgaben()
 		{
-			if (UpdateState == UpdateStates.Created)
+			if (UpdateState == UpdateStates.Insert)
 				return new RecordList<EAufgaben>();
 
 			TableDescription td = Table.GetDetailTable("AUFGABEN");
@@ -246,7 +246,7 @@ namespace QuaneNo.Records.EntityEnhanced
 
 		private RecordList<EMangel> LoadMaengel()
 		{
-			if (UpdateState == UpdateStates.Created)
+			if (UpdateState == UpdateStates.Insert)
 				return new RecordList<EMangel>();
 
 			TableDescription td = Table.GetDetailTable("MANGEL");

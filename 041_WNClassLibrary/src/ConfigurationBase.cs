@@ -30,11 +30,6 @@ namespace WNClassLibrary
             return null;
         }
 
-        public object GetUserProperty(string name)
-        {
-            return userProperties.TryGetValue(name, out object value) ? value : null;
-        }
-
         protected void SetUserProperty(string name, object value)
         {
             userProperties[name] = value;

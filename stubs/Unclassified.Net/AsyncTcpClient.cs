@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace Unclassified.Net
 {
-    public class AsyncTcpClient : IDisposable
+    public class AsyncTcpClient
     {
         private readonly TaskCompletionSource<bool> closedTcs = new TaskCompletionSource<bool>();
         private readonly TaskCompletionSource<bool> receivedTcs = new TaskCompletionSource<bool>();
@@ -105,11 +105,6 @@ namespace Unclassified.Net
         public void Disconnect()
         {
             tcpClient?.Close();
-        }
-
-        public void Dispose()
-        {
-            Disconnect();
         }
 
         private void OnMessage(string text, Exception exception = null)

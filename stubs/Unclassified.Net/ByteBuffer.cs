@@ -9,11 +9,6 @@ namespace Unclassified.Net
     {
         private readonly List<byte> bytes = new List<byte>();
 
-        public int Count
-        {
-            get { lock (bytes) return bytes.Count; }
-        }
-
         public void Enqueue(byte[] data, int count)
         {
             lock (bytes)

@@ -1,11 +1,14 @@
+using System;
 using MeldaVex.DBLoader;
+using QuaneNo.Records;
 using WNClassLibrary;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// DataModulProviderBase's cache and the user rules of RecordAnwender.
+    /// DataModulProviderBase's cache, the user rules of RecordAnwender, the pricing of RecArbeit
+    /// and the appointment times of RecExtensions.
     /// </summary>
     public class RecordRulesTests
     {
@@ -56,6 +59,40 @@ namespace Tests
 
             Assert.Equal("24/7-1", windows.GetAuftragNr(2024));
             Assert.Equal("24/7-2", windows.GetAuftragNr(2024));
+        }
+    
+        [Fact]
+        public void ArbeitPricesNetGrossAndSurcharge()
+        {
+            var a = new RecArbeit { Nlpreis = 10, Gm = 2, Hlpreis = 30, Zuschlag = 10, Stk = 2, Ustproz = 20 };
+            Assert.Equal(50, a.EinzelpreisOhneZuschlag, 6);
+            Assert.Equal(55, a.Einzelpreis, 6);
+            Assert.Equal(110, a.Netto, 6);
+            Assert.Equal(132, a.Brutto, 6);
+            Assert.Equal(13.2, a.ZuschlagAbsolut, 6);
+
+            a.HlPreisBrutto = 120;
+            Assert.True(a.IsBrutto);
+            Assert.Equal(100, a.Hlpreis.Value, 6);
+        }
+
+        [Fact]
+        public void TerminStartAndDurationFromItsTimes()
+        {
+            var tag = new DateTime(2026, 5, 4);
+            var t = new RecTermin { Datum = tag, Vonzeit = 800, Biszeit = 1015 };
+            Assert.Equal(tag.AddHours(8), t.ToStartTime());
+            Assert.Equal(135, t.Duration());
+            Assert.False(t.IsObliging());
+
+            t = new RecTermin { Datum = tag, Biszeit = 1000 };
+            Assert.Equal(tag.AddHours(8), t.ToStartTime());
+            Assert.Equal(120, t.Duration());
+
+            t = new RecTermin { Datum = tag.AddHours(9), Vonzeit = 800 };
+            Assert.Equal(tag.AddHours(9), t.ToStartTime());
+            Assert.Equal(30, t.Duration());
+            Assert.True(t.IsObliging());
         }
     }
 }

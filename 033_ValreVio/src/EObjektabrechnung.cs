@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Linq;
+using WNClassLibrary;
 using MeldaVex.DBConnection;
 
 namespace ValreVio
@@ -202,6 +204,21 @@ namespace ValreVio
         {
             get { return Ditem.Hnrtxt; }
             set { Ditem.Hnrtxt = SetPropValue("Hnrtxt", Ditem.Hnrtxt, value); }
+        }
+
+        /// <summary>Title, first name and name in one line.</summary>
+        public string Titelname => string.Join(" ", new[] { Titel, Vorname, Name1 }.Where(t => !string.IsNullOrEmpty(t)));
+
+        /// <summary>House number and its text: 12 and "a" give "12a"; setting splits it again.</summary>
+        public string Hausnr
+        {
+            get { return $"{Hnr}{Hnrtxt}"; }
+            set
+            {
+                int n = value.GetFirstNotNumber();
+                Hnr = n == 0 ? (short?)null : short.Parse(value.Substring(0, n));
+                Hnrtxt = value.Substring(n);
+            }
         }
 
 

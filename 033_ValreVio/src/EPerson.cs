@@ -34,6 +34,12 @@ namespace ValreVio
         public int? Adresse { get; set; }
 
         [DbProperty]
+        public short? Hnr { get; set; }
+
+        [DbProperty]
+        public string Hnrtxt { get; set; }
+
+        [DbProperty]
         public string Hausnr { get; set; }
 
         [DbProperty]
@@ -54,8 +60,8 @@ namespace ValreVio
         [DbProperty]
         public string Email2 { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Emailpermission { get; set; }
+        [DbProperty]
+        public short? Emailpermission { get; set; }
 
         [DbProperty]
         public short? Smsindex { get; set; }
@@ -66,17 +72,17 @@ namespace ValreVio
         [DbProperty]
         public string Kennwort { get; set; }
 
-        [DbProperty]
-        public string Sms1 { get; set; }
+        [DbProperty(DataBaseTypes.Bool)]
+        public bool Sms1 { get; set; }
 
-        [DbProperty]
-        public string Sms2 { get; set; }
+        [DbProperty(DataBaseTypes.Bool)]
+        public bool Sms2 { get; set; }
 
-        [DbProperty]
-        public string Sms3 { get; set; }
+        [DbProperty(DataBaseTypes.Bool)]
+        public bool Sms3 { get; set; }
 
-        [DbProperty]
-        public string Smsemail { get; set; }
+        [DbProperty(DataBaseTypes.Bool)]
+        public bool SmsEmail { get; set; }
 
         [DbProperty]
         public int? Lastchangeid { get; set; }
@@ -176,6 +182,20 @@ namespace ValreVio
         }
 
 
+        public short? Hnr
+        {
+            get { return Ditem.Hnr; }
+            set { Ditem.Hnr = SetPropValue("Hnr", Ditem.Hnr, value); }
+        }
+
+
+        public string Hnrtxt
+        {
+            get { return Ditem.Hnrtxt; }
+            set { Ditem.Hnrtxt = SetPropValue("Hnrtxt", Ditem.Hnrtxt, value); }
+        }
+
+
         public string Hausnr
         {
             get { return Ditem.Hausnr; }
@@ -225,7 +245,7 @@ namespace ValreVio
         }
 
 
-        public bool Emailpermission
+        public short? Emailpermission
         {
             get { return Ditem.Emailpermission; }
             set { Ditem.Emailpermission = SetPropValue("Emailpermission", Ditem.Emailpermission, value); }
@@ -253,31 +273,31 @@ namespace ValreVio
         }
 
 
-        public string Sms1
+        public bool Sms1
         {
             get { return Ditem.Sms1; }
             set { Ditem.Sms1 = SetPropValue("Sms1", Ditem.Sms1, value); }
         }
 
 
-        public string Sms2
+        public bool Sms2
         {
             get { return Ditem.Sms2; }
             set { Ditem.Sms2 = SetPropValue("Sms2", Ditem.Sms2, value); }
         }
 
 
-        public string Sms3
+        public bool Sms3
         {
             get { return Ditem.Sms3; }
             set { Ditem.Sms3 = SetPropValue("Sms3", Ditem.Sms3, value); }
         }
 
 
-        public string Smsemail
+        public bool SmsEmail
         {
-            get { return Ditem.Smsemail; }
-            set { Ditem.Smsemail = SetPropValue("Smsemail", Ditem.Smsemail, value); }
+            get { return Ditem.SmsEmail; }
+            set { Ditem.SmsEmail = SetPropValue("SmsEmail", Ditem.SmsEmail, value); }
         }
 
 
@@ -319,6 +339,12 @@ namespace ValreVio
                 case "ADRESSE":
                     Ditem.Adresse = reader.IsDBNull(index) ? (int?)null : reader.GetInt32(index);
                     break;
+                case "HNR":
+                    Ditem.Hnr = reader.IsDBNull(index) ? (short?)null : reader.GetInt16(index);
+                    break;
+                case "HNRTXT":
+                    Ditem.Hnrtxt = reader.IsDBNull(index) ? null : reader.GetString(index);
+                    break;
                 case "HAUSNR":
                     Ditem.Hausnr = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
@@ -341,7 +367,7 @@ namespace ValreVio
                     Ditem.Email2 = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "EMAILPERMISSION":
-                    Ditem.Emailpermission = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Emailpermission = reader.IsDBNull(index) ? (short?)null : reader.GetInt16(index);
                     break;
                 case "SMSINDEX":
                     Ditem.Smsindex = reader.IsDBNull(index) ? (short?)null : reader.GetInt16(index);
@@ -353,16 +379,16 @@ namespace ValreVio
                     Ditem.Kennwort = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "SMS1":
-                    Ditem.Sms1 = reader.IsDBNull(index) ? null : reader.GetString(index);
+                    Ditem.Sms1 = !reader.IsDBNull(index) && reader.GetString(index) == "J";
                     break;
                 case "SMS2":
-                    Ditem.Sms2 = reader.IsDBNull(index) ? null : reader.GetString(index);
+                    Ditem.Sms2 = !reader.IsDBNull(index) && reader.GetString(index) == "J";
                     break;
                 case "SMS3":
-                    Ditem.Sms3 = reader.IsDBNull(index) ? null : reader.GetString(index);
+                    Ditem.Sms3 = !reader.IsDBNull(index) && reader.GetString(index) == "J";
                     break;
                 case "SMSEMAIL":
-                    Ditem.Smsemail = reader.IsDBNull(index) ? null : reader.GetString(index);
+                    Ditem.SmsEmail = !reader.IsDBNull(index) && reader.GetString(index) == "J";
                     break;
                 case "LASTCHANGEID":
                     Ditem.Lastchangeid = reader.IsDBNull(index) ? (int?)null : reader.GetInt32(index);

@@ -304,7 +304,7 @@ namespace ValreVio
 				Properties =
 				{
 					new RecordProperty("ID", "integer", 4, "W$ID", TaKey: true),
-					new RecordProperty("KATEGORIE", "smallint", 2, "", IsNullable: true)
+					new RecordProperty("KATEGORIE", "varchar", 40, "", IsNullable: true)
 				}
 			};
 		}

@@ -31,15 +31,13 @@ namespace QuaneNo.Records
 			return base.LoadProperty(reader, propName, index);
 		}
 
-		public DateTime? Letztedurchfuehrung { get; set; }
+		public DateTime? Letztedurchfuehrung { get => LetzteDurchfuehrung; set => LetzteDurchfuehrung = value; }
 
 		#region IRecTermin
 
-		/// <summary>
-		/// Objekt is write-only through the interface; the base exposes the getter.
-		/// </summary>
 		string IRecTermin.Objekt
 		{
+			get { return Objekt; }
 			set { Objekt = value; }
 		}
 

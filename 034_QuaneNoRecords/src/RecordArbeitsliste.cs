@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using WNClassLibrary;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using WNInterfaces;
 
 namespace QuaneNo.Records

@@ -31,11 +31,9 @@ namespace QuaneNo.Records
             OnlyPrint = onlyprint;
             try
             {
-                // The version text is read with a comma as the decimal separator, so "2.5" becomes
-                // 2.5 only where the current culture uses a comma. Text that cannot be parsed
-                // leaves Version at 1.
+                // "2.5" and "2,5" both give 2.5. Text that cannot be parsed leaves Version at 1.
                 if (!string.IsNullOrEmpty(version))
-                    Version = Convert.ToDouble(version.Replace('.',','));
+                    Version = Convert.ToDouble(version.Replace(',','.'), System.Globalization.CultureInfo.InvariantCulture);
             }
             catch { }
         }

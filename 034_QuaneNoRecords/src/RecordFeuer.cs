@@ -58,7 +58,7 @@ namespace QuaneNo.Records
         {
             if (chainedRec is IRecTermin termin)
             {
-                SetPropValue(nameof(Pruefintervall), Intervall, termin.Periode, false);
+                Ditem.Pruefintervall = SetPropValue(nameof(Pruefintervall), Intervall, termin.Periode, false);
                 LetzteMessung = termin.Letztedurchfuehrung;
                 NaechsteMessung = termin.Faelligbis;
             }

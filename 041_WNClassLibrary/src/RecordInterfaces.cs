@@ -9,6 +9,23 @@ namespace WNClassLibrary
 
         object GetName();
     }
+
+    /// <summary>A preview page of a document.</summary>
+    public interface IPreview
+    {
+    }
+
+    /// <summary>The maximum length of a text field.</summary>
+    [AttributeUsage(AttributeTargets.Field)]
+    public class FieldLengthAttribute : Attribute
+    {
+        public FieldLengthAttribute(int length)
+        {
+            Length = length;
+        }
+
+        public int Length { get; }
+    }
 }
 
 namespace WNClassLibrary.BaseFunctions { }

@@ -65,5 +65,29 @@ namespace WNClassLibrary
         {
             return int.TryParse(text, out int value) ? value : 0;
         }
+    
+        /// <summary>
+        /// The digits of a phone text in international form: "0664 123" gives "+43664123",
+        /// "0049 30 1" gives "+49301".
+        /// </summary>
+        public static string ToPhoneNumber(this string text)
+        {
+            string nr = new string(text.Where(char.IsDigit).ToArray());
+            if (text.TrimStart().StartsWith("+"))
+                return "+" + nr;
+            if (nr.StartsWith("00"))
+                return "+" + nr.Substring(2);
+            if (nr.StartsWith("0"))
+                return "+43" + nr.Substring(1);
+            return nr;
+        }
+
+        /// <summary>
+        /// True for a mobile number (06.. in Austria, +436..).
+        /// </summary>
+        public static bool IsMobile(this string text)
+        {
+            return !string.IsNullOrEmpty(text) && text.ToPhoneNumber().StartsWith("+436");
+        }
     }
 }

@@ -6,3 +6,4 @@ namespace MeldaVex.ObjectModel.BusinessRule { }
 namespace MeldaVex.Localization { }
 namespace MeldaVex.DBConnection.Dialects { }
 namespace ValreVio.Helper { }
+namespace MeldaVex.Globals { }

@@ -65,6 +65,20 @@ namespace MeldaVex.DBConnection
         short? Biszeit { get; set; }
     }
 
+    /// <summary>A done appointment with up to three signature images.</summary>
+    public interface IRecTerminErledigt
+    {
+        byte[] Unterschrift { get; set; }
+        byte[] Unterschrift2 { get; set; }
+        byte[] Unterschrift3 { get; set; }
+    }
+
+    /// <summary>A party (apartment or resident) of an object.</summary>
+    public interface IPartei
+    {
+        int? Id { get; set; }
+    }
+
     public interface IHasPartei
     {
         int? Parteiid { get; }

@@ -43,6 +43,9 @@ namespace MeldaVex.DBConnection
         /// <summary>INSERT, UPDATE and DELETE are made from the SqlGenerator.</summary>
         public bool AutoGenerateChangeSql { get; set; }
 
+        /// <summary>The SELECT is made from the SqlGenerator; a given SqlSelect always wins here.</summary>
+        public bool AutoGenerateSelectSql { get; set; }
+
         /// <summary>The list of parameters is complete as given.</summary>
         public bool ParameterCreated { get; set; }
 

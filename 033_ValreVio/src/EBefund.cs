@@ -1,0 +1,97 @@
+using System;
+using System.Data;
+using MeldaVex.DBConnection;
+
+namespace ValreVio
+{
+    public class DiBefund : DiId
+    {
+        [DbProperty]
+        public string Objekt { get; set; }
+
+        [DbProperty]
+        public string Dateiname { get; set; }
+
+        [DbProperty]
+        public string Name { get; set; }
+
+        [DbProperty]
+        public DateTime? Datum { get; set; }
+    }
+
+    public class EBefund : RecordId
+    {
+        private DiBefund ditem;
+
+        public DiBefund Ditem
+        {
+            get { return ditem ?? (ditem = CreateDataItem() as DiBefund); }
+        }
+
+        protected override DiBase CreateDataItem()
+        {
+            return new DiBefund();
+        }
+
+        public override T GetData<T>()
+        {
+            return Ditem as T;
+        }
+
+        protected override int? IdGetter()
+        {
+            return Ditem.Id;
+        }
+
+        protected override void IdSetter(int? value)
+        {
+            Ditem.Id = value;
+        }
+
+        public string Objekt
+        {
+            get { return Ditem.Objekt; }
+            set { Ditem.Objekt = SetPropValue("Objekt", Ditem.Objekt, value); }
+        }
+
+        public string Dateiname
+        {
+            get { return Ditem.Dateiname; }
+            set { Ditem.Dateiname = SetPropValue("Dateiname", Ditem.Dateiname, value); }
+        }
+
+        public string Name
+        {
+            get { return Ditem.Name; }
+            set { Ditem.Name = SetPropValue("Name", Ditem.Name, value); }
+        }
+
+        public DateTime? Datum
+        {
+            get { return Ditem.Datum; }
+            set { Ditem.Datum = SetPropValue("Datum", Ditem.Datum, value); }
+        }
+
+        public override bool LoadProperty(IDataReader reader, string propName, int index)
+        {
+            switch (CheckPrefix(propName))
+            {
+                case "OBJEKT":
+                    Ditem.Objekt = reader.IsDBNull(index) ? null : reader.GetString(index);
+                    break;
+                case "DATEINAME":
+                    Ditem.Dateiname = reader.IsDBNull(index) ? null : reader.GetString(index);
+                    break;
+                case "NAME":
+                    Ditem.Name = reader.IsDBNull(index) ? null : reader.GetString(index);
+                    break;
+                case "DATUM":
+                    Ditem.Datum = reader.IsDBNull(index) ? (DateTime?)null : reader.GetDateTime(index);
+                    break;
+                default:
+                    return base.LoadProperty(reader, propName, index);
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Data;
+using MeldaVex.DBConnection;
+
+namespace ValreVio
+{
+    public class DiMobilechanges : DiId
+    {
+
+    }
+
+    public class EMobilechanges : RecordId
+    {
+        private DiMobilechanges ditem;
+
+        public DiMobilechanges Ditem
+        {
+            get { return ditem ?? (ditem = CreateDataItem() as DiMobilechanges); }
+        }
+
+        protected override DiBase CreateDataItem()
+        {
+            return new DiMobilechanges();
+        }
+
+        public override T GetData<T>()
+        {
+            return Ditem as T;
+        }
+
+        protected override int? IdGetter()
+        {
+            return Ditem.Id;
+        }
+
+        protected override void IdSetter(int? value)
+        {
+            Ditem.Id = value;
+        }
+
+        public override bool LoadProperty(IDataReader reader, string propName, int index)
+        {
+            switch (CheckPrefix(propName))
+            {
+                default:
+                    return base.LoadProperty(reader, propName, index);
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Data;
+using MeldaVex.DBConnection;
+
+namespace ValreVio
+{
+    public class DiVwBankkonto : DiId
+    {
+
+    }
+
+    public class EVwBankkonto : RecordId
+    {
+        private DiVwBankkonto ditem;
+
+        public DiVwBankkonto Ditem
+        {
+            get { return ditem ?? (ditem = CreateDataItem() as DiVwBankkonto); }
+        }
+
+        protected override DiBase CreateDataItem()
+        {
+            return new DiVwBankkonto();
+        }
+
+        public override T GetData<T>()
+        {
+            return Ditem as T;
+        }
+
+        protected override int? IdGetter()
+        {
+            return Ditem.Id;
+        }
+
+        protected override void IdSetter(int? value)
+        {
+            Ditem.Id = value;
+        }
+
+        public override bool LoadProperty(IDataReader reader, string propName, int index)
+        {
+            switch (CheckPrefix(propName))
+            {
+                default:
+                    return base.LoadProperty(reader, propName, index);
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace MeldaVex.Strings
+{
+    /// <summary>
+    /// Comparison of stored values as an extension.
+    /// </summary>
+    public static class StringExtensions
+    {
+        /// <summary>
+        /// True when both values are null or equal.
+        /// </summary>
+        public static bool IsEqual(this object a, object b)
+        {
+            return Equals(a, b);
+        }
+    }
+}

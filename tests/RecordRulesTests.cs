@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using MeldaVex.DBLoader;
 using QuaneNo.Records;
 using WNClassLibrary;
@@ -93,6 +94,15 @@ namespace Tests
             Assert.Equal(tag.AddHours(9), t.ToStartTime());
             Assert.Equal(30, t.Duration());
             Assert.True(t.IsObliging());
+        }
+
+        [Fact]
+        public void ArbeitslisteSortsTimedThenDateOnlyThenUndated()
+        {
+            var tag = new DateTime(2026, 5, 4);
+            long Key(DateTime? datum, short? von) => new RecordArbeitsliste { Datum = datum, VonZeit = von }.SortierDatum;
+            var keys = new[] { Key(tag.AddDays(30), 800), Key(tag, null), Key(tag.AddDays(30), null), Key(null, 700), Key(null, null) };
+            Assert.Equal(keys.OrderBy(k => k), keys);
         }
     }
 }

@@ -618,17 +618,17 @@ namespace QuaneNo.Records
                     if (vonZeit != null)
                     {
                         var vonMinuten = (long)vonZeit;
-                        // Entries without a date get an offset of 10^16 plus the wish time, so
+                        // Entries without a date get an offset of 10^18 plus the wish time, so
                         // they sort after all dated entries. Dated entries sit below the 10^18
                         // ticks of the shifted range, and the ordering among undated entries
                         // follows vonZeit or bisZeit.
-                        return vonMinuten + 10000000000000000L;
+                        return vonMinuten + 1000000000000000000L;
                     }
 
                     if (bisZeit != null)
                     {
                         var bisMinuten = (long)bisZeit;
-                        return bisMinuten + 10000000000000000L;
+                        return bisMinuten + 1000000000000000000L;
                     }
 
                     // An entry with no date and no time window sorts last, behind every undated

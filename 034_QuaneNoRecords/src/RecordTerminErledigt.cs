@@ -7,9 +7,9 @@ namespace QuaneNo.Records
 	public class RecordTerminErledigt : RecTermin, IRecTerminErledigt
 	{
 		/// <summary>
-		/// TerminId is not loaded in LoadProperty here and is left to the base or the caller.
+		/// The appointment's id, the loaded TERMINID column.
 		/// </summary>
-		public int? TerminId { get; set; }
+		public int? TerminId { get => Terminid; set => Terminid = value; }
 
 		#region IRecTerminErledigt
 

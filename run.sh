@@ -15,6 +15,7 @@ ls /usr/lib/libgdiplus.so* /usr/lib/*/libgdiplus.so* >/dev/null 2>&1 || need+=(l
 case $exe in
   MailSender) [ -d /usr/lib/python3/dist-packages/aiosmtpd ] || need+=(python3-aiosmtpd)
               [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
+  SYLEFEN) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
 esac
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq
@@ -26,9 +27,10 @@ dotnet build "start/$exe/$exe.csproj" -nologo -v q >/dev/null
 run=$root/run
 mkdir -p "$run"
 
-# Writes a value into Mono's registry files (HKEY_LOCAL_MACHINE\<key>).
+# Writes a value into Mono's registry files (HKEY_LOCAL_MACHINE\<key> under $MONO_REGISTRY_PATH or
+# /etc/mono/registry, or under the hive folder given as fourth argument).
 set_registry() {
-  local dir=/etc/mono/registry/LocalMachine/$(echo "$1" | tr '\\' '/' | tr 'A-Z' 'a-z')
+  local dir=${4:-${MONO_REGISTRY_PATH:-/etc/mono/registry}/LocalMachine}/$(echo "$1" | tr '\\' '/' | tr 'A-Z' 'a-z')
   mkdir -p "$dir"
   [ -f "$dir/values.xml" ] && grep -q "name=\"$2\"" "$dir/values.xml" && return
   printf '<values>\n<value name="%s"\ntype="string">%s</value>\n</values>\n' "$2" "$3" > "$dir/values.xml"
@@ -80,6 +82,26 @@ XML
     ftp_account "$ini/BeldadexSupport.xml" support
     start_server 2525 /usr/bin/python3 "$root/tools/smtp_server.py" 127.0.0.1 2525 "$run/mail" beldadex beldadex
     start_server 2121 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d "$run/ftp" -u beldadex -P beldadex
+    ;;
+  SYLEFEN)
+    ini=$run/ini
+    mkdir -p "$ini"
+    bash db/start.sh
+    bash db/create.sh "$run/db/beldadex.fdb"
+    set_registry 'SOFTWARE\Beldadex\Config\Standard' IniPath "$ini/"
+    grep -qs '^DATENBANK=' "$ini/Beldadex.ini" || printf '[Datenbank]\nSERVER=localhost\nDATENBANK=%s\nBENUTZER=SYSDBA\nPASSWORT=%s\n' \
+      "$run/db/beldadex.fdb" "$(sed -n 's/^ISC_PASSWORD="\?\([^"]*\)"\?/\1/p' /etc/firebird/3.0/SYSDBA.password)" >> "$ini/Beldadex.ini"
+    # The export folder of the aladin program (HKCU); a small sample export when it is new.
+    set_registry 'SOFTWARE\Sylefen\aladin' ProgDir "$run/aladin" ~/.mono/registry/CurrentUser
+    if [ ! -d "$run/aladin" ]; then
+      mkdir -p "$run/aladin"
+      printf '1;ABG;Abgastechnik GmbH;;Hauptstr. 1;12345 Musterstadt\n2;KAM;Kaminwerk AG;;Ringweg 2;54321 Beispielort\n' > "$run/aladin/ala_SHER.txt"
+      printf '1;HEI;Heizkessel GmbH;;Ofenweg 3;11111 Warmdorf\n2;BRE;Brennwert KG;;Feuerstr. 4;22222 Glutstadt\n' > "$run/aladin/ala_WHER.txt"
+      for h in 1 2; do for n in 1 2 3; do
+        printf '%s;1;%s%s;System %s-%s;;;T400;N1;D;3;G;X;X;X;Z-7.1-%s;X;X;X;CE;X;X\n' $h $h $n $h $n $n >> "$run/aladin/ala_SSRC.txt"
+        printf '%s;2;%s%s;Kessel %s-%s;1;3;24;-1;160;W;80;2001;;\n' $h $h $n $h $n >> "$run/aladin/ala_WSRC.txt"
+      done; done
+    fi
     ;;
 esac
 

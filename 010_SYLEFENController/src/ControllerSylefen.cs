@@ -43,7 +43,7 @@ namespace SYLEFEN.Controller
       protected override bool InternalHandleException(Exception exception)
       {
          // Returning false after logging leaves the exception reported as not handled here.
-         SingletonProvider<MhErrorLogger>.Instance.Add(exception, MhLogEntry.MessageStatus.error, (Dictionary<string, string>)null);
+         SingletonProvider<MhErrorLogger>.Instance.Add(exception, MhLogEntry.MessageStatus.Error, (Dictionary<string, string>)null);
          return false;
       }
    }

@@ -84,7 +84,8 @@ namespace SYLEFEN.Engine
         private string aladinPath;
 
         /// <summary>
-        /// Set by CheckLizenz in the constructor; FillTables does nothing unless it is true.
+        /// Set by CheckLizenz (in the constructor and again in FillTables); FillTables does nothing
+        /// unless it is true.
         /// </summary>
         private bool refill;
 
@@ -175,6 +176,7 @@ namespace SYLEFEN.Engine
                     "SyncSylefen",
                     "SyncSylefen",
                     System.DateTime.Now));
+            this.CheckLizenz();
             bool ret = false;
 
             // When no refill is due, no connection is opened and only the "Fertig" status is sent.
@@ -267,15 +269,15 @@ namespace SYLEFEN.Engine
 
             try
             {
-                // A missing value yields the default 0, which means unlicensed.
-                pInit = (int)Registry.GetValue(@"HKEY_CURRENT_USER\StdLI\InfoKey", "Init", 0);
+                // A missing value or key yields 0, which means unlicensed.
+                pInit = (int)(Registry.GetValue(@"HKEY_CURRENT_USER\StdLI\InfoKey", "Init", 0) ?? 0);
                 
-                // A missing value yields an empty path, so the export files are looked up relative
+                // A missing value or key yields an empty path, so the export files are looked up relative
                 // to the working directory.
-                this.aladinPath = (string)Registry.GetValue(
+                this.aladinPath = (string)(Registry.GetValue(
                     @"HKEY_CURRENT_USER\SOFTWARE\Sylefen\aladin",
                     "ProgDir",
-                    "");
+                    "") ?? "");
 
                 s = new FileInfo(Path.Combine(this.aladinPath, "ala_SSRC.txt"));
                 w = new FileInfo(Path.Combine(this.aladinPath, "ala_WSRC.txt"));

@@ -65,5 +65,21 @@ namespace WNClassLibrary
         {
             return int.TryParse(text, out int value) ? value : 0;
         }
+
+        /// <summary>
+        /// The text after the count-th separator: "a;b;c;d".GetRemainingPart(';', 2) gives "c;d";
+        /// "" when there are fewer separators.
+        /// </summary>
+        public static string GetRemainingPart(this string text, char separator, int count)
+        {
+            int pos = -1;
+            for (int i = 0; i < count; i++)
+            {
+                pos = text.IndexOf(separator, pos + 1);
+                if (pos < 0)
+                    return "";
+            }
+            return text.Substring(pos + 1);
+        }
     }
 }

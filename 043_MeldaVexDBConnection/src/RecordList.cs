@@ -21,12 +21,19 @@ namespace MeldaVex.DBConnection
 
     public class AfterPostEventArgs<T> : EventArgs
     {
-        public AfterPostEventArgs(T record)
+        public AfterPostEventArgs(T record, int pos, int count)
         {
             Record = record;
+            Pos = pos;
+            Count = count;
         }
 
         public T Record { get; }
+
+        /// <summary>Position of the record among those posted (from 1), and their number.</summary>
+        public int Pos { get; }
+
+        public int Count { get; }
     }
 
     public class GetObjectEventArgs : EventArgs
@@ -174,11 +181,12 @@ namespace MeldaVex.DBConnection
         private bool PostIn(IDataTransaction transaction, bool acceptChanges)
         {
             var changed = GetChangedRecords().ToList();
+            int pos = 0;
             foreach (var rec in changed)
             {
                 if (!transaction.PostUpdates(rec.Table ?? Table, rec))
                     return false;
-                AfterPost?.Invoke(this, new AfterPostEventArgs<IRecBase>(rec));
+                AfterPost?.Invoke(this, new AfterPostEventArgs<IRecBase>(rec, ++pos, changed.Count));
             }
             if (acceptChanges)
             {

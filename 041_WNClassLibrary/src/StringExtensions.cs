@@ -65,7 +65,7 @@ namespace WNClassLibrary
         {
             return int.TryParse(text, out int value) ? value : 0;
         }
-    
+
         /// <summary>
         /// The digits of a phone text in international form: "0664 123" gives "+43664123",
         /// "0049 30 1" gives "+49301".
@@ -88,6 +88,22 @@ namespace WNClassLibrary
         public static bool IsMobile(this string text)
         {
             return !string.IsNullOrEmpty(text) && text.ToPhoneNumber().StartsWith("+436");
+        }
+
+        /// <summary>
+        /// The text after the count-th separator: "a;b;c;d".GetRemainingPart(';', 2) gives "c;d";
+        /// "" when there are fewer separators.
+        /// </summary>
+        public static string GetRemainingPart(this string text, char separator, int count)
+        {
+            int pos = -1;
+            for (int i = 0; i < count; i++)
+            {
+                pos = text.IndexOf(separator, pos + 1);
+                if (pos < 0)
+                    return "";
+            }
+            return text.Substring(pos + 1);
         }
     }
 }

@@ -15,6 +15,8 @@ ls /usr/lib/libgdiplus.so* /usr/lib/*/libgdiplus.so* >/dev/null 2>&1 || need+=(l
 case $exe in
   MailSender) [ -d /usr/lib/python3/dist-packages/aiosmtpd ] || need+=(python3-aiosmtpd)
               [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
+  FTPTransfer) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
+               [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
 esac
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq
@@ -79,6 +81,21 @@ XML
     ftp_account "$ini/Dms.xml" dms
     ftp_account "$ini/BeldadexSupport.xml" support
     start_server 2525 /usr/bin/python3 "$root/tools/smtp_server.py" 127.0.0.1 2525 "$run/mail" beldadex beldadex
+    start_server 2121 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d "$run/ftp" -u beldadex -P beldadex
+    ;;
+  FTPTransfer)
+    ini=$run/ini
+    mkdir -p "$ini" "$run/ftp"
+    bash db/start.sh
+    pw=$(sed -n 's/^ISC_PASSWORD="\?\([^"]*\)"\?/\1/p' /etc/firebird/3.0/SYSDBA.password)
+    # A new database gets the sample staff, properties and appointments.
+    [ -e "$run/db/beldadex.fdb" ] || { bash db/create.sh "$run/db/beldadex.fdb"
+      isql-fb -q -b -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/ftp_sample.sql; }
+    set_registry 'SOFTWARE\Beldadex\Config\Standard' IniPath "$ini/"
+    grep -qs '^DATENBANK=' "$ini/Beldadex.ini" || printf '[Datenbank]\nSERVER=localhost\nDATENBANK=%s\nBENUTZER=SYSDBA\nPASSWORT=%s\n' \
+      "$run/db/beldadex.fdb" "$pw" >> "$ini/Beldadex.ini"
+    grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
+    ftp_account "$ini/Exchange.xml" ""
     start_server 2121 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d "$run/ftp" -u beldadex -P beldadex
     ;;
 esac

@@ -82,7 +82,7 @@ namespace Tests
             try { Directory.Delete(Root, true); } catch { }
         }
 
-        private static int FreePort()
+        internal static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -91,7 +91,7 @@ namespace Tests
             return port;
         }
 
-        private static Process StartServer(int port, string args)
+        internal static Process StartServer(int port, string args)
         {
             var p = Process.Start(new ProcessStartInfo("/usr/bin/python3", args) { UseShellExecute = false });
             for (int i = 0; i < 100; i++)

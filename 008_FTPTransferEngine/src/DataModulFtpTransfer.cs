@@ -135,13 +135,13 @@ namespace FTPTransfer.Engine
                     SingletonProvider<MhErrorLogger>.Instance.Add(exception, MhLogEntry.MessageStatus.Exception, null);
                     return false;
                 }
+                Directory.CreateDirectory(Path.Combine(base.DevInfo.Config.DataPath, "EXC"));
                 if (list.Any<RecordMitarbeiter>())
                 {
                     try
                     {
                         // The CSV files are written as UTF-16, while the XML writers use the
-                        // StreamWriter default of UTF-8. The EXC folder must already exist,
-                        // because nothing here creates it.
+                        // StreamWriter default of UTF-8.
                         using (StreamWriter writer = new StreamWriter($"{base.DevInfo.Config.DataPath}EXC\\Mitarbeiter.csv", false, UnicodeEncoding.Unicode))
                         {
                             writer.WriteLine("Kennung;Anrede;Titelname;");
@@ -348,7 +348,7 @@ namespace FTPTransfer.Engine
                 {
                     list.Add(info2.Name);
                 }
-                this.ftp.Upload(list.ToArray(), "", true);
+                bool sent = this.ftp.Upload(list.ToArray(), "", true);
                 Dictionary<string, FileInfo[]> dictionary = new Dictionary<string, FileInfo[]>();
                 if (files.Any<FileInfo>())
                 {
@@ -366,13 +366,16 @@ namespace FTPTransfer.Engine
                     {
                         File.Delete(pair.Key);
                     }
-                    // The dictionary keys are full paths, while the first upload passes bare file
-                    // names, presumably relative to the folder given to Connect. The two calls
-                    // differ in their last flag.
+                    // The dictionary keys are full paths; the upload takes bare file names,
+                    // relative to the folder given to Connect. The two calls differ in their last
+                    // flag.
                     ZipService.ZipToFile(pair.Value, pair.Key, true, "<zip-password>");
                 }
-                string[] fileNames = dictionary.Keys.ToArray<string>();
-                this.ftp.Upload(fileNames, "", false);
+                string[] fileNames = dictionary.Keys.Select(Path.GetFileName).ToArray<string>();
+                if (!this.ftp.Upload(fileNames, "", false) || !sent)
+                {
+                    throw new IOException("Dateien konnten nicht vollständig übertragen werden");
+                }
                 this.InvokeStatusChangedEvent(this, new StatusChangedEventArgs(5, "Dateien an FTP übertragen", "Ftp-Transfer", "FTPTransfer", DateTime.Now));
                 return true;
             }

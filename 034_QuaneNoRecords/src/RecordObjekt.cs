@@ -240,6 +240,12 @@ namespace QuaneNo.Records
         public string Mitarbeiter { get; private set; }
 
         /// <summary>
+        /// The flag above the four SMS index bits (16): only main-sweep appointments are sent,
+        /// others only when they belong to this party.
+        /// </summary>
+        public bool SmsIndexNurHk => (Smsindex.GetValueOrDefault() & 16) != 0;
+
+        /// <summary>
         /// The prefix depends on the status id. Other ids return ten blanks to keep column width.
         /// </summary>
         public string LetzteKehrungStr

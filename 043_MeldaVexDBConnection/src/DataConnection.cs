@@ -168,6 +168,11 @@ namespace MeldaVex.DBConnection
             return Fill(td, list, null);
         }
 
+        public bool Fill<T>(TableDescription td, RecordList<T> list) where T : RecordBase
+        {
+            return Fill(td, list, null);
+        }
+
         public bool Fill(TableDescription td, IList list, Action<RecordBase> onLoad)
         {
             return Run(() =>

@@ -31,6 +31,8 @@ namespace MeldaVex.DBConnection
 
         bool Fill(TableDescription td, IList list, Action<RecordBase> onLoad);
 
+        bool Fill<T>(TableDescription td, RecordList<T> list) where T : RecordBase;
+
         bool ExecuteCommand(SqlCommand cmd);
 
         bool ExecuteCommand(SqlCommand cmd, bool ignoreError);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
+using System.Xml.Serialization;
 
 namespace MeldaVex.DBConnection
 {
@@ -41,23 +42,28 @@ namespace MeldaVex.DBConnection
 
         #region Properties
 
+        [XmlIgnore]
         public UpdateStates UpdateState { get; set; }
 
         /// <summary>
         /// Names of the properties changed since loading (or since the last post).
         /// </summary>
+        [XmlIgnore]
         public List<string> ChangedRecords { get; }
 
+        [XmlIgnore]
         public TableDescription Table { get; set; }
 
         /// <summary>
         /// The list this record was loaded into or added to.
         /// </summary>
+        [XmlIgnore]
         public RecordList RecordList { get; set; }
 
         /// <summary>
         /// The record whose detail list holds this record.
         /// </summary>
+        [XmlIgnore]
         public RecordBase OwnerRecord { get; set; }
 
         public bool IsSelected => GetIsSelected();
@@ -322,6 +328,26 @@ namespace MeldaVex.DBConnection
         public override object GetKeyId()
         {
             return Id;
+        }
+
+        /// <summary>
+        /// Takes over the values of the source's readable properties that this record has under
+        /// the same name with a setter and a fitting type (not the list and state members of
+        /// RecordBase).
+        /// </summary>
+        public void CopyFrom(object source)
+        {
+            foreach (var target in GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (!target.CanWrite || target.GetSetMethod() == null || target.GetIndexParameters().Length > 0 ||
+                    target.DeclaringType == typeof(RecordBase))
+                    continue;
+                var prop = source.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                    .FirstOrDefault(p => p.Name == target.Name);
+                if (prop != null && prop.CanRead && prop.GetIndexParameters().Length == 0 &&
+                    target.PropertyType.IsAssignableFrom(prop.PropertyType))
+                    target.SetValue(this, prop.GetValue(source));
+            }
         }
 
         public override bool LoadProperty(IDataReader reader, string propName, int index)

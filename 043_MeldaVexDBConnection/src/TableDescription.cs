@@ -205,6 +205,16 @@ namespace MeldaVex.DBConnection
     /// </summary>
     public class TableCollection : List<TableDescription>
     {
+        /// <summary>
+        /// A new, empty description of that name, added to the collection.
+        /// </summary>
+        public TableDescription AddNewItem(string name)
+        {
+            var table = new TableDescription(name);
+            Add(table);
+            return table;
+        }
+
         public TableDescription GetTableDescription(string name)
         {
             return this.FirstOrDefault(t => string.Equals(t.Tablename, name, StringComparison.OrdinalIgnoreCase));

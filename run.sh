@@ -88,10 +88,11 @@ XML
     mkdir -p "$ini" "$run/ftp"
     bash db/start.sh
     pw=$(sed -n 's/^ISC_PASSWORD="\?\([^"]*\)"\?/\1/p' /etc/firebird/3.0/SYSDBA.password)
-    # A new database gets the sample staff, properties and appointments.
+    # A new database gets the sample staff, properties and appointments. The configuration is
+    # the one named by the first argument, as the program reads it.
     [ -e "$run/db/beldadex.fdb" ] || { bash db/create.sh "$run/db/beldadex.fdb"
       isql-fb -q -b -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/ftp_sample.sql; }
-    set_registry 'SOFTWARE\Beldadex\Config\Standard' IniPath "$ini/"
+    set_registry "SOFTWARE\\Beldadex\\Config\\${1:-Standard}" IniPath "$ini/"
     grep -qs '^DATENBANK=' "$ini/Beldadex.ini" || printf '[Datenbank]\nSERVER=localhost\nDATENBANK=%s\nBENUTZER=SYSDBA\nPASSWORT=%s\n' \
       "$run/db/beldadex.fdb" "$pw" >> "$ini/Beldadex.ini"
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"

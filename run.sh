@@ -16,6 +16,8 @@ case $exe in
   MailSender) [ -d /usr/lib/python3/dist-packages/aiosmtpd ] || need+=(python3-aiosmtpd)
               [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
   SYLEFEN) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
+  FTPTransfer) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
+               [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
 esac
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq
@@ -42,6 +44,19 @@ start_server() {
   (exec 3<>/dev/tcp/127.0.0.1/"$port") 2>/dev/null && return
   nohup "$@" >"$run/server-$port.log" 2>&1 &
   for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/"$port") 2>/dev/null && return; sleep 0.1; done
+}
+
+# The database run/db/beldadex.fdb (made from db/ when missing) and its entries in Beldadex.ini
+# under the IniPath of the configuration named by the first argument (else Standard).
+db_config() {
+  ini=$run/ini
+  mkdir -p "$ini"
+  bash db/start.sh
+  bash db/create.sh "$run/db/beldadex.fdb"
+  pw=$(sed -n 's/^ISC_PASSWORD="\?\([^"]*\)"\?/\1/p' /etc/firebird/3.0/SYSDBA.password)
+  set_registry "SOFTWARE\\Beldadex\\Config\\${1:-Standard}" IniPath "$ini/"
+  grep -qs '^DATENBANK=' "$ini/Beldadex.ini" || printf '[Datenbank]\nSERVER=localhost\nDATENBANK=%s\nBENUTZER=SYSDBA\nPASSWORT=%s\n' \
+    "$run/db/beldadex.fdb" "$pw" >> "$ini/Beldadex.ini"
 }
 
 ftp_account() {
@@ -84,13 +99,7 @@ XML
     start_server 2121 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d "$run/ftp" -u beldadex -P beldadex
     ;;
   SYLEFEN)
-    ini=$run/ini
-    mkdir -p "$ini"
-    bash db/start.sh
-    bash db/create.sh "$run/db/beldadex.fdb"
-    set_registry 'SOFTWARE\Beldadex\Config\Standard' IniPath "$ini/"
-    grep -qs '^DATENBANK=' "$ini/Beldadex.ini" || printf '[Datenbank]\nSERVER=localhost\nDATENBANK=%s\nBENUTZER=SYSDBA\nPASSWORT=%s\n' \
-      "$run/db/beldadex.fdb" "$(sed -n 's/^ISC_PASSWORD="\?\([^"]*\)"\?/\1/p' /etc/firebird/3.0/SYSDBA.password)" >> "$ini/Beldadex.ini"
+    db_config "$@"
     # The export folder of the aladin program (HKCU); a small sample export when it is new.
     set_registry 'SOFTWARE\Sylefen\aladin' ProgDir "$run/aladin" ~/.mono/registry/CurrentUser
     if [ ! -d "$run/aladin" ]; then
@@ -102,6 +111,16 @@ XML
         printf '%s;2;%s%s;Kessel %s-%s;1;3;24;-1;160;W;80;2001;;\n' $h $h $n $h $n >> "$run/aladin/ala_WSRC.txt"
       done; done
     fi
+    ;;
+  FTPTransfer)
+    mkdir -p "$run/ftp"
+    db_config "$@"
+    # A database without staff gets the sample staff, properties and appointments.
+    echo "SELECT 'STAFF', COUNT(*) FROM MITARBEITER;" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'STAFF *0$' &&
+      isql-fb -q -b -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/ftp_sample.sql
+    grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
+    ftp_account "$ini/Exchange.xml" ""
+    start_server 2121 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d "$run/ftp" -u beldadex -P beldadex
     ;;
 esac
 

@@ -116,7 +116,7 @@ XML
     mkdir -p "$run/ftp"
     db_config "$@"
     # A database without staff gets the sample staff, properties and appointments.
-    echo "SELECT 'STAFF', COUNT(*) FROM MITARBEITER;" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'STAFF *0$' &&
+    echo "SELECT 'STAFF', COUNT(*) FROM MITARBEITER;" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'STAFF *0 *$' &&
       isql-fb -q -b -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/ftp_sample.sql
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     ftp_account "$ini/Exchange.xml" ""

@@ -10,7 +10,7 @@ namespace MeldaVex.Strings
         /// </summary>
         public static bool IsEqual(this object a, object b)
         {
-            return Equals(a, b);
+            return WNClassLibrary.MhFunctions.IsEqual(a, b);
         }
     }
 }

@@ -13,7 +13,6 @@ namespace SYLEFEN.View
   {
     private const int A_REFILL = 312;
     private const int N_STATUS = 361;
-    private const int M_PROGRESS = 2002;
 
     private ListBox lbStatus;
     private Button btnRefill;
@@ -27,13 +26,7 @@ namespace SYLEFEN.View
     {
       if (e.ChangeId == N_STATUS && e.Parameter is StatusChangedEventArgs status)
       {
-        string line = status.MessId + "  " + status.Message;
-        // Progress "pos / count" replaces the progress line before it.
-        int last = lbStatus.Items.Count - 1;
-        if (status.MessId == M_PROGRESS && last >= 0 && lbStatus.Items[last].ToString().StartsWith(M_PROGRESS + " "))
-          lbStatus.Items[last] = line;
-        else
-          lbStatus.Items.Add(line);
+        lbStatus.Items.Add(status.MessId + "  " + status.Message);
         lbStatus.TopIndex = lbStatus.Items.Count - 1;
       }
       base.ControllerOnNotifyChange(sender, e);

@@ -76,6 +76,23 @@ namespace Tests
         }
 
         [Fact]
+        public void ASecondSendAfterTheWindowReloadedSendsNothingAndKeepsTheArchivedPdf()
+        {
+            fx.AddPdf("RE_Hof_3.pdf", "b@example.com", "R3\nFrau\nHuber");
+            fx.AddPdf("RE_Haus_A_1.pdf", "a@example.com", "R1\nHerr\nMeier");
+            using (var ctrl = fx.NewController())
+            using (new MAIL.View.FormMailSender(ctrl))
+            {
+                ctrl.HandleAction(1, First(ctrl, "Hof"));
+                ctrl.HandleAction(6, null);
+                ctrl.HandleAction(6, null);
+            }
+            Assert.Single(fx.Mails());
+            Assert.True(File.Exists(Path.Combine(fx.Gesendet, "RE_Hof_3.pdf")));
+            Assert.True(File.Exists(Path.Combine(fx.Erstellt, "RE_Haus_A_1.pdf")));
+        }
+
+        [Fact]
         public void TestSendGoesToTheSenderAndKeepsTheFile()
         {
             fx.AddPdf("RE_Hof_3.pdf", "b@example.com", "R3\nFrau\nHuber");

@@ -17,7 +17,7 @@ host, port, maildir, user, password = sys.argv[1], int(sys.argv[2]), sys.argv[3]
 def authenticator(server, session, envelope, mechanism, auth_data):
     ok = isinstance(auth_data, LoginPassword) and auth_data.login.decode() == user \
         and auth_data.password.decode() == password
-    return AuthResult(success=ok)
+    return AuthResult(success=ok, handled=False)
 
 
 for sub in ('cur', 'new', 'tmp'):

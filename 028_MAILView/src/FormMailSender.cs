@@ -47,6 +47,9 @@ namespace MAIL.View
       }
       tvErstellt.ExpandAll();
       tvErstellt.EndUpdate();
+      // The reloaded tree shows nothing selected, so the controller keeps no selection either.
+      ctrl.HandleAction(1, null);
+      ctrl.HandleAction(3, null);
 
       lbGesendet.Items.Clear();
       foreach (var pdf in ctrl.MailHandler.GetGesendetList())

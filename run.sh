@@ -18,6 +18,7 @@ case $exe in
   SYLEFEN) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
   FTPTransfer) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
                [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
+  SyncToGoogle) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
 esac
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq
@@ -121,6 +122,29 @@ XML
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     ftp_account "$ini/Exchange.xml" ""
     start_server 2121 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d "$run/ftp" -u beldadex -P beldadex
+    ;;
+  SyncToGoogle)
+    db_config "$@"
+    # A database made before the calendar sync joined gets its tables.
+    echo "SELECT 'GTAB', COUNT(*) FROM RDB\$RELATIONS WHERE RDB\$RELATION_NAME='GOOGLECALENDAR';" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'GTAB *0 *$' &&
+      isql-fb -q -b -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i db/google.sql
+    echo "SELECT 'STAFF', COUNT(*) FROM MITARBEITER;" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'STAFF *0 *$' &&
+      isql-fb -q -b -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/ftp_sample.sql
+    grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
+    # The Google Calendar stand-in's account (stubs/GoogleCalendar): two calendars, not signed in.
+    mkdir -p "$run/data"
+    [ -f "$run/data/GoogleCalendar.xml" ] || cat > "$run/data/GoogleCalendar.xml" <<XML
+<?xml version="1.0" encoding="utf-8"?>
+<GoogleCalendar>
+  <SignedIn>false</SignedIn>
+  <LastId>2</LastId>
+  <Calendars>
+    <CalendarEntry><Id>c1</Id><Summary>Kehrbezirk Karl</Summary></CalendarEntry>
+    <CalendarEntry><Id>c2</Id><Summary>Kehrbezirk Eva</Summary></CalendarEntry>
+  </Calendars>
+  <Events />
+</GoogleCalendar>
+XML
     ;;
 esac
 

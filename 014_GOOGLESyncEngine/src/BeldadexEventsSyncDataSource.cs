@@ -33,8 +33,8 @@ namespace GOOGLESync.Engine
 
         public override void WriteItem(GenericEvent item)
         {
-            // Only the Updated, Deleted and Added states are written. Update, None and any other
-            // state are skipped silently.
+            // Only the Updated, Deleted and Inserted states are written. GooglePending, None and
+            // any other state are skipped silently.
             if (item.State == EventStates.Updated)
             {
                 service.UpdateTermin(item);
@@ -43,7 +43,7 @@ namespace GOOGLESync.Engine
             {
                 service.DeleteTermin(item);
             }
-            else if (item.State == EventStates.Added)
+            else if (item.State == EventStates.Inserted)
             {
                 service.InsertTermin(item);
             }
@@ -151,15 +151,15 @@ namespace GOOGLESync.Engine
             {
                 retVal.Bezeichnung = termin.TextTermintyp;
             }
-            // A null State and the codes "1" and "3" all map to Added; "2" maps to Updated, "4" to
-            // Deleted and "8" to the separate Update state. Any other code leaves the event at
+            // A null State and the codes "1" and "3" all map to Inserted; "2" maps to Updated, "4"
+            // to Deleted and "8" to GooglePending. Any other code leaves the event at
             // None, so WriteItem ignores it.
-            if (termin.State == null) retVal.State = EventStates.Added;
-            else if (termin.State == "1") retVal.State = EventStates.Added;
-            else if (termin.State == "3") retVal.State = EventStates.Added;
+            if (termin.State == null) retVal.State = EventStates.Inserted;
+            else if (termin.State == "1") retVal.State = EventStates.Inserted;
+            else if (termin.State == "3") retVal.State = EventStates.Inserted;
             else if (termin.State == "2") retVal.State = EventStates.Updated;
             else if (termin.State == "4") retVal.State = EventStates.Deleted;
-            else if (termin.State == "8") retVal.State = EventStates.Update;
+            else if (termin.State == "8") retVal.State = EventStates.GooglePending;
             else retVal.State = EventStates.None;
 
             return retVal;

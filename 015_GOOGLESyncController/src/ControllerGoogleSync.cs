@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using WNClassLibrary;
 using WNClassLibrary.MVC;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using MeldaVex.DBLoader;
 using GOOGLESync.Engine;
 using GOOGLESync.ViewModel;
@@ -53,7 +53,7 @@ namespace GOOGLESync.Controller
             switch (actionId)
             {
                 case ActionNoLicense:
-                    ViewGenerator.ShowMessage("Modul " + actionParam + " ist nicht lizensiert", "Fehler", MessageTyp.Critical);
+                    ViewGenerator.ShowMessage("Modul " + actionParam + " ist nicht lizensiert", "Fehler", MessageTyp.Error);
                     break;
                 case ActionGoogleSync:
                     ViewGenerator.CreateView(this, actionId).Show();

@@ -1,0 +1,38 @@
+/* What the calendar sync reads and writes (014 DataModuleGoogleSync, DataModulTermine): the pairs
+   of staff member and Google calendar (GOOGLECALENDAR, new ones through INSERT_GOOGLECALENDAR) and
+   per appointment and pair the sync state (GOOGLESYNC: 0 synced, 2 changed here, 8 written from
+   Google; no row = new). A change of an appointment marks its synced rows as changed. */
+
+CREATE GENERATOR GEN_GOOGLECALENDAR;
+
+CREATE TABLE GOOGLECALENDAR (
+  ID integer NOT NULL,
+  MITARBEITER varchar(20),
+  GOOGLENAME varchar(255),
+  LASTSYNC timestamp,
+  PRIMARY KEY (ID)
+);
+
+CREATE TABLE GOOGLESYNC (
+  TERMINID integer NOT NULL,
+  GOOGLEID integer NOT NULL,
+  STATE smallint DEFAULT 0,
+  PRIMARY KEY (TERMINID, GOOGLEID),
+  FOREIGN KEY (GOOGLEID) REFERENCES GOOGLECALENDAR (ID) ON DELETE CASCADE
+);
+
+SET TERM ^ ;
+CREATE PROCEDURE INSERT_GOOGLECALENDAR (GOOGLENAME varchar(255), MITARBEITER varchar(20))
+AS
+BEGIN
+  INSERT INTO GOOGLECALENDAR (ID, MITARBEITER, GOOGLENAME) VALUES (NEXT VALUE FOR GEN_GOOGLECALENDAR, :MITARBEITER, :GOOGLENAME);
+END^
+
+CREATE TRIGGER TERMIN_GOOGLESYNC FOR TERMIN AFTER UPDATE
+AS
+BEGIN
+  UPDATE GOOGLESYNC SET STATE = 2 WHERE TERMINID = NEW.ID;
+END^
+SET TERM ; ^
+
+COMMIT;

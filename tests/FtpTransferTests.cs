@@ -90,7 +90,7 @@ namespace Tests
                 ftp = MailFixture.StartServer(ftpPort, $"-m pyftpdlib -i 127.0.0.1 -p {ftpPort} {(writable ? "-w " : "")}-d {ftpDir} -u beldadex -P beldadex");
         }
 
-        private class Config : DbConfiguration
+        internal class Config : DbConfiguration
         {
             public Config(string ini, string data)
             {
@@ -99,7 +99,7 @@ namespace Tests
             }
         }
 
-        private class Adapter : IDbPlattformAdapter
+        internal class Adapter : IDbPlattformAdapter
         {
             public Adapter(DbFixture db, Config config)
             {

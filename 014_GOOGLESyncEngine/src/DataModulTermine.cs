@@ -148,6 +148,7 @@ namespace GOOGLESync.Engine
                 var cmd = new SqlCommand("DELETE FROM TERMIN WHERE ID=@Id");
                 cmd.Parameters.Add(new SqlParameterData("@Id", DbType.Int32, (object)int.Parse(item.Id)));
                 Check(trans, trans.ExecuteCommand(cmd));
+                DeleteState(trans, item);
             });
         }
 
@@ -161,21 +162,22 @@ namespace GOOGLESync.Engine
                 foreach (var item in items.Where(i => i.State != EventStates.None).ToList())
                 {
                     if (item.State == EventStates.Deleted)
-                    {
-                        var cmd = new SqlCommand("DELETE FROM GOOGLESYNC WHERE TERMINID=@Id AND GOOGLEID=@Combi");
-                        cmd.Parameters.Add(new SqlParameterData("@Id", DbType.Int32, (object)int.Parse(item.Id)));
-                        cmd.Parameters.Add(new SqlParameterData("@Combi", DbType.Int32, (object)int.Parse(item.CombiId)));
-                        Check(trans, trans.ExecuteCommand(cmd));
-                    }
+                        DeleteState(trans, item);
                     else
-                    {
                         SetState(trans, int.Parse(item.Id), item.CombiId, StateSynced);
-                    }
                 }
             });
         }
 
-        private void SetState(IDataTransaction trans, int id, string combi, short state)
+        private static void DeleteState(IDataTransaction trans, GenericEvent item)
+        {
+            var cmd = new SqlCommand("DELETE FROM GOOGLESYNC WHERE TERMINID=@Id AND GOOGLEID=@Combi");
+            cmd.Parameters.Add(new SqlParameterData("@Id", DbType.Int32, (object)int.Parse(item.Id)));
+            cmd.Parameters.Add(new SqlParameterData("@Combi", DbType.Int32, (object)int.Parse(item.CombiId)));
+            Check(trans, trans.ExecuteCommand(cmd));
+        }
+
+        private static void SetState(IDataTransaction trans, int id, string combi, short state)
         {
             var cmd = new SqlCommand("UPDATE OR INSERT INTO GOOGLESYNC (TERMINID, GOOGLEID, STATE) VALUES (@Id, @Combi, @State) MATCHING (TERMINID, GOOGLEID)");
             cmd.Parameters.Add(new SqlParameterData("@Id", DbType.Int32, (object)id));

@@ -16,6 +16,7 @@ case $exe in
   MailSender) [ -d /usr/lib/python3/dist-packages/aiosmtpd ] || need+=(python3-aiosmtpd)
               [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
   SYLEFEN) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
+  EIB) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
   FTPTransfer) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
                [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
 esac
@@ -121,6 +122,22 @@ XML
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     ftp_account "$ini/Exchange.xml" ""
     start_server 2121 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d "$run/ftp" -u beldadex -P beldadex
+    ;;
+  EIB)
+    db_config "$@"
+    # A database without invoices gets the sample company, customers and invoices (Austria).
+    echo "SELECT 'INVOICES', COUNT(*) FROM RECHNUNG;" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'INVOICES *0 *$' &&
+      isql-fb -q -b -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/eib_sample.sql
+    grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
+    # The invoice PDFs (DATENPFAD/RECHNUNG/<year><company><number>.pdf) of the sample invoices.
+    mkdir -p "$run/data/RECHNUNG"
+    for n in 1 2 3 4; do
+      f=$run/data/RECHNUNG/$(date +%Y)01$(printf %06d $n).pdf
+      [ -f "$f" ] || printf '%%PDF-1.4\n%% Rechnung %s\n%%%%EOF\n' $n > "$f"
+    done
+    # The stand-in of the federal e-invoice web service (login beldadex/beldadex), OPTIONS EIB_URL.
+    dotnet build start/ERechnungBund/ERechnungBund.csproj -nologo -v q >/dev/null
+    start_server 8731 mono "$root/start/bin/ERechnungBund.exe" http://127.0.0.1:8731/ beldadex beldadex
     ;;
 esac
 

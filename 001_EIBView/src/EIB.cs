@@ -106,7 +106,7 @@ namespace EIB.View
 						firma.Eibuser = tbAt1.Text;
 						firma.Eibpasswort = text;
 						firma.EibLieferid = tbAt3.Text;
-						firma.UpdateState = RecordBase.UpdateStates.Changed;
+						firma.UpdateState = RecordBase.UpdateStates.Update;
 					}
 				}
 				else if (firma.Frei1 != tbIt1.Text || firma.Frei2 != tbIt2.Text || firma.Bezirk != tbIt3.Text)
@@ -114,15 +114,15 @@ namespace EIB.View
 					firma.Frei1 = tbIt1.Text;
 					firma.Frei2 = tbIt2.Text;
 					firma.Bezirk = tbIt3.Text;
-					firma.UpdateState = RecordBase.UpdateStates.Changed;
+					firma.UpdateState = RecordBase.UpdateStates.Update;
 				}
 				if (firma.Email != tbEmail.Text)
 				{
 					firma.Email = tbEmail.Text;
-					firma.UpdateState = RecordBase.UpdateStates.Changed;
+					firma.UpdateState = RecordBase.UpdateStates.Update;
 				}
 				// The record is saved only when a field above marked it as changed.
-				if (firma.UpdateState == RecordBase.UpdateStates.Changed)
+				if (firma.UpdateState == RecordBase.UpdateStates.Update)
 				{
 					eibStamm.StoreFirmaSettings(firma);
 				}

@@ -380,7 +380,7 @@ namespace EIB.View
             Cursor.Current = Cursors.WaitCursor;
             try
             {
-                lbMessages.Text = @"";
+                lbMessages.Items.Clear();
                 Data.SendImmediately = cbSend.Checked;
                 Data.StoreToZip = cbZip.Checked;
                 Data.AttachmentRequired = cbWithPdf.Checked;
@@ -430,6 +430,7 @@ namespace EIB.View
             try
             {
                 Data.SendImmediately = cbSend.Checked;
+                Data.StoreToZip = cbZip.Checked;
                 Data.AttachmentRequired = cbWithPdf.Checked;
                 var rechnung = gridRechnung?.CurrentRow?.DataBoundItem as RecordRechnung;
                 if (rechnung != null)

@@ -9,8 +9,6 @@ using WNSingleton;
 using MHSingleton;
 using MeldaVex;
 using System.Windows.Forms;
-using MeldaVex.ControllerBase.LizenzBase;
-using MeldaVex.ControllerBase;
 using WN_WndBase;
 
 namespace EIB.Controller
@@ -52,7 +50,7 @@ namespace EIB.Controller
                 case (int)ActionTypeDefs.A_SHOW_MESSAGE:
                     // actionParam is taken to be the module name and is put into the text as is. A
                     // null param leaves an empty gap in the text.
-                    ViewGenerator.ShowMessage("Modul " + actionParam + " ist nicht lizensiert", "Fehler", UnitTypeDefs.MessageTyp.MsgError);
+                    ViewGenerator.ShowMessage("Modul " + actionParam + " ist nicht lizensiert", "Fehler", UnitTypeDefs.MessageTyp.Error);
                     break;
             
             }

@@ -64,6 +64,13 @@ namespace QuaneNo.Records.Rechnung.EntityEnhanced
             return recordList;
         }
 
+        public string StrAdresse => ($"{Strasse} {Hausnr}").Trim();
+
+        /// <summary>
+        /// The object's amount with its tax (Betrag is the net amount), as the grid shows it.
+        /// </summary>
+        public decimal Brutto => Math.Round(Convert.ToDecimal((Betrag ?? 0) + (Ust ?? 0)), 2);
+
         public string Bezirk
         {
             get

@@ -5,10 +5,11 @@ using ValreVio;
 using MeldaVex.DBConnection;
 using System.IO;
 using WNClassLibrary;
+using QuaneNo.Records.Rechnung.Interfaces;
 
 namespace QuaneNo.Records.Rechnung.EntityEnhanced
 {
-    public class RecordRechnung : EVwRechnung
+    public class RecordRechnung : EVwRechnung, IRechnung
     {
         private EVwBankkonto bankkonto;
         private int? loadedBank;

@@ -62,6 +62,10 @@ namespace MeldaVex.DBLoader
                     var td = new TableDescription("Options") { SqlSelect = "SELECT WERT FROM OPTIONS WHERE NAME=@Name" };
                     td.GetParameterByName("@Name").Value = "DB_VERSION";
                     dbVersion = new DbInfo(GetVersionNumber(dbConn.ExecuteScalar(td) as string), !config.IsPc);
+                    // The country (OPTIONS LAND); none counts as 0.
+                    td.GetParameterByName("@Name").Value = "LAND";
+                    int.TryParse(dbConn.ExecuteScalar(td) as string, out int land);
+                    dbVersion.Land = land;
                 }
                 return dbVersion;
             }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Microsoft.Win32;
 
 namespace MeldaVex.PlattformExtensions
@@ -24,6 +25,21 @@ namespace MeldaVex.PlattformExtensions
         public static string GetApplicationPath()
         {
             return AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+        }
+    }
+
+    /// <summary>
+    /// Helpers around Windows Forms programs.
+    /// </summary>
+    public static class MHWinFormExtensions
+    {
+        /// <summary>
+        /// The version of the running program, as "major.minor.build".
+        /// </summary>
+        public static string GetAssemblyVersion()
+        {
+            var version = (Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly()).GetName().Version;
+            return version.ToString(3);
         }
     }
 }

@@ -19,6 +19,9 @@ namespace MeldaVex.DBConnection
 
         public int DbVersion { get; set; }
 
+        /// <summary>The country of the data: 0 Italy, else the Austrian federal state.</summary>
+        public int Land { get; set; }
+
         public override string ToString()
         {
             return DbVersion.ToString();

@@ -39,9 +39,9 @@ namespace QuaneNo.Records.TablesEnhanced
 				SqlExecute =
 					{
 						new SqlExecute(@"UPDATE Ort SET Bezirk=@Bezirk WHERE ID=@Ortid",
-								RecordBase.UpdateStates.Delete, 1),
+								RecordBase.UpdateStates.Update, 1),
 						new SqlExecute(@"UPDATE Person SET Email=@Email WHERE ID=@Id",
-								RecordBase.UpdateStates.Delete, 2)
+								RecordBase.UpdateStates.Update, 2)
 					},
                 Parameters =
                 {

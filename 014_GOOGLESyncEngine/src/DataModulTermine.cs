@@ -78,7 +78,7 @@ namespace GOOGLESync.Engine
                 SqlSelect = @"SELECT T.ID, T.DATUM, T.OBJEKT, T.MITARBEITER, T.TERMINTYP, T.BEZEICHNUNG, T.TEXT, T.ZEIT,
                                 T.VONZEIT, T.BISZEIT, T.PARTEIID, T.PFLICHTTERMIN, CAST(G.STATE AS VARCHAR(2)) STATE,
                                 P.TITEL, P.VORNAME, P.NAME1,
-                                P.ID PERSONID, A.STRASSE, P.HNR, P.HNRTXT, O.PLZ, O.ORT, u_Str2Name(P.TITEL, P.VORNAME, P.NAME1) TITELNAME
+                                P.ID PERSONID, A.STRASSE, P.HNR || COALESCE(P.HNRTXT, '') HAUSNR, O.PLZ, O.ORT, u_Str2Name(P.TITEL, P.VORNAME, P.NAME1) TITELNAME
                               FROM TERMIN T
                               LEFT JOIN GOOGLESYNC G ON G.TERMINID=T.ID AND G.GOOGLEID=@Combi
                               LEFT JOIN VW_PARTEIOBJEKTJAHR V ON V.ID=T.PARTEIID

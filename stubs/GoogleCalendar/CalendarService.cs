@@ -81,12 +81,13 @@ namespace GoogleCalendar
         }
 
         /// <summary>
-        /// The calendar's events starting from timeMin, and the events deleted since updatedMin.
+        /// The calendar's events starting from timeMin, and the events deleted since updatedMin, by
+        /// start.
         /// </summary>
         public IList<CalendarEvent> ListEvents(string calendarId, DateTime timeMin, DateTime updatedMin)
         {
             return Read().Events.Where(e => e.CalendarId == calendarId &&
-                (e.Cancelled ? e.Updated >= updatedMin : e.Start >= timeMin)).ToList();
+                (e.Cancelled ? e.Updated >= updatedMin : e.Start >= timeMin)).OrderBy(e => e.Start).ToList();
         }
 
         public CalendarEvent InsertEvent(string calendarId, CalendarEvent ev)

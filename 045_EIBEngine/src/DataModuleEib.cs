@@ -93,7 +93,8 @@ namespace EIB.Engine
             }
         }
 
-        private string DataPath => ((IConfiguration)DevInfo.Config).DataPath ?? "";
+        /// <summary>The data folder without the trailing backslash the configuration gives it.</summary>
+        private string DataPath => (((IConfiguration)DevInfo.Config).DataPath ?? "").TrimEnd('\\', '/');
 
         /// <summary>Where the created documents and zips are written.</summary>
         public string AusgabePfad => Path.Combine(DataPath, "EIB");

@@ -1,8 +1,8 @@
 /* What the e-invoice program (EIB: 045 TablesEib, 034 TableFactoryBeldadex.GetTableFirma) reads
    beyond tables.sql and ftp.sql: the invoices (RECHNUNG, the view VW_RECHNUNG with the customer's
    name and address), their service lines (LEISTUNGSABRECHNUNG), the bank accounts (VW_BANKKONTO,
-   as a table), the company columns of the join (ORT.VORWAHL/BEZIRK, PERSON.FAX/WWW) and the
-   customer's tax id. Eibstatus: 0 new, 1 incomplete, 2 send error/rejected, 3 created, 4 sent. */
+   as a table), the open amount (GETSALDO), the company columns of the join (ORT.VORWAHL/BEZIRK,
+   PERSON.FAX/WWW) and the customer's tax id. Eibstatus: 0 new, 1 incomplete, 2 send error/rejected, 3 created, 4 sent. */
 
 ALTER TABLE ORT ADD VORWAHL varchar(10), ADD BEZIRK varchar(40);
 ALTER TABLE PERSON ADD FAX varchar(40), ADD WWW varchar(80);
@@ -83,5 +83,19 @@ LEFT JOIN KUNDE K ON K.NUMMER = R.KUNDE
 LEFT JOIN PERSON P ON P.ID = K.PERSON
 LEFT JOIN ADRESSE A ON A.ID = P.ADRESSE
 LEFT JOIN ORT O ON O.ID = A.ORT;
+
+SET TERM ^ ;
+/* The open amount of an invoice at a date (RecordRechnung.RechSaldo): its amount less the
+   payments booked to it up to that date. */
+CREATE PROCEDURE GETSALDO (ID integer, DATUM timestamp)
+RETURNS (SALDO numeric(18,2))
+AS
+BEGIN
+  SELECT R.RECHNUNGSBETRAG - COALESCE((SELECT SUM(B.BETRAG) FROM BUCHUNGSJOURNAL1 B
+    WHERE B.RECHNUNG = R.ID AND B.DATUM <= :DATUM), 0)
+  FROM RECHNUNG R WHERE R.ID = :ID INTO :SALDO;
+  SUSPEND;
+END^
+SET TERM ; ^
 
 COMMIT;

@@ -203,6 +203,8 @@ namespace Tests
             Assert.Equal(new int?[] { 2, 3 }, liste.Select(r => r.Rechnr));
             Assert.Equal("Landesschule Salzburg", liste[0].KundeTitelname);
             Assert.Equal(144m, liste[0].Objektabrechnung.Sum(o => o.Brutto));
+            Exec("INSERT INTO BUCHUNGSJOURNAL1 (ID, RECHNUNG, DATUM, BETRAG) VALUES (1, 1002, @p0, 44)", new DateTime(jahr, 2, 10));
+            Assert.Equal(100, liste[0].RechSaldo);
         }
 
         [Fact]

@@ -6,7 +6,8 @@ namespace EIB.Engine
     /// <summary>
     /// The invoices (VW_RECHNUNG) with their details as RecordRechnung loads them: the objects
     /// (OBJEKTABRECHNUNG, by @Id) with their service lines (LEISTUNGSABRECHNUNG, by @Rechnung and
-    /// @Objekt) and the bank account (GETBANKKONTO, VW_BANKKONTO by @Id). Only the e-invoice state
+    /// @Objekt), the open amount (GETSALDO, by @Id and @Datum) and the bank account
+    /// (GETBANKKONTO, VW_BANKKONTO by @Id). Only the e-invoice state
     /// is written back, into RECHNUNG.
     /// </summary>
     public static class TablesEib
@@ -36,6 +37,10 @@ namespace EIB.Engine
                 RecordType = typeof(RecordRechnung)
             };
             result.AddDetailTable(objekte);
+            result.AddDetailTable(new TableDescription("GETSALDO")
+            {
+                SqlSelect = "SELECT SALDO FROM GETSALDO(@Id, @Datum)"
+            });
             result.AddDetailTable(new TableDescription("GETBANKKONTO")
             {
                 SqlSelect = "SELECT * FROM VW_BANKKONTO WHERE ID=@Id"

@@ -25,7 +25,8 @@ dotnet build tests/Tests.csproj -nologo -v q 2>&1 | grep -E "error|Build succeed
 
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 out=$(mktemp)
-timeout 1200 xvfb-run -a mono "$runner" tests/bin/Debug/net48/Tests.dll "$@" 2>&1 | tee "$out"
+# One test class at a time: forms drawn by parallel classes crash libgdiplus now and then.
+timeout 1200 xvfb-run -a mono "$runner" tests/bin/Debug/net48/Tests.dll -parallel none "$@" 2>&1 | tee "$out"
 summary=$(grep -E "Total: [0-9]+" "$out" | tail -n 1)
 rm -f "$out"
 if [ -z "$summary" ]; then

@@ -18,6 +18,7 @@ case $exe in
   SYLEFEN) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
   FTPTransfer) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
                [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
+  HDB) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
 esac
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq
@@ -121,6 +122,14 @@ XML
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     ftp_account "$ini/Exchange.xml" ""
     start_server 2121 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d "$run/ftp" -u beldadex -P beldadex
+    ;;
+  HDB)
+    db_config "$@"
+    # A database without plants gets the sample companies, properties, boilers and measurements.
+    echo "SELECT 'PLANTS', COUNT(*) FROM FEUERSTAETTE;" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'PLANTS *0 *$' &&
+      isql-fb -q -b -ch UTF8 -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/hdb_sample.sql
+    grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
+    mkdir -p "$run/data"
     ;;
 esac
 

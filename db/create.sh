@@ -12,5 +12,6 @@ chmod a+rwx "$(dirname "$fdb")" 2>/dev/null || true
 {
   echo "SET SQL DIALECT 3;"
   echo "CREATE DATABASE 'localhost:$fdb' USER 'SYSDBA' PASSWORD '$pw' DEFAULT CHARACTER SET ISO8859_1;"
-  cat "$here/tables.sql" "$here/options.sql" "$here/sylefen.sql" "$here/ftp.sql"
+  cat "$here/tables.sql" "$here/options.sql" "$here/sylefen.sql" "$here/ftp.sql" \
+    "$here/hdb.sql"
 } | isql-fb -q -b >/dev/null

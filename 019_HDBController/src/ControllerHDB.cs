@@ -3,7 +3,7 @@ using HDB.Engine;
 using MHSingleton;
 using WNClassLibrary;
 using WNClassLibrary.MVC;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using MeldaVex.ActionController;
 using MeldaVex.DBLoader;
 using MeldaVex.View.MainWnd;
@@ -67,7 +67,7 @@ namespace HDB.Controller
 		            break;
 		        }
                 case Actions.NoModulLicence:
-                {ViewGenerator.ShowMessage("Modul "+actionParam+ " ist nicht lizensiert", "Fehler",MessageTyp.Ok); } break;
+                {ViewGenerator.ShowMessage("Modul "+actionParam+ " ist nicht lizensiert", "Fehler",MessageTyp.Error); } break;
             }
             // Every action returns false, including the handled ones.
             return false;

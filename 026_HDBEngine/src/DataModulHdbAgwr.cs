@@ -125,7 +125,7 @@ namespace HDB.Engine
 
         private void ShowSelectionWindow()
         {
-            Controller.HandleAction(EControllerAction.AskUser, Nutzungseinheiten);
+            Controller.HandleAction((int)EControllerAction.AskUser, Nutzungseinheiten);
         }
 
         /// <summary>

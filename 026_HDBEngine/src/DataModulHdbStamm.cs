@@ -12,6 +12,7 @@ using ValreVio;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using QuaneNo.Records;
+using QuaneNo.Records.TablesEnhanced;
 using MeldaVex.Log;
 using WNGZip;
 

@@ -234,7 +234,7 @@ namespace HDB.Engine
                         else
                         {
                             if (GisCheckState == GisCheckStateType.Both)
-                                kessel.Table.SqlCondition = "WHERE ((F.HdbStatus=1 OR F.HdbStatus>=4)  OR (F.HdbStatus<>2 AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus=1 OR E.HdbStatus>=4)))";
+                                kessel.Table.SqlCondition = "WHERE ((F.HdbStatus=1 OR F.HdbStatus>=4)  OR (F.HdbStatus<>2 AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus=1 OR E.HdbStatus>=4))))";
                             else if (GisCheckState == GisCheckStateType.GisChecked)
                                 kessel.Table.SqlCondition = "WHERE ((F.HdbStatus>4)  OR F.HdbStatus<>2 AND EXISTS (SELECT * FROM Emission E WHERE E.Objekt=F.Objekt AND E.Feuerstaette=F.Bezeichnung AND (E.HdbStatus>4)))";
                             else if (GisCheckState == GisCheckStateType.NotGisChecked)
@@ -524,7 +524,7 @@ namespace HDB.Engine
 
         private bool CheckLicence()
         {
-            var result = Controller.DevInfo.Config.IsLicenced("Heizungsdatenbank", true, 1);
+            var result = (Controller.DevInfo.Config as IBeldadexConfiguration)?.IsLicenced("Heizungsdatenbank", true, 1) ?? false;
             if (!result)
                 InvokeDataChange((int)DataChangeState.Message, "Das Synchronisationsprogramm zur Heizungsdatenbank ist nicht lizensiert!\n");
 

@@ -75,7 +75,7 @@ namespace HDB.Engine
 
             this.currentlyConnected = zugangsdaten;
 
-            Uri u = new Uri("https://noe.anlagendatenbank.net/api/rfk/3.0/");
+            Uri u = new Uri(HdbEndpoints.Noe);
 
             var un = this.currentlyConnected.User;
             var pw = this.Decrypt(this.currentlyConnected.Password);
@@ -314,7 +314,7 @@ namespace HDB.Engine
         private void StoreXmlDebugData(object req, string name)
         {
             // Dumps are written in every mode except None, including both read-only modes.
-            if (debugMode == HdbClients.HdbBase.DebugModeType.None) return;
+            if (debugMode == HdbClients.HdbBase.DebugModeType.NoDebug) return;
             
 
             if (!Directory.Exists(debugPath)) Directory.CreateDirectory(debugPath);

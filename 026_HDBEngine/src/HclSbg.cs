@@ -5,7 +5,7 @@ using System.Net;
 using System.Security.Principal;
 using System.ServiceModel;
 using System.Xml.Serialization;
-using HDB.Engine.HdbClients.HdbBase;
+using static HDB.Engine.HdbClients.HdbBase;
 using HDB.Engine.HdbInterfaces;
 using HDB.Engine.ServiceRefSbg;
 using QuaneNo.Records.Anlage.EntityEnhanced;
@@ -70,7 +70,7 @@ namespace HDB.Engine
             }
 
             if (hdbClient == null) return null;
-            hdbClient.Endpoint.Address = new EndpointAddress("https://sbg.heizungsdatenbank.net/api/rfk/2.0/");
+            hdbClient.Endpoint.Address = new EndpointAddress(HdbEndpoints.Sbg);
          
             if (hdbClient.ClientCredentials == null) return null;
             hdbClient.ClientCredentials.HttpDigest.ClientCredential.UserName = zugangsdaten.User;
@@ -214,7 +214,7 @@ namespace HDB.Engine
             // File names carry a running counter, e.g. HDB_1_Anlage_Request.xml then
             // HDB_2_Anlage_Response.xml. The counter restarts at 0 for each instance, so files
             // from earlier runs are overwritten.
-            if (this.debugMode == DebugModeType.off) return;
+            if (this.debugMode == DebugModeType.NoDebug) return;
             if(!Directory.Exists(debugPath))Directory.CreateDirectory(debugPath);
             var serializer = new XmlSerializer(req.GetType());
             using (var writer = new StreamWriter(Path.Combine(debugPath,"HDB_" + ++cnt+ "_" + name)+".xml"))

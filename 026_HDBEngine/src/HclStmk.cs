@@ -13,7 +13,7 @@ using System.Security.Cryptography;
 using MeldaVex.GZip;
 using HDB.Engine.HdbChecker;
 using QuaneNo.Records.Anlage.EntityEnhanced;
-using HDB.Engine.HdbClients.HdbBase;
+using static HDB.Engine.HdbClients.HdbBase;
 
 
 namespace HDB.Engine
@@ -81,7 +81,7 @@ namespace HDB.Engine
             }
 
             if (hdbClient == null) return null;
-            hdbClient.Endpoint.Address = new EndpointAddress("https://stmk.heizungsdatenbank.net/api/rfk/2.0/");
+            hdbClient.Endpoint.Address = new EndpointAddress(HdbEndpoints.Stmk);
             if (hdbClient.ClientCredentials == null) return null;
             hdbClient.ClientCredentials.HttpDigest.ClientCredential.UserName = zugangsdaten.User;
             // The stored password is decrypted with the fixed passphrase.
@@ -277,7 +277,7 @@ namespace HDB.Engine
         private void StoreXmlDebugData(object req, string name)
         {
             // Dumps are written in every mode except None, including both read-only modes.
-            if (debugMode == HdbClients.HdbBase.DebugModeType.None) return;
+            if (debugMode == HdbClients.HdbBase.DebugModeType.NoDebug) return;
 
             if (!Directory.Exists(debugPath)) Directory.CreateDirectory(debugPath);
 

@@ -1,3 +1,5 @@
+using System;
+using MeldaVex.DBConnection;
 using WNClassLibrary;
 
 namespace MeldaVex.DBLoader
@@ -29,6 +31,18 @@ namespace MeldaVex.DBLoader
         protected DbConnectionBase(DbController cont) : base(cont)
         {
         }
+
+        /// <summary>The next id of this user's id range.</summary>
+        protected int GetNextId(IDataTransaction trans)
+        {
+            return DevInfo.DbLoader.GetNextId(trans);
+        }
+
+        /// <summary>The next value of a database generator.</summary>
+        protected int GetGenerator(IDataTransaction trans, string generator)
+        {
+            return Convert.ToInt32(trans.ExecuteScalar("SELECT GEN_ID(" + generator + ", 1) FROM RDB$DATABASE"));
+        }
     }
 
     /// <summary>
@@ -38,6 +52,12 @@ namespace MeldaVex.DBLoader
     {
         protected DataModulBase(DbController cont) : base(cont)
         {
+        }
+
+        /// <summary>Sends a data change to the views (the controller's notification).</summary>
+        protected void InvokeDataChange(int changeId, object param)
+        {
+            Ctrl.InvokeNotifyChange(this, changeId, param);
         }
     }
 }

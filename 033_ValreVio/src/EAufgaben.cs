@@ -8,6 +8,9 @@ namespace ValreVio
     {
         private DiAufgaben ditem;
 
+        /// <summary>A value its user attaches to the task (not stored).</summary>
+        public object AuxilaryData { get; set; }
+
         public DiAufgaben Ditem
         {
             get { return ditem ?? (ditem = CreateDataItem() as DiAufgaben); }

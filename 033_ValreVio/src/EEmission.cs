@@ -42,8 +42,8 @@ namespace ValreVio
         [DbProperty]
         public float? Em_o2 { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Oelfreiheit { get; set; }
+        [DbProperty]
+        public string Oelfreiheit { get; set; }
 
         [DbProperty]
         public string Notiz { get; set; }
@@ -66,8 +66,8 @@ namespace ValreVio
         [DbProperty]
         public float? Em_nounverd { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Ok { get; set; }
+        [DbProperty]
+        public string Ok { get; set; }
 
         [DbProperty]
         public string Frei1 { get; set; }
@@ -99,53 +99,53 @@ namespace ValreVio
         [DbProperty]
         public string Anlass { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Kesseldicht { get; set; }
+        [DbProperty]
+        public string Kesseldicht { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Regelung { get; set; }
+        [DbProperty]
+        public string Regelung { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Heizflaeche { get; set; }
+        [DbProperty]
+        public string Heizflaeche { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Zuendvorgang { get; set; }
+        [DbProperty]
+        public string Zuendvorgang { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Rauchgasklappe { get; set; }
+        [DbProperty]
+        public string Rauchgasklappe { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Explklappe { get; set; }
+        [DbProperty]
+        public string Explklappe { get; set; }
 
         [DbProperty]
         public string Russbelag { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Stroemung { get; set; }
+        [DbProperty]
+        public string Stroemung { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Schikane { get; set; }
+        [DbProperty]
+        public string Schikane { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Belueftung { get; set; }
+        [DbProperty]
+        public string Belueftung { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Entlueftung { get; set; }
+        [DbProperty]
+        public string Entlueftung { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Rost { get; set; }
+        [DbProperty]
+        public string Rost { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Brennstoffok { get; set; }
+        [DbProperty]
+        public string Brennstoffok { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Lrg { get; set; }
+        [DbProperty]
+        public string Lrg { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Programm { get; set; }
+        [DbProperty]
+        public string Programm { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Zusatzeinr { get; set; }
+        [DbProperty]
+        public string Zusatzeinr { get; set; }
 
         [DbProperty]
         public int? Messgeraet1 { get; set; }
@@ -159,14 +159,14 @@ namespace ValreVio
         [DbProperty]
         public float? Verlust { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Verlustmanuell { get; set; }
+        [DbProperty]
+        public string Verlustmanuell { get; set; }
 
         [DbProperty]
         public float? Verbrauch { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Strahlung_jn { get; set; }
+        [DbProperty]
+        public string Strahlung_jn { get; set; }
 
         [DbProperty]
         public float? O2_bezug { get; set; }
@@ -225,11 +225,11 @@ namespace ValreVio
         [DbProperty]
         public float? Tl_h2otemp { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Sicherheitok { get; set; }
+        [DbProperty]
+        public string Sicherheitok { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Verbindungsstkok { get; set; }
+        [DbProperty]
+        public string Verbindungsstkok { get; set; }
 
         [DbProperty]
         public short? Archivid { get; set; }
@@ -473,7 +473,7 @@ namespace ValreVio
         }
 
 
-        public bool Oelfreiheit
+        public string Oelfreiheit
         {
             get { return Ditem.Oelfreiheit; }
             set { Ditem.Oelfreiheit = SetPropValue("Oelfreiheit", Ditem.Oelfreiheit, value); }
@@ -529,7 +529,7 @@ namespace ValreVio
         }
 
 
-        public bool Ok
+        public string Ok
         {
             get { return Ditem.Ok; }
             set { Ditem.Ok = SetPropValue("Ok", Ditem.Ok, value); }
@@ -606,42 +606,42 @@ namespace ValreVio
         }
 
 
-        public bool Kesseldicht
+        public string Kesseldicht
         {
             get { return Ditem.Kesseldicht; }
             set { Ditem.Kesseldicht = SetPropValue("Kesseldicht", Ditem.Kesseldicht, value); }
         }
 
 
-        public bool Regelung
+        public string Regelung
         {
             get { return Ditem.Regelung; }
             set { Ditem.Regelung = SetPropValue("Regelung", Ditem.Regelung, value); }
         }
 
 
-        public bool Heizflaeche
+        public string Heizflaeche
         {
             get { return Ditem.Heizflaeche; }
             set { Ditem.Heizflaeche = SetPropValue("Heizflaeche", Ditem.Heizflaeche, value); }
         }
 
 
-        public bool Zuendvorgang
+        public string Zuendvorgang
         {
             get { return Ditem.Zuendvorgang; }
             set { Ditem.Zuendvorgang = SetPropValue("Zuendvorgang", Ditem.Zuendvorgang, value); }
         }
 
 
-        public bool Rauchgasklappe
+        public string Rauchgasklappe
         {
             get { return Ditem.Rauchgasklappe; }
             set { Ditem.Rauchgasklappe = SetPropValue("Rauchgasklappe", Ditem.Rauchgasklappe, value); }
         }
 
 
-        public bool Explklappe
+        public string Explklappe
         {
             get { return Ditem.Explklappe; }
             set { Ditem.Explklappe = SetPropValue("Explklappe", Ditem.Explklappe, value); }
@@ -655,63 +655,63 @@ namespace ValreVio
         }
 
 
-        public bool Stroemung
+        public string Stroemung
         {
             get { return Ditem.Stroemung; }
             set { Ditem.Stroemung = SetPropValue("Stroemung", Ditem.Stroemung, value); }
         }
 
 
-        public bool Schikane
+        public string Schikane
         {
             get { return Ditem.Schikane; }
             set { Ditem.Schikane = SetPropValue("Schikane", Ditem.Schikane, value); }
         }
 
 
-        public bool Belueftung
+        public string Belueftung
         {
             get { return Ditem.Belueftung; }
             set { Ditem.Belueftung = SetPropValue("Belueftung", Ditem.Belueftung, value); }
         }
 
 
-        public bool Entlueftung
+        public string Entlueftung
         {
             get { return Ditem.Entlueftung; }
             set { Ditem.Entlueftung = SetPropValue("Entlueftung", Ditem.Entlueftung, value); }
         }
 
 
-        public bool Rost
+        public string Rost
         {
             get { return Ditem.Rost; }
             set { Ditem.Rost = SetPropValue("Rost", Ditem.Rost, value); }
         }
 
 
-        public bool Brennstoffok
+        public string Brennstoffok
         {
             get { return Ditem.Brennstoffok; }
             set { Ditem.Brennstoffok = SetPropValue("Brennstoffok", Ditem.Brennstoffok, value); }
         }
 
 
-        public bool Lrg
+        public string Lrg
         {
             get { return Ditem.Lrg; }
             set { Ditem.Lrg = SetPropValue("Lrg", Ditem.Lrg, value); }
         }
 
 
-        public bool Programm
+        public string Programm
         {
             get { return Ditem.Programm; }
             set { Ditem.Programm = SetPropValue("Programm", Ditem.Programm, value); }
         }
 
 
-        public bool Zusatzeinr
+        public string Zusatzeinr
         {
             get { return Ditem.Zusatzeinr; }
             set { Ditem.Zusatzeinr = SetPropValue("Zusatzeinr", Ditem.Zusatzeinr, value); }
@@ -746,7 +746,7 @@ namespace ValreVio
         }
 
 
-        public bool Verlustmanuell
+        public string Verlustmanuell
         {
             get { return Ditem.Verlustmanuell; }
             set { Ditem.Verlustmanuell = SetPropValue("Verlustmanuell", Ditem.Verlustmanuell, value); }
@@ -760,7 +760,7 @@ namespace ValreVio
         }
 
 
-        public bool Strahlung_jn
+        public string Strahlung_jn
         {
             get { return Ditem.Strahlung_jn; }
             set { Ditem.Strahlung_jn = SetPropValue("Strahlung_jn", Ditem.Strahlung_jn, value); }
@@ -900,14 +900,14 @@ namespace ValreVio
         }
 
 
-        public bool Sicherheitok
+        public string Sicherheitok
         {
             get { return Ditem.Sicherheitok; }
             set { Ditem.Sicherheitok = SetPropValue("Sicherheitok", Ditem.Sicherheitok, value); }
         }
 
 
-        public bool Verbindungsstkok
+        public string Verbindungsstkok
         {
             get { return Ditem.Verbindungsstkok; }
             set { Ditem.Verbindungsstkok = SetPropValue("Verbindungsstkok", Ditem.Verbindungsstkok, value); }
@@ -1249,7 +1249,7 @@ namespace ValreVio
                     Ditem.Em_o2 = reader.IsDBNull(index) ? (float?)null : reader.GetFloat(index);
                     break;
                 case "OELFREIHEIT":
-                    Ditem.Oelfreiheit = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Oelfreiheit = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "NOTIZ":
                     Ditem.Notiz = reader.IsDBNull(index) ? null : reader.GetString(index);
@@ -1273,7 +1273,7 @@ namespace ValreVio
                     Ditem.Em_nounverd = reader.IsDBNull(index) ? (float?)null : reader.GetFloat(index);
                     break;
                 case "OK":
-                    Ditem.Ok = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Ok = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "FREI1":
                     Ditem.Frei1 = reader.IsDBNull(index) ? null : reader.GetString(index);
@@ -1306,52 +1306,52 @@ namespace ValreVio
                     Ditem.Anlass = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "KESSELDICHT":
-                    Ditem.Kesseldicht = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Kesseldicht = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "REGELUNG":
-                    Ditem.Regelung = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Regelung = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "HEIZFLAECHE":
-                    Ditem.Heizflaeche = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Heizflaeche = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "ZUENDVORGANG":
-                    Ditem.Zuendvorgang = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Zuendvorgang = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "RAUCHGASKLAPPE":
-                    Ditem.Rauchgasklappe = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Rauchgasklappe = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "EXPLKLAPPE":
-                    Ditem.Explklappe = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Explklappe = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "RUSSBELAG":
                     Ditem.Russbelag = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "STROEMUNG":
-                    Ditem.Stroemung = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Stroemung = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "SCHIKANE":
-                    Ditem.Schikane = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Schikane = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "BELUEFTUNG":
-                    Ditem.Belueftung = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Belueftung = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "ENTLUEFTUNG":
-                    Ditem.Entlueftung = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Entlueftung = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "ROST":
-                    Ditem.Rost = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Rost = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "BRENNSTOFFOK":
-                    Ditem.Brennstoffok = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Brennstoffok = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "LRG":
-                    Ditem.Lrg = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Lrg = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "PROGRAMM":
-                    Ditem.Programm = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Programm = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "ZUSATZEINR":
-                    Ditem.Zusatzeinr = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Zusatzeinr = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "MESSGERAET1":
                     Ditem.Messgeraet1 = reader.IsDBNull(index) ? (int?)null : reader.GetInt32(index);
@@ -1366,13 +1366,13 @@ namespace ValreVio
                     Ditem.Verlust = reader.IsDBNull(index) ? (float?)null : reader.GetFloat(index);
                     break;
                 case "VERLUSTMANUELL":
-                    Ditem.Verlustmanuell = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Verlustmanuell = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "VERBRAUCH":
                     Ditem.Verbrauch = reader.IsDBNull(index) ? (float?)null : reader.GetFloat(index);
                     break;
                 case "STRAHLUNG_JN":
-                    Ditem.Strahlung_jn = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Strahlung_jn = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "O2_BEZUG":
                     Ditem.O2_bezug = reader.IsDBNull(index) ? (float?)null : reader.GetFloat(index);
@@ -1432,10 +1432,10 @@ namespace ValreVio
                     Ditem.Tl_h2otemp = reader.IsDBNull(index) ? (float?)null : reader.GetFloat(index);
                     break;
                 case "SICHERHEITOK":
-                    Ditem.Sicherheitok = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Sicherheitok = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "VERBINDUNGSSTKOK":
-                    Ditem.Verbindungsstkok = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Verbindungsstkok = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "ARCHIVID":
                     Ditem.Archivid = reader.IsDBNull(index) ? (short?)null : reader.GetInt16(index);

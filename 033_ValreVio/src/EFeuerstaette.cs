@@ -63,11 +63,11 @@ namespace ValreVio
         [DbProperty]
         public float? T_volumen { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool T_tempwaechter { get; set; }
+        [DbProperty]
+        public string T_tempwaechter { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool T_tagesbehaelter { get; set; }
+        [DbProperty]
+        public string T_tagesbehaelter { get; set; }
 
         [DbProperty]
         public float? Vb_innenlichte { get; set; }
@@ -99,26 +99,26 @@ namespace ValreVio
         [DbProperty]
         public string Luftzufuhr { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Warmwasser { get; set; }
+        [DbProperty]
+        public string Warmwasser { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Heizung { get; set; }
+        [DbProperty]
+        public string Heizung { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Vb_waermedaemmung { get; set; }
+        [DbProperty]
+        public string Vb_waermedaemmung { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Vb_pruefoeffnung { get; set; }
+        [DbProperty]
+        public string Vb_pruefoeffnung { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Vb_waermeerf { get; set; }
+        [DbProperty]
+        public string Vb_waermeerf { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Vb_prueferf { get; set; }
+        [DbProperty]
+        public string Vb_prueferf { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Absperr { get; set; }
+        [DbProperty]
+        public string Absperr { get; set; }
 
         [DbProperty]
         public string V_type { get; set; }
@@ -147,8 +147,8 @@ namespace ValreVio
         [DbProperty]
         public string Aufstellung { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Lastausgleich { get; set; }
+        [DbProperty]
+        public string Lastausgleich { get; set; }
 
         [DbProperty]
         public float? V_duesengroesse { get; set; }
@@ -165,23 +165,23 @@ namespace ValreVio
         [DbProperty]
         public string Regelung_auto { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Kondensatablauf { get; set; }
+        [DbProperty]
+        public string Kondensatablauf { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Regelung_man { get; set; }
+        [DbProperty]
+        public string Regelung_man { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Temperaturgefuehrt { get; set; }
+        [DbProperty]
+        public string Temperaturgefuehrt { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Sommerwasser { get; set; }
+        [DbProperty]
+        public string Sommerwasser { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Pruefbar { get; set; }
+        [DbProperty]
+        public string Pruefbar { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Pruefpflicht { get; set; }
+        [DbProperty]
+        public string Pruefpflicht { get; set; }
 
         [DbProperty]
         public string Beschickungsart { get; set; }
@@ -249,8 +249,8 @@ namespace ValreVio
         [DbProperty]
         public string Duesenfabr { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Eigenpruefung { get; set; }
+        [DbProperty]
+        public string Eigenpruefung { get; set; }
 
         [DbProperty]
         public float? Strahlung { get; set; }
@@ -282,8 +282,8 @@ namespace ValreVio
         [DbProperty]
         public short? Koordinaten3 { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Messungperiodisch { get; set; }
+        [DbProperty]
+        public string Messungperiodisch { get; set; }
 
         [DbProperty]
         public int? Terminid { get; set; }
@@ -294,8 +294,8 @@ namespace ValreVio
         [DbProperty]
         public string Brennerhersteller { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Vbfixverlegt { get; set; }
+        [DbProperty]
+        public string Vbfixverlegt { get; set; }
 
         [DbProperty]
         public string Sortfeuer { get; set; }
@@ -336,8 +336,8 @@ namespace ValreVio
         [DbProperty]
         public string Pruefername { get; set; }
 
-        [DbProperty(DataBaseTypes.Bool)]
-        public bool Fav { get; set; }
+        [DbProperty]
+        public string Fav { get; set; }
 
         [DbProperty]
         public string B01 { get; set; }
@@ -753,14 +753,14 @@ namespace ValreVio
         }
 
 
-        public bool T_tempwaechter
+        public string T_tempwaechter
         {
             get { return Ditem.T_tempwaechter; }
             set { Ditem.T_tempwaechter = SetPropValue("T_tempwaechter", Ditem.T_tempwaechter, value); }
         }
 
 
-        public bool T_tagesbehaelter
+        public string T_tagesbehaelter
         {
             get { return Ditem.T_tagesbehaelter; }
             set { Ditem.T_tagesbehaelter = SetPropValue("T_tagesbehaelter", Ditem.T_tagesbehaelter, value); }
@@ -837,49 +837,49 @@ namespace ValreVio
         }
 
 
-        public bool Warmwasser
+        public string Warmwasser
         {
             get { return Ditem.Warmwasser; }
             set { Ditem.Warmwasser = SetPropValue("Warmwasser", Ditem.Warmwasser, value); }
         }
 
 
-        public bool Heizung
+        public string Heizung
         {
             get { return Ditem.Heizung; }
             set { Ditem.Heizung = SetPropValue("Heizung", Ditem.Heizung, value); }
         }
 
 
-        public bool Vb_waermedaemmung
+        public string Vb_waermedaemmung
         {
             get { return Ditem.Vb_waermedaemmung; }
             set { Ditem.Vb_waermedaemmung = SetPropValue("Vb_waermedaemmung", Ditem.Vb_waermedaemmung, value); }
         }
 
 
-        public bool Vb_pruefoeffnung
+        public string Vb_pruefoeffnung
         {
             get { return Ditem.Vb_pruefoeffnung; }
             set { Ditem.Vb_pruefoeffnung = SetPropValue("Vb_pruefoeffnung", Ditem.Vb_pruefoeffnung, value); }
         }
 
 
-        public bool Vb_waermeerf
+        public string Vb_waermeerf
         {
             get { return Ditem.Vb_waermeerf; }
             set { Ditem.Vb_waermeerf = SetPropValue("Vb_waermeerf", Ditem.Vb_waermeerf, value); }
         }
 
 
-        public bool Vb_prueferf
+        public string Vb_prueferf
         {
             get { return Ditem.Vb_prueferf; }
             set { Ditem.Vb_prueferf = SetPropValue("Vb_prueferf", Ditem.Vb_prueferf, value); }
         }
 
 
-        public bool Absperr
+        public string Absperr
         {
             get { return Ditem.Absperr; }
             set { Ditem.Absperr = SetPropValue("Absperr", Ditem.Absperr, value); }
@@ -949,7 +949,7 @@ namespace ValreVio
         }
 
 
-        public bool Lastausgleich
+        public string Lastausgleich
         {
             get { return Ditem.Lastausgleich; }
             set { Ditem.Lastausgleich = SetPropValue("Lastausgleich", Ditem.Lastausgleich, value); }
@@ -991,42 +991,42 @@ namespace ValreVio
         }
 
 
-        public bool Kondensatablauf
+        public string Kondensatablauf
         {
             get { return Ditem.Kondensatablauf; }
             set { Ditem.Kondensatablauf = SetPropValue("Kondensatablauf", Ditem.Kondensatablauf, value); }
         }
 
 
-        public bool Regelung_man
+        public string Regelung_man
         {
             get { return Ditem.Regelung_man; }
             set { Ditem.Regelung_man = SetPropValue("Regelung_man", Ditem.Regelung_man, value); }
         }
 
 
-        public bool Temperaturgefuehrt
+        public string Temperaturgefuehrt
         {
             get { return Ditem.Temperaturgefuehrt; }
             set { Ditem.Temperaturgefuehrt = SetPropValue("Temperaturgefuehrt", Ditem.Temperaturgefuehrt, value); }
         }
 
 
-        public bool Sommerwasser
+        public string Sommerwasser
         {
             get { return Ditem.Sommerwasser; }
             set { Ditem.Sommerwasser = SetPropValue("Sommerwasser", Ditem.Sommerwasser, value); }
         }
 
 
-        public bool Pruefbar
+        public string Pruefbar
         {
             get { return Ditem.Pruefbar; }
             set { Ditem.Pruefbar = SetPropValue("Pruefbar", Ditem.Pruefbar, value); }
         }
 
 
-        public bool Pruefpflicht
+        public string Pruefpflicht
         {
             get { return Ditem.Pruefpflicht; }
             set { Ditem.Pruefpflicht = SetPropValue("Pruefpflicht", Ditem.Pruefpflicht, value); }
@@ -1187,7 +1187,7 @@ namespace ValreVio
         }
 
 
-        public bool Eigenpruefung
+        public string Eigenpruefung
         {
             get { return Ditem.Eigenpruefung; }
             set { Ditem.Eigenpruefung = SetPropValue("Eigenpruefung", Ditem.Eigenpruefung, value); }
@@ -1264,7 +1264,7 @@ namespace ValreVio
         }
 
 
-        public bool Messungperiodisch
+        public string Messungperiodisch
         {
             get { return Ditem.Messungperiodisch; }
             set { Ditem.Messungperiodisch = SetPropValue("Messungperiodisch", Ditem.Messungperiodisch, value); }
@@ -1292,7 +1292,7 @@ namespace ValreVio
         }
 
 
-        public bool Vbfixverlegt
+        public string Vbfixverlegt
         {
             get { return Ditem.Vbfixverlegt; }
             set { Ditem.Vbfixverlegt = SetPropValue("Vbfixverlegt", Ditem.Vbfixverlegt, value); }
@@ -1390,7 +1390,7 @@ namespace ValreVio
         }
 
 
-        public bool Fav
+        public string Fav
         {
             get { return Ditem.Fav; }
             set { Ditem.Fav = SetPropValue("Fav", Ditem.Fav, value); }
@@ -2040,10 +2040,10 @@ namespace ValreVio
                     Ditem.T_volumen = reader.IsDBNull(index) ? (float?)null : reader.GetFloat(index);
                     break;
                 case "T_TEMPWAECHTER":
-                    Ditem.T_tempwaechter = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.T_tempwaechter = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "T_TAGESBEHAELTER":
-                    Ditem.T_tagesbehaelter = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.T_tagesbehaelter = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "VB_INNENLICHTE":
                     Ditem.Vb_innenlichte = reader.IsDBNull(index) ? (float?)null : reader.GetFloat(index);
@@ -2076,25 +2076,25 @@ namespace ValreVio
                     Ditem.Luftzufuhr = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "WARMWASSER":
-                    Ditem.Warmwasser = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Warmwasser = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "HEIZUNG":
-                    Ditem.Heizung = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Heizung = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "VB_WAERMEDAEMMUNG":
-                    Ditem.Vb_waermedaemmung = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Vb_waermedaemmung = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "VB_PRUEFOEFFNUNG":
-                    Ditem.Vb_pruefoeffnung = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Vb_pruefoeffnung = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "VB_WAERMEERF":
-                    Ditem.Vb_waermeerf = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Vb_waermeerf = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "VB_PRUEFERF":
-                    Ditem.Vb_prueferf = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Vb_prueferf = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "ABSPERR":
-                    Ditem.Absperr = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Absperr = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "V_TYPE":
                     Ditem.V_type = reader.IsDBNull(index) ? null : reader.GetString(index);
@@ -2124,7 +2124,7 @@ namespace ValreVio
                     Ditem.Aufstellung = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "LASTAUSGLEICH":
-                    Ditem.Lastausgleich = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Lastausgleich = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "V_DUESENGROESSE":
                     Ditem.V_duesengroesse = reader.IsDBNull(index) ? (float?)null : reader.GetFloat(index);
@@ -2142,22 +2142,22 @@ namespace ValreVio
                     Ditem.Regelung_auto = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "KONDENSATABLAUF":
-                    Ditem.Kondensatablauf = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Kondensatablauf = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "REGELUNG_MAN":
-                    Ditem.Regelung_man = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Regelung_man = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "TEMPERATURGEFUEHRT":
-                    Ditem.Temperaturgefuehrt = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Temperaturgefuehrt = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "SOMMERWASSER":
-                    Ditem.Sommerwasser = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Sommerwasser = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "PRUEFBAR":
-                    Ditem.Pruefbar = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Pruefbar = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "PRUEFPFLICHT":
-                    Ditem.Pruefpflicht = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Pruefpflicht = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "BESCHICKUNGSART":
                     Ditem.Beschickungsart = reader.IsDBNull(index) ? null : reader.GetString(index);
@@ -2226,7 +2226,7 @@ namespace ValreVio
                     Ditem.Duesenfabr = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "EIGENPRUEFUNG":
-                    Ditem.Eigenpruefung = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Eigenpruefung = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "STRAHLUNG":
                     Ditem.Strahlung = reader.IsDBNull(index) ? (float?)null : reader.GetFloat(index);
@@ -2259,7 +2259,7 @@ namespace ValreVio
                     Ditem.Koordinaten3 = reader.IsDBNull(index) ? (short?)null : reader.GetInt16(index);
                     break;
                 case "MESSUNGPERIODISCH":
-                    Ditem.Messungperiodisch = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Messungperiodisch = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "TERMINID":
                     Ditem.Terminid = reader.IsDBNull(index) ? (int?)null : reader.GetInt32(index);
@@ -2271,7 +2271,7 @@ namespace ValreVio
                     Ditem.Brennerhersteller = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "VBFIXVERLEGT":
-                    Ditem.Vbfixverlegt = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Vbfixverlegt = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "SORTFEUER":
                     Ditem.Sortfeuer = reader.IsDBNull(index) ? null : reader.GetString(index);
@@ -2313,7 +2313,7 @@ namespace ValreVio
                     Ditem.Pruefername = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "FAV":
-                    Ditem.Fav = !reader.IsDBNull(index) && reader.GetString(index) == "J";
+                    Ditem.Fav = reader.IsDBNull(index) ? null : reader.GetString(index);
                     break;
                 case "B01":
                     Ditem.B01 = reader.IsDBNull(index) ? null : reader.GetString(index);

@@ -1,51 +1,23 @@
-using System;
-using System.Data;
-using MeldaVex.DBConnection;
-
 namespace ValreVio
 {
-    public class DiVwAdrbuch : DiId
+    /// <summary>An address-book entry (view VW_ADRBUCH): firms, testers, installers.</summary>
+    public class EVwAdrbuch : EntityBase
     {
-
-    }
-
-    public class EVwAdrbuch : RecordId
-    {
-        private DiVwAdrbuch ditem;
-
-        public DiVwAdrbuch Ditem
-        {
-            get { return ditem ?? (ditem = CreateDataItem() as DiVwAdrbuch); }
-        }
-
-        protected override DiBase CreateDataItem()
-        {
-            return new DiVwAdrbuch();
-        }
-
-        public override T GetData<T>()
-        {
-            return Ditem as T;
-        }
-
-        protected override int? IdGetter()
-        {
-            return Ditem.Id;
-        }
-
-        protected override void IdSetter(int? value)
-        {
-            Ditem.Id = value;
-        }
-
-        public override bool LoadProperty(IDataReader reader, string propName, int index)
-        {
-            switch (CheckPrefix(propName))
-            {
-                default:
-                    return base.LoadProperty(reader, propName, index);
-            }
-            return true;
-        }
+        public string Bezeichnung { get => Get<string>(); set => Set(value); }
+        public string Anrede { get => Get<string>(); set => Set(value); }
+        public string Titel { get => Get<string>(); set => Set(value); }
+        public string Vorname { get => Get<string>(); set => Set(value); }
+        public string Titelname { get => Get<string>(); set => Set(value); }
+        public string Name1 { get => Get<string>(); set => Set(value); }
+        public string Name2 { get => Get<string>(); set => Set(value); }
+        public string Name3 { get => Get<string>(); set => Set(value); }
+        public string Anschrift { get => Get<string>(); set => Set(value); }
+        public string Strasse { get => Get<string>(); set => Set(value); }
+        public string Hausnr { get => Get<string>(); set => Set(value); }
+        public string Plz { get => Get<string>(); set => Set(value); }
+        public string Ort { get => Get<string>(); set => Set(value); }
+        public string Tel1 { get => Get<string>(); set => Set(value); }
+        public string Email { get => Get<string>(); set => Set(value); }
+        public string Eintragstyp { get => Get<string>(); set => Set(value); }
     }
 }

@@ -10,6 +10,37 @@ namespace WNClassLibrary
     /// </summary>
     public static class MhFunctions
     {
+        /// <summary>"2.21.01" -> 22101 (three parts of two digits); a plain number stays as it is.</summary>
+        public static int GetVersionNumber(string version)
+        {
+            if (string.IsNullOrEmpty(version))
+                return 0;
+            var parts = version.Split('.');
+            if (parts.Length == 1)
+                return int.TryParse(version, out int v) ? v : 0;
+            int result = 0;
+            for (int i = 0; i < 3; i++)
+                result = result * 100 + (i < parts.Length && int.TryParse(parts[i], out int n) ? n : 0);
+            return result;
+        }
+
+        /// <summary>Texts compared trimmed; null and empty count as equal.</summary>
+        public static bool IsEqualString(string a, string b, bool ignoreCase = true)
+        {
+            return string.Equals((a ?? "").Trim(), (b ?? "").Trim(), ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal);
+        }
+
+        /// <summary>Splits a house number such as "12a" into its leading number (12) and the rest ("a").</summary>
+        public static void Str2NrUnit(string text, out int? nr, out string unit)
+        {
+            text = (text ?? "").Trim();
+            int i = 0;
+            while (i < text.Length && char.IsDigit(text[i]))
+                i++;
+            nr = i > 0 && int.TryParse(text.Substring(0, i), out int n) ? n : (int?)null;
+            unit = text.Substring(i).Trim();
+        }
+
         /// <summary>
         /// True when both values are null or equal.
         /// </summary>

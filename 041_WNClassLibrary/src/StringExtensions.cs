@@ -1,9 +1,43 @@
+using System;
 using System.Linq;
 
 namespace WNClassLibrary
 {
     public static class StringExtensions
     {
+        /// <summary>The text after the first occurrence of value; null when it does not occur.</summary>
+        public static string After(this string text, string value, StringComparison comparison)
+        {
+            int i = text?.IndexOf(value, comparison) ?? -1;
+            return i < 0 ? null : text.Substring(i + value.Length);
+        }
+
+        /// <summary>The text as a short; empty or unreadable gives null.</summary>
+        public static short? ToShortNull(this string text)
+        {
+            return short.TryParse(text?.Trim(), out short n) ? n : (short?)null;
+        }
+
+        /// <summary>The first run of digits in the text as a number; none gives 0.</summary>
+        public static int GetFirstNumber(this string text)
+        {
+            var digits = new string((text ?? "").SkipWhile(c => !char.IsDigit(c)).TakeWhile(char.IsDigit).ToArray());
+            return int.TryParse(digits, out int n) ? n : 0;
+        }
+
+        /// <summary>The text as a float written with a decimal point (or comma); empty or unreadable gives null.</summary>
+        public static float? ToFloatInvariantCulture(this string text)
+        {
+            return float.TryParse(text?.Trim().Replace(',', '.'), System.Globalization.NumberStyles.Float,
+                System.Globalization.CultureInfo.InvariantCulture, out float f) ? f : (float?)null;
+        }
+
+        /// <summary>True when both texts are null or equal.</summary>
+        public static bool IsEqual(this string text, string other)
+        {
+            return MhFunctions.IsEqual(text, other);
+        }
+
         /// <summary>
         /// The letters of the text: "N123" gives "N"; null for a text without letters.
         /// </summary>

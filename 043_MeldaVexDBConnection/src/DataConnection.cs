@@ -257,6 +257,27 @@ namespace MeldaVex.DBConnection
             });
         }
 
+        public bool LockRecord(IRecBase record)
+        {
+            var table = (record as RecordBase)?.Table?.Tablename;
+            if (string.IsNullOrEmpty(table))
+                return false;
+            return Run(() =>
+            {
+                using (var cmd = CreateCommand("SELECT ID FROM " + table + " WHERE ID=@Id WITH LOCK", record, null))
+                    cmd.ExecuteScalar();
+                return true;
+            });
+        }
+
+        public bool PostUpdates(RecordBase record)
+        {
+            if (record?.Table == null || !PostUpdates(record.Table, record))
+                return false;
+            record.AcceptChanges();
+            return true;
+        }
+
         public bool PostUpdates(RecordList list)
         {
             return list.Post(this);

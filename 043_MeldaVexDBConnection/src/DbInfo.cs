@@ -19,6 +19,9 @@ namespace MeldaVex.DBConnection
 
         public int DbVersion { get; set; }
 
+        /// <summary>The region (Land) of the company the data is read for.</summary>
+        public int Land { get; set; }
+
         public override string ToString()
         {
             return DbVersion.ToString();

@@ -45,7 +45,13 @@ namespace MeldaVex.DBConnection
 
         bool PostUpdates(RecordList list);
 
+        /// <summary>Writes one record with the statements of its own table.</summary>
+        bool PostUpdates(RecordBase record);
+
         void Rollback();
+
+        /// <summary>Locks the record's row for this transaction; false when another one holds it.</summary>
+        bool LockRecord(IRecBase record);
     }
 
     /// <summary>

@@ -24,6 +24,11 @@ namespace MeldaVex.DBConnection
             Value = value;
         }
 
+        public SqlParameterData(string name, DbType dbType, int size, object value) : this(name, dbType, size)
+        {
+            Value = value;
+        }
+
         public string Name { get; set; }
 
         public DbType DbType { get; set; }

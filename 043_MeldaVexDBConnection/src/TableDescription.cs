@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -72,6 +73,18 @@ namespace MeldaVex.DBConnection
         /// <summary>Sub table: prefix of its column names.</summary>
         public string FieldPrefix { get; set; }
 
+        /// <summary>Index of the first column that belongs to this table in a joined row.</summary>
+        public int FirstFieldIndex { get; set; }
+
+        /// <summary>At most this many rows are read (SELECT FIRST n); 0 reads all.</summary>
+        public int Limit { get; set; }
+
+        /// <summary>The database version and region the statements are made for.</summary>
+        public DbInfo DbInfo { get; set; }
+
+        /// <summary>Free value of the table's user.</summary>
+        public object Tag { get; set; }
+
         /// <summary>
         /// The parameters; for a layout without a complete list, one per column is added.
         /// </summary>
@@ -137,6 +150,8 @@ namespace MeldaVex.DBConnection
         public string GetSelectText()
         {
             string sql = !string.IsNullOrEmpty(SqlSelect) ? SqlSelect : SqlGenerator?.GetSelectSql();
+            if (Limit > 0 && sql != null)
+                sql = Regex.Replace(sql, @"^\s*SELECT\b", "SELECT FIRST " + Limit, RegexOptions.IgnoreCase);
             if (!string.IsNullOrEmpty(SqlCondition))
                 sql += " " + SqlCondition;
             if (!string.IsNullOrEmpty(SqlOrder))

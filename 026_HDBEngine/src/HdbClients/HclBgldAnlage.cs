@@ -18,7 +18,7 @@ namespace HDB.Engine.HdbClients
 {
     public static class HclBgldAnlage
     {
-        private const int COLUMNCOUNT = 88;
+        private const int COLUMNCOUNT = 89;
 
         public static string CreateHeader()
         {

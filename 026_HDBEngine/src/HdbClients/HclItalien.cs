@@ -159,7 +159,7 @@ namespace HDB.Engine.HdbClients
 			// status "2" on the boiler.
 			if (HclItalien.InternalLoadAnlNr(d).Length > 6)
 				return WriteError(Resource.IT_02);
-			return ((RecordAnlage)d).Messungen.Any<RecordMessung>() || WriteError(Resource.IT_03);
+			return d.Messungen.Any<RecordMessung>() || WriteError(Resource.IT_03);
 		}
 
 		/// <summary>

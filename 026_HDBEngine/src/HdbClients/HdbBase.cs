@@ -300,6 +300,14 @@ namespace HDB.Engine.HdbClients
 		}
 
 		/// <summary>
+		/// Zustand ändern (Meldung mit Code, Text, Beschreibung und Kesselsatz)
+		/// </summary>
+		protected void NotifyStateChange(int ebene, int code, string txt, string description = null, RecordKessel data = null)
+		{
+			NotifyStateChange(ebene, code, txt, description, null, data);
+		}
+
+		/// <summary>
 		/// Zustand ändern
 		/// </summary>
 		/// <param name="ebene">neue Ebene</param>

@@ -87,7 +87,7 @@ namespace HDB.Engine.HdbClients
 				// counts as a failure.
 				if (d == null || !d.Messungen.Any())
 					return false;
-				foreach (RecordMessung messung in (EventList<RecordMessung>)((RecordAnlage)d).Messungen)
+				foreach (RecordMessung messung in d.Messungen)
 				{
 					// The first failing measurement stops the boiler, but earlier measurements of
 					// it stay written to the file.

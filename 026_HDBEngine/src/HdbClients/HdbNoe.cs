@@ -218,7 +218,7 @@ namespace HDB.Engine.HdbClients
                     d.Hdbstatus = "" + (int)MessageType.Error;
                     d.Hdberrmess = response.error.description + response.error.details;
 
-                    NotifyStateChange(HdbResultType.StatusAgwr, -17, "Import Abgasmessung nicht möglich", response.error.description, response.error.details, d);
+                    NotifyStateChange((int)HdbResultType.StatusAgwr, -17, "Import Abgasmessung nicht möglich", response.error.description, response.error.details, d);
 
                     return false;
                 }
@@ -231,7 +231,7 @@ namespace HDB.Engine.HdbClients
                 d.Hdbstatus = "" + (int)MessageType.Ok;
                 d.Hdberrmess = null;
 
-                NotifyStateChange(HdbResultType.StatusAgwr, 10, "Messung wurde importiert", null, null, d);
+                NotifyStateChange((int)HdbResultType.StatusAgwr, 10, "Messung wurde importiert", null, null, d);
 
                 return true;
             }
@@ -240,7 +240,7 @@ namespace HDB.Engine.HdbClients
                 d.Hdbstatus = "" + (int)MessageType.Error;
                 d.Hdberrmess = ex.Message;
 
-                NotifyStateChange(HdbResultType.StatusAgwr, (int)HdbErrorLevel.Error_17, "FEHLER (Messung speichern)", ex.Message, null, d);
+                NotifyStateChange((int)HdbResultType.StatusAgwr, (int)HdbErrorLevel.Error_17, "FEHLER (Messung speichern)", ex.Message, null, d);
 
                 return false;
             }
@@ -482,11 +482,11 @@ namespace HDB.Engine.HdbClients
                 if (!response.success)
                 {
                     WriteMessError(d, response.error.description + response.error.details);
-                    NotifyStateChange(HdbResultType.StatusDatenblatt, -16, "Datenblatt speichern nicht möglich", response.error.description, response.error.details, d);
+                    NotifyStateChange((int)HdbResultType.StatusDatenblatt, -16, "Datenblatt speichern nicht möglich", response.error.description, response.error.details, d);
                     return false;
                 }
 
-                NotifyStateChange(HdbResultType.StatusDatenblatt, 9, "Datenblatt wurde gespeichert", null, null, d);
+                NotifyStateChange((int)HdbResultType.StatusDatenblatt, 9, "Datenblatt wurde gespeichert", null, null, d);
 
                 d.Hdbdatum = DateTime.Now;
                 // A success without a passed GIS check still ends in the NoHdb status rather than
@@ -499,7 +499,7 @@ namespace HDB.Engine.HdbClients
             catch (Exception ex)
             {
                 WriteMessError(d, "FEHLER (Datenblatt speichern)" + ex.Message);
-                NotifyStateChange(HdbResultType.StatusDatenblatt, (int)HdbErrorLevel.Error_16, "FEHLER (Datenblatt speichern)", ex.Message, null, d);
+                NotifyStateChange((int)HdbResultType.StatusDatenblatt, (int)HdbErrorLevel.Error_16, "FEHLER (Datenblatt speichern)", ex.Message, null, d);
 
                 return false;
             }
@@ -516,7 +516,7 @@ namespace HDB.Engine.HdbClients
             {
                 if (string.IsNullOrEmpty(anlNr))
                 {
-                    NotifyStateChange(HdbResultType.StatusFeuerstaette, (int)HdbErrorLevel.Error_15, "FEHLER: Anlagennummer", "Keine Anlagennummer angegeben", null, d);
+                    NotifyStateChange((int)HdbResultType.StatusFeuerstaette, (int)HdbErrorLevel.Error_15, "FEHLER: Anlagennummer", "Keine Anlagennummer angegeben", null, d);
                     d.Hdbstatus = "" + (int)MessageType.Error;
                     d.Hdberrmess = "Keine Anlagennummer angegeben";
 
@@ -528,7 +528,7 @@ namespace HDB.Engine.HdbClients
                 var p = anlNr.Split('-');
                 if (p.Length != 2 || p[0].Length != 4 || p[1].Length != 4)
                 {
-                    NotifyStateChange(HdbResultType.StatusFeuerstaette, (int)HdbErrorLevel.Error_15, "FEHLER: Anlagennummer", "Ungültiges Format der Anlagennummer", null, d);
+                    NotifyStateChange((int)HdbResultType.StatusFeuerstaette, (int)HdbErrorLevel.Error_15, "FEHLER: Anlagennummer", "Ungültiges Format der Anlagennummer", null, d);
                     d.Hdbstatus = "" + (int)MessageType.Error;
                     d.Hdberrmess = "Ungültiges Format der Anlagennummer  (XXXX-YYYY)";
 
@@ -634,7 +634,7 @@ namespace HDB.Engine.HdbClients
             }
             catch (Exception ex)
             {
-                NotifyStateChange(HdbResultType.StatusFeuerstaette, (int)HdbErrorLevel.Error_15, "Fehler beim Speichern der Feuerstaette", ex.Message, null, d);
+                NotifyStateChange((int)HdbResultType.StatusFeuerstaette, (int)HdbErrorLevel.Error_15, "Fehler beim Speichern der Feuerstaette", ex.Message, null, d);
                 d.Hdbstatus = "" + (int)MessageType.Error;
                 d.Hdberrmess = ex.Message;
 
@@ -689,7 +689,7 @@ namespace HDB.Engine.HdbClients
             // marked NoAwgrLink.
             if (!rs.success)
             {
-                NotifyStateChange(HdbResultType.StatusFeuerstaette, -15, "AWGR-Abfrage nicht erfolgreich!", rs.error.description, rs.error.details, d);
+                NotifyStateChange((int)HdbResultType.StatusFeuerstaette, -15, "AWGR-Abfrage nicht erfolgreich!", rs.error.description, rs.error.details, d);
 
                 d.Hdbstatus = "" + (int)MessageType.NoAwgrLink;
                 d.Hdberrmess = rs.error.description;
@@ -702,7 +702,7 @@ namespace HDB.Engine.HdbClients
             // Cancel is set before NotifyStateChange; a handler must overwrite HdbSyncState.Ok to
             // let the sync continue, otherwise the comparison with 0 below ends it.
             HdbSyncState.Ok = HdbSyncResult.Cancel;
-            NotifyStateChange(HdbResultType.StatusFeuerstaette, 12, "AgwrCheck", null, null, d);
+            NotifyStateChange((int)HdbResultType.StatusFeuerstaette, 12, "AgwrCheck", null, null, d);
 
             if (HdbSyncState.Ok == 0)
             {
@@ -753,7 +753,7 @@ namespace HDB.Engine.HdbClients
                 d.Hdbstatus = ((int)MessageType.Error).ToString();
                 d.Hdberrmess = "Ungültige PLZ";
 
-                NotifyStateChange(HdbResultType.StatusFeuerstaette, (int)HdbErrorLevel.Error_15, "Fehler in der Adresse", "Postleitzahl ist falsch", null, d);
+                NotifyStateChange((int)HdbResultType.StatusFeuerstaette, (int)HdbErrorLevel.Error_15, "Fehler in der Adresse", "Postleitzahl ist falsch", null, d);
 
                 return null;
             }

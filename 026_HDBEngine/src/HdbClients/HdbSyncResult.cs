@@ -10,5 +10,6 @@ namespace HDB.Engine.HdbClients
         Ok,
         Hdb,
         Beldadex,
+        Unchanged,
     }
 }

@@ -161,7 +161,7 @@ namespace HDB.Engine.HdbHandler
                     d.Hdbdatum = DateTime.Now;
                     d.Hdbstatus = "2";
                     d.Hdberrmess = response.error.description + response.error.details;
-                    NotifyStateChange(EDetails.Messung, ErrCode.EE_HDB_MESSUNG_SPEICHERN_FEHLER, "Import Abgasmessung nicht möglich", response.error.description, response.error.details, d);
+                    NotifyStateChange((int)EDetails.Messung, (int)ErrCode.EE_HDB_MESSUNG_SPEICHERN_FEHLER, "Import Abgasmessung nicht möglich", response.error.description, response.error.details, d);
                     return false;
                 }
 
@@ -172,7 +172,7 @@ namespace HDB.Engine.HdbHandler
                 d.Hdbdatum = DateTime.Now;
                 d.Hdbstatus = "3";
                 d.Hdberrmess = null;
-                NotifyStateChange(EDetails.Messung, (int)ErrCode.E_MESSUNG_GESPEICHERT, "Messung wurde importiert", null, null, d);
+                NotifyStateChange((int)EDetails.Messung, (int)ErrCode.E_MESSUNG_GESPEICHERT, "Messung wurde importiert", null, null, d);
 
                 return true;
             }
@@ -181,7 +181,7 @@ namespace HDB.Engine.HdbHandler
                 d.Hdbdatum = DateTime.Now;
                 d.Hdbstatus = "2";
                 d.Hdberrmess = e.Message;
-                NotifyStateChange(EDetails.Messung, ErrCode.EE_HDB_MESSUNG_SPEICHERN_FEHLER, "FEHLER (Messung speichern)", e.Message, null, d);
+                NotifyStateChange((int)EDetails.Messung, (int)ErrCode.EE_HDB_MESSUNG_SPEICHERN_FEHLER, "FEHLER (Messung speichern)", e.Message, null, d);
                 return false;
             }
         }
@@ -298,7 +298,7 @@ namespace HDB.Engine.HdbHandler
                 if (d.B11 == null)
                 {
                     WriteMessError(d, "Angabe Typenschild vorhanden fehlt");
-                    NotifyStateChange(EDetails.Datenblatt, ErrCode.EE_HDB_DATENBLATT_SPEICHERN, "FEHLER (Datenblatt speichern)", "Typenschild", null, d);
+                    NotifyStateChange((int)EDetails.Datenblatt, (int)ErrCode.EE_HDB_DATENBLATT_SPEICHERN, "FEHLER (Datenblatt speichern)", "Typenschild", null, d);
                     return false;
                 }
 
@@ -349,11 +349,11 @@ namespace HDB.Engine.HdbHandler
                 if (!response.success)
                 {
                     WriteMessError(d, response.error.description + response.error.details);
-                    NotifyStateChange(EDetails.Datenblatt, ErrCode.EE_HDB_DATENBLATT_SPEICHERN, "Datenblatt speichern nicht möglich", response.error.description, response.error.details, d);
+                    NotifyStateChange((int)EDetails.Datenblatt, (int)ErrCode.EE_HDB_DATENBLATT_SPEICHERN, "Datenblatt speichern nicht möglich", response.error.description, response.error.details, d);
                     return false;
                 }
 
-                NotifyStateChange(EDetails.Datenblatt, (int)ErrCode.E_DATENBLATT_IN_HDB_GESPEICHERT, "Datenblatt wurde gespeichert", null, null, d);
+                NotifyStateChange((int)EDetails.Datenblatt, (int)ErrCode.E_DATENBLATT_IN_HDB_GESPEICHERT, "Datenblatt wurde gespeichert", null, null, d);
                 d.Hdbdatum = DateTime.Now;
                 // Status "3" only when the GIS check passed. Otherwise the saved sheet is marked
                 // "6".
@@ -365,7 +365,7 @@ namespace HDB.Engine.HdbHandler
             catch (Exception e)
             {
                 WriteMessError(d, "FEHLER (Datenblatt speichern)" + e.Message);
-                NotifyStateChange(EDetails.Datenblatt, ErrCode.EE_HDB_DATENBLATT_SPEICHERN, "FEHLER (Datenblatt speichern)", e.Message, null, d);
+                NotifyStateChange((int)EDetails.Datenblatt, (int)ErrCode.EE_HDB_DATENBLATT_SPEICHERN, "FEHLER (Datenblatt speichern)", e.Message, null, d);
                 return false;
             }
         }
@@ -442,7 +442,7 @@ namespace HDB.Engine.HdbHandler
             }
             catch (Exception e)
             {
-                NotifyStateChange(EDetails.Anlage, ErrCode.EE_ANLAGE_SPEICHERN, "Fehler beim Speichern der Feuerstaette", e.Message, null, d);
+                NotifyStateChange((int)EDetails.Anlage, (int)ErrCode.EE_ANLAGE_SPEICHERN, "Fehler beim Speichern der Feuerstaette", e.Message, null, d);
                 d.Hdbstatus = "2";
                 d.Hdberrmess = e.Message;
             }
@@ -521,7 +521,7 @@ namespace HDB.Engine.HdbHandler
             {
                 d.Hdbstatus = "2";
                 d.Hdberrmess = "Ungültige PLZ";
-                NotifyStateChange(EDetails.Anlage, ErrCode.EE_ANLAGE_SPEICHERN, "Fehler in der Adresse", "Postleitzahl ist falsch", null, d);
+                NotifyStateChange((int)EDetails.Anlage, (int)ErrCode.EE_ANLAGE_SPEICHERN, "Fehler in der Adresse", "Postleitzahl ist falsch", null, d);
                 return null;
             }
 

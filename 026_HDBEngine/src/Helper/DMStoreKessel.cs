@@ -118,7 +118,7 @@ namespace HDB.Engine.Helper
          int? id = change.Feuerstaette.Id;
          // A new record needs its id before the person links and tasks below, since the tasks
          // reference it through @RefID.
-         if (id == null && change.Feuerstaette.UpdateState == RecordBase.UpdateStates.Neu)
+         if (id == null && change.Feuerstaette.UpdateState == RecordBase.UpdateStates.Insert)
             change.Feuerstaette.Id = base.GetGenerator(trans, "FEUER$ID");
 
          if (change.Feuerstaette.Eigentuemer != null && change.Feuerstaette.Eigentuemer.Updated)
@@ -211,7 +211,7 @@ namespace HDB.Engine.Helper
          cmd = new SqlCommand("UPDATE Objekt SET Bewohner=@PersonId, Jahr=@Jahr WHERE Nummer=@Objekt");
          cmd.Parameters.Add(new SqlParameterData("@PersonId", System.Data.DbType.Int32,  id));
          cmd.Parameters.Add(new SqlParameterData("@Objekt",   System.Data.DbType.String, d.Objekt));
-         cmd.Parameters.Add(new SqlParameterData("@Jahr",     System.Data.DbType.Int32,  DateTime.Today.Year));
+         cmd.Parameters.Add(new SqlParameterData("@Jahr",     System.Data.DbType.Int32,  (object)DateTime.Today.Year));
       }
       trans.ExecuteCommand(cmd, false);
    }

@@ -120,7 +120,7 @@ namespace HDB.Engine.Helper
          personWc.Name1       = personHdb.nachname    ;
          personWc.Name2       = personHdb.firma       ;
          personWc.Strasse     = personHdb.strasse     ;
-         personWc.Hausnummer  = personHdb.hausnummer  ;
+         personWc.Hausnr      = personHdb.hausnummer  ;
          personWc.Plz         = personHdb.plz         ;
          personWc.Ort         = personHdb.ort         ;
          personWc.Updated     = true;

@@ -20,7 +20,7 @@ namespace HDB.Engine.ServiceRefSbg
 	[DebuggerStepThrough]
 	[DesignerCategory("code")]
 	[XmlType(AnonymousType = true, Namespace = "https://sbg.heizungsdatenbank.net/api/rfk/2.0/")]
-	public class anlageRequest : IAnlageRequest, INotifyPropertyChanged
+	public partial class anlageRequest : IAnlageRequest, INotifyPropertyChanged
 	{
 		private string kehrgebietField;
 
@@ -243,7 +243,7 @@ namespace HDB.Engine.ServiceRefSbg
 	[DebuggerStepThrough]
 	[DesignerCategory("code")]
 	[XmlType(AnonymousType = true, Namespace = "https://sbg.heizungsdatenbank.net/api/rfk/2.0/")]
-	public class anlageResponse : IAnlageResponse, INotifyPropertyChanged
+	public partial class anlageResponse : IAnlageResponse, INotifyPropertyChanged
 	{
 		private bool successField;
 
@@ -326,7 +326,7 @@ namespace HDB.Engine.ServiceRefSbg
 	[DebuggerStepThrough]
 	[DesignerCategory("code")]
 	[XmlType(AnonymousType = true, Namespace = "https://sbg.heizungsdatenbank.net/api/rfk/2.0/")]
-	public class anlageDatenblattResponse : IAnlageDatenblattResponse, INotifyPropertyChanged
+	public partial class anlageDatenblattResponse : IAnlageDatenblattResponse, INotifyPropertyChanged
 	{
 		private bool successField;
 
@@ -457,7 +457,7 @@ namespace HDB.Engine.ServiceRefSbg
 	[DebuggerStepThrough]
 	[DesignerCategory("code")]
 	[XmlType(AnonymousType = true, Namespace = "https://sbg.heizungsdatenbank.net/api/rfk/2.0/")]
-	public class anlageSpeichernResponse : IAnlageSpeichernResponse, INotifyPropertyChanged
+	public partial class anlageSpeichernResponse : IAnlageSpeichernResponse, INotifyPropertyChanged
 	{
 		private bool successField;
 
@@ -588,7 +588,7 @@ namespace HDB.Engine.ServiceRefSbg
 	[DebuggerStepThrough]
 	[DesignerCategory("code")]
 	[XmlType(Namespace = "https://sbg.heizungsdatenbank.net/api/rfk/2.0/")]
-	public class updatedAnlageType : IUpdatedAnlageType, INotifyPropertyChanged
+	public partial class updatedAnlageType : IUpdatedAnlageType, INotifyPropertyChanged
 	{
 		private string kehrgebietField;
 
@@ -671,7 +671,7 @@ namespace HDB.Engine.ServiceRefSbg
 	[DebuggerStepThrough]
 	[DesignerCategory("code")]
 	[XmlType(AnonymousType = true, Namespace = "https://sbg.heizungsdatenbank.net/api/rfk/2.0/")]
-	public class updatesResponse : IUpdatesResponse, IResponse, INotifyPropertyChanged
+	public partial class updatesResponse : IUpdatesResponse, IResponse, INotifyPropertyChanged
 	{
 		private bool successField;
 
@@ -754,7 +754,7 @@ namespace HDB.Engine.ServiceRefSbg
 	[DebuggerStepThrough]
 	[DesignerCategory("code")]
 	[XmlType(AnonymousType = true, Namespace = "https://sbg.heizungsdatenbank.net/api/rfk/2.0/")]
-	public class nogisResponse : IUpdatesResponse, IResponse, INotifyPropertyChanged
+	public partial class nogisResponse : IUpdatesResponse, IResponse, INotifyPropertyChanged
 	{
 		private bool successField;
 
@@ -837,7 +837,7 @@ namespace HDB.Engine.ServiceRefSbg
 	[DebuggerStepThrough]
 	[DesignerCategory("code")]
 	[XmlType(Namespace = "https://sbg.heizungsdatenbank.net/api/rfk/2.0/")]
-	public class energieeffizienzinspektionType : INotifyPropertyChanged
+	public partial class energieeffizienzinspektionType : INotifyPropertyChanged
 	{
 		private dreiwertige_logik umwaelzpumpeField;
 

@@ -19,7 +19,7 @@ namespace HDB.Engine.ServiceRefSbg
 	[DebuggerStepThrough]
 	[DesignerCategory("code")]
 	[XmlType(Namespace = "https://sbg.heizungsdatenbank.net/api/rfk/2.0/")]
-	public class anlageDatenblattType : IAnlageDatenblattType, INotifyPropertyChanged
+	public partial class anlageDatenblattType : IAnlageDatenblattType, INotifyPropertyChanged
 	{
 		private string urlField;
 

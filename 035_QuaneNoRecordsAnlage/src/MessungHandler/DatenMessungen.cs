@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using MHSingleton;
 using WNClassLibrary;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using QuaneNo.Records.Anlage.CalcHandler;
 using QuaneNo.Records.Anlage.Enumerations;
 using QuaneNo.Records.Anlage.EntityEnhanced;

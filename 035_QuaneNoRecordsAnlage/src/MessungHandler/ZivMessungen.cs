@@ -5,7 +5,7 @@ using System.Net;
 using System.Xml.Linq;
 using MHSingleton;
 using WNClassLibrary;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using QuaneNo.Records.Anlage.CalcHandler;
 using QuaneNo.Records.Anlage.Enumerations;
 using QuaneNo.Records.Anlage.EntityEnhanced;

@@ -119,8 +119,8 @@ namespace QuaneNo.Records.Anlage.TableEnhanced
                 SqlExecute = {
                               new SqlExecute("EXECUTE PROCEDURE SET_GIS(@Objekt, @Jahr, @GisStrasse, @GisHnr, @GisHnrtxt,@GisPlz, @GisOrt, @Gwz1, @Gwz2, @Gwz3, "
                                              + " @Gwrcode,@GisGemeindenr, @GisGemeindeName, @GisOrtkennziffer, @GisStrassenkennziffer,"
-                                             + " @GisBezirkskennziffer, @GisChangeAdr)", RecordBase.UpdateStates.Changed, 1, GisCondition),
-                              new SqlExecute("UPDATE Objekt SET AgwrObjNr=COALESCE(AgwrObjNr, @AgwrObjNr), AGWRSubcode=COALESCE(AgwrSubcode, @AgwrSubcode) WHERE Nummer=@Objekt", RecordBase.UpdateStates.Changed, 2, GisCondition),
+                                             + " @GisBezirkskennziffer, @GisChangeAdr)", RecordBase.UpdateStates.Update, 1, GisCondition),
+                              new SqlExecute("UPDATE Objekt SET AgwrObjNr=COALESCE(AgwrObjNr, @AgwrObjNr), AGWRSubcode=COALESCE(AgwrSubcode, @AgwrSubcode) WHERE Nummer=@Objekt", RecordBase.UpdateStates.Update, 2, GisCondition),
                               },
                 Parameters = {
                               new SqlParameterData("@Jahr", DbType.Int16),

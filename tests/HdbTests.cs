@@ -97,6 +97,174 @@ namespace Tests
             return dm.KesselListe(dm.GisCheckState).Select(k => k.Objekt + "/" + k.Bezeichnung).OrderBy(s => s).ToArray();
         }
 
+        /// <summary>
+        /// The plants of a company through the data module's own export client (HdbCsv) and its
+        /// per-plant sync (lock, client, store): the client is connected as ConnectToWebService
+        /// does after its file dialog (mode, the region's land factory, the file with its header).
+        /// </summary>
+        private string Export(ControllerHDB ctrl, short firma, HdbBase.SyncModus mode)
+        {
+            var dm = (DataModuleHdb)ctrl.DataProvider.GetDataModul("HDB");
+            var stamm = (IHdbStamm)ctrl.DataProvider.GetDataModul("HdbStamm");
+            dm.Firma = firma;
+            dm.SyncMode = mode;
+            dm.GisCheckState = DataModuleHdb.GisCheckStateType.Both;
+            dm.Clear();
+            var plants = dm.KesselListe(dm.GisCheckState);
+
+            const BindingFlags priv = BindingFlags.NonPublic | BindingFlags.Instance;
+            var hdb = (HdbCsv)Activator.CreateInstance(typeof(HdbCsv), priv, null, new object[] { stamm }, null);
+            typeof(HdbBase).GetField("syncMode", priv).SetValue(hdb, mode);
+            var factory = Activator.CreateInstance(typeof(HdbCsv).Assembly.GetType("HDB.Engine.HdbHandler.HdbCsvLandFactory"),
+                priv | BindingFlags.Public, null, new object[] { stamm.GetZugangsdaten(firma), stamm }, null);
+            typeof(HdbCsv).GetField("landFactory", priv).SetValue(hdb, factory);
+            string file = Path.Combine(data, "export_" + firma + "_" + mode + ".csv");
+            var encoding = Encoding.GetEncoding("ISO-8859-1");
+            typeof(HdbCsv).GetField("streamWriter", priv).SetValue(hdb, new StreamWriter(file, false, encoding) { AutoFlush = true });
+            hdb.AddHeader();
+            hdb.RegisterObserver(dm);
+            typeof(DataModuleHdb).GetField("hdb", priv).SetValue(dm, hdb);
+            var sync = typeof(DataModuleHdb).GetMethod("SyncAnlage", priv);
+            foreach (var plant in plants)
+                sync.Invoke(dm, new object[] { plant });
+            hdb.FinishSync();
+            return File.ReadAllText(file, encoding);
+        }
+
+        private string[] Query(string sql)
+        {
+            var td = new TableDescription("Q") { SqlSelect = sql };
+            var rows = new List<string>();
+            using (var conn = db.DbConn.OpenDataConnection())
+            using (var tr = conn.GetDataTransaction(true))
+            {
+                var list = new List<Row>();
+                Assert.True(tr.Fill(td, list), tr.LastException?.Message);
+                return list.Select(r => r.Text).ToArray();
+            }
+        }
+
+        private class Row : RecordBase
+        {
+            public string Text { get; private set; }
+
+            public override bool LoadProperty(System.Data.IDataReader reader, string propName, int index)
+            {
+                Text = (Text == null ? "" : Text + "|") + (reader.IsDBNull(index) ? "" : reader.GetValue(index).ToString().Trim());
+                return true;
+            }
+        }
+
+        [Fact]
+        public void BurgenlandPlantFileListsThePlantsThatKeepTheBurgenlandRules()
+        {
+            var ctrl = NewController();
+            var lines = Export(ctrl, 2, HdbBase.SyncModus.Beides).Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+
+            Assert.Equal(2, lines.Length);
+            var header = lines[0].Split(';');
+            var b1 = lines[1].Split(';');
+            Assert.Equal(90, header.Length);
+            Assert.Equal(new[] { "ID Anlagenbuch", "Anlagenart", "Betreiberin/Betreiber", "Anschrift PLZ" }, header.Take(4));
+            Assert.Equal("Nennwärmeleistung lt. TS", header[88]);
+            Assert.Equal(90, b1.Length);
+            Assert.Equal(new[] { "601", "ZH", "Maria Huber", "7000", "Domgasse 12", "Eisenstadt", "", "Eisenstadt" }, b1.Take(8));
+            Assert.Equal("15", b1[88]);
+            // B2's plant number has 9 characters, the Burgenland rules ask for 10.
+            Assert.Equal(new[] { "601|3|", "602|2|" + "Die Anlagennummer muss mindestens 10 Zeichen lang sein" },
+                Query("SELECT ID, HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE OBJEKT STARTING WITH 'B' ORDER BY ID"));
+        }
+
+        [Fact]
+        public void BurgenlandTestReportFileListsTheMeasurements()
+        {
+            var ctrl = NewController();
+            var lines = Export(ctrl, 2, HdbBase.SyncModus.NurMessung).Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+
+            Assert.Equal(2, lines.Length);
+            Assert.Equal(57, lines[0].Split(';').Length);
+            var m = lines[1].Split(';');
+            Assert.Equal(57, m.Length);
+            Assert.Equal(new[] { "B123456789", "N", "", "N", "", "J", "108" }, m.Take(7));
+            Assert.Equal(DateTime.Today.AddDays(-10).ToString("dd.MM.yyyy"), m[8]);
+            Assert.Equal(new[] { "701|3" }, Query("SELECT ID, HDBSTATUS FROM EMISSION WHERE ID=701"));
+        }
+
+        [Fact]
+        public void ItalianMeasurementFileHasAFixedWidthRowPerMeasurement()
+        {
+            var ctrl = NewController();
+            var lines = Export(ctrl, 3, HdbBase.SyncModus.NurMessung).Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+
+            Assert.Equal(new[]
+            {
+                "Kontrolleur------------5678",
+                "004711" + "001" + DateTime.Today.AddDays(-5).ToString("ddMMyyyy") + "1" + "1" + "3" + "096" + "18" + "04.2" + "0034" + "0054"
+                    + "09.1" + "05.2" + "000" + "0" + "-00000000"
+            }, lines);
+        }
+
+        /// <summary>Opens the main window as the program does and keeps what it shows.</summary>
+        private class WindowViewGenerator : ViewGeneratorBase
+        {
+            public object[] Firmen { get; private set; }
+            public int Zeilen { get; private set; }
+
+            public override void RunApplication(object dm)
+            {
+                using (var form = new FormHdbSync(Ctrl))
+                {
+                    form.Show();
+                    Application.DoEvents();
+                    var all = Flatten(form).ToList();
+                    Firmen = all.OfType<ComboBox>().First().Items.Cast<object>().ToArray();
+                    Zeilen = all.OfType<DataGridView>().First().Rows.Count;
+                }
+            }
+
+            private static IEnumerable<Control> Flatten(Control c) => new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Flatten));
+        }
+
+        [Fact]
+        public void WindowOpensWithTheCompaniesAndThePlantsOfTheFirst()
+        {
+            var vg = new WindowViewGenerator();
+            NewController(vg).RunApplication();
+
+            Assert.Equal(new object[] { (short)2, (short)3, (short)4 }, vg.Firmen);
+            Assert.Equal(2, vg.Zeilen);
+        }
+
+        [Fact]
+        public void SyncFetchAndGisCheckAnswerThatTheModuleIsNotLicensed()
+        {
+            var dm = NewModule();
+            dm.Firma = 2;
+            dm.GisCheckState = DataModuleHdb.GisCheckStateType.Both;
+            dm.SyncToHdb(DataModuleHdb.GisCheckStateType.Both);
+            dm.SyncToHdb(dm.KesselListe(DataModuleHdb.GisCheckStateType.Both).First());
+            dm.GetChanges(null, false, 0);
+            dm.GisCheckAll();
+
+            Assert.Equal(4, notes.Count(n => n.ChangeId == (int)DataChangeState.Message && ((string)n.Parameter).Contains("nicht lizensiert")));
+            Assert.DoesNotContain(notes, n => n.ChangeId == (int)DataChangeState.Start);
+            Assert.Equal(new[] { "601|1", "602|1" }, Query("SELECT ID, HDBSTATUS FROM FEUERSTAETTE WHERE OBJEKT STARTING WITH 'B' ORDER BY ID"));
+        }
+
+        [Fact]
+        public void DebugSwitchSetsTheModeOfTheCompanysClient()
+        {
+            var dm = NewModule();
+            dm.Firma = 4;
+            dm.SetDebug(HdbBase.DebugModeType.Debug);
+            var hdb = (HdbBase)typeof(DataModuleHdb).GetField("hdb", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dm);
+            Assert.IsType<HdbNoe>(hdb);
+            Assert.Equal(HdbBase.DebugModeType.Debug, hdb.DebugMode);
+
+            dm.SetDebug(HdbBase.DebugModeType.NoDebug);
+            Assert.Equal(HdbBase.DebugModeType.NoDebug, hdb.DebugMode);
+        }
+
         [Fact]
         public void PlantsAreListedByEachFilter()
         {

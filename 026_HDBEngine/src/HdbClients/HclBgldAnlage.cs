@@ -291,7 +291,7 @@ namespace HDB.Engine.HdbClients
 
         public static bool CheckRecord(RecordKessel d)
         {
-            return new HclCheckSbg().CheckRecord(d);
+            return new HclCheckBgld().CheckRecord(d);
         }
     }
 }

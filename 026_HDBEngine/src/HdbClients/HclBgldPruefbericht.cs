@@ -147,9 +147,8 @@ namespace HDB.Engine.HdbClients
                 case 46: return isHeader ? "CO Gehalt 3%O2" : messung.CalcValue.O2Bezug == 3 ? QuaneNo.Records.Anlage.CalcHandler.EmissionConvert.CoToMg(messung.CalcValue.CoBezug(3))?.ToString() : "";
                 case 47: return isHeader ? "CO Gehalt 3%O2 GW" : messung.CalcValue.O2Bezug == 3 ? WcConvertBGLD.CheckGrenzwert(QuaneNo.Records.Anlage.CalcHandler.EmissionConvert.CoToMg(messung.CalcValue.CoBezug(3)), kessel.GrenzValue.ToBezug(kessel.GrenzValue.CoMg, 3)) : "";
                 case 48: return isHeader ? "CO Gehalt 3%O2 Max" : messung.CalcValue.O2Bezug == 3 ? kessel.GrenzValue.CoMg.ToString() : "";
-                // The NOx value also passes through CoToMg, just like the CO columns.
-                case 49: return isHeader ? "NOx Gehalt 5% O2" : messung.CalcValue.O2Bezug == 5 ? QuaneNo.Records.Anlage.CalcHandler.EmissionConvert.CoToMg(messung.CalcValue.NoxBezug(5))?.ToString() : "";
-                case 50: return isHeader ? "NOx Gehalt 5%O2 GW" : messung.CalcValue.O2Bezug == 5 ? WcConvertBGLD.CheckGrenzwert(QuaneNo.Records.Anlage.CalcHandler.EmissionConvert.CoToMg(messung.CalcValue.NoxBezug(5)), kessel.GrenzValue.ToBezug(kessel.GrenzValue.NoxMg, 5)) : "";
+                case 49: return isHeader ? "NOx Gehalt 5% O2" : messung.CalcValue.O2Bezug == 5 ? QuaneNo.Records.Anlage.CalcHandler.EmissionConvert.NoxToMg(messung.CalcValue.NoxBezug(5))?.ToString() : "";
+                case 50: return isHeader ? "NOx Gehalt 5%O2 GW" : messung.CalcValue.O2Bezug == 5 ? WcConvertBGLD.CheckGrenzwert(QuaneNo.Records.Anlage.CalcHandler.EmissionConvert.NoxToMg(messung.CalcValue.NoxBezug(5)), kessel.GrenzValue.ToBezug(kessel.GrenzValue.NoxMg, 5)) : "";
                 case 51: return isHeader ? "NOx Gehalt 5%O2 Max" : messung.CalcValue.O2Bezug == 5 ? kessel.GrenzValue.NoxMg.ToString() : "";
                 // hdbStamm is used only here and only for data rows, so CreateHeader may call
                 // GetColumn without it.

@@ -99,13 +99,16 @@ namespace HDB.Engine
             return wert.Value <= grenzwert.Value ? "J" : "N";
         }
 
-        /// <summary>A date as dd.MM.yyyy; an empty or unreadable text gives "".</summary>
+        /// <summary>A date (dd.MM.yyyy or as this culture writes it) as dd.MM.yyyy; an empty or unreadable text gives "".</summary>
         public static string MapDatumHDB(string datum)
         {
             if (string.IsNullOrWhiteSpace(datum))
                 return "";
-            var kultur = CultureInfo.GetCultureInfo("de-AT");
-            if (DateTime.TryParse(datum, kultur, DateTimeStyles.None, out var d) || DateTime.TryParse(datum, out d))
+            var text = datum.Trim();
+            var formate = new[] { "dd.MM.yyyy", "d.M.yyyy", "dd.MM.yyyy HH:mm:ss", "d.M.yyyy H:mm:ss" };
+            if (DateTime.TryParseExact(text, formate, CultureInfo.InvariantCulture, DateTimeStyles.None, out var d)
+                || DateTime.TryParse(text, out d)
+                || DateTime.TryParse(text, CultureInfo.GetCultureInfo("de-AT"), DateTimeStyles.None, out d))
                 return d.ToString("dd.MM.yyyy", CultureInfo.InvariantCulture);
             return "";
         }

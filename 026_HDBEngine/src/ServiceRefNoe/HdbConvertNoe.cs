@@ -384,8 +384,8 @@ namespace HDB.Engine.ServiceRefNoe
             }
         }
         /// <summary>
-        /// A flag counts only when its Specified companion is also true. The parts are joined
-        /// without separators, so solar plus heating element gives "SolaranlageE - Heizpatrone".
+        /// A flag counts only when its Specified companion is also true. The parts end with ";" as
+        /// the data sheet reads them back: solar plus other gives "Solaranlage;Sonstiges;Boiler".
         /// With nothing set the result is "".
         /// </summary>
         public static string ConvertWarmwasser(anlageDatenblattTypeHeizkesselWarmwasserbereitungsanlagen warmwasser)
@@ -393,22 +393,22 @@ namespace HDB.Engine.ServiceRefNoe
             StringBuilder b = new StringBuilder();
             if (warmwasser.thermischesolaranlageSpecified && warmwasser.thermischesolaranlage)
             {
-                b.Append("Solaranlage");
+                b.Append("Solaranlage;");
             }
 
             if (warmwasser.brauchwasserwaermepumpeSpecified && warmwasser.brauchwasserwaermepumpe)
             {
-                b.Append("Brauchwasserwärmepumpe");
+                b.Append("Brauchwasserwärmepumpe;");
             }
 
             if (warmwasser.eheizpatroneSpecified && warmwasser.eheizpatrone)
             {
-                b.Append("E - Heizpatrone");
+                b.Append("E-Heizpatrone;");
             }
 
             if (!string.IsNullOrEmpty(warmwasser.sonstiges))
             {
-                b.Append(warmwasser.sonstiges);
+                b.Append("Sonstiges;" + warmwasser.sonstiges);
             }
 
             return b.ToString();

@@ -186,6 +186,12 @@ namespace QuaneNo.Records.Anlage.EntityEnhanced
             Gwz3 = Gwz3 ?? vorhanden.Gwz3;
         }
 
+        /// <summary>The loaded measurements (their sync status) are written with the boiler.</summary>
+        public override bool DoBeforePost(IWorkingDataTransaction trans)
+        {
+            return messungen == null || messungen.Post(trans);
+        }
+
         private T LoadDetail<T>(string name, int? id) where T : RecordBase
         {
             var dbConn = RecordList?.DbConn;

@@ -316,7 +316,7 @@ namespace QuaneNo.Records.Anlage.MessungHandler
                     {
                         Messung.Russ3 = short.Parse(messdaten.Value);
                     }
-                    else if (messdaten.Name.Equals("SootAvg"))
+                    else if (messdaten.Name.Equals("Soot_Avg"))
                     {
                         Messung.Em_russzahl = short.Parse(messdaten.Value);
                     }

@@ -20,6 +20,7 @@ case $exe in
   FTPTransfer) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
                [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
   SyncToGoogle) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
+  HDB) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
 esac
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq
@@ -162,6 +163,14 @@ XML
     # The stand-in of the federal e-invoice web service (login beldadex/beldadex), OPTIONS EIB_URL.
     dotnet build start/ERechnungBund/ERechnungBund.csproj -nologo -v q >/dev/null
     start_server 8731 mono "$root/start/bin/ERechnungBund.exe" http://127.0.0.1:8731/ beldadex beldadex
+    ;;
+  HDB)
+    db_config "$@"
+    # A database without plants gets the sample companies, properties, boilers and measurements.
+    echo "SELECT 'PLANTS', COUNT(*) FROM FEUERSTAETTE;" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'PLANTS *0 *$' &&
+      isql-fb -q -b -ch UTF8 -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/hdb_sample.sql
+    grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
+    mkdir -p "$run/data"
     ;;
 esac
 

@@ -5,7 +5,7 @@ using System.Net;
 using System.Xml.Linq;
 using MHSingleton;
 using WNClassLibrary;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using QuaneNo.Records.Anlage.CalcHandler;
 using QuaneNo.Records.Anlage.Enumerations;
 using QuaneNo.Records.Anlage.EntityEnhanced;
@@ -316,7 +316,7 @@ namespace QuaneNo.Records.Anlage.MessungHandler
                     {
                         Messung.Russ3 = short.Parse(messdaten.Value);
                     }
-                    else if (messdaten.Name.Equals("SootAvg"))
+                    else if (messdaten.Name.Equals("Soot_Avg"))
                     {
                         Messung.Em_russzahl = short.Parse(messdaten.Value);
                     }

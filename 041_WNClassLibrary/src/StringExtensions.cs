@@ -66,6 +66,32 @@ namespace WNClassLibrary
             return int.TryParse(text, out int value) ? value : 0;
         }
 
+        /// <summary>The number at the start of a text, "417;" gives 417; null when it starts with none.</summary>
+        public static int? ParseLeadingInt(this string text)
+        {
+            if (text == null)
+            {
+                return null;
+            }
+            text = text.Trim();
+            var end = text.StartsWith("-") ? 1 : 0;
+            while (end < text.Length && char.IsDigit(text[end]))
+            {
+                end++;
+            }
+            return int.TryParse(text.Substring(0, end), out int value) ? value : (int?)null;
+        }
+
+        /// <summary>A bool, or a text "true"/"false"; anything else gives the default.</summary>
+        public static bool ConvertObjectToBoolean(this object value, bool defaultValue)
+        {
+            if (value is bool b)
+            {
+                return b;
+            }
+            return bool.TryParse(value?.ToString().Trim(), out var parsed) ? parsed : defaultValue;
+        }
+
         /// <summary>
         /// The digits of a phone text in international form: "0664 123" gives "+43664123",
         /// "0049 30 1" gives "+49301".

@@ -52,7 +52,7 @@ namespace MeldaVex.DBConnection
     /// A list of records bound to a connection and a table description: Load reads it, Post
     /// writes the inserts, changes and deletes of its records.
     /// </summary>
-    public abstract class RecordList : IList
+    public abstract class RecordList : IRecordList
     {
         private readonly List<RecordBase> deleted = new List<RecordBase>();
 

@@ -21,7 +21,7 @@ using Xfinium.Pdf.Rendering;
 
 namespace PDF.Parser.Parser
 {
-    public class PdfParser : BaseParser
+    public class PdfParser : BaseParser, IPdfParser
     {
         public PdfParser(IDataModulProvider dataProvider, string configfolder) : base(dataProvider, configfolder)
         {
@@ -93,8 +93,7 @@ namespace PDF.Parser.Parser
         /// </summary>
         protected override void CopyPages(int pages)
         {
-            var file = new FileStream(Pdf.TemplateFilename, FileMode.Open);
-
+            using (var file = new FileStream(Pdf.TemplateFilename, FileMode.Open))
             while (pages > Pdf.Document.Pages.Count)
             {
                 var pdfFile = new PdfFile(file);

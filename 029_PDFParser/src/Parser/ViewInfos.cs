@@ -78,6 +78,7 @@ namespace PDF.Parser.Parser
 
                 }
 
+                MemStream.SetLength(0);
                 pdfDocument.Save(MemStream);
                 // Rewound so that readers of MemStream start at the beginning.
                 MemStream.Position = 0;

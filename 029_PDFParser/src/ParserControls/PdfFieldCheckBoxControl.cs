@@ -16,9 +16,7 @@ namespace PDF.Parser.ParserControls
 			set
 			{
 				((PdfCheckBoxField)base.Control).Checked = value;
-				// Setting Checked then writes ValueUnChecked into the field value, whatever the
-				// new checked state is.
-				Value = ValueUnChecked;
+				Value = value ? ValueChecked : ValueUnChecked;
 			}
 		}
 

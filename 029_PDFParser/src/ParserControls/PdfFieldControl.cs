@@ -162,7 +162,7 @@ namespace PDF.Parser.ParserControls
 
 		public void DoOn(INJECTIONTYPE itype, ScriptExecuter se, IScriptData data, string function)
 		{
-			if (itype == INJECTIONTYPE.ONEXTERN)
+			if (itype == INJECTIONTYPE.DO_EXTERN)
 			{
 				DoOnExtern(se, function);
 			}

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+
+namespace WNClassLibrary
+{
+    /// <summary>A key with its text, e.g. a document property ("/ID" = "417;") or a choice of a field.</summary>
+    public class PropertyItem
+    {
+        public string Key { get; set; }
+
+        public string Value { get; set; }
+    }
+
+    /// <summary>Named texts in their order (document properties, export values of a field).</summary>
+    public class PropertyList
+    {
+        public List<PropertyItem> Items { get; set; } = new List<PropertyItem>();
+
+        public void Add(string key, string value)
+        {
+            Items.Add(new PropertyItem { Key = key, Value = value });
+        }
+    }
+
+    /// <summary>An entry of a list or combo box: the text shown, its value and the object behind it.</summary>
+    public class DataItem
+    {
+        public DataItem(string text, object value, object tag = null)
+        {
+            Text = text;
+            Value = value;
+            Tag = tag;
+        }
+
+        public string Text { get; set; }
+
+        public object Value { get; set; }
+
+        public object Tag { get; set; }
+
+        public override string ToString() => Text;
+    }
+}
+
+namespace WNClassLibrary.Data { }
+namespace WNClassLibrary.Scripts { }

@@ -34,7 +34,7 @@ namespace Xfinium.Pdf.Core.Cos
 
         public PdfCosObject this[string key]
         {
-            get => elements.ContainsKey(key) && elements.GetObject(key) is PdfString ? new PdfCosString(elements.GetString(key)) : null;
+            get => ((elements[key] as PdfSharp.Pdf.Advanced.PdfReference)?.Value ?? elements[key]) is PdfString s ? new PdfCosString(s.Value) : null;
             set
             {
                 if (value == null)

@@ -255,11 +255,25 @@ namespace Xfinium.Pdf.Forms
             set => Select(value ? ExportValue : null);
         }
 
-        /// <summary>Setting a text checks the box when it is the export value, else unchecks it.</summary>
+        /// <summary>
+        /// The export value checks the box, "Off" or nothing unchecks it; any other text changes
+        /// nothing.
+        /// </summary>
         public override object Value
         {
             get => base.Value;
-            set => Checked = value != null && string.Equals(value.ToString().Trim(), ExportValue, System.StringComparison.OrdinalIgnoreCase);
+            set
+            {
+                var text = value?.ToString().Trim();
+                if (string.IsNullOrEmpty(text) || text == "Off")
+                {
+                    Checked = false;
+                }
+                else if (string.Equals(text, ExportValue, System.StringComparison.OrdinalIgnoreCase))
+                {
+                    Checked = true;
+                }
+            }
         }
 
         private string ExportValue => (Widgets.FirstOrDefault() as PdfCheckBoxWidget)?.ExportValue ?? "Yes";

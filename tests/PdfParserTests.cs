@@ -223,6 +223,27 @@ namespace Tests
             Assert.Equal(true, backProvider.Data.Stored["AKTIV"]);
         }
 
+        [Fact]
+        public void PageCopyCountAddsRenamedCopiesOfTheTemplatePage()
+        {
+            var template = MakeTemplate("Liste.pdf", "/CONFIGFILES", "Liste.xml;");
+            File.WriteAllText(Path.Combine(dir, "Liste.xml"), Config.Replace("<TemplateGlobals>",
+                "<TemplateGlobals><TemplateField TemplateName=\"PageCopyCount\"><Script>VALUE = '5/2'</Script></TemplateField>"));
+            var provider = new Provider();
+            provider.Data.Record["Name"] = "Huber";
+            provider.Data.DeleteFolder = Path.Combine(dir, "Delete");
+
+            var result = new PdfParser(provider, dir).Fill(new FileInfo(template), Path.Combine(dir, "9"), new RecObj { Id = 9 }, null);
+
+            Assert.True(result.Success == ParserSucess.buildSuccess, result.ErrorInfo + SingletonProvider<MhErrorLogger>.Instance.GetErrorsAsString());
+            // 5 records, 2 a page: 3 pages, the copies' fields named after their page.
+            Assert.Equal(3, provider.Data.Globals["INITMAXPAGE"]);
+            var saved = new Xfinium.Pdf.PdfFixedDocument(Path.Combine(dir, "9.pdf"));
+            Assert.Equal(3, saved.Pages.Count);
+            Assert.Equal(new[] { "P2.BeldadexTemplate.NAME", "P2.BeldadexTemplate.OBJEKT", "P2.BeldadexTemplate.AKTIV" }, saved.Pages[2].Fields.Select(f => f.Name));
+            Assert.Equal(new object[] { "HUBER", "HUBER", "HUBER" }, new[] { "NAME", "P1.BeldadexTemplate.NAME", "P2.BeldadexTemplate.NAME" }.Select(n => saved.Form.Fields[n].Value));
+        }
+
         /// <summary>The template module of FormularSelector: PDFs through PdfParser, anything else fails.</summary>
         private class Modul : IParserModul, IParserModulSelector, IDataModul
         {

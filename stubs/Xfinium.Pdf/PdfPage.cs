@@ -1,6 +1,7 @@
 // Stand-in for the pages of XFINIUM.PDF (paid, not served here): a page of a PDFsharp document
 // with the form fields whose widgets lie on it, its annotations and drawing onto it.
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
@@ -25,16 +26,37 @@ namespace Xfinium.Pdf
 
         public double Width => Inner.Width.Point;
 
+        /// <summary>
+        /// Moves the page to its copy in another document; the fields already handed out then
+        /// stand for their copies (the annotations keep their order).
+        /// </summary>
         internal void Attach(PdfSharp.Pdf.PdfPage page, PdfFixedDocument document)
         {
+            if (fields != null)
+            {
+                var old = AnnotationDictionaries().ToList();
+                Inner = page;
+                var copies = AnnotationDictionaries().ToList();
+                foreach (var field in fields)
+                {
+                    var i = old.IndexOf(field.Dictionary);
+                    if (i >= 0 && i < copies.Count)
+                    {
+                        field.Dictionary = copies[i];
+                    }
+                }
+            }
             Inner = page;
             Document = document;
         }
 
+        private PdfFieldCollection fields;
+
         /// <summary>The fields with a widget on this page, in the order of the page's annotations.</summary>
-        public PdfFieldCollection Fields
+        public PdfFieldCollection Fields => fields ?? (fields = FindFields());
+
+        private PdfFieldCollection FindFields()
         {
-            get
             {
                 var list = new List<PdfField>();
                 var seen = new HashSet<PdfDictionary>();

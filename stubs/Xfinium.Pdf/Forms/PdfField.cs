@@ -25,7 +25,7 @@ namespace Xfinium.Pdf.Forms
         /// <summary>The page the field was found on (its first widget's).</summary>
         internal PdfPage FieldPage { get; }
 
-        internal PdfDictionary Dictionary { get; }
+        internal PdfDictionary Dictionary { get; set; }
 
         /// <summary>The fully qualified name; setting it renames the field (its /T).</summary>
         public string Name

@@ -23,18 +23,28 @@ namespace Xfinium.Pdf
             {
                 stream.Position = 0;
             }
-            Inner = PdfReader.Open(stream, PdfDocumentOpenMode.Modify);
+            var copy = new MemoryStream();
+            stream.CopyTo(copy);
+            Source = copy.ToArray();
+            copy.Position = 0;
+            Inner = PdfReader.Open(copy, PdfDocumentOpenMode.Modify);
             Pages = new PdfPageCollection(this);
             foreach (var page in Inner.Pages)
             {
                 Pages.Wrap(page);
             }
+            SourcePageCount = Pages.Count;
             Form = new PdfDocumentForm(this);
             DocumentInformation = new PdfDocumentInformation(Inner);
             JavaScriptBlocks = PdfJavaScriptBlock.Load(Inner);
         }
 
         internal PdfDocument Inner { get; }
+
+        /// <summary>The file as it was read, and its page count then (the renderer draws from it).</summary>
+        internal byte[] Source { get; }
+
+        internal int SourcePageCount { get; }
 
         public PdfPageCollection Pages { get; }
 
@@ -73,6 +83,8 @@ namespace Xfinium.Pdf
         public int Count => pages.Count;
 
         public PdfPage this[int index] => pages[index];
+
+        internal int IndexOf(PdfPage page) => pages.IndexOf(page);
 
         internal PdfPage Wrap(PdfSharp.Pdf.PdfPage page)
         {

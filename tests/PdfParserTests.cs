@@ -198,11 +198,11 @@ namespace Tests
             File.WriteAllText(Path.Combine(provider.Data.DeleteFolder, "alt.tmp"), "x");
 
             var parser = new PdfParser(provider, dir);
-            var result = parser.Fill(new FileInfo(template), Path.Combine(dir, "Daten", "..", "417.xml"), new RecObj { Id = 417, Objekt = "4711" }, null);
+            var result = parser.Fill(new FileInfo(template), Path.Combine(dir, "417.xml"), new RecObj { Id = 417, Objekt = "4711" }, null);
 
             Assert.True(result.Success == ParserSucess.buildSuccess, result.ErrorInfo + SingletonProvider<MhErrorLogger>.Instance.GetErrorsAsString());
             var filled = Path.Combine(dir, "417.pdf");
-            Assert.Equal(filled, Path.GetFullPath(result.Destination.ToString()));
+            Assert.Equal(filled, result.Destination);
             Assert.Empty(Directory.GetFiles(provider.Data.DeleteFolder));
             Assert.Equal("Huber Anna", result.Properties["BEZEICHNUNG"]);
 
@@ -221,6 +221,19 @@ namespace Tests
             Assert.Equal("HUBER ANNA", backProvider.Data.Stored["NAME"]);
             Assert.Equal("4711", backProvider.Data.Stored["OBJEKT"]);
             Assert.Equal(true, backProvider.Data.Stored["AKTIV"]);
+        }
+
+        [Fact]
+        public void FillWithoutRecordOrConfigMakesNoDocument()
+        {
+            var template = new FileInfo(MakeTemplate("Ohne.pdf", "/CONFIGFILES", "Fehlt.xml;"));
+            var parser = new PdfParser(new Provider(), dir);
+
+            Assert.Equal(ParserSucess.NoRecord, parser.Fill(template, Path.Combine(dir, "1"), null, null).Success);
+            var result = parser.Fill(template, Path.Combine(dir, "2"), new RecObj(), null);
+            Assert.Equal(ParserSucess.buildFailed, result.Success);
+            Assert.Contains("Keine Konfiguration", result.ErrorInfo);
+            Assert.Empty(Directory.GetFiles(dir, "?.pdf"));
         }
 
         [Fact]

@@ -13,7 +13,7 @@ namespace PDF.Parser.Parser
 {
     /// <summary>
     /// Fills a template from the data module "ParserDataObjekt" and reads filled documents back.
-    /// A fill opens the template, runs the globals' scripts (their VALUE becomes a global), lets
+    /// Without a master record a fill ends with NoRecord. A fill opens the template, runs the globals' scripts (their VALUE becomes a global), lets
     /// the subclass prepare pages and fields, then fills the fields by their scripts and saves.
     /// Reading back runs each field's WritebackScript with the field's control as caller.
     /// </summary>
@@ -75,6 +75,11 @@ namespace PDF.Parser.Parser
             DestinationInfo = new ParserFileInfo { FormularName = fileInfo.Name, MasterRec = masterRec, Success = ParserSucess.buildFailed };
             try
             {
+                if (masterRec == null)
+                {
+                    DestinationInfo.Success = ParserSucess.NoRecord;
+                    return DestinationInfo;
+                }
                 SetDoc(CreateParserDocument(fileInfo));
                 if (MainConfig == null)
                 {
@@ -84,8 +89,7 @@ namespace PDF.Parser.Parser
                 PrepareDestination(destination);
                 if (!FieldsReady())
                 {
-                    DestinationInfo.Success = ParserSucess.NoRecord;
-                    return DestinationInfo;
+                    throw new BefundException("TEMPLATE", "Die Vorlage " + fileInfo.Name + " hat keine Formularfelder!");
                 }
                 if (progressHandler?.CheckProgress("Fülle " + fileInfo.Name) == -1)
                 {

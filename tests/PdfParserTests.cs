@@ -110,7 +110,7 @@ namespace Tests
             public IDataModul GetDataModul(string moduleName) => moduleName == "ParserDataObjekt" ? Data : null;
         }
 
-        /// <summary>A one-page template with the text fields NAME and OBJEKT, the check box AKTIV and the given properties.</summary>
+        /// <summary>A one-page template with the text fields NAME and OBJEKT, the check box AKTIV, the radio group ART and the given properties.</summary>
         private string MakeTemplate(string name, params string[] properties)
         {
             var doc = new PdfDocument();
@@ -129,25 +129,36 @@ namespace Tests
                 f.Elements["/Rect"] = new PdfArray(doc, new PdfReal(50), new PdfReal(y), new PdfReal(250), new PdfReal(y + 20));
                 if (type == "/Btn")
                 {
-                    var states = new PdfDictionary(doc);
-                    foreach (var state in new[] { "/Ja", "/Off" })
-                    {
-                        var stream = new PdfDictionary(doc);
-                        stream.CreateStream(new byte[0]);
-                        doc.Internals.AddObject(stream);
-                        states.Elements[state] = stream.Reference;
-                    }
-                    var ap = new PdfDictionary(doc);
-                    ap.Elements["/N"] = states;
-                    f.Elements["/AP"] = ap;
-                    f.Elements.SetName("/V", "/Off");
-                    f.Elements.SetName("/AS", "/Off");
+                    Appearance(doc, f, "/Ja");
                 }
                 doc.Internals.AddObject(f);
                 page.Elements.GetArray("/Annots").Elements.Add(f.Reference);
                 fields.Elements.Add(f.Reference);
                 y -= 40;
             }
+            // The radio group ART with the buttons Gas and Oel.
+            var group = new PdfDictionary(doc);
+            group.Elements.SetName("/FT", "/Btn");
+            group.Elements.SetString("/T", "ART");
+            group.Elements.SetInteger("/Ff", (1 << 15) | (1 << 14));
+            group.Elements.SetName("/V", "/Off");
+            doc.Internals.AddObject(group);
+            var kids = new PdfArray(doc);
+            foreach (var export in new[] { "/Gas", "/Oel" })
+            {
+                var w = new PdfDictionary(doc);
+                w.Elements.SetName("/Type", "/Annot");
+                w.Elements.SetName("/Subtype", "/Widget");
+                w.Elements["/Parent"] = group.Reference;
+                w.Elements["/Rect"] = new PdfArray(doc, new PdfReal(50), new PdfReal(y), new PdfReal(70), new PdfReal(y + 20));
+                Appearance(doc, w, export);
+                doc.Internals.AddObject(w);
+                page.Elements.GetArray("/Annots").Elements.Add(w.Reference);
+                kids.Elements.Add(w.Reference);
+                y -= 40;
+            }
+            group.Elements["/Kids"] = kids;
+            fields.Elements.Add(group.Reference);
             var acro = new PdfDictionary(doc);
             acro.Elements["/Fields"] = fields;
             doc.Internals.AddObject(acro);
@@ -159,6 +170,24 @@ namespace Tests
             var file = Path.Combine(dir, name);
             doc.Save(file);
             return file;
+        }
+
+        /// <summary>The on (export value) and Off appearances of a button widget, switched off.</summary>
+        private static void Appearance(PdfDocument doc, PdfDictionary widget, string export)
+        {
+            var states = new PdfDictionary(doc);
+            foreach (var state in new[] { export, "/Off" })
+            {
+                var stream = new PdfDictionary(doc);
+                stream.CreateStream(new byte[0]);
+                doc.Internals.AddObject(stream);
+                states.Elements[state] = stream.Reference;
+            }
+            var ap = new PdfDictionary(doc);
+            ap.Elements["/N"] = states;
+            widget.Elements["/AP"] = ap;
+            widget.Elements.SetName("/V", "/Off");
+            widget.Elements.SetName("/AS", "/Off");
         }
 
         private const string Config = @"<?xml version=""1.0"" encoding=""utf-8""?>
@@ -176,6 +205,9 @@ namespace Tests
         <TemplateField TemplateName=""OBJEKT"">
           <Script>VALUE = [MasterRecord.Objekt]; ADDPROPERTY('OBJEKT', VALUE)</Script>
           <WritebackScript>STORE('OBJEKT', [This.Value])</WritebackScript>
+        </TemplateField>
+        <TemplateField TemplateName=""ART"" Fieldtype=""Radiobutton"">
+          <Script>VALUE = 'Holz'; DEFAULT = 'Oel'</Script>
         </TemplateField>
         <TemplateField TemplateName=""AKTIV"" Fieldtype=""Checkbox"">
           <Script>VALUE = [Aktiv]</Script>
@@ -210,6 +242,8 @@ namespace Tests
             Assert.Equal("HUBER ANNA", saved.Form.Fields["NAME"].Value);
             Assert.Equal("4711", saved.Form.Fields["OBJEKT"].Value);
             Assert.True(((Xfinium.Pdf.Forms.PdfCheckBoxField)saved.Form.Fields["AKTIV"]).Checked);
+            // Holz is no button of ART, so its DEFAULT is chosen.
+            Assert.Equal("Oel", saved.Form.Fields["ART"].Value);
             Assert.Equal("Huber Anna", saved.DocumentInformation.CosDictionary["/BEZEICHNUNG"].ToString());
 
             // Read back: the ids come from the document, the values through the writeback scripts.
@@ -253,8 +287,9 @@ namespace Tests
             Assert.Equal(3, provider.Data.Globals["INITMAXPAGE"]);
             var saved = new Xfinium.Pdf.PdfFixedDocument(Path.Combine(dir, "9.pdf"));
             Assert.Equal(3, saved.Pages.Count);
-            Assert.Equal(new[] { "P2.BeldadexTemplate.NAME", "P2.BeldadexTemplate.OBJEKT", "P2.BeldadexTemplate.AKTIV" }, saved.Pages[2].Fields.Select(f => f.Name));
+            Assert.Equal(new[] { "P2.BeldadexTemplate.NAME", "P2.BeldadexTemplate.OBJEKT", "P2.BeldadexTemplate.AKTIV", "P2.BeldadexTemplate.ART" }, saved.Pages[2].Fields.Select(f => f.Name));
             Assert.Equal(new object[] { "HUBER", "HUBER", "HUBER" }, new[] { "NAME", "P1.BeldadexTemplate.NAME", "P2.BeldadexTemplate.NAME" }.Select(n => saved.Form.Fields[n].Value));
+            Assert.Equal("Oel", saved.Form.Fields["P2.BeldadexTemplate.ART"].Value);
         }
 
         /// <summary>The template module of FormularSelector: PDFs through PdfParser, anything else fails.</summary>

@@ -39,10 +39,16 @@ namespace Xfinium.Pdf
                 var copies = AnnotationDictionaries().ToList();
                 foreach (var field in fields)
                 {
+                    // A field with widget kids is found through its first widget's /Parent.
                     var i = old.IndexOf(field.Dictionary);
+                    var parent = i < 0;
+                    if (parent)
+                    {
+                        i = old.FindIndex(a => PdfDocumentForm.Resolve(a.Elements["/Parent"]) == field.Dictionary);
+                    }
                     if (i >= 0 && i < copies.Count)
                     {
-                        field.Dictionary = copies[i];
+                        field.Dictionary = parent ? PdfDocumentForm.Resolve(copies[i].Elements["/Parent"]) : copies[i];
                     }
                 }
             }

@@ -7,7 +7,7 @@ using Xfinium.Pdf.Forms;
 namespace PDF.Parser.ParserControls
 {
     /// <summary>
-    /// A page of a PDF template with a control per field: check boxes, image (push button) fields,
+    /// A page of a PDF template with a control per field: check boxes, radio groups, image (push button) fields,
     /// text and list fields that tables can be drawn into, and plain fields for the rest.
     /// </summary>
     public class PdfTab : IParserFieldCollection
@@ -24,7 +24,11 @@ namespace PDF.Parser.ParserControls
 
         private static IParserControl CreateControl(PdfField field)
         {
-            if (field is PdfCheckBoxField checkBox && !(field is PdfRadioButtonField))
+            if (field is PdfRadioButtonField radio)
+            {
+                return new PdfFieldRadioButtonControl(radio);
+            }
+            if (field is PdfCheckBoxField checkBox)
             {
                 return new PdfFieldCheckBoxControl(checkBox);
             }

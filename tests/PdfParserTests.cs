@@ -303,7 +303,7 @@ namespace Tests
             }
 
             public IParserModul GetParserModul(FileInfo fileInfo) => this;
-            public IParserModul GetParserModul(Doctype doctype) => this;
+            public IParserModul GetParserModul(UnitTypeDefs.Doctype doctype) => this;
 
             public List<string> GetRequiredFileNames(FileInfo fileInfo)
             {

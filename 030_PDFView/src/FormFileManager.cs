@@ -138,13 +138,13 @@ namespace PDF.View
                 // Files that are neither FRM nor PDF have their fields loaded but open no editor.
                 if (extension != null && extension.ToUpper() == ".FRM")
                 {
-                    Ctrl.ExchangeObject = Doctype.FORM;
+                    Ctrl.ExchangeObject = Doctype.Form;
                     pdfFrmModel.FromPdf = false;
                     Ctrl.HandleAction((int)ViewmodelEventIds.Index_PdfFileManager2_EditFormularFile, (int)e_FormViewIds.PdfFileManager2);
                 }
                 else if (extension != null && extension.ToUpper() == ".PDF")
                 {
-                    Ctrl.ExchangeObject = Doctype.OTHER;
+                    Ctrl.ExchangeObject = Doctype.Pdf;
                     Ctrl.HandleAction((int)ViewmodelEventIds.Index_PdfFileManager2_EditFormularFile, (int)e_FormViewIds.PdfSpreadsheetForm);
                 }
             }

@@ -2171,7 +2171,7 @@ namespace PDF.View
             // set the exchange object to the current file type
             if (this.pdfStructModel!.GetDocumentPath()!.ToUpper().EndsWith(".FRM"))
             {
-                this.Ctrl.ExchangeObject = Doctype.Frm;
+                this.Ctrl.ExchangeObject = Doctype.Form;
             }
             else if (this.pdfStructModel.GetDocumentPath()!.ToUpper().EndsWith(".PDF"))
             {

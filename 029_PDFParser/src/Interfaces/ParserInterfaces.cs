@@ -4,6 +4,7 @@ using MeldaVex.DBConnection;
 using PDF.Parser.Configs;
 using ScriptEngine;
 using WNClassLibrary;
+using static WNClassLibrary.UnitTypeDefs;
 
 namespace PDF.Parser.Interfaces
 {
@@ -65,13 +66,6 @@ namespace PDF.Parser.Interfaces
     {
         PDF,
         Form
-    }
-
-    public enum Doctype
-    {
-        Pdf,
-        Form,
-        Unknown
     }
 
     public delegate void ExternCallEventHandler(IList<object> parameter);

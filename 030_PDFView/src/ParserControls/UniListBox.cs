@@ -119,30 +119,30 @@ namespace PDF.View.ParserControls
 
             switch (itype)
             {
-                case INJECTIONTYPE.ONINIT:
+                case INJECTIONTYPE.DO_INIT:
                     DoOnInit(se, data, function);
                     break;
-                case INJECTIONTYPE.ONADD:
+                case INJECTIONTYPE.DO_ADD:
                     DoOnAdd(se, data, function);
                     break;
-                case INJECTIONTYPE.ONEDIT:
+                case INJECTIONTYPE.DO_EDIT:
                     DoOnEdit(se, data, function);
                     break;
-                case INJECTIONTYPE.ONDELETE:
+                case INJECTIONTYPE.DO_DELETE:
                     DoOnDelete(se, data, function);
                     break;
-                case INJECTIONTYPE.ONACTION:
+                case INJECTIONTYPE.DO_ACTION:
                     DoOnAction(se, data, function);
                     break;
-                case INJECTIONTYPE.ONCHECK:
-                case INJECTIONTYPE.ONCHECK2:
-                    DoOnCheck(se, data, function, true, itype == INJECTIONTYPE.ONCHECK2);
+                case INJECTIONTYPE.DO_CHECK:
+                case INJECTIONTYPE.DO_CHECK2:
+                    DoOnCheck(se, data, function, true, itype == INJECTIONTYPE.DO_CHECK2);
                     break;
-                case INJECTIONTYPE.ONUNCHECK:
-                case INJECTIONTYPE.ONUNCHECK2:
-                    DoOnCheck(se, data, function, false, itype == INJECTIONTYPE.ONUNCHECK2);
+                case INJECTIONTYPE.DO_UNCHECK:
+                case INJECTIONTYPE.DO_UNCHECK2:
+                    DoOnCheck(se, data, function, false, itype == INJECTIONTYPE.DO_UNCHECK2);
                     break;
-                case INJECTIONTYPE.ONMANDATORYCHECK:
+                case INJECTIONTYPE.DO_MANDATORYCHECK:
                     DoOnCheckMandatory(se, data, function);
                     break;
             }
@@ -172,7 +172,7 @@ namespace PDF.View.ParserControls
         {
             // Each call adds another handler, so calling it twice runs the changed script twice
             // per data change.
-            OnDataChange += (sender, e) => ControlFunctionHandler.ExecuteScriptFunction(se, function, e.Parameter, INJECTIONTYPE.ONCHANGED);
+            OnDataChange += (sender, e) => ControlFunctionHandler.ExecuteScriptFunction(se, function, e.Parameter, INJECTIONTYPE.DO_CHANGE);
         }
 
         protected void DoOnAdd(ScriptExecuter se, IScriptData data, string function)
@@ -200,7 +200,7 @@ namespace PDF.View.ParserControls
                 isInAdd = true;
                 items.Insert(param);
                 data.ExchangeObject = items;
-                ControlFunctionHandler.ExecuteScriptFunction(se, addFunction, param, INJECTIONTYPE.ONADD);
+                ControlFunctionHandler.ExecuteScriptFunction(se, addFunction, param, INJECTIONTYPE.DO_ADD);
             }
             finally
             {
@@ -239,7 +239,7 @@ namespace PDF.View.ParserControls
                 var sel = Dg.CurrentRow?.DataBoundItem as IRecBase;
                 items.Edit(sel);
                 data.ExchangeObject = items;
-                ControlFunctionHandler.ExecuteScriptFunction(se, editFunction, sel, INJECTIONTYPE.ONEDIT);
+                ControlFunctionHandler.ExecuteScriptFunction(se, editFunction, sel, INJECTIONTYPE.DO_EDIT);
             }
             finally
             {
@@ -286,7 +286,7 @@ namespace PDF.View.ParserControls
                 }
 
                 data.ExchangeObject = items;
-                ControlFunctionHandler.ExecuteScriptFunction(se, deleteFunction, rec, INJECTIONTYPE.ONDELETE);
+                ControlFunctionHandler.ExecuteScriptFunction(se, deleteFunction, rec, INJECTIONTYPE.DO_DELETE);
             }
             finally
             {
@@ -309,7 +309,7 @@ namespace PDF.View.ParserControls
         private void ExecuteAction(ScriptExecuter se, IScriptData data)
         {
             data.ExchangeObject = items;
-            ControlFunctionHandler.ExecuteScriptFunction(se, actionFunction, Dg.CurrentRow?.DataBoundItem as IRecBase, INJECTIONTYPE.ONACTION);
+            ControlFunctionHandler.ExecuteScriptFunction(se, actionFunction, Dg.CurrentRow?.DataBoundItem as IRecBase, INJECTIONTYPE.DO_ACTION);
         }
 
         private void ExecuteInit()
@@ -383,11 +383,11 @@ namespace PDF.View.ParserControls
                 if (("True".Equals(((DataGridViewCheckBoxCell) Dg.Rows[e.RowIndex].Cells[e.ColumnIndex]).Value + ""  , StringComparison.OrdinalIgnoreCase))
                 ||  (((DataGridViewCheckBoxCell) Dg.Rows[e.RowIndex].Cells[e.ColumnIndex]).GetEditedFormattedValue(e.RowIndex , DataGridViewDataErrorContexts.Commit) + ""). Equals("True" , StringComparison.OrdinalIgnoreCase))
                     ControlFunctionHandler.ExecuteScriptFunction(se, isCb2 ? check2Function : checkFunction, sel, 
-                    isCb2 ? INJECTIONTYPE.ONCHECK2 : INJECTIONTYPE.ONCHECK);
+                    isCb2 ? INJECTIONTYPE.DO_CHECK2 : INJECTIONTYPE.DO_CHECK);
                 else if ("False".Equals(((DataGridViewCheckBoxCell)Dg.Rows[e.RowIndex].Cells[e.ColumnIndex]).Value + "", StringComparison.OrdinalIgnoreCase)
                      || (((DataGridViewCheckBoxCell)Dg.Rows[e.RowIndex].Cells[e.ColumnIndex]).GetEditedFormattedValue(e.RowIndex, DataGridViewDataErrorContexts.Commit) + "").Equals("False", StringComparison.OrdinalIgnoreCase) )
                     ControlFunctionHandler.ExecuteScriptFunction(se, isCb2 ? uncheck2Function : uncheckFunction, sel,
-                        isCb2 ? INJECTIONTYPE.ONUNCHECK2 : INJECTIONTYPE.ONUNCHECK);
+                        isCb2 ? INJECTIONTYPE.DO_UNCHECK2 : INJECTIONTYPE.DO_UNCHECK);
 
             }
             finally
@@ -460,7 +460,7 @@ namespace PDF.View.ParserControls
                         // External check calls run the script with no record, unlike grid clicks,
                         // which pass the current row.
                         ControlFunctionHandler.ExecuteScriptFunction(se, checkFunction, null,
-                            INJECTIONTYPE.ONCHECK);
+                            INJECTIONTYPE.DO_CHECK);
                         return;
                     }
 
@@ -468,7 +468,7 @@ namespace PDF.View.ParserControls
                     if ("UNCHECK".Equals("" + parameter[0], StringComparison.InvariantCultureIgnoreCase))
                     {
                         ControlFunctionHandler.ExecuteScriptFunction(se, uncheckFunction, null,
-                            INJECTIONTYPE.ONUNCHECK);
+                            INJECTIONTYPE.DO_UNCHECK);
                         return;
                     }
 
@@ -476,7 +476,7 @@ namespace PDF.View.ParserControls
                     if ("CHECK2".Equals("" + parameter[0], StringComparison.InvariantCultureIgnoreCase))
                     {
                         ControlFunctionHandler.ExecuteScriptFunction(se, check2Function, null,
-                            INJECTIONTYPE.ONCHECK2);
+                            INJECTIONTYPE.DO_CHECK2);
                         return;
                     }
 
@@ -484,7 +484,7 @@ namespace PDF.View.ParserControls
                     if ("UNCHECK2".Equals("" + parameter[0], StringComparison.InvariantCultureIgnoreCase))
                     {
                         ControlFunctionHandler.ExecuteScriptFunction(se, uncheck2Function, null,
-                            INJECTIONTYPE.ONUNCHECK2);
+                            INJECTIONTYPE.DO_UNCHECK2);
                         return;
                     }
 

@@ -124,10 +124,10 @@ namespace PDF.View.ParserControls
             foreach (var rb in Controls.OfType<RadioButton>())
                 rb.CheckedChanged += (e, g) =>
                 {
-                    if (rb.Checked) ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONCHANGED);
+                    if (rb.Checked) ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.DO_CHANGE);
                 };
             // The script also runs once when it is registered, so it sees the starting state.
-            ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.ONCHANGED);
+            ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.DO_CHANGE);
         }
         public override bool HasValue => Controls.OfType<RadioButton>().Any(x => x.Checked);
         protected virtual void SetValue(object value)

@@ -55,7 +55,7 @@ namespace PDF.View.ParserControls
         {
             // Action scripts are bound to the search button instead of the combo box; all other
             // injection types go to the base class.
-            if (itype == INJECTIONTYPE.INJECTION_TYPE_ACTION)
+            if (itype == INJECTIONTYPE.DO_ACTION)
             {
                 DoOnAction(se, data, function);
                 return;
@@ -78,7 +78,7 @@ namespace PDF.View.ParserControls
                 // The control registers itself as result listener before the script runs, so
                 // results from the search are delivered back to this box.
                 SingletonProvider<GlobalContentHolder>.Instance.ResultListener = this;
-                this.ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.INJECTION_TYPE_ACTION);
+                this.ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.DO_ACTION);
             };
         }
     }

@@ -158,8 +158,8 @@ namespace PDF.View {
             } else if (node.Type == FieldType.Properties) {
                 node.ImageIndex = this.tvFrmFields.ImageList.Images.IndexOfKey("PROPERTY");
                 node.SelectedImageIndex = this.tvFrmFields.ImageList.Images.IndexOfKey("PROPERTY");
-            } else if ((node.Type == FieldType.Textfield
-                        || node.Type == FieldType.Picture
+            } else if ((node.Type == FieldType.Text
+                        || node.Type == FieldType.Image
                         || node.Type == FieldType.Combobox
                         || node.Type == FieldType.Listbox
                         || node.Type == FieldType.Button
@@ -350,8 +350,8 @@ namespace PDF.View {
                 || ft2 == FieldType.Combobox
                 || ft2 == FieldType.Listbox
                 || ft2 == FieldType.Radiobutton
-                || ft2 == FieldType.Textfield
-                || ft2 == FieldType.Picture) {
+                || ft2 == FieldType.Text
+                || ft2 == FieldType.Image) {
                 return true;
             }
 
@@ -654,7 +654,7 @@ namespace PDF.View {
                         };
                         break;
 
-                    case FieldType.Textfield:
+                    case FieldType.Text:
                         // Text fields whose name starts with "RBT_" are skipped. SaveField creates
                         // exactly this prefix for the free-text field attached to a radio group
                         // ("Sonstige"), so these fields already belong to a radio field.
@@ -1034,7 +1034,7 @@ namespace PDF.View {
                     // The free-text option becomes a text template named "RBT_" plus the field
                     // name. WalkTree relies on this prefix when skipping these fields.
                     rf.Sonstige = new RadioTemplateField(((TextBox) this.GetExtraChild("tbSonstige")).Text,
-                        "RBT_" + rf.FieldName, ((TextBox) this.GetExtraChild("tbSonstigeTag")).Text, FieldType.Textfield);
+                        "RBT_" + rf.FieldName, ((TextBox) this.GetExtraChild("tbSonstigeTag")).Text, FieldType.Text);
                 } else {
                     rf.Sonstige = null;
                 }
@@ -1133,7 +1133,7 @@ namespace PDF.View {
                             SaveField(new TextFormField {
                                 RowCount = 1
                             });
-                        ftn.Type = FieldType.Textfield;
+                        ftn.Type = FieldType.Text;
                         break;
 
                     case "Checkbox":
@@ -1173,7 +1173,7 @@ namespace PDF.View {
 
                     case "Bild":
                         frmField = SaveField(new PictureFormField());
-                        ftn.Type = FieldType.Picture;
+                        ftn.Type = FieldType.Image;
                         break;
                 }
                 // The new field is appended before the template is removed. If the chosen type

@@ -5,7 +5,7 @@ using PDF.Parser.Interfaces;
 namespace PDF.View {
 	/// <summary>
 	/// Mirrors the form structure, from config to tabs to fields, with container fields nested
-	/// recursively as FORMGROUP. lf must match the given type, or the cast throws.
+	/// recursively as Container. lf must match the given type, or the cast throws.
 	/// </summary>
 	public class FormularTreeNode : TreeNode {
 
@@ -16,58 +16,58 @@ namespace PDF.View {
 			LinkedField = lf;
 			Type = type;
 			switch (type) {
-				case FieldType.FORMCONFIG: {
+				case FieldType.Config: {
 					var config=(FormConfig)lf;
 					Name=config.Name;
 					Text=config.Name;
 					foreach (var tab in config.Tabs) {
-						Nodes.Add(new FormularTreeNode(tab, FieldType.FORMPAGE));
+						Nodes.Add(new FormularTreeNode(tab, FieldType.Tab));
 					}
 				}
 					break;
-				case FieldType.FORMPAGE: {
+				case FieldType.Tab: {
 					var config=(FormTab)lf;
 					Name=config.Name;
 					Text=config.Name;
 					foreach (var field in config.Fields) {
-						Nodes.Add(field is ContainerFormField ? new FormularTreeNode(field as ContainerFormField, FieldType.FORMGROUP) : new FormularTreeNode(field, FieldType.FORMFIELD));
+						Nodes.Add(field is ContainerFormField ? new FormularTreeNode(field as ContainerFormField, FieldType.Container) : new FormularTreeNode(field, FieldType.Undefined));
 					}
 				}
 					break;
-				case FieldType.FORMFIELD: {
+				case FieldType.Undefined: {
 					var config=(FormField)lf;
 					Name=config.Name;
 					Text=config.Name;
 					// The kind is narrowed to the concrete control. A subclass that is not listed
-					// keeps FORMFIELD.
+					// keeps Undefined.
 					if (config is TextFormField) {
-						Type=FieldType.STATICTEXT;
+						Type=FieldType.Text;
 					}else if (config is CheckBoxFormField) {
-						Type=FieldType.CHECKBOX;
+						Type=FieldType.Checkbox;
 					}else if (config is ComboBoxFormField) {
-						Type=FieldType.DROPDOWN;
+						Type=FieldType.Combobox;
 					}else if (config is ListBoxFormField) {
-						Type=FieldType.LISTBOX;
+						Type=FieldType.Listbox;
 					}else if (config is RadioFormField) {
-						Type=FieldType.RADIOBUTTON;
+						Type=FieldType.Radiobutton;
 					}else if (config is PictureFormField) {
-						Type=FieldType.IMAGE;
+						Type=FieldType.Image;
 					}else if (config is ButtonFormField) {
-						Type=FieldType.BUTTON;
+						Type=FieldType.Button;
 					}
 				}
 					break;
-				case FieldType.FORMGROUP: {
+				case FieldType.Container: {
 					var config=(ContainerFormField)lf;
 					Name=config.Name;
 					Text=config.Name;
 					foreach (var ff in config.Controls) {
-						Nodes.Add(ff is ContainerFormField ? new FormularTreeNode(ff as ContainerFormField, FieldType.FORMGROUP) : new FormularTreeNode(ff, FieldType.FORMFIELD));
+						Nodes.Add(ff is ContainerFormField ? new FormularTreeNode(ff as ContainerFormField, FieldType.Container) : new FormularTreeNode(ff, FieldType.Undefined));
 					}
 				}
 					break;
 				// Placeholder node, named "NEU". Types not listed leave Name and Text unset.
-				case FieldType.PARSERGLOBALS:
+				case FieldType.Template:
 					Name="NEU";
 					Text="NEU";
 					break;

@@ -16,7 +16,6 @@ namespace PDF.Parser.Interfaces
         Tab,
         Container,
         Text,
-        StaticText,
         Checkbox,
         Radiobutton,
         RadioText,
@@ -26,7 +25,6 @@ namespace PDF.Parser.Interfaces
         Image,
         Button,
         Properties,
-        Globals,
         Template,
         Form
     }

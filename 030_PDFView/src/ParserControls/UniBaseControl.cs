@@ -39,7 +39,7 @@ namespace PDF.View.ParserControls
 
         public int RowConfig { get; set; }
 
-        public virtual FieldType FieldType => FieldType.UNKNOWN;
+        public virtual FieldType FieldType => FieldType.Undefined;
 
         /// <summary>
         /// Null unless the mandatory collection is also an IFlowContainer.

@@ -14,7 +14,7 @@ namespace PDF.View.ParserControls
     public class UniButtonBox : UniBaseControl, IParserButtonControl
     {
         private readonly Button button;
-        public override FieldType FieldType => FieldType.BUTTONBOX;
+        public override FieldType FieldType => FieldType.Button;
 
         public UniButtonBox(ButtonFormField field, IFlowContainer container, string path) : base(field, container, false)
         {

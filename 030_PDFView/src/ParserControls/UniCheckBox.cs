@@ -9,7 +9,7 @@ namespace PDF.View.ParserControls
     public class UniCheckBox : UniBaseControl, IParserCheckBoxControl
     {
         private readonly CheckBox checkBox;
-        public override FieldType FieldType => FieldType.CHECKBOX;
+        public override FieldType FieldType => FieldType.Checkbox;
 
         public UniCheckBox(CheckBoxFormField field, IFlowContainer container) : base(field, container, false)
         {

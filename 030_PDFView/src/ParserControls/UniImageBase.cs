@@ -31,7 +31,7 @@ namespace PDF.View.ParserControls
         /// <summary>
         /// Feldtyp
         /// </summary>
-        public override FieldType FieldType => FieldType.Picture;
+        public override FieldType FieldType => FieldType.Image;
         
         /// <summary>
         /// Wert

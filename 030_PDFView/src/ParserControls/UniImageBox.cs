@@ -19,7 +19,7 @@ namespace PDF.View.ParserControls
         /// <summary>
         /// Feldtyp
         /// </summary>
-        public override FieldType FieldType => FieldType.Picture;
+        public override FieldType FieldType => FieldType.Image;
 
         #endregion
 

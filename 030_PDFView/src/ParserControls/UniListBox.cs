@@ -25,7 +25,7 @@ namespace PDF.View.ParserControls
 
         protected readonly DataGridView Dg;
 
-        public override FieldType FieldType => FieldType.LISTBOX;
+        public override FieldType FieldType => FieldType.Listbox;
         private Button btnAdd;
         private Button btnEdit;
         private Button btnDelete;

@@ -21,7 +21,7 @@ namespace PDF.View.ParserControls
     {
         #region Attributes
 
-        public override FieldType FieldType => FieldType.RADIOBUTTON;
+        public override FieldType FieldType => FieldType.Radiobutton;
 
         #endregion
 

@@ -269,14 +269,14 @@ namespace PDF.ViewModel
         {
             IBefundParams befundParams = new BefundParams((DbController)Ctrl, masterRec);
             // Non-FRM files get a generated file name under the destination and are stored as a
-            // report only when the parser reports success value 0x03; FRM files are filled
+            // report only when the parser reports buildSuccess; FRM files are filled
             // straight into the destination without saving or notification.
             if (fi.Extension.ToLower()!= ".frm")
             {
                 var i = FormularSelector.GetNewFileName();
                 var newDest = Path.Combine(destination.ToString(), $"{i}");
                 var result = FormularSelector.DataParser.FillDocument(fi, newDest, befundParams,progresshandler);
-                if (result != null && result.Success == (ParserSucess)0x03)
+                if (result != null && result.Success == ParserSucess.buildSuccess)
                 {
                     DataPdf.SaveBefund(result, befundParams);
                 }

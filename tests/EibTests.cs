@@ -73,33 +73,6 @@ namespace Tests
 
         private string Message(int id) => Scalar("SELECT EIBMESSAGE FROM RECHNUNG WHERE ID=" + id) as string;
 
-        private class Config : DbConfiguration
-        {
-            public Config(string ini, string data)
-            {
-                SetIniPath(ini + Path.DirectorySeparatorChar);
-                SetDataPath(data + Path.DirectorySeparatorChar);
-            }
-        }
-
-        private class Adapter : IDbPlattformAdapter
-        {
-            public Adapter(DbFixture db, Config config)
-            {
-                config.DbParams.DbFile = db.Params.DbFile;
-                config.DbParams.Username = db.Params.Username;
-                config.DbParams.Password = db.Params.Password;
-                Configuration = config;
-                DbConn = db.DbConn;
-                DevInfo = new DevInfo(config, DbConn);
-            }
-
-            public IConfiguration Configuration { get; }
-            public IDbConnectionModul DbConn { get; }
-            public IDevInfo DevInfo { get; }
-            public void Initialize() { }
-        }
-
         /// <summary>The program's view generator, its messages and settings views recorded.</summary>
         private class TestViewGenerator : ViewGeneratorEib
         {
@@ -133,7 +106,7 @@ namespace Tests
 
         private ControllerEib NewController(TestViewGenerator vg = null)
         {
-            var ctrl = new ControllerEib(new Adapter(db, new Config(ini, data)), vg ?? new TestViewGenerator());
+            var ctrl = new ControllerEib(new FtpTransferTests.Adapter(db, new FtpTransferTests.Config(ini, data)), vg ?? new TestViewGenerator());
             ctrl.OnNotifyChange += (s, e) => notes.Add(e);
             return ctrl;
         }

@@ -265,6 +265,96 @@ namespace Tests
             Assert.Equal(HdbBase.DebugModeType.NoDebug, hdb.DebugMode);
         }
 
+        private static void Sub(RecordKessel k, string name, RecordBase sub) =>
+            typeof(RecordBase).GetMethod("AddSubRecord", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(k, new object[] { name, sub });
+
+        private static HDB.Engine.ServiceRefNoe.agwrNutzungseinheitType Einheit(string lfd, string tuer) =>
+            new HDB.Engine.ServiceRefNoe.agwrNutzungseinheitType { laufnummer = lfd, tuer = tuer, stock = "1", lage = "links", nutzungsart = "Wohnung", nutzflaeche = 70.5m };
+
+        /// <summary>Records the views the controller is asked for.</summary>
+        private class RecordingViewGenerator : NoViewGenerator
+        {
+            public List<int> Views { get; } = new List<int>();
+
+            protected override IViewBase InternalCreateView(ControllerBase contr, int viewType)
+            {
+                Views.Add(viewType);
+                return null;
+            }
+        }
+
+        [Fact]
+        public void AgwrUnitIsTakenWhenOnlyOneFitsElseTheUserIsAsked()
+        {
+            var vg = new RecordingViewGenerator();
+            var ctrl = NewController(vg);
+            var agwr = (DMAgwr)ctrl.DataProvider.GetDataModul("AGWR");
+
+            HdbSyncState State(string tuer, params HDB.Engine.ServiceRefNoe.agwrNutzungseinheitType[] einheiten)
+            {
+                var k = new RecordKessel();
+                Sub(k, "OBJEKT", new ValreVio.EObjekt());
+                Sub(k, "PARTEI", new ValreVio.EPartei { Stiege = "1", Wgsnr = tuer });
+                var response = new HDB.Engine.ServiceRefNoe.agwrResponse
+                {
+                    success = true,
+                    gebaeude = new[] { new HDB.Engine.ServiceRefNoe.agwrGebaeudeType { adresscode = "A1", objektnummer = "OB7", subcode = "S1", stiege = "1", nutzungseinheiten = einheiten } }
+                };
+                return new HdbSyncState { Kessel = k, Response = response };
+            }
+
+            var einzige = State("9", Einheit("0001", "5"));
+            agwr.CheckAgwrResponse(einzige);
+            Assert.Equal("0001", einzige.Kessel.Agwrlfdnr);
+            Assert.Equal("OB7", einzige.Kessel.Objektdaten.Agwrobjnr);
+            Assert.Equal(70.5f, einzige.Kessel.Agwrnutzflaeche);
+            Assert.True(agwr.Nutzungseinheiten.Single().NurEineVorhanden);
+            Assert.Equal(HdbSyncResult.Hdb, einzige.Ok);
+
+            var passend = State("6", Einheit("0001", "5"), Einheit("0002", "6"));
+            agwr.CheckAgwrResponse(passend);
+            Assert.Equal("0002", passend.Kessel.Agwrlfdnr);
+            Assert.Empty(vg.Views);
+
+            var offen = State("7", Einheit("0001", "5"), Einheit("0002", "6"));
+            agwr.CheckAgwrResponse(offen);
+            Assert.Null(offen.Kessel.Agwrlfdnr);
+            Assert.Equal(new[] { 13 }, vg.Views);
+            agwr.SelectNutzungFlaeche(88);
+            Assert.Equal(88f, offen.Kessel.Agwrnutzflaeche);
+            Assert.Equal(HdbSyncResult.Beldadex, offen.Ok);
+        }
+
+        [Fact]
+        public void StandortIsBuiltFromThePlantsAddressAndKeepsContactsMarkedKeep()
+        {
+            var dm = NewModule();
+            dm.Firma = 2;
+            dm.GisCheckState = DataModuleHdb.GisCheckStateType.Both;
+            var b1 = dm.KesselListe(dm.GisCheckState).Single(k => k.Objekt == "B1");
+
+            var standort = HDB.Engine.Helper.StandortHandler.CreateStandort<HDB.Engine.ServiceRefNoe.standortType, HDB.Engine.ServiceRefNoe.kontaktType>(b1, null);
+            Assert.Equal(new[] { "7000", "Eisenstadt", "Domgasse", "12", "Eisenstadt", "10101" },
+                new[] { standort.plz, standort.ort, standort.strasse, standort.hausnummer, standort.gemeinde, standort.gemeindekennziffer });
+            Assert.Equal(new[] { "Maria", "Huber", "12" },
+                new[] { standort.eigentuemer.vorname, standort.eigentuemer.nachname, standort.eigentuemer.hausnummer });
+            Assert.Null(standort.verfuegungsberechtigter);
+
+            var hdbKontakt = new HDB.Engine.ServiceRefNoe.kontaktType
+            {
+                nachname = "Huber-Berger", strasse = "Domgasse", hausnummer = "12a", plz = "7000", ort = "Eisenstadt",
+                aktualisierung = new HDB.Engine.ServiceRefNoe.kontaktTypeAktualisierung { rolle = "KEEP" }
+            };
+            var vorhanden = new HDB.Engine.ServiceRefNoe.standortType { giscode = "1-2-3", eigentuemer = hdbKontakt };
+            standort = HDB.Engine.Helper.StandortHandler.CreateStandort<HDB.Engine.ServiceRefNoe.standortType, HDB.Engine.ServiceRefNoe.kontaktType>(b1, vorhanden);
+            Assert.Same(hdbKontakt, standort.eigentuemer);
+            Assert.Equal("1-2-3", standort.giscode);
+
+            HDB.Engine.Helper.StandortHandler.TakeHdbAdresse(b1.Bewohner, hdbKontakt);
+            Assert.Equal(new[] { "Huber-Berger", "12a" }, new[] { b1.Bewohner.Name1, b1.Bewohner.Hausnr });
+            Assert.True(b1.Bewohner.Updated);
+        }
+
         [Fact]
         public void PlantsAreListedByEachFilter()
         {

@@ -402,7 +402,7 @@ namespace HDB.Engine
 
                 if (d.Agwrlfdnr == null)
                 {
-                    d.Agwrlfdnr = standort.subcode;
+                    d.Agwrlfdnr = standort.nutzungseinheitenlaufnummer;
                 }
             }
 

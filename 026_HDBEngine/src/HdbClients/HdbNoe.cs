@@ -614,11 +614,9 @@ namespace HDB.Engine.HdbClients
 
                     if (d.Nennleistung_max == null)
                     {
-                        // This fills Nennbelastung_max, not Nennleistung_max, so the
-                        // Nennleistung_max check stays true on later runs.
                         // anlage.nennleistung.Value throws when the service sent no output, which
                         // lands in the catch.
-                        d.Nennbelastung_max = Convert.ToSingle(anlage.nennleistung.Value);
+                        d.Nennleistung_max = Convert.ToSingle(anlage.nennleistung.Value);
                     }
                 }
 
@@ -769,7 +767,7 @@ namespace HDB.Engine.HdbClients
                 search.error.description = "Feuerstaette nicht gefunden jedoch positive Rückmeldung";
             }
 
-            return null;
+            return search;
         }
 
         protected override void StoreHdbInfo(RecordKessel d, IAnlageType anlage)

@@ -54,7 +54,7 @@ namespace HDB.Engine.ServiceRefNoe
 			}
 			set
 			{
-				NoeHelper.SetBrstType(value);
+				this.brennstoff = NoeHelper.SetBrstType(value);
 			}
 		}
 

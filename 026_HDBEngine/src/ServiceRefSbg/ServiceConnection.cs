@@ -54,7 +54,7 @@ namespace HDB.Engine.ServiceRefSbg
 			}
 			set
 			{
-				SbgHelper.SetBrstType(value);
+				this.brennstoff = SbgHelper.SetBrstType(value);
 			}
 		}
 

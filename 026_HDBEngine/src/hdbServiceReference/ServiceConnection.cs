@@ -54,7 +54,7 @@ namespace HDB.Engine.hdbServiceReference
 			}
 			set
 			{
-				StmkHelper.SetBrstType(value);
+				this.brennstoff = StmkHelper.SetBrstType(value);
 			}
 		}
 

@@ -24,7 +24,7 @@ namespace Tests
     /// The heating-database sync (HDB) against a fresh database with the sample of run.sh HDB
     /// (tools/hdb_sample.sql): companies 2 (Burgenland), 3 (Italien), 4 (Lower Austria).
     /// </summary>
-    public class HdbTests : IDisposable
+    public partial class HdbTests : IDisposable
     {
         private readonly DbFixture db = new DbFixture();
         private readonly string data;

@@ -81,8 +81,9 @@ namespace HDB.Engine
             var pw = this.Decrypt(this.currentlyConnected.Password);
 
             var b = new BasicHttpBinding();
-            // Transport security sends the Basic credentials only inside the HTTPS connection.
-            b.Security.Mode = BasicHttpSecurityMode.Transport;
+            // Transport security sends the Basic credentials only inside the HTTPS connection; an
+            // http address (a service on this machine) sends them without TLS.
+            b.Security.Mode = u.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.TransportCredentialOnly;
             b.Security.Transport.ClientCredentialType = HttpClientCredentialType.Basic;
 
             hdbClient = new HeizungsDatenbankApiRfkPortTypeClient(b, new EndpointAddress(u));

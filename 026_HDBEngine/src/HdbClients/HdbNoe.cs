@@ -769,7 +769,7 @@ namespace HDB.Engine.HdbClients
                 search.error.description = "Feuerstaette nicht gefunden jedoch positive Rückmeldung";
             }
 
-            return null;
+            return search;
         }
 
         protected override void StoreHdbInfo(RecordKessel d, IAnlageType anlage)

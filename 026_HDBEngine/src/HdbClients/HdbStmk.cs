@@ -275,7 +275,7 @@ namespace HDB.Engine.HdbClients
                         fabrikat = (d.Brennerhersteller + " " + d.V_type).Trim(),
                         fabrikatnichtfeststellbar = string.IsNullOrEmpty(d.Brennerhersteller) && string.IsNullOrEmpty(d.V_type),
                         fabrikatnichtfeststellbarSpecified = true,
-                        betriebsweise = HdbConvertStmk.ConvertBrennerBetriebsweise(d.B10),
+                        betriebsweise = string.IsNullOrEmpty(d.B10) ? default : HdbConvertStmk.ConvertBrennerBetriebsweise(d.B10),
                         betriebsweiseSpecified = !string.IsNullOrEmpty(d.B10),
                         leistungvon = Convert.ToDecimal(d.Z01),
                         leistungvonSpecified = d.Z01 != null,

@@ -241,7 +241,7 @@ namespace HDB.Engine.HdbHandler
                         fabrikat = (d.Brennerhersteller + " " + d.V_type).Trim(),
                         fabrikatnichtfeststellbar = string.IsNullOrEmpty(d.Brennerhersteller) && string.IsNullOrEmpty(d.V_type),
                         fabrikatnichtfeststellbarSpecified = true,
-                        betriebsweise = HdbConvertSbg.ConvertBrennerBetriebsweise(d.B10),
+                        betriebsweise = string.IsNullOrEmpty(d.B10) ? default : HdbConvertSbg.ConvertBrennerBetriebsweise(d.B10),
                         betriebsweiseSpecified = !string.IsNullOrEmpty(d.B10),
                         leistungvon = Convert.ToDecimal(d.Z01),
                         leistungvonSpecified = d.Z01 != null,

@@ -391,6 +391,12 @@ namespace HDB.Engine.ServiceRefNoe
         public static string ConvertWarmwasser(anlageDatenblattTypeHeizkesselWarmwasserbereitungsanlagen warmwasser)
         {
             StringBuilder b = new StringBuilder();
+            // A data sheet with warm-water preparation need not list its systems.
+            if (warmwasser == null)
+            {
+                return "";
+            }
+
             if (warmwasser.thermischesolaranlageSpecified && warmwasser.thermischesolaranlage)
             {
                 b.Append("Solaranlage;");

@@ -1055,7 +1055,7 @@ namespace HDB.Engine.ServiceRefNoe
 
 	public partial class anlageDatenblattType
 	{
-		[XmlElement(Form = XmlSchemaForm.Unqualified, Order = 0)]
+		[XmlElement(Form = XmlSchemaForm.Unqualified, Order = 12)]
 		public clientType client { get; set; }
 	}
 

@@ -967,7 +967,7 @@ namespace HDB.Engine.hdbServiceReference
 
 	public partial class anlageDatenblattType
 	{
-		[XmlElement(Form = XmlSchemaForm.Unqualified, Order = 0)]
+		[XmlElement(Form = XmlSchemaForm.Unqualified, Order = 12)]
 		public clientType client { get; set; }
 	}
 

@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using HDB.Controller;
+using HDB.Engine;
+using HDB.Engine.HdbClients;
+using HdbServices;
+using WNClassLibrary;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The SOAP sync with the regional heating databases through DataModuleHdb's own clients
+    /// against the stand-ins of stubs/HdbServices (behind the licence check: the module's own
+    /// connect, per-plant sync and change loading), on the sample plus tools/hdb_soap_sample.sql.
+    /// </summary>
+    public partial class HdbTests
+    {
+        private const BindingFlags Priv = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        private HdbService StartService(HdbService.Region region, string user, string password)
+        {
+            var service = new HdbService(region, user, password);
+            service.Start();
+            if (region == HdbService.Region.Noe) HdbEndpoints.Noe = service.Url;
+            else if (region == HdbService.Region.Sbg) HdbEndpoints.Sbg = service.Url;
+            else HdbEndpoints.Stmk = service.Url;
+            Run("isql-fb", $"-q -b -ch UTF8 -user SYSDBA -password {db.Params.Password} localhost:{db.Params.DbFile} -i {Path.Combine(Root, "tools", "hdb_soap_sample.sql")}");
+            return service;
+        }
+
+        private static string Root
+        {
+            get
+            {
+                string root = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(root, "tools", "hdb_sample.sql")))
+                    root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+                return root;
+            }
+        }
+
+        private static void Run(string file, string args)
+        {
+            var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardError = true });
+            string err = p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            Assert.True(p.ExitCode == 0, err);
+        }
+
+        private static T Call<T>(object o, string method, params object[] args) =>
+            (T)o.GetType().GetMethod(method, Priv).Invoke(o, args);
+
+        /// <summary>Connects the module's client for its company (ConnectToHdb) as the guarded jobs do.</summary>
+        private static bool Connect(DataModuleHdb dm) => Call<bool>(dm, "ConnectToHdb", dm.SyncMode);
+
+        private static HdbBase Client(DataModuleHdb dm) => (HdbBase)typeof(DataModuleHdb).GetField("hdb", Priv).GetValue(dm);
+
+        /// <summary>SyncToHdb behind the licence check: connect, SyncAnlage per listed plant, FinishSync.</summary>
+        private void Upload(DataModuleHdb dm, short firma, string objekt = null)
+        {
+            dm.Firma = firma;
+            dm.GisCheckState = DataModuleHdb.GisCheckStateType.Both;
+            dm.SyncMode = HdbBase.SyncModus.Beides;
+            dm.Clear();
+            Assert.True(Connect(dm), string.Join("\n", Texte()));
+            foreach (var plant in dm.KesselListe(dm.GisCheckState).Where(k => objekt == null || k.Objekt == objekt))
+                Call<object>(dm, "SyncAnlage", plant);
+            Call<object>(dm, "FinishSync");
+        }
+
+        private IEnumerable<string> Texte() => notes.Where(n => n.ChangeId == (int)DataChangeState.Status || n.ChangeId == (int)DataChangeState.Message)
+            .Select(n => n.Parameter is HdbSyncState s ? s.Message + " " + s.HdbMessage + " " + s.HdbDetails : n.Parameter?.ToString());
+
+        [Fact]
+        public void NoeUploadOfAllPlantsKeepsPlantDataSheetAndMeasurementsAndWritesTheLocalStatus()
+        {
+            using (var service = NoeMitAnlagen(out var dm))
+            {
+                Assert.Equal(new[] { "3100-0001", "3100-0002" }, service.Anlagen.Keys.OrderBy(k => k));
+                var n1 = service.Anlagen["3100-0001"];
+                Assert.NotNull(n1.Datenblatt);
+                Assert.Single(n1.Messungen);
+                Assert.Equal(new[] { "611|3|", "612|3|" }, Query("SELECT ID, HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE OBJEKT STARTING WITH 'N' ORDER BY ID"));
+                Assert.Equal(new[] { "711|3" }, Query("SELECT ID, HDBSTATUS FROM EMISSION WHERE ID=711"));
+            }
+        }
+
+        /// <summary>Uploads company 4's plants to a fresh Lower Austria stand-in (AGWR: one unit per house).</summary>
+        private HdbService NoeMitAnlagen(out DataModuleHdb dm)
+        {
+            var service = StartService(HdbService.Region.Noe, "noe", "noe");
+            dm = NewModule();
+            service.AddGebaeude("3100", "Rathausplatz", "3", "1001", "1;1;EG;links;Wohnung;140");
+            service.AddGebaeude("3100", "Rathausplatz", "5", "1002", "1;1;EG;rechts;Wohnung;90");
+            Upload(dm, 4);
+            return service;
+        }
+
+        /// <summary>GetChanges behind the licence check: connect, the client's changes, matched to the local plants.</summary>
+        private static List<HdbChanges> Changes(DataModuleHdb dm, DateTime? ab)
+        {
+            Assert.True(Connect(dm));
+            var changes = Client(dm).GetChanges(ab, 0);
+            typeof(DataModuleHdb).GetField("changes", Priv).SetValue(dm, changes);
+            Call<object>(dm, "LoadKesselToChanges", changes, false);
+            return changes;
+        }
+
+        /// <summary>Another party changes a plant in the heating database: its operating status.</summary>
+        private static void Extern(HdbService service, string nr, string status)
+        {
+            var a = service.Anlagen[nr];
+            a.Daten.Element("status").Value = status;
+            a.Zeitpunkt = DateTime.Now.AddSeconds(1);
+        }
+
+        [Fact]
+        public void NoeChangesSinceADateAndPlantsWithoutGisCodeAreMatchedToTheLocalPlants()
+        {
+            using (var service = NoeMitAnlagen(out var dm))
+            {
+                Extern(service, "3100-0002", "6");
+
+                var changes = Changes(dm, DateTime.Today.AddDays(-1));
+                Assert.Equal(new[] { "3100-0001:N1", "3100-0002:N2" }, changes.Select(c => c.Anlagennummer + ":" + c.Objektnr).OrderBy(t => t));
+                Assert.Equal(new[] { "3100-0002" }, dm.GetChangeList(false, true, false, false).Select(c => c.Anlagennummer));
+                Assert.Equal(new[] { "3100-0001" }, dm.GetChangeList(false, false, true, false).Select(c => c.Anlagennummer));
+
+                // Without a date: the plants the service holds without GIS code (none of the street is in its GIS register).
+                Assert.Equal(2, Changes(dm, null).Count(c => c.Feuerstaette != null));
+            }
+        }
+
+        [Fact]
+        public void NoeChangesAreWrittenBackIntoTheLocalPlants()
+        {
+            using (var service = NoeMitAnlagen(out var dm))
+            {
+                Extern(service, "3100-0001", "6");
+                Extern(service, "3100-0002", "7");
+                var changes = Changes(dm, DateTime.Today.AddDays(-1));
+
+                // The selected (changed) ones, as WriteBack does behind its licence check.
+                using (var conn = db.DbConn.OpenDataConnection())
+                using (var tr = conn.GetDataTransaction(false))
+                {
+                    var change = dm.GetChangeList(false, true, false, false).Single(c => c.Anlagennummer == "3100-0001");
+                    change.AnlageVorhanden = true;
+                    Call<object>(dm, "InternalWriteBack", change, tr);
+                    Assert.True(change.Ok, change.ErrorMess);
+                }
+                // A single one.
+                var single = changes.Single(c => c.Anlagennummer == "3100-0002");
+                dm.WriteBackSingle(single);
+                Assert.True(single.Ok, single.ErrorMess);
+
+                Assert.Equal(new[] { "611|6|3", "612|7|3" }, Query("SELECT ID, ANLAGENSTATUS, HDBSTATUS FROM FEUERSTAETTE WHERE OBJEKT STARTING WITH 'N' ORDER BY ID"));
+            }
+        }
+    }
+}

@@ -23,9 +23,10 @@ namespace PDF.Engine
         protected DataModulParser(DbController ctrl) : base(ctrl)
         {
             // The directories are read from the config once, at construction time.
-            VorlagenDir = Controller.DevInfo.Config.PdfVorlagenPath;
-            LogDir = Controller.DevInfo.Config.PdfProtokolle;
-            ErrDir = Controller.DevInfo.Config.PdfErr;
+            var config = (MeldaVex.PdfEngine.IPdfConfiguration)Controller.DevInfo.Config;
+            VorlagenDir = config.PdfVorlagenPath;
+            LogDir = config.PdfProtokolle;
+            ErrDir = config.PdfErr;
         }
         /// <summary>
         /// The parser is created on first use. ClearParser drops it, so the next access builds a

@@ -17,6 +17,15 @@ namespace ValreVio
 
         [DbProperty]
         public DateTime? Datum { get; set; }
+
+        [DbProperty]
+        public string Art { get; set; }
+
+        [DbProperty]
+        public short? Jahr { get; set; }
+
+        [DbProperty]
+        public int? Referenzid { get; set; }
     }
 
     public class EBefund : RecordId
@@ -72,6 +81,24 @@ namespace ValreVio
             set { Ditem.Datum = SetPropValue("Datum", Ditem.Datum, value); }
         }
 
+        public string Art
+        {
+            get { return Ditem.Art; }
+            set { Ditem.Art = SetPropValue("Art", Ditem.Art, value); }
+        }
+
+        public short? Jahr
+        {
+            get { return Ditem.Jahr; }
+            set { Ditem.Jahr = SetPropValue("Jahr", Ditem.Jahr, value); }
+        }
+
+        public int? Referenzid
+        {
+            get { return Ditem.Referenzid; }
+            set { Ditem.Referenzid = SetPropValue("Referenzid", Ditem.Referenzid, value); }
+        }
+
         public override bool LoadProperty(IDataReader reader, string propName, int index)
         {
             switch (CheckPrefix(propName))
@@ -87,6 +114,15 @@ namespace ValreVio
                     break;
                 case "DATUM":
                     Ditem.Datum = reader.IsDBNull(index) ? (DateTime?)null : reader.GetDateTime(index);
+                    break;
+                case "ART":
+                    Ditem.Art = reader.IsDBNull(index) ? null : reader.GetString(index);
+                    break;
+                case "JAHR":
+                    Ditem.Jahr = reader.IsDBNull(index) ? (short?)null : reader.GetInt16(index);
+                    break;
+                case "REFERENZID":
+                    Ditem.Referenzid = reader.IsDBNull(index) ? (int?)null : reader.GetInt32(index);
                     break;
                 default:
                     return base.LoadProperty(reader, propName, index);

@@ -29,6 +29,9 @@ namespace QuaneNo.Records {
     string Tarif { get; }
     string Name1 { get; set; }
     short? Lfdnr { get; set; }
+    int? Aufgabenid { get; set; }
+    int? Erledigtid { get; set; }
+    int? Referenzid { get; set; }
   }
 
   /// <summary>

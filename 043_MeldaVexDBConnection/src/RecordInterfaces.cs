@@ -49,8 +49,9 @@ namespace MeldaVex.DBConnection
         int? Id { get; set; }
     }
 
-    public interface IRecObjekt
+    public interface IRecObjekt : IRecId
     {
+        string Objekt { get; }
     }
 
     public interface IRecTe
@@ -68,6 +69,8 @@ namespace MeldaVex.DBConnection
     /// <summary>A done appointment with up to three signature images.</summary>
     public interface IRecTerminErledigt
     {
+        int? Id { get; set; }
+        int? Aufgabenid { get; set; }
         byte[] Unterschrift { get; set; }
         byte[] Unterschrift2 { get; set; }
         byte[] Unterschrift3 { get; set; }
@@ -95,5 +98,42 @@ namespace MeldaVex.DBConnection
 
     public interface ISylefenHersteller
     {
+    }
+}
+
+namespace MeldaVex.DBConnection
+{
+    /// <summary>A service entry (VW_LEISTUNG, KBID), a chimney, a fireplace, a task: the ids a filled report is located by.</summary>
+    public interface ILeistung
+    {
+        int? Id { get; }
+    }
+
+    public interface IRauchfang
+    {
+        int? Id { get; }
+    }
+
+    public interface IFeuerstaette
+    {
+        int? Id { get; }
+    }
+
+    public interface IAufgaben
+    {
+        int? Id { get; }
+    }
+}
+
+namespace MeldaVex.DBConnection
+{
+    public static class RecObjektExtensions
+    {
+        /// <summary>Reloads the list the record was loaded in; a record from no list has nothing to reload.</summary>
+        public static bool Refresh(this IRecObjekt rec, IDataTransaction trans)
+        {
+            var list = (rec as RecordBase)?.RecordList;
+            return list == null || list.Load(trans);
+        }
     }
 }

@@ -133,6 +133,7 @@ namespace PDF.Parser.Interfaces
         bool OpenParserDocument(FileInfo fileInfo);
         IParserConfig GetConfig(int nr);
         IBefundParams GetPreservedmasterRec();
+        ParserFileInfo MoveData(IProgressHandler progressHandler, List<IRecBase> recordsToRefresh);
     }
 
     /// <summary>Marks the parser of PDF templates.</summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using MHSingleton;
+using MeldaVex.DBConnection;
 using PDF.Parser.Configs;
 using PDF.Parser.Interfaces;
 using ScriptEngine;
@@ -134,22 +135,7 @@ namespace PDF.Parser.Parser
             try
             {
                 SetDoc(CreateParserDocument(file));
-                var masterRec = new RecObj(Doc);
-                DestinationInfo.MasterRec = masterRec;
-                PrepareScripts(masterRec);
-                foreach (var tab in Doc.DocView.Tabs)
-                {
-                    foreach (var control in tab.GetAllControls())
-                    {
-                        var tf = FindTemplateField(control.Name);
-                        if (!string.IsNullOrWhiteSpace(tf?.WritebackScript))
-                        {
-                            executer.Execute(tf.WritebackScript, control);
-                        }
-                    }
-                }
-                DestinationInfo.Properties = Data.Properties;
-                DestinationInfo.Success = ParserSucess.buildSuccess;
+                WriteBack(new RecObj(Doc));
             }
             catch (Exception ex)
             {
@@ -157,6 +143,49 @@ namespace PDF.Parser.Parser
                 SingletonProvider<MhErrorLogger>.Instance.Add(ex);
             }
             return DestinationInfo;
+        }
+
+        /// <summary>
+        /// Reads the open document (a filled form) back with the master record of its fill; the
+        /// records the write-back scripts changed are added to recordsToRefresh.
+        /// </summary>
+        public ParserFileInfo MoveData(IProgressHandler progressHandler, List<IRecBase> recordsToRefresh)
+        {
+            DestinationInfo = new ParserFileInfo { FormularName = Path.GetFileName(Doc?.TemplateFilename ?? ""), Success = ParserSucess.buildFailed };
+            try
+            {
+                WriteBack(preservedMasterRec ?? new RecObj(Doc));
+                recordsToRefresh?.AddRange(Data.Properties.Values.OfType<IRecBase>());
+            }
+            catch (Exception ex)
+            {
+                DestinationInfo.ErrorInfo = ex.Message;
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex);
+            }
+            finally
+            {
+                progressHandler?.Finish();
+            }
+            return DestinationInfo;
+        }
+
+        private void WriteBack(IBefundParams masterRec)
+        {
+            DestinationInfo.MasterRec = masterRec;
+            PrepareScripts(masterRec);
+            foreach (var tab in Doc.DocView.Tabs)
+            {
+                foreach (var control in tab.GetAllControls())
+                {
+                    var tf = FindTemplateField(control.Name);
+                    if (!string.IsNullOrWhiteSpace(tf?.WritebackScript))
+                    {
+                        executer.Execute(tf.WritebackScript, control);
+                    }
+                }
+            }
+            DestinationInfo.Properties = Data.Properties;
+            DestinationInfo.Success = ParserSucess.buildSuccess;
         }
 
         /// <summary>The template field of a control with its script run; null when the config has none.</summary>

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using MeldaVex.DBConnection;
+using MeldaVex.DBLoader;
+using PDF.Engine.FunctionHandler;
+using PDF.Engine.RecordSets;
+using PDF.Parser.Interfaces;
+using ScriptEngine;
+using WNClassLibrary;
+
+namespace PDF.Engine.DataModuls
+{
+    /// <summary>
+    /// The data of a fill: the tables the template scripts read (by name, loaded for the master
+    /// record on first use), globals, document properties and the data function handler.
+    /// </summary>
+    public class ParserDataObjekt : DataModulBase, IParserData, IDataModul, IViewModel
+    {
+        private IBefundParams masterRec;
+        private readonly DataFunctionHandler dataFunctionHandler;
+
+        public ParserDataObjekt(DbController ctrl) : base(ctrl)
+        {
+            dataFunctionHandler = new DataFunctionHandler(this);
+            RecordSets = new List<RecordSet>
+            {
+                new RecordSet(ctrl, this, PrepareLoad, null, "OBJEKT", "SELECT * FROM OBJEKT WHERE NUMMER=@Objekt"),
+                new RecordSet(ctrl, this, PrepareLoad, null, "PARTEI", "SELECT * FROM VW_PARTEI WHERE OBJEKT=@Objekt ORDER BY LFDNR"),
+                new RecordSet(ctrl, this, PrepareLoad, null, "FEUERSTAETTE", "SELECT * FROM FEUERSTAETTE WHERE OBJEKT=@Objekt ORDER BY ID"),
+                new RecordSet(ctrl, this, PrepareLoad, null, "RAUCHFANG", "SELECT * FROM RAUCHFANG WHERE OBJEKT=@Objekt ORDER BY ID"),
+                new RecordSet(ctrl, this, PrepareLoad, null, "MANGEL", "SELECT * FROM MANGEL WHERE OBJEKT=@Objekt ORDER BY ID"),
+                new RecordSet(ctrl, this, PrepareLoad, null, "MANGELINHALT", "SELECT * FROM MANGELINHALT ORDER BY NUMMER")
+            };
+        }
+
+        public List<RecordSet> RecordSets { get; }
+
+        public object ExchangeObject { get; set; }
+
+        public Dictionary<string, object> Globals { get; } = new Dictionary<string, object>();
+
+        public Dictionary<string, object> Properties { get; } = new Dictionary<string, object>();
+
+        public IRec CurrentRecord { get; set; }
+
+        /// <summary>A new master record starts the fill afresh: tables, globals and properties.</summary>
+        public IBefundParams MasterRec
+        {
+            get { return masterRec; }
+            set
+            {
+                masterRec = value;
+                RecordSets.ForEach(r => r.Reset());
+                Globals.Clear();
+                Properties.Clear();
+            }
+        }
+
+        public RecordSet TableNameToRecordSet(string name)
+        {
+            return RecordSets.FirstOrDefault(r => string.Equals(r.Name, name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>Sets the master record's ids as the parameters the table's SELECT names.</summary>
+        protected void PrepareLoad(RecordSet set)
+        {
+            var m = MasterRec;
+            var values = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase)
+            {
+                { "@Objekt", m?.Objekt }, { "@Id", m?.Id }, { "@ParteiId", m?.ParteiId }, { "@RauchfangId", m?.RauchfangId },
+                { "@FeuerstaetteId", m?.FeuerstaetteId }, { "@ObjektId", m?.ObjektId }, { "@AufgabenId", m?.AufgabenId },
+                { "@TerminId", m?.TerminId }, { "@ErledigtId", m?.ErledigtId }, { "@MessungId", m?.MessungId }, { "@KbId", m?.KbId }
+            };
+            foreach (var v in values.Where(v => set.Sql != null && set.Sql.IndexOf(v.Key, StringComparison.OrdinalIgnoreCase) >= 0))
+            {
+                set.Table.GetParameterByName(v.Key).Value = v.Value ?? (object)DBNull.Value;
+            }
+        }
+
+        public object GetTable(string tableName)
+        {
+            return TableNameToRecordSet(tableName)?.Records;
+        }
+
+        /// <summary>"TABLE.FIELD" reads the first row of a table; a plain name a global.</summary>
+        public object GetFieldValue(string fieldName)
+        {
+            var parts = fieldName.Split('.');
+            if (parts.Length > 1 && TableNameToRecordSet(parts[0]) != null)
+            {
+                var rec = TableNameToRecordSet(parts[0]).Records.FirstOrDefault();
+                return rec?.GetValue(parts[1]);
+            }
+            Globals.TryGetValue(fieldName.ToUpper(), out var value);
+            return value;
+        }
+
+        public void AddProperty(string name, object value)
+        {
+            Properties[name] = value;
+        }
+
+        public void AddGlobal(string name, object value)
+        {
+            Globals[name] = value;
+        }
+
+        /// <summary>A new empty row of the named table, added to it.</summary>
+        public object GetNewRecord(string tableName, string parameter)
+        {
+            var set = TableNameToRecordSet(tableName);
+            if (set == null) return null;
+            var rec = new RecordFields { Table = set.Table, UpdateState = RecordBase.UpdateStates.Insert };
+            set.Records.Add(rec);
+            return rec;
+        }
+
+        public object GetCloneRecord(RecordBase record)
+        {
+            if (record is RecordFields f)
+            {
+                var clone = new RecordFields { Table = f.Table };
+                foreach (var kv in f.Fields) clone.Fields[kv.Key] = kv.Value;
+                return clone;
+            }
+            var copy = (RecordBase)Activator.CreateInstance(record.GetType());
+            (copy as RecordId)?.CopyFrom(record);
+            return copy;
+        }
+
+        public object HandleAction(int action, object parameter)
+        {
+            return Ctrl.HandleAction(action, parameter);
+        }
+
+        public string GetDeleteFolder()
+        {
+            return (DevInfo?.Config as MeldaVex.PdfEngine.IPdfConfiguration)?.PdfErr;
+        }
+
+        public virtual void AddFunctionHandler(List<IScriptFunctionHandler> handlers)
+        {
+            if (!handlers.Contains(dataFunctionHandler))
+            {
+                handlers.Add(dataFunctionHandler);
+            }
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using System.IO;
+
+namespace PDF.Parser.Interfaces
+{
+    /// <summary>A parser module that also edits templates and files filled documents.</summary>
+    public interface IParserModulCreator : IParserModul
+    {
+        IParser DocParser { get; }
+
+        string VorlagenDir { get; }
+
+        void OpenConfigFileCreator(FileInfo fileInfo);
+
+        bool SaveBefundBlob(FileInfo fileInfo, object progressHandler);
+    }
+}

@@ -54,7 +54,7 @@ namespace Tests
             public void AddProperty(string name, object value) => Properties[name] = value;
             public void AddGlobal(string name, object value) => Globals[name] = value;
             public object GetNewRecord(string tableName, string parameter) => null;
-            public object GetTable(string tableName) => null;
+            public System.Collections.IList GetTable(string tableName) => null;
             public object GetCloneRecord(RecordBase record) => null;
             public object HandleAction(int action, object parameter) => null;
             public string GetDeleteFolder() => DeleteFolder;
@@ -108,6 +108,8 @@ namespace Tests
             public readonly Data Data = new Data();
 
             public IDataModul GetDataModul(string moduleName) => moduleName == "ParserDataObjekt" ? Data : null;
+
+            public IDataModul UsedDataModul { get; set; }
         }
 
         /// <summary>A one-page template with the text fields NAME and OBJEKT, the check box AKTIV, the radio group ART and the given properties.</summary>
@@ -325,6 +327,8 @@ namespace Tests
             public Modul Modul;
 
             public IDataModul GetDataModul(string moduleName) => moduleName == "FormularSelector" ? Modul : null;
+
+            public IDataModul UsedDataModul { get; set; }
         }
 
         [Fact]

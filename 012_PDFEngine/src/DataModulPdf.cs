@@ -46,7 +46,7 @@ namespace PDF.Engine
             {
                 using (var trans = conn.GetDataTransaction(false))
                 {
-                    var rBefund = new RecordBefund { Id = GetIdFromFilename(parserFile.Destination.ToString()), Objekt = masterRec.Objekt, Datum = DateTime.Now, Table = TableFactory.GetTableBefund(Controller.DevInfo.DbLoader.DbVersion) };
+                    var rBefund = new RecordBefund { Id = GetIdFromFilename(parserFile.Destination.ToString()), Objekt = masterRec.Objekt, Datum = DateTime.Now, Table = PDF.Records.TableEnhanced.TableFactoryPdf.GetTableBefund(Controller.DevInfo.DbLoader.DbVersion) };
                     rBefund.Art = art.ToString();
                     rBefund.Jahr = (short)DateTime.Today.Year;
                     rBefund.Name = bezeichnung.ToString();

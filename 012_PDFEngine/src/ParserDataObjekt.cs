@@ -6,6 +6,7 @@ using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using PDF.Engine.FunctionHandler;
 using PDF.Engine.RecordSets;
+using PDF.Records.EntityEnhanced;
 using PDF.Parser.Interfaces;
 using ScriptEngine;
 using WNClassLibrary;
@@ -30,8 +31,10 @@ namespace PDF.Engine.DataModuls
                 new RecordSet(ctrl, this, PrepareLoad, null, "PARTEI", "SELECT * FROM VW_PARTEI WHERE OBJEKT=@Objekt ORDER BY LFDNR"),
                 new RecordSet(ctrl, this, PrepareLoad, null, "FEUERSTAETTE", "SELECT * FROM FEUERSTAETTE WHERE OBJEKT=@Objekt ORDER BY ID"),
                 new RecordSet(ctrl, this, PrepareLoad, null, "RAUCHFANG", "SELECT * FROM RAUCHFANG WHERE OBJEKT=@Objekt ORDER BY ID"),
-                new RecordSet(ctrl, this, PrepareLoad, null, "MANGEL", "SELECT * FROM MANGEL WHERE OBJEKT=@Objekt ORDER BY ID"),
-                new RecordSet(ctrl, this, PrepareLoad, null, "MANGELINHALT", "SELECT * FROM MANGELINHALT ORDER BY NUMMER")
+                new RecordSet(ctrl, this, PrepareLoad, null, "MANGEL", "SELECT * FROM MANGEL WHERE OBJEKT=@Objekt ORDER BY ID", typeof(PMangel)),
+                new RecordSet(ctrl, this, PrepareLoad, null, "MANGELINHALT", "SELECT * FROM MANGELINHALT ORDER BY NUMMER", typeof(ValreVio.EMangelinhalt)),
+                new RecordSet(ctrl, this, PrepareLoad, null, "MESSUNGEN", "SELECT * FROM EMISSION WHERE OBJEKT=@Objekt ORDER BY DATUM DESC", typeof(QuaneNo.Records.Anlage.EntityEnhanced.RecordMessung)),
+                new RecordSet(ctrl, this, PrepareLoad, null, "MESSGERAET", "SELECT * FROM MESSGERAET ORDER BY NR", typeof(PMessgeraet))
             };
         }
 
@@ -79,7 +82,7 @@ namespace PDF.Engine.DataModuls
             }
         }
 
-        public object GetTable(string tableName)
+        public System.Collections.IList GetTable(string tableName)
         {
             return TableNameToRecordSet(tableName)?.Records;
         }
@@ -90,8 +93,9 @@ namespace PDF.Engine.DataModuls
             var parts = fieldName.Split('.');
             if (parts.Length > 1 && TableNameToRecordSet(parts[0]) != null)
             {
-                var rec = TableNameToRecordSet(parts[0]).Records.FirstOrDefault();
-                return rec?.GetValue(parts[1]);
+                var records = TableNameToRecordSet(parts[0]).Records;
+                var rec = records.Count > 0 ? ((System.Collections.IList)records)[0] : null;
+                return (rec as RecordFields)?.GetValue(parts[1]) ?? (rec as RecordBase)?.GetValue(parts[1]);
             }
             Globals.TryGetValue(fieldName.ToUpper(), out var value);
             return value;
@@ -112,8 +116,11 @@ namespace PDF.Engine.DataModuls
         {
             var set = TableNameToRecordSet(tableName);
             if (set == null) return null;
-            var rec = new RecordFields { Table = set.Table, UpdateState = RecordBase.UpdateStates.Insert };
-            set.Records.Add(rec);
+            var records = set.Records;
+            var rec = (RecordBase)Activator.CreateInstance(set.RecordType);
+            rec.Table = set.Table;
+            rec.UpdateState = RecordBase.UpdateStates.Insert;
+            ((System.Collections.IList)records).Add(rec);
             return rec;
         }
 

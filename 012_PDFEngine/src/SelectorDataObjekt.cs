@@ -74,7 +74,7 @@ namespace PDF.Engine.DataModuls
             var filter = vorlage?.GetValue("FILTER")?.ToString();
             if (string.IsNullOrWhiteSpace(filter) || !filter.Contains("=")) return beforeList;
             var parts = filter.Split(new[] { '=' }, 2);
-            return beforeList.Where(r => string.Equals((r as PDF.Engine.RecordSets.RecordFields)?.GetValue(parts[0].Trim())?.ToString()?.Trim(),
+            return beforeList.Where(r => string.Equals((r as RecordFields)?.GetValue(parts[0].Trim())?.ToString()?.Trim(),
                 parts[1].Trim(), StringComparison.OrdinalIgnoreCase)).ToList();
         }
 

@@ -5,7 +5,7 @@ using PDF.Parser.Parser;
 using System.Collections.Generic;
 using System.IO;
 using WNClassLibrary;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 
 namespace PDF.ViewModel
 {

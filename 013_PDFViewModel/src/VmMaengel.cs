@@ -45,7 +45,7 @@ namespace PDF.ViewModel
                 // known list is kept, so a later non-list exchange object does not drop it.
                 editList = pdo?.ExchangeObject as EditList ?? editList;
                 // With no edit list yet, Found is reported rather than failing.
-                return editList?.UpdateState ?? RecordBase.UpdateStates.Found;
+                return editList?.UpdateState ?? RecordBase.UpdateStates.None;
             }
         }
 

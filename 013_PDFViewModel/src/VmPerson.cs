@@ -36,7 +36,7 @@ namespace PDF.ViewModel
 
         protected override IRecPersonHolder CreateNewPerson()
         {
-            PPerson p = new PPerson { Table = TableFactory.GetTablePerson(Controller.DevInfo.DbLoader.DbVersion) };
+            PPerson p = new PPerson { Table = PdfTableFactory.GetTablePerson(Controller.DevInfo.DbLoader.DbVersion) };
             return p;
         }
     }
@@ -59,7 +59,7 @@ namespace PDF.ViewModel
 
             if(Person is PPartei p)
             {
-                if (p.UpdateState == RecordBase.UpdateStates.New)
+                if (p.UpdateState == RecordBase.UpdateStates.Insert)
                 {
                     p.Id = Person.SPerson.Id;
                     p.Person = Person.SPerson.Id;
@@ -88,7 +88,7 @@ namespace PDF.ViewModel
 
         protected override IRecPersonHolder CreateNewPerson()
         {
-            PPartei p = new PPartei { Table = TableFactory.GetTablePartei(Controller.DevInfo.DbLoader.DbVersion) };
+            PPartei p = new PPartei { Table = PdfTableFactory.GetTablePartei(Controller.DevInfo.DbLoader.DbVersion) };
             return p;
         }
     }
@@ -124,7 +124,7 @@ namespace PDF.ViewModel
         {
             if (!base.InternalPostData(trans)) return false;
 
-            if (Person is PAdressbuch p && p.UpdateState == RecordBase.UpdateStates.New)
+            if (Person is PAdressbuch p && p.UpdateState == RecordBase.UpdateStates.Insert)
             {
                 p.Id = Person.SPerson.Id;
                 // The history id is set only for non-mobile databases.

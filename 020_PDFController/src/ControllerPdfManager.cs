@@ -2,7 +2,7 @@ using MeldaVex.DBLoader;
 using System;
 using System.IO;
 using WNClassLibrary.MVC;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using MeldaVex.Controllers;
 using PDF.ViewModel;
 using WNClassLibrary;

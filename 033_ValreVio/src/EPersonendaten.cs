@@ -106,5 +106,6 @@ namespace ValreVio
     {
         public string Kurzzeichen { get => Get<string>(); set => Set(value); }
         public string Name { get => Get<string>(); set => Set(value); }
+        public string Bezeichnung { get => Get<string>(); set => Set(value); }
     }
 }

@@ -145,8 +145,10 @@ namespace ValreVio
     /// Holds SPerson, SAdresse and SOrt together with the id from IRecId. The person id is set
     /// through SetPersonId, which also accepts null.
     /// </summary>
-    public interface IRecPersonHolder : IRecId
+    public interface IRecPersonHolder : IRecId, IRecBase
     {
+        void CopyFrom(object source);
+
         EPerson SPerson { get; set; }
 
         EAdresse SAdresse { get; set; }

@@ -27,12 +27,6 @@ namespace WNClassLibrary.Extentions
             return true;
         }
 
-        /// <summary>Takes over the source's values (RecordId.CopyFrom).</summary>
-        public static void CopyValues(this IRecBase dest, IRecBase source)
-        {
-            if (dest is RecordId rb) rb.CopyFrom((object)source);
-        }
-
         /// <summary>The first record whose field (path) has the value, compared as text; null when none.</summary>
         public static object Locate(this IRecordList list, List<string> path, object value)
         {
@@ -90,5 +84,36 @@ namespace WNClassLibrary.Extentions
             if (a == null || b == null) return a == null && b == null;
             return string.Equals(a.ToString().Trim(), b.ToString().Trim(), StringComparison.CurrentCultureIgnoreCase);
         }
+    }
+}
+
+namespace MeldaVex.DBConnection
+{
+    using System.Collections.Generic;
+    using System.Reflection;
+
+    public static class RecordCopyExtensions
+    {
+        /// <summary>Takes over the source's values (RecordId.CopyFrom).</summary>
+        public static void CopyValues(this IRecBase dest, IRecBase source)
+        {
+            if (dest is RecordId rb) rb.CopyFrom((object)source);
+        }
+
+        /// <summary>Takes over the source's values except the named properties.</summary>
+        public static void CopyValues(this IRecBase dest, IRecBase source, List<string> except)
+        {
+            if (dest == null || source == null) return;
+            foreach (var target in dest.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (!target.CanWrite || target.GetIndexParameters().Length > 0 || except.Contains(target.Name) ||
+                    target.DeclaringType == typeof(RecordBase) || target.DeclaringType == typeof(RecordId))
+                    continue;
+                var prop = source.GetType().GetProperty(target.Name, BindingFlags.Public | BindingFlags.Instance);
+                if (prop != null && prop.CanRead && prop.GetIndexParameters().Length == 0 && target.PropertyType.IsAssignableFrom(prop.PropertyType))
+                    target.SetValue(dest, prop.GetValue(source));
+            }
+        }
+
     }
 }

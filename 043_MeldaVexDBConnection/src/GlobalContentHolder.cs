@@ -10,6 +10,9 @@ namespace MeldaVex.DBConnection
     {
         public object CallingView { get; set; }
 
+        /// <summary>The control waiting for the result of the open dialog.</summary>
+        public WNClassLibrary.IResultListener ResultListener { get; set; }
+
         public List<IRecBase> RecordsToRefresh { get; } = new List<IRecBase>();
     }
 }

@@ -61,3 +61,15 @@ namespace MeldaVex.DBConnection
     {
     }
 }
+
+namespace MeldaVex.DBConnection
+{
+    public static class DataTransactionExtensions
+    {
+        /// <summary>Writes a record given by its interface (a person holder) as its state says.</summary>
+        public static bool PostUpdates(this IDataTransaction trans, IRecBase record)
+        {
+            return record is RecordBase rb && trans.PostUpdates(rb);
+        }
+    }
+}

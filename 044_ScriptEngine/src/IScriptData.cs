@@ -26,7 +26,7 @@ namespace ScriptEngine
 
         object GetNewRecord(string tableName, string parameter);
 
-        object GetTable(string tableName);
+        System.Collections.IList GetTable(string tableName);
 
         object GetCloneRecord(RecordBase record);
 

@@ -6,18 +6,18 @@ using PDF.Parser.Interfaces;
 namespace PDF.Engine.RecordSets
 {
     /// <summary>
-    /// One named table of the template scripts (OBJEKT, PARTEI, FEUERSTAETTE, ...): its SELECT
-    /// takes the ids of the master record as parameters (@Objekt, @Id, @ParteiId, ...) and is read
-    /// once per master record.
+    /// One named table of the template scripts (OBJEKT, PARTEI, FEUERSTAETTE, ...): a list of
+    /// RecordType (RecordFields: the columns by name) whose SELECT takes the ids of the master
+    /// record as parameters (@Objekt, @Id, @ParteiId, ...), read once per master record.
     /// </summary>
     public class RecordSet
     {
         private readonly DbController controller;
         private readonly Action<RecordSet> prepareLoad;
         private readonly EventHandler<GetObjectEventArgs> getExternalObject;
-        private RecordList<RecordFields> records;
+        private RecordList records;
 
-        public RecordSet(DbController controller, IParserData data, Action<RecordSet> prepareLoad, EventHandler<GetObjectEventArgs> getExternalObject, string name, string sql = null)
+        public RecordSet(DbController controller, IParserData data, Action<RecordSet> prepareLoad, EventHandler<GetObjectEventArgs> getExternalObject, string name, string sql = null, Type recordType = null)
         {
             this.controller = controller;
             this.prepareLoad = prepareLoad;
@@ -25,28 +25,36 @@ namespace PDF.Engine.RecordSets
             Data = data;
             Name = name;
             Sql = sql;
+            RecordType = recordType ?? typeof(RecordFields);
         }
 
         public string Name { get; }
 
         public string Sql { get; set; }
 
+        public Type RecordType { get; }
+
         public IParserData Data { get; }
 
-        public TableDescription Table { get; private set; }
+        public TableDescription Table { get; protected set; }
 
-        public RecordList<RecordFields> Records => records ?? (records = Load());
+        public RecordList Records => records ?? (records = Load());
 
         public void Reset()
         {
             records = null;
         }
 
-        protected virtual RecordList<RecordFields> Load()
+        protected virtual TableDescription CreateTable()
         {
-            Table = new TableDescription(Name) { SqlSelect = Sql, RecordType = typeof(RecordFields) };
+            return new TableDescription(Name) { SqlSelect = Sql, RecordType = RecordType };
+        }
+
+        protected virtual RecordList Load()
+        {
+            Table = CreateTable();
             prepareLoad?.Invoke(this);
-            var list = new RecordList<RecordFields>(controller.DbConnection, Table);
+            var list = (RecordList)Activator.CreateInstance(typeof(RecordList<>).MakeGenericType(RecordType), controller.DbConnection, Table);
             if (getExternalObject != null) list.GetExternalObject += getExternalObject;
             list.Load();
             return list;

@@ -17,6 +17,12 @@ namespace QuaneNo.Records.Anlage.EntityEnhanced
 
         public MessungCalc CalcValue => calcValue ?? (calcValue = new MessungCalc(this));
 
+        /// <summary>A CO value in ppm as mg/m³ (the form scripts' unit change).</summary>
+        public double? EinheitenUmrechner(float ppm) => ((double?)ppm).CoToMg();
+
+        /// <summary>The measured CO in ppm at the reference O2 o2.</summary>
+        public double? GetCo(float o2) => CalcValue.CoBezug(o2);
+
         /// <summary>Empties the measured values before an analyser import.</summary>
         public void ClearMesswerte()
         {

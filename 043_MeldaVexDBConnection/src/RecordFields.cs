@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using MeldaVex.DBConnection;
 
-namespace PDF.Engine.RecordSets
+
+namespace MeldaVex.DBConnection
 {
     /// <summary>
     /// A row of a template table with the columns its SELECT gives, by name (any case).

@@ -45,6 +45,20 @@ namespace WNInterfaces
 		public const int ST_REQUEST_BEFUND = 62;
 		public const int ST_CREATE_DATABASE = 63;
 
+		/// <summary>
+		/// The tasks the controllers ask for by name; the calendar and event sends of the mobile
+		/// program (70-73) have no handler here.
+		/// </summary>
+		public static class SyncAction
+		{
+			public const int Cleanup = ST_CLEANUP;
+			public const int NichtGesendeteAufbereiten = ST_RESEND_PENDING_CHANGES;
+			public const int DbReadKalender = 70;
+			public const int CreateKontaktSendung = 71;
+			public const int EreignisAussenstehende = 72;
+			public const int CreateEreignisSendung = 73;
+		}
+
 		public SyncTask(int taskId)
 			: this(taskId, null)
 		{

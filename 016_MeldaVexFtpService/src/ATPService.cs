@@ -147,14 +147,14 @@ namespace MeldaVex.FtpService
                     {
                         // A failing file raises a Cancel event with the files confirmed so far;
                         // the loop then goes on with the next file.
-                        InvokeTransferCompleted(new TransferCompletedEventArgs(infos, TransferModes.TmToDoctor,
+                        InvokeTransferCompleted(new TransferCompletedEventArgs(infos, TransferModes.Upload,
                             SucessModes.Cancel, ex.Message));
                         SingletonProvider<MhErrorLogger>.Instance.Add(ex);
                     }
                 }
                 if (infos.Any())
                 {
-                    InvokeTransferCompleted(new TransferCompletedEventArgs(infos, TransferModes.TmToDoctor,
+                    InvokeTransferCompleted(new TransferCompletedEventArgs(infos, TransferModes.Upload,
                         SucessModes.Success));
                 }
             }
@@ -694,14 +694,14 @@ namespace MeldaVex.FtpService
                 }
                 catch (Exception ex)
                 {
-                    InvokeTransferCompleted(new TransferCompletedEventArgs(outputfiles, TransferModes.DoctorToTm,
+                    InvokeTransferCompleted(new TransferCompletedEventArgs(outputfiles, TransferModes.Download,
                         SucessModes.Cancel, ex.Message));
                     SingletonProvider<MhErrorLogger>.Instance.Add(ex);
                 }
             }
             if (outputfiles.Count > 0)
             {
-                InvokeTransferCompleted(new TransferCompletedEventArgs(outputfiles, TransferModes.DoctorToTm,
+                InvokeTransferCompleted(new TransferCompletedEventArgs(outputfiles, TransferModes.Download,
                     SucessModes.Success));
             }
             return outputfiles;

@@ -7,7 +7,7 @@ namespace MeldaVex.DBLoader
     /// <summary>
     /// A module working for a controller.
     /// </summary>
-    public abstract class CtrlBaseModul
+    public abstract class CtrlBaseModul : IDataModul
     {
         protected CtrlBaseModul(ControllerBase cont)
         {

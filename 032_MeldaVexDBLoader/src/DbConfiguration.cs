@@ -13,6 +13,10 @@ namespace MeldaVex.DBLoader
             DbParams = new DbParams();
         }
 
+        public virtual string ConfigurationName => "Standard";
+
+        public virtual int JalvoroPort => 0;
+
         public virtual void PrepareStart()
         {
         }

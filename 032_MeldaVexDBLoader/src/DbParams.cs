@@ -19,6 +19,18 @@ namespace MeldaVex.DBLoader
 
         public string Role { get; set; }
 
+        /// <summary>The server as gbak names it; empty for a local database.</summary>
+        public string Server => ServerName;
+
+        /// <summary>"server:file", or the file alone without server.</summary>
+        public string FbConnection => string.IsNullOrEmpty(ServerName) ? DbFile : ServerName + ":" + DbFile;
+
+        /// <summary>The file is checked before the next login (after a restore).</summary>
+        public bool CheckDbFile { get; set; }
+
+        /// <summary>A new database is being restored.</summary>
+        public bool DatabaseInPreparation { get; set; }
+
         public string GetPw()
         {
             return Password;

@@ -38,7 +38,21 @@ namespace MeldaVex.DBLoader
     /// Reads the schema version (OPTIONS.DB_VERSION) and the users (ANWENDER) once, and hands
     /// out ids from the device's id range.
     /// </summary>
-    public class DbLoader
+    /// <summary>The users of the database and whether it is the server's.</summary>
+    public interface IDbLoaderAnwender
+    {
+        bool IsServer { get; }
+
+        RecordList<RecordAnwender> Anwender { get; }
+    }
+
+    /// <summary>The schema version of the database.</summary>
+    public interface IDbLoader
+    {
+        DbInfo DbVersion { get; }
+    }
+
+    public class DbLoader : IDbLoaderAnwender, IDbLoader
     {
         private readonly IDbConfiguration config;
         private readonly IDbConnectionModul dbConn;
@@ -79,6 +93,15 @@ namespace MeldaVex.DBLoader
                 {
                     anwender = new RecordList<RecordAnwender>(dbConn, TableFactory.GetTableAnwender(DbVersion));
                     anwender.Load();
+                    // Each user's work (the sync of a device) runs on this database, under this login.
+                    foreach (var user in anwender)
+                    {
+                        user.Login.DbFile = config.DbParams.DbFile;
+                        user.Login.ServerName = config.DbParams.ServerName;
+                        user.Login.Port = config.DbParams.Port;
+                        user.Login.Username = config.DbParams.Username;
+                        user.Login.Password = config.DbParams.Password;
+                    }
                 }
                 return anwender;
             }

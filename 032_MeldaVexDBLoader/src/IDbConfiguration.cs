@@ -11,6 +11,12 @@ namespace MeldaVex.DBLoader
 
         string DeviceId { get; }
 
+        /// <summary>The name the configuration was started with (registry key).</summary>
+        string ConfigurationName { get; }
+
+        /// <summary>The TCP port of the remote service.</summary>
+        int JalvoroPort { get; }
+
         void PrepareStart();
     }
 }

@@ -93,6 +93,19 @@ namespace ValreVio
 
     public class EAnwender : RecordId
     {
+        /// <summary>User types (ANWENDER.TYP) from which on a user is a mobile device.</summary>
+        public enum EAnwenderTypes
+        {
+            AnwenderMobile = 5
+        }
+
+        /// <summary>The ids of a user's range r are r*100000000 up to (r+1)*100000000 (GetNextId).</summary>
+        public static int RangeFrom(int idRange) => idRange * 100000000;
+
+        public static int RangeTo(int idRange) => (idRange + 1) * 100000000;
+
+        public static int? IdRangeFromId(int? id) => id / 100000000;
+
         private DiAnwender ditem;
 
         public DiAnwender Ditem

@@ -5,7 +5,7 @@ using MHTools;
 using Unclassified.Net;
 using WNClassLibrary;
 using WNClassLibrary.MVC;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using WNInterfaces;
 using MeldaVex.API;
 using MeldaVex.DBLoader;

@@ -24,7 +24,7 @@ namespace JALVORO.Controller
         /// </summary>
         protected override bool InternalHandleException(Exception exception)
         {
-             SingletonProvider<MhErrorLogger>.Instance.Add(exception, MhLogEntry.MessageStatus.Critical);  
+             SingletonProvider<MhErrorLogger>.Instance.Add(exception, MhLogEntry.MessageStatus.Fatal);  
 
             return false;
         }

@@ -7,7 +7,7 @@ using MHTools;
 using NDB;
 using WNClassLibrary;
 using WNClassLibrary.MVC;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using WNInterfaces;
 using WNInterfaces.JALVOROObjects;
 using MeldaVex.API; 
@@ -68,23 +68,23 @@ namespace JALVORO.Controller
                         if(syncParam != null)
                         {
                             // Neuanlage von Server
-                            if(syncParam.SyncArt == FullSyncParams.Syncart.NeuAnlgeDbVomServer)
+                            if(syncParam.SyncArt == FullSyncParams.Syncart.NeuesDevice)
                                 SyncServicePc.DeviceAnlegen(syncParam);
 
                             // Neuanlage von Mobil
-                            else if(syncParam.SyncArt == FullSyncParams.Syncart.NeuAnlegeDbVomMobilgerät)
+                            else if(syncParam.SyncArt == FullSyncParams.Syncart.NeuesDevice)
                                 SyncServicePc.DeviceAnlegen(syncParam);
 
                             // Gerätename ändern
-                            else if (syncParam.SyncArt == FullSyncParams.Syncart.ChangeDevicename)
+                            else if (syncParam.SyncArt == FullSyncParams.Syncart.ChangeDeviceName)
                                 SyncServicePc.ChangeDeviceName(syncParam);
 
                             // PDF Vorlage
-                            else if (syncParam.SyncArt == FullSyncParams.Syncart.SendPDFVorlage)
+                            else if (syncParam.SyncArt == FullSyncParams.Syncart.SendPdf)
                                 SyncServicePc.SendPdfVorlagen(syncParam);
 
                             // Gerät löschen
-                            else if (syncParam.SyncArt == FullSyncParams.Syncart.DeleteDevice)
+                            else if (syncParam.SyncArt == FullSyncParams.Syncart.DeviceDelete)
                                 SyncServicePc.SendDeviceCommand("DeleteDevice", "", syncParam);
 
                             // The result takes Ok and Message from syncParam, which the service

@@ -13,7 +13,7 @@ namespace JALVORO.Controller
     /// Owns the sync service instance and maps timer and send actions to sync tasks. Subclasses
     /// swap the service by overriding CreateSyncService.
     /// </summary>
-    public class ControllerService : ControllerMobileBase
+    public partial class ControllerService : ControllerMobileBase
     {
         private SyncServiceBase syncServiceBase;
 

@@ -5,7 +5,7 @@ using MHSingleton;
 using MHTools;
 using WNClassLibrary;
 using WNClassLibrary.MVC;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using WNInterfaces;
 using WNInterfaces.JALVOROObjects;
 using MeldaVex.API; 

@@ -42,8 +42,8 @@ public class DataModulXmlLog : DataModulBase {
 
         SqlCommand com = new SqlCommand("INSERT INTO XMLLOG (Datum, XML) VALUES (@Datum, @Xml)");
         // Only the date is stored, so every log from one day shares the same Datum.
-        com.Parameters.Add(new SqlParameterData("Datum", DbType.DateTime, DateTime.Now.Date));
-        com.Parameters.Add(new SqlParameterData("Xml", DbType.String, xml));
+        com.Parameters.Add(new SqlParameterData("@Datum", DbType.DateTime, DateTime.Now.Date));
+        com.Parameters.Add(new SqlParameterData("@Xml", DbType.String, xml));
         using (IDataConnection ic = DbConn.OpenDataConnection(((IBeldadexConfiguration)DevInfo.Config).BlobParams)) {
           if (ic == null) {
             return false;

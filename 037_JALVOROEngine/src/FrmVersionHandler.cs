@@ -29,7 +29,7 @@ namespace JALVORO.Engine
 		public FrmVersionHandler(DbController ctrl)
 		{
 			this.ctrl = ctrl;
-			frmPath = ctrl.DevInfo.Config.PdfVorlagenPath;
+			frmPath = ((IPdfConfiguration)ctrl.DevInfo.Config).PdfVorlagenPath;
 		}
 
 		public FrmList? FtpList { get => ftpList; }
@@ -192,7 +192,7 @@ namespace JALVORO.Engine
 			}
 			catch (Exception exc)
 			{
-				SingletonProvider<MhErrorLogger>.Instance.Add(exc, MhLogEntry.MessageStatus.ERROR);
+				SingletonProvider<MhErrorLogger>.Instance.Add(exc, MhLogEntry.MessageStatus.Error);
 			}
 		}
 

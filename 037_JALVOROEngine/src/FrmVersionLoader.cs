@@ -3,6 +3,7 @@ using WNClassLibrary.BasicHandlers;
 using MeldaVex.FtpService;
 using WNClassLibrary;
 using PDF.Parser.Configs;
+using PDF.Parser;
 using System.Linq;
 using MHSingleton;
 using System;

@@ -46,8 +46,7 @@ namespace JALVORO.Engine
                 var terminErledigt = JsonConvert.DeserializeObject<T>( recordData );
                 if (terminErledigt == null) return false;
 
-                var cmd = SqlSyntaxChanger.CreateInsertOrUpdate("TERMINERLEDIGT", "ID", terminErledigt);
-                cmd = SqlSyntaxChanger.ChangeSyntax(cmd, DevInfo.DbLoader.DieserAnwender.IsMobile, false);                
+                var cmd = SqlSyntaxChanger.ChangeSyntax(SqlSyntaxChanger.CreateInsertOrUpdate("TERMINERLEDIGT", "ID", terminErledigt), DevInfo.DbLoader.DieserAnwender.IsMobile, false);                
                 cmd.OmitCommandQueue = true;
                 SqlSyntaxChanger.LoadParams(cmd, terminErledigt);                
 
@@ -76,8 +75,7 @@ namespace JALVORO.Engine
 
             foreach (var entry in kehrung.DataAufgaben)
             {
-                var cmd = SqlSyntaxChanger.CreateInsertOrUpdate("AUFGABEN", "OBJEKT, ID", entry);
-                cmd = SqlSyntaxChanger.ChangeSyntax(cmd, DevInfo.DbLoader.DieserAnwender.IsMobile, true);
+                var cmd = SqlSyntaxChanger.ChangeSyntax(SqlSyntaxChanger.CreateInsertOrUpdate("AUFGABEN", "OBJEKT, ID", entry), DevInfo.DbLoader.DieserAnwender.IsMobile, true);
                 cmd.OmitCommandQueue = true;
                 SqlSyntaxChanger.LoadParams(cmd, entry);
                 SqlCommands.Add(cmd);
@@ -90,8 +88,7 @@ namespace JALVORO.Engine
 
             foreach (var entry in kehrung.DataMaengel)
             {
-                var cmd = SqlSyntaxChanger.CreateInsert("MANGEL", entry);
-                cmd = SqlSyntaxChanger.ChangeSyntax(cmd, DevInfo.DbLoader.DieserAnwender.IsMobile, true);
+                var cmd = SqlSyntaxChanger.ChangeSyntax(SqlSyntaxChanger.CreateInsert("MANGEL", entry), DevInfo.DbLoader.DieserAnwender.IsMobile, true);
                 cmd.OmitCommandQueue = true;
                 SqlSyntaxChanger.LoadParams(cmd, entry);
                 SqlCommands.Add(cmd);
@@ -102,16 +99,14 @@ namespace JALVORO.Engine
         {
             if (kehrung == null || kehrung.DataAuftrag == null || kehrung.DataAuftrag.Id == null) return;
 
-            var cmd = SqlSyntaxChanger.CreateInsertOrUpdate("AUFTRAG", "ID", kehrung.DataAuftrag);
-            cmd = SqlSyntaxChanger.ChangeSyntax(cmd, DevInfo.DbLoader.DieserAnwender.IsMobile, false);
+            var cmd = SqlSyntaxChanger.ChangeSyntax(SqlSyntaxChanger.CreateInsertOrUpdate("AUFTRAG", "ID", kehrung.DataAuftrag), DevInfo.DbLoader.DieserAnwender.IsMobile, false);
             cmd.OmitCommandQueue = true;
             SqlSyntaxChanger.LoadParams(cmd, kehrung.DataAuftrag);
             SqlCommands.Add(cmd);
 
             foreach (var arbeit in kehrung.DataArbeiten)
             {
-                cmd = SqlSyntaxChanger.CreateInsertOrUpdate("ARBEIT", "ID", arbeit);
-                cmd = SqlSyntaxChanger.ChangeSyntax(cmd, DevInfo.DbLoader.DieserAnwender.IsMobile, false);
+                cmd = SqlSyntaxChanger.ChangeSyntax(SqlSyntaxChanger.CreateInsertOrUpdate("ARBEIT", "ID", arbeit), DevInfo.DbLoader.DieserAnwender.IsMobile, false);
                 cmd.OmitCommandQueue = true;
                 SqlSyntaxChanger.LoadParams(cmd, arbeit);
                 SqlCommands.Add(cmd);

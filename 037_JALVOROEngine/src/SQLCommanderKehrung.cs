@@ -38,7 +38,7 @@ namespace JALVORO.Engine
             var monat = parser.Contains( "KEHRMONAT" ) && (MobOpt & 3) == 0
 					? parser.GetCommandValue( "KEHRMONAT" )
 					: parser.GetCommandValue( "MONAT" );
-            if ( updState == RecordBase.UpdateStates.Change )
+            if ( updState == RecordBase.UpdateStates.Update )
             {
                 str.AppendLine( "EXECUTE PROCEDURE KEHRUNG_EINTRAGEN (" );
                 str.AppendLine( key + "," );
@@ -51,7 +51,7 @@ namespace JALVORO.Engine
                 str.AppendLine(parser.GetCommandValue("STATUSID") + "," );
                 str.AppendLine( MobOpt + ")");
             }
-            else if (updState == RecordBase.UpdateStates.Add)
+            else if (updState == RecordBase.UpdateStates.Insert)
             {    
                 str.AppendLine("EXECUTE PROCEDURE INSERT_KEHRLEISTUNG (");
                 str.AppendLine( parser.GetCommandValue( "OBJEKT" ) + ",");

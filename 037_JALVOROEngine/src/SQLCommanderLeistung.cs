@@ -36,9 +36,9 @@ namespace JALVORO.Engine
 
             var telSchema = ((IDbLoader)DevInfo.DbLoader).DbVersion.DbVersion >= 22107
                 && parser.Contains( "TERMINID" ) && parser.Contains( "MONAT" );
-            if ( updState == RecordBase.UpdateStates.Change )
+            if ( updState == RecordBase.UpdateStates.Update )
                 str.AppendLine( "EXECUTE PROCEDURE CHANGE_LEISTUNG (" );
-            else if ( updState == RecordBase.UpdateStates.Add )
+            else if ( updState == RecordBase.UpdateStates.Insert )
                 str.AppendLine( telSchema ? "EXECUTE PROCEDURE INSERT_TELEISTUNG (" : "EXECUTE PROCEDURE INSERT_LEISTUNG (" );
 
             var arb = parser.GetCommandValue( "MITARBEITER" );
@@ -82,7 +82,7 @@ namespace JALVORO.Engine
             str.AppendLine( parser.GetCommandValue( "TEXT" ) + ",");
             str.AppendLine( parser.GetCommandValue( "RECHNUNGSTEXT" ) + ",");
             str.AppendLine( parser.GetCommandValue( "BEZEICHNUNG" ) + ",");
-            if ( telSchema && (updState == RecordBase.UpdateStates.Add) )
+            if ( telSchema && (updState == RecordBase.UpdateStates.Insert) )
             {
                 str.AppendLine( parser.GetCommandValue( "EXTRA" ) + ",");
                 str.AppendLine( parser.GetCommandValue( "MONAT" ) + ",");

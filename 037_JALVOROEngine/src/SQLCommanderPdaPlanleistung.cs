@@ -28,7 +28,7 @@ namespace JALVORO.Engine
         protected override bool CreateSQLCommand(
             RecordBase.UpdateStates updState, string data, int? key, System.Collections.Generic.IList<WNClassLibrary.DataPair> substitutions )
         {
-            if ( updState == RecordBase.UpdateStates.Add )
+            if ( updState == RecordBase.UpdateStates.Insert )
                 return true;
             return base.CreateSQLCommand( updState, data, key, substitutions );
         }

@@ -53,7 +53,7 @@ namespace JALVORO
 			    // Builds the status text outward: a "Client " prefix for the remote-service type,
 			    // then the configuration name unless it is "Standard".
 			    toolStripVersion.Text = (controller.IsInDemo ? "Version 3.3.5 DEMO " : "Version 3.3.5");
-                if (ctrlService.ControllerTyp == ControllerTyp.CT_RemoteService)
+                if (ctrlService.ControllerTyp == ControllerTyp.Client)
                 {
                     toolStripVersion.Text = "Client " + toolStripVersion.Text;
                 }

@@ -3,7 +3,7 @@ using MHSingleton;
 using Unclassified.Net;
 using WNClassLibrary;
 using WNClassLibrary.MVC;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using MeldaVex.DBLoader;
 using static MHSingleton.MhLogEntry;
 
@@ -30,7 +30,7 @@ namespace JALVORO.TcpHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.ERROR, null);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.Error, null);
             }
         }
 
@@ -46,7 +46,7 @@ namespace JALVORO.TcpHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.ERROR, null);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.Error, null);
                 return false;
             }
         }
@@ -66,7 +66,7 @@ namespace JALVORO.TcpHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.ERROR, null);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.Error, null);
             }
         }
 
@@ -83,7 +83,7 @@ namespace JALVORO.TcpHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.ERROR, null);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.Error, null);
             }
         }
 

@@ -29,7 +29,7 @@ namespace JALVORO.TcpHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.ERROR, null);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.Error, null);
             }
         }
 
@@ -45,7 +45,7 @@ namespace JALVORO.TcpHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.ERROR, null);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.Error, null);
             }
         }
 
@@ -57,7 +57,7 @@ namespace JALVORO.TcpHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.ERROR, null);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.Error, null);
             }
         }
 
@@ -77,7 +77,7 @@ namespace JALVORO.TcpHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.ERROR, null);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MessageStatus.Error, null);
             }
         }
 

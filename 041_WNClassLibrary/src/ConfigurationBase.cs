@@ -18,6 +18,8 @@ namespace WNClassLibrary
 
         public ISettings Settings => GetSettings();
 
+        public string TempPath => System.IO.Path.GetTempPath();
+
         public void ReloadConfiguration()
         {
             ReadConfiguration();

@@ -52,6 +52,19 @@ namespace WNClassLibrary
         /// </summary>
         public object ExchangeObject { get; set; }
 
+        /// <summary>The program runs as a demo (licence refused, or a demo account).</summary>
+        public bool IsInDemo { get; set; }
+
+        public bool DisplayMessage(string message, string caption, MessageTyp messageTyp)
+        {
+            return ViewGenerator?.ShowMessage(message, caption, messageTyp) ?? false;
+        }
+
+        public void DoEvents()
+        {
+            System.Windows.Forms.Application.DoEvents();
+        }
+
         protected virtual IDataModulProvider CreateDataProvider(ControllerBase controllerBase)
         {
             return null;

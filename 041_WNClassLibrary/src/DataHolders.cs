@@ -10,6 +10,24 @@ namespace WNClassLibrary
         public object Value { get; set; }
     }
 
+    /// <summary>An id with a value (e.g. a notification id and its parameter).</summary>
+    [Serializable]
+    public class RefValue
+    {
+        public int Id { get; set; }
+
+        public object Value { get; set; }
+    }
+
+    /// <summary>A date range.</summary>
+    [Serializable]
+    public class TwoDates
+    {
+        public DateTime FirstDate { get; set; }
+
+        public DateTime SecondDate { get; set; }
+    }
+
     /// <summary>A status message of a program for the status (.mss) files.</summary>
     public class StatusMessage
     {
@@ -40,6 +58,17 @@ namespace WNClassLibrary
         public string Adresse { get; set; }
 
         public string Bearbeitung { get; set; }
+
+        /// <summary>The device (remote service log) the entry belongs to.</summary>
+        public string ClientName { get; set; }
+
+        /// <summary>The work step (remote service log) the entry belongs to.</summary>
+        public string ServiceName { get; set; }
+
+        public string Message { get; set; }
+
+        /// <summary>True once the entry is in the log database.</summary>
+        public bool Stored { get; set; }
     }
 }
 

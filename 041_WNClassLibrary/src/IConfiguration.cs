@@ -8,6 +8,7 @@ namespace WNClassLibrary
         string ApplicationName { get; }
         bool IsPc { get; }
         ISettings Settings { get; }
+        string TempPath { get; }
 
         void ReloadConfiguration();
     }

@@ -11,6 +11,17 @@ namespace WNClassLibrary
     public static class MhFunctions
     {
         /// <summary>"2.21.01" -> 22101 (three parts of two digits); a plain number stays as it is.</summary>
+        /// <summary>Writes the text as the whole file (default encoding: UTF-8).</summary>
+        public static void SaveToFile(string text, string fileName, System.Text.Encoding encoding = null)
+        {
+            File.WriteAllText(fileName, text, encoding ?? System.Text.Encoding.UTF8);
+        }
+
+        public static void SaveToFile(List<string> lines, string fileName, System.Text.Encoding encoding = null)
+        {
+            File.WriteAllLines(fileName, lines, encoding ?? System.Text.Encoding.UTF8);
+        }
+
         public static int GetVersionNumber(string version)
         {
             if (string.IsNullOrEmpty(version))

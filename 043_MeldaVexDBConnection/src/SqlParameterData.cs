@@ -24,6 +24,14 @@ namespace MeldaVex.DBConnection
             Value = value;
         }
 
+        /// <summary>A parameter whose type the provider takes from the value.</summary>
+        public SqlParameterData(string name, object value)
+        {
+            Name = name;
+            DbType = DbType.Object;
+            Value = value;
+        }
+
         public SqlParameterData(string name, DbType dbType, int size, object value) : this(name, dbType, size)
         {
             Value = value;
@@ -74,6 +82,25 @@ namespace MeldaVex.DBConnection
 
         public string Sql { get; set; }
 
+        /// <summary>A statement whose failure does not fail its batch.</summary>
+        public SqlCommand(string sql, bool ignoreError) : this(sql)
+        {
+            IgnoreError = ignoreError;
+        }
+
         public System.Collections.Generic.List<SqlParameterData> Parameters { get; }
+
+        public bool IgnoreError { get; set; }
+
+        /// <summary>Not written to the command queue of the sync.</summary>
+        public bool OmitCommandQueue { get; set; }
+
+        /// <summary>The statement failed when it last ran.</summary>
+        public bool CausedError { get; set; }
+
+        public void ChangeSql(string sql)
+        {
+            Sql = sql;
+        }
     }
 }

@@ -38,6 +38,9 @@ namespace MeldaVex.DBConnection
 
         public string SqlOrder { get; set; }
 
+        /// <summary>The key column of the table.</summary>
+        public string PrimaryKey { get; set; }
+
         /// <summary>The layout the SQL is made from.</summary>
         public ISqlGenerator SqlGenerator { get; set; }
 

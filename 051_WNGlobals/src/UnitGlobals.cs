@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace WNGlobals
 {
     /// <summary>Values shared by the programs.</summary>
-    public static class UnitGlobals
+    public static partial class UnitGlobals
     {
         /// <summary>The analyser makers and the names their devices report (umlauts spelled out).</summary>
         public static readonly Dictionary<string, List<string>> MESSGERAETEHERSTELLER = new Dictionary<string, List<string>>

@@ -18,11 +18,17 @@ namespace JALVORO.BaseClasses
         void AddDirFtpFileNames(List<FileInfo> fList);
     }
 
+    /// <summary>What the PDF import asks of the template transfer: a received PDF into the blob database.</summary>
+    public interface IDataModulTransferPdf
+    {
+        void SaveBefundBlob(FileInfo fileInfo);
+    }
+
     /// <summary>
     /// Collects template file names to send and writes per-device command files and zip archives
     /// into the DataPath LOG folder; the file names start with "0_" plus the device.
     /// </summary>
-    public class DataModulTransferPdf : DataModulBase
+    public class DataModulTransferPdf : DataModulBase, IDataModulTransferPdf
     {
         public List<string> VorlageToSend { get; } = new List<string>();
         private IParserModulCreator dataPdf;

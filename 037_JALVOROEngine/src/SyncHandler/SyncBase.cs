@@ -54,7 +54,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception e)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(e, MhLogEntry.MessageStatus.Fail);
+                SingletonProvider<MhErrorLogger>.Instance.Add(e, MhLogEntry.MessageStatus.Failed);
                 return false;
             }
 

@@ -97,7 +97,7 @@ namespace JALVORO.Engine.SyncHandler
             catch (Exception ex)
             {
                 // Failures are logged and swallowed, so the task is still marked done.
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.Fail, null);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.Failed, null);
             }
         }
 
@@ -125,7 +125,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.Fail, null);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.Failed, null);
             }
         }
 

@@ -6,7 +6,7 @@ using MHSingleton;
 using JALVORO.Engine.Helper;
 using JALVORO.Engine.SyncWorker;
 using WNClassLibrary;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using WNInterfaces;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;

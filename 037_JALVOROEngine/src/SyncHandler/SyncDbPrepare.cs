@@ -83,7 +83,7 @@ namespace JALVORO.Engine.SyncHandler
                         // The post only runs when at least one Anwender record is being edited.
                         // The task still counts as handled when nothing is posted, and WorkDone is
                         // left unchanged.
-                        if (DevInfo.DbLoader.Anwender.Any(p => p.UpdateState == RecordBase.UpdateStates.edit))
+                        if (DevInfo.DbLoader.Anwender.Any(p => p.UpdateState == RecordBase.UpdateStates.Update))
                             SyncState.WorkDone = DbConn.ExecuteDbTransaction(PostAnwenderTables);
                         return true;
                     }
@@ -205,7 +205,7 @@ namespace JALVORO.Engine.SyncHandler
             }
             catch (Exception ex)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.mseError);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.Error);
             }
             return false;
         }

@@ -239,7 +239,7 @@ namespace JALVORO.Engine.SyncWorker
                                 }
                                 catch(Exception ex)
                                 {
-                                    SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.ERR);
+                                    SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.Error);
                                 }
                             }
                         }
@@ -253,7 +253,7 @@ namespace JALVORO.Engine.SyncWorker
             }
             catch (Exception ex)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.ERR);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.Error);
             }
 
             return receivedFiles;
@@ -408,7 +408,7 @@ namespace JALVORO.Engine.SyncWorker
             }
             catch(Exception ex)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.ERR);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.Error);
 
                 // On failure this returns true, so the service channel is created in SFTP mode.
                 return true;
@@ -431,7 +431,7 @@ namespace JALVORO.Engine.SyncWorker
             else if (e.TransferMode == TransferModes.Delete)
                 modus = "Delete ";
 
-            if (e.Sucess == SucessModes.Sucess)
+            if (e.Sucess == SucessModes.Success)
             {
                 Sh?.SendServiceMsg(this, new StatusChangedEventArgs(
                                                     (int)SYSMESS.SYNC_CHANNEL_FILETRANSFER, modus + e.MessageString + " " + e.Filename, null,
@@ -504,7 +504,7 @@ namespace JALVORO.Engine.SyncWorker
             }
             catch(Exception ex)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.ERR);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.Error);
             }
 
             // Also reached after a logged exception, in which case no channel was added.

@@ -186,7 +186,7 @@ namespace JALVORO.Engine.SyncWorker
                         {
                             client.Typ = "4";
                         }
-                        if (fullSyncParams.SyncArt == FullSyncParams.Syncart.Selected)
+                        if (fullSyncParams.SyncArt == FullSyncParams.Syncart.NeuesDevice)
                         {
                             client.Deviceid = fullSyncParams.DeviceKey;
                         }

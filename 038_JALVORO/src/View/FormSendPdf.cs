@@ -30,7 +30,7 @@ namespace JALVORO.View
         /// </summary>
         /// <param name="contr">Controller-Instanz</param>
         /// <param name="sendWord">true, wenn Word-Dateien gesendet werden sollen</param>
-        public FormSendPdf(WNClassLibrary.ControllerBase contr, bool sendWord) : base(contr, FullSyncParams.Syncart.PdfVorlage)
+        public FormSendPdf(WNClassLibrary.ControllerBase contr, bool sendWord) : base(contr, FullSyncParams.Syncart.SendPdf)
         {
             InitializeComponent();
 

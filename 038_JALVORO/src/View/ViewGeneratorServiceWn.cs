@@ -49,15 +49,17 @@ namespace JALVORO.View
                 case (int) ViewId.VdSelectServer:
                     return new FormSelectServer(contr);
                 case (int) ViewId.VdSyncDevices:
-                    return new FormFullSync(contr, FullSyncParams.Syncart.Full);
+                    return new FormFullSync(contr, FullSyncParams.Syncart.NeuesJahr);
                 case (int) ViewId.VdDeleteDevice:
-                    var formFullSync = new FormFullSync(contr, FullSyncParams.Syncart.Delete) {Text = @"Gerät löschen" };
+                    var formFullSync = new FormFullSync(contr, FullSyncParams.Syncart.DeviceDelete) {Text = @"Gerät löschen" };
                     formFullSync.PrepareText("Markieren sie die zu löschenden Geräte:");
                     return formFullSync;
+                case (int) ViewId.VdTagLaden:
+                    return new FormTagLaden(contr);
                 case (int) ViewId.VdManageNewClient:
-                    return new FormNewClient(contr, FullSyncParams.Syncart.New);
+                    return new FormNewClient(contr, FullSyncParams.Syncart.NeuesDevice);
                 case (int) ViewId.VdManageExistingClient:
-                    var frm = new FormNewClient(contr, FullSyncParams.Syncart.Edit);
+                    var frm = new FormNewClient(contr, FullSyncParams.Syncart.ChangeDeviceName);
                     // Edit mode is the same dialog as new-client creation with input mode 1.
                     frm.SetInputMode(1);
                     return frm;

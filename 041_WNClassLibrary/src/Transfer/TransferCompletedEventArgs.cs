@@ -5,8 +5,9 @@ namespace WNClassLibrary
 {
     public enum TransferModes
     {
-        TmToDoctor,
-        DoctorToTm,
+        Upload,
+        Download,
+        Move,
         Delete
     }
 
@@ -32,6 +33,25 @@ namespace WNClassLibrary
         }
 
         public List<FileInformation> Files { get; }
+        public TransferModes TransferMode { get; }
+        public SucessModes Sucess { get; }
+        public string MessageString { get; }
+    }
+
+    public delegate void FileTransferCompletedEventHandler(object sender, FileTransferCompletedEventArgs e);
+
+    /// <summary>One file of a transfer: its name, the direction and whether it went through.</summary>
+    public class FileTransferCompletedEventArgs : EventArgs
+    {
+        public FileTransferCompletedEventArgs(string filename, TransferModes transferMode, SucessModes sucess, string messageString = null)
+        {
+            Filename = filename;
+            TransferMode = transferMode;
+            Sucess = sucess;
+            MessageString = messageString;
+        }
+
+        public string Filename { get; }
         public TransferModes TransferMode { get; }
         public SucessModes Sucess { get; }
         public string MessageString { get; }

@@ -1,5 +1,5 @@
 using System;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using MeldaVex.DBLoader;
 using QuaneNo;
 

@@ -1,0 +1,35 @@
+// Namespaces the remote-service files import without using a type of them.
+namespace MHTools { }
+namespace MHPdf.Engine { }
+namespace MHPdf.Model { }
+namespace NDB { }
+namespace WNWindowsExtensions { }
+namespace MeldaVex.API { }
+namespace MeldaVex.DBModells { }
+namespace MeldaVex.DbLoader { }
+namespace JALVORO.ModellShare { }
+namespace JALVORO.Data { }
+namespace JALVORO.Properties { }
+namespace WNInterfaces.JALVOROObjects { }
+namespace QuaneNo.Entities { }
+namespace WNClassLibrary.Debug { }
+namespace WNClassLibrary.BasicHandlers { }
+namespace WNClassLibrary.WNTools { }
+namespace WNClassLibrary.Extensions { }
+namespace JALVORO.ModellShare.VM { }
+
+namespace WindowsExtensions
+{
+    /// <summary>Registry reads of the Windows programs (Mono keeps the registry in files).</summary>
+    public static class RegistryExtensions
+    {
+        /// <summary>The text of a value under a key; null when either is missing.</summary>
+        public static string ReadRegistryKey(this Microsoft.Win32.RegistryKey root, string keyPath, string valueName)
+        {
+            using (var key = root.OpenSubKey(keyPath))
+            {
+                return key?.GetValue(valueName)?.ToString();
+            }
+        }
+    }
+}

@@ -129,7 +129,7 @@ namespace PDF.Engine.DataModuls
             if (record is RecordFields f)
             {
                 var clone = new RecordFields { Table = f.Table };
-                foreach (var kv in f.Fields) clone.Fields[kv.Key] = kv.Value;
+                foreach (var pair in f.Fields) clone.SetValue(pair.Name, pair.Value);
                 return clone;
             }
             var copy = (RecordBase)Activator.CreateInstance(record.GetType());

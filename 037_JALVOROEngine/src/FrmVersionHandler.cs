@@ -7,6 +7,7 @@ using WNClassLibrary.BasicHandlers;
 using PDF.Parser.Configs;
 
 using MeldaVex.DBLoader;
+using MeldaVex.PdfEngine;
 using WNClassLibrary;
 using PDF.Parser;
 using MHSingleton;
@@ -29,7 +30,7 @@ namespace JALVORO.Engine
 		public FrmVersionHandler(DbController ctrl)
 		{
 			this.ctrl = ctrl;
-			frmPath = ctrl.DevInfo.Config.PdfVorlagenPath;
+			frmPath = ((IPdfConfiguration)ctrl.DevInfo.Config).PdfVorlagenPath;
 		}
 
 		public FrmList? FtpList { get => ftpList; }
@@ -192,7 +193,7 @@ namespace JALVORO.Engine
 			}
 			catch (Exception exc)
 			{
-				SingletonProvider<MhErrorLogger>.Instance.Add(exc, MhLogEntry.MessageStatus.ERROR);
+				SingletonProvider<MhErrorLogger>.Instance.Add(exc, MhLogEntry.MessageStatus.Error);
 			}
 		}
 

@@ -19,7 +19,7 @@ namespace PDF.Records.EntityEnhanced
         public int? Id
         {
             get { var v = GetValue("ID"); return v == null ? (int?)null : Convert.ToInt32(v); }
-            set { Fields["ID"] = value; }
+            set { SetValue("ID", value); }
         }
     }
 
@@ -41,7 +41,7 @@ namespace PDF.Records.EntityEnhanced
         public int? Aufgabenid
         {
             get { var v = GetValue("AUFGABENID"); return v == null ? (int?)null : Convert.ToInt32(v); }
-            set { Fields["AUFGABENID"] = value; }
+            set { SetValue("AUFGABENID", value); }
         }
 
         public byte[] Unterschrift { get; set; }

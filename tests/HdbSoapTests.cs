@@ -22,14 +22,20 @@ namespace Tests
     {
         private const BindingFlags Priv = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        private HdbService StartService(HdbService.Region region, string user, string password)
+        /// <summary>The companies and plants of tools/hdb_soap_sample.sql (Lower Austria, Salzburg, Styria).</summary>
+        private void LoadSample()
+        {
+            Run("isql-fb", $"-q -b -ch UTF8 -user SYSDBA -password {db.Params.Password} localhost:{db.Params.DbFile} -i {Path.Combine(Root, "tools", "hdb_soap_sample.sql")}");
+        }
+
+        /// <summary>A stand-in on a free port, the module's endpoint setting pointed at it.</summary>
+        private static HdbService StartService(HdbService.Region region, string user, string password)
         {
             var service = new HdbService(region, user, password);
             service.Start();
             if (region == HdbService.Region.Noe) HdbEndpoints.Noe = service.Url;
             else if (region == HdbService.Region.Sbg) HdbEndpoints.Sbg = service.Url;
             else HdbEndpoints.Stmk = service.Url;
-            Run("isql-fb", $"-q -b -ch UTF8 -user SYSDBA -password {db.Params.Password} localhost:{db.Params.DbFile} -i {Path.Combine(Root, "tools", "hdb_soap_sample.sql")}");
             return service;
         }
 
@@ -50,6 +56,33 @@ namespace Tests
             string err = p.StandardError.ReadToEnd();
             p.WaitForExit();
             Assert.True(p.ExitCode == 0, err);
+        }
+
+        /// <summary>Answers the sync's questions (views 13, 15, -22) as a user would and keeps which were asked.</summary>
+        private class Antworten : ViewGeneratorBase, IViewBase
+        {
+            public readonly Dictionary<int, Action<ControllerBase>> Antwort = new Dictionary<int, Action<ControllerBase>>();
+            public readonly List<int> Gefragt = new List<int>();
+            private int view;
+
+            public override void RunApplication(object dm) { }
+
+            protected override IViewBase InternalCreateView(ControllerBase contr, int viewType)
+            {
+                Gefragt.Add(viewType);
+                view = viewType;
+                return this;
+            }
+
+            public bool ShowDlg()
+            {
+                Antwort[view](Ctrl);
+                return true;
+            }
+
+            public void Show() { }
+
+            public void Close() { }
         }
 
         private static T Call<T>(object o, string method, params object[] args) =>
@@ -93,7 +126,10 @@ namespace Tests
         /// <summary>Uploads company 4's plants to a fresh Lower Austria stand-in (AGWR: one unit per house).</summary>
         private HdbService NoeMitAnlagen(out DataModuleHdb dm)
         {
+            LoadSample();
             var service = StartService(HdbService.Region.Noe, "noe", "noe");
+            service.AddGisAdresse("3100", "St. Pölten", "Rathausplatz", "3", "30201-1010-3", "30201");
+            service.AddGisAdresse("3100", "St. Pölten", "Rathausplatz", "5", "30201-1010-5", "30201");
             dm = NewModule();
             service.AddGebaeude("3100", "Rathausplatz", "3", "1001", "1;1;EG;links;Wohnung;140");
             service.AddGebaeude("3100", "Rathausplatz", "5", "1002", "1;1;EG;rechts;Wohnung;90");
@@ -120,7 +156,7 @@ namespace Tests
         }
 
         [Fact]
-        public void NoeChangesSinceADateAndPlantsWithoutGisCodeAreMatchedToTheLocalPlants()
+        public void NoeChangesSinceADateAreMatchedToTheLocalPlants()
         {
             using (var service = NoeMitAnlagen(out var dm))
             {
@@ -130,9 +166,6 @@ namespace Tests
                 Assert.Equal(new[] { "3100-0001:N1", "3100-0002:N2" }, changes.Select(c => c.Anlagennummer + ":" + c.Objektnr).OrderBy(t => t));
                 Assert.Equal(new[] { "3100-0002" }, dm.GetChangeList(false, true, false, false).Select(c => c.Anlagennummer));
                 Assert.Equal(new[] { "3100-0001" }, dm.GetChangeList(false, false, true, false).Select(c => c.Anlagennummer));
-
-                // Without a date: the plants the service holds without GIS code (none of the street is in its GIS register).
-                Assert.Equal(2, Changes(dm, null).Count(c => c.Feuerstaette != null));
             }
         }
 
@@ -160,6 +193,55 @@ namespace Tests
                 Assert.True(single.Ok, single.ErrorMess);
 
                 Assert.Equal(new[] { "611|6|3", "612|7|3" }, Query("SELECT ID, ANLAGENSTATUS, HDBSTATUS FROM FEUERSTAETTE WHERE OBJEKT STARTING WITH 'N' ORDER BY ID"));
+            }
+        }
+
+        /// <summary>GisCheckAll behind the licence check: the module's sync of each change not yet address-checked.</summary>
+        private static void GisCheckAll(DataModuleHdb dm, List<HdbChanges> changes)
+        {
+            foreach (var change in changes.Where(c => !c.Adresscheck && c.Feuerstaette != null))
+                Call<object>(dm, "SyncAnlage", change.Feuerstaette);
+        }
+
+        [Fact]
+        public void SbgUploadOfOnePlantAndStmkGisCheckOfAllPlants()
+        {
+            // Under Mono the client endpoints of App.config (the Salzburg and Styria bindings) are
+            // gone once a sync has loaded measurements, so both regional clients are made first.
+            LoadSample();
+            using (var sbg = StartService(HdbService.Region.Sbg, "sbg", "sbg"))
+            using (var stmk = StartService(HdbService.Region.Stmk, "stmk", "stmk"))
+            {
+                sbg.AddGisAdresse("5020", "Salzburg", "Getreidegasse", "9", "50101-3000-9", "50101");
+                var dmSbg = NewModule();
+                dmSbg.Firma = 5;
+                Assert.True(Connect(dmSbg));
+                // The Styrian address is not in the GIS register: the user saves it unchecked.
+                var vg = new Antworten();
+                vg.Antwort[-22] = c => ((DataModuleHdb)c.DataProvider.GetDataModul("HDB")).SetGisAdress(null, false, false);
+                var dm = (DataModuleHdb)NewController(vg).DataProvider.GetDataModul("HDB");
+                dm.Firma = 6;
+                Assert.True(Connect(dm));
+
+                Upload(dmSbg, 5, "S1");
+                Assert.NotNull(sbg.Anlagen.Values.Single().Datenblatt);
+                Assert.Equal(new[] { "613|3|" }, Query("SELECT ID, HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE OBJEKT='S1'"));
+
+                Upload(dm, 6);
+                Assert.Equal(new[] { -22 }, vg.Gefragt);
+                var t1 = stmk.Anlagen.Values.Single();
+                Assert.NotNull(t1.Datenblatt);
+                string nr = t1.Daten.Element("anlagennummer").Value;
+                Assert.Equal(new[] { "614|6|" + nr }, Query("SELECT ID, HDBSTATUS, ANLNR FROM FEUERSTAETTE WHERE OBJEKT='T1'"));
+
+                // The GIS register learns the address; the plants without GIS code are checked again.
+                stmk.AddGisAdresse("8010", "Graz", "Herrengasse", "16", "60101-2040-16", "60101");
+                var changes = Changes(dm, null);
+                Assert.Equal(new[] { nr + ":T1" }, changes.Select(c => c.Anlagennummer + ":" + c.Objektnr));
+                GisCheckAll(dm, changes);
+
+                Assert.Equal("60101-2040-16", t1.Daten.Element("standort").Element("giscode").Value);
+                Assert.Equal(new[] { "614|3|60101" }, Query("SELECT ID, HDBSTATUS, GWZ1 FROM FEUERSTAETTE WHERE OBJEKT='T1'"));
             }
         }
     }

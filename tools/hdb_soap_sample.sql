@@ -1,7 +1,7 @@
 /* Plants for the SOAP sync (tests, run.sh HDB): Lower Austria company 4 (N4711, login noe/noe),
    properties N1 (Rathausplatz 3) and N2 (Rathausplatz 5, St. Pölten) with a pellet and an oil
-   boiler, a measurement of N1, the measuring task; Salzburg company 5 (SB5020, sbg/sbg) with S1
-   (Getreidegasse 9, Salzburg) and Styria company 6 (T8010, stmk/stmk) with T1 (Herrengasse 16,
+   boiler, a measurement of N1, the measuring task; Salzburg company 5 (SB501, sbg/sbg) with S1
+   (Getreidegasse 9, Salzburg) and Styria company 6 (T801, stmk/stmk) with T1 (Herrengasse 16,
    Graz), a gas boiler each. The passwords are stored as the clients decrypt them. */
 UPDATE FIRMA SET HDBPASSWORT='H7Jmzqs7LWWmN+c6sDC4tw==' WHERE BEZEICHNUNG=4;
 INSERT INTO PERSON (ID, ANREDE, VORNAME, NAME1, ADRESSE, HNR) VALUES (507, 'Herr', 'Franz', 'Gruber', 504, 3);
@@ -30,8 +30,8 @@ INSERT INTO PERSON (ID, ANREDE, VORNAME, NAME1, ADRESSE, HNR) VALUES (509, 'Firm
 INSERT INTO PERSON (ID, ANREDE, VORNAME, NAME1, ADRESSE, HNR) VALUES (510, 'Firma', NULL, 'Rauchfangkehrer Steiermark', 506, 2);
 INSERT INTO PERSON (ID, ANREDE, VORNAME, NAME1, ADRESSE, HNR) VALUES (511, 'Herr', 'Josef', 'Mayr', 505, 9);
 INSERT INTO PERSON (ID, ANREDE, VORNAME, NAME1, ADRESSE, HNR) VALUES (512, 'Frau', 'Eva', 'Koller', 506, 16);
-INSERT INTO FIRMA (BEZEICHNUNG, PERSON, BETRIEBNR, HDBUSER, HDBPASSWORT) VALUES (5, 509, 'SB5020', 'sbg', 'HNETFjLj4CJy/fxJkZHK7Q==');
-INSERT INTO FIRMA (BEZEICHNUNG, PERSON, BETRIEBNR, HDBUSER, HDBPASSWORT) VALUES (6, 510, 'T8010', 'stmk', 'M8qAyQJfzcY2kflCA7gUOQ==');
+INSERT INTO FIRMA (BEZEICHNUNG, PERSON, BETRIEBNR, HDBUSER, HDBPASSWORT) VALUES (5, 509, 'SB501', 'sbg', 'HNETFjLj4CJy/fxJkZHK7Q==');
+INSERT INTO FIRMA (BEZEICHNUNG, PERSON, BETRIEBNR, HDBUSER, HDBPASSWORT) VALUES (6, 510, 'T801', 'stmk', 'M8qAyQJfzcY2kflCA7gUOQ==');
 INSERT INTO OBJEKT (NUMMER, ID, OBJEKTTYP) VALUES ('S1', 513, 'Einfamilienhaus');
 INSERT INTO OBJEKT (NUMMER, ID, OBJEKTTYP) VALUES ('T1', 514, 'Einfamilienhaus');
 INSERT INTO OBJEKT_JAHR (ID, OBJEKT, JAHR, FIRMA, AKTIVIERT, BEWOHNER) VALUES (513, 'S1', EXTRACT(YEAR FROM CURRENT_DATE), 5, 'J', 511);

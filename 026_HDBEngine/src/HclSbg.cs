@@ -15,8 +15,8 @@ using MeldaVex.GZip;
 namespace HDB.Engine
 {
     /// <summary>
-    /// Per-district client for the heating database service. One WCF client instance is kept for
-    /// the whole object lifetime, and every call can be dumped as XML when debug mode is on.
+    /// Per-district client for the heating database service. One WCF client instance is kept per
+    /// district, and every call can be dumped as XML when debug mode is on.
     /// </summary>
     public class HclSbg : IHclGizmo, IHcl, IDisposable
     {
@@ -27,7 +27,7 @@ namespace HDB.Engine
 
         private int cnt;
 
-        private readonly HeizungsDatenbankApiRfkPortTypeClient hdbClient = new HeizungsDatenbankApiRfkPortTypeClient();
+        private HeizungsDatenbankApiRfkPortTypeClient hdbClient = new HeizungsDatenbankApiRfkPortTypeClient();
 
         private readonly clientType versionInfo;
 
@@ -67,6 +67,7 @@ namespace HDB.Engine
                 // the same district has no effect.
                 if (currentlyConnected.Kehrgebiet.Equals(zugangsdaten.Kehrgebiet)) return currentlyConnected;
                 hdbClient?.Close();
+                hdbClient = new HeizungsDatenbankApiRfkPortTypeClient();
             }
 
             if (hdbClient == null) return null;
@@ -76,6 +77,9 @@ namespace HDB.Engine
             hdbClient.ClientCredentials.HttpDigest.ClientCredential.UserName = zugangsdaten.User;
             hdbClient.ClientCredentials.HttpDigest.ClientCredential.Password = Decrypt(zugangsdaten.Password);
             hdbClient.ClientCredentials.HttpDigest.AllowedImpersonationLevel = TokenImpersonationLevel.Delegation;
+            // Mono's WCF answers the Digest challenge with the user name credentials.
+            hdbClient.ClientCredentials.UserName.UserName = hdbClient.ClientCredentials.HttpDigest.ClientCredential.UserName;
+            hdbClient.ClientCredentials.UserName.Password = hdbClient.ClientCredentials.HttpDigest.ClientCredential.Password;
 
             // These settings are process-wide, so they also apply to every other HTTP connection
             // in the application.
@@ -93,8 +97,9 @@ namespace HDB.Engine
             req.client = this.versionInfo;
             StoreXmlDebugData(req,"Abgasmessung_Request");
             // The request is dumped before this check so read-only modes still show what would
-            // have been sent. Callers must handle a null response.
-            if (this.debugMode == DebugModeType.ReadOnly || this.debugMode == DebugModeType.HdbReadOnly) return null;
+            // have been sent; a made-up success marked "DEBUGGING" is returned.
+            if (this.debugMode == DebugModeType.ReadOnly || this.debugMode == DebugModeType.HdbReadOnly)
+                return new abgasmessungResponse() { success = true, error = new errorType() { description = "DEBUGGING" } };
             var response = this.hdbClient.abgasmessung(req);
             StoreXmlDebugData(response, "Abgasmessung_Response");
             return response;
@@ -113,7 +118,8 @@ namespace HDB.Engine
                 
             req.client = this.versionInfo;
             StoreXmlDebugData(req, "AnlageSpeichern_Request");
-            if (this.debugMode == DebugModeType.ReadOnly || this.debugMode == DebugModeType.HdbReadOnly) return null;
+            if (this.debugMode == DebugModeType.ReadOnly || this.debugMode == DebugModeType.HdbReadOnly)
+                return new anlageSpeichernResponse() { success = true, error = new errorType() { description = "DEBUGGING" }, anlage = req };
             var response = this.hdbClient.anlageSpeichern(req);
             StoreXmlDebugData(response, "AnlageSpeichern_Response");
             return response;
@@ -123,7 +129,8 @@ namespace HDB.Engine
         {
             req.client = this.versionInfo;
             StoreXmlDebugData(req,"AnlageDatenblattSpeichern_Request");
-            if (this.debugMode == DebugModeType.ReadOnly || this.debugMode == DebugModeType.HdbReadOnly) return null;
+            if (this.debugMode == DebugModeType.ReadOnly || this.debugMode == DebugModeType.HdbReadOnly)
+                return new anlageDatenblattSpeichernResponse() { success = true, error = new errorType() { description = "DEBUGGING" } };
             var response = this.hdbClient.anlageDatenblattSpeichern(req);
             StoreXmlDebugData(response, "AnlageDatenblattSpeichern_Response");
             return response;

@@ -20,7 +20,7 @@ namespace HDB.Engine
 {
     /// <summary>
     /// Client for the Styria registry endpoint. It uses HTTP Digest credentials and the same dump
-    /// and read-only handling as the other region, except that read-only writes return null.
+    /// and read-only handling as the other region, including the made-up read-only answers.
     /// </summary>
     public class HclStmk : IHclGizmo, IHcl, IDisposable
     {
@@ -87,6 +87,9 @@ namespace HDB.Engine
             // The stored password is decrypted with the fixed passphrase.
             hdbClient.ClientCredentials.HttpDigest.ClientCredential.Password = Decrypt(zugangsdaten.Password);
             hdbClient.ClientCredentials.HttpDigest.AllowedImpersonationLevel = TokenImpersonationLevel.Delegation;
+            // Mono's WCF answers the Digest challenge with the user name credentials.
+            hdbClient.ClientCredentials.UserName.UserName = hdbClient.ClientCredentials.HttpDigest.ClientCredential.UserName;
+            hdbClient.ClientCredentials.UserName.Password = hdbClient.ClientCredentials.HttpDigest.ClientCredential.Password;
             // ServicePointManager settings are process-wide and affect every HTTP connection in
             // the application, not just this client. Assigning SecurityProtocol replaces the whole
             // set, so only TLS 1.2 remains enabled.
@@ -105,10 +108,10 @@ namespace HDB.Engine
 
             StoreXmlDebugData(req, "Abgasmessung_Request");
 
-            // In read-only modes the request is dumped but not sent, and null is returned. Callers
-            // must accept a null response.
+            // In read-only modes the request is dumped but not sent; a made-up success marked
+            // "DEBUGGING" is returned.
             if (debugMode == HdbClients.HdbBase.DebugModeType.ReadOnly || debugMode == HdbClients.HdbBase.DebugModeType.HdbReadOnly)
-                return null;
+                return new abgasmessungResponse() { success = true, error = new errorType() { description = "DEBUGGING" } };
 
             var resp = hdbClient.abgasmessung(req);
 
@@ -133,7 +136,7 @@ namespace HDB.Engine
 
 
             if (debugMode == HdbClients.HdbBase.DebugModeType.ReadOnly || debugMode == HdbClients.HdbBase.DebugModeType.HdbReadOnly)
-                return null;
+                return new anlageSpeichernResponse() { success = true, error = new errorType() { description = "DEBUGGING" }, anlage = req };
 
             var resp = hdbClient.anlageSpeichern(req);
 
@@ -149,7 +152,7 @@ namespace HDB.Engine
             this.StoreXmlDebugData(req, "AnlageDatenblattSpeichern_Request");
 
             if (debugMode == HdbClients.HdbBase.DebugModeType.ReadOnly || debugMode == HdbClients.HdbBase.DebugModeType.HdbReadOnly)
-                return null;
+                return new anlageDatenblattSpeichernResponse() { success = true, error = new errorType() { description = "DEBUGGING" } };
 
             var resp = hdbClient.anlageDatenblattSpeichern(req);
 

@@ -195,7 +195,7 @@ namespace HdbServices
                 case "anlageDatenblattSpeichern": return DatenblattSpeichern(request);
                 case "abgasmessung": return Abgasmessung(request);
                 case "updates": return Updates(request, "updates", "updated", false);
-                case "nogis": return Updates(request, "nogis", Bereich == Region.Noe ? "nogis" : "updated", true);
+                case "nogis": return Updates(request, "nogis", "nogis", true);
                 case "agwr" when Bereich == Region.Noe: return Agwr(request);
                 default: return Fehler(op + "Response", "invalidRequest", "Unbekannte Operation", op);
             }
@@ -237,7 +237,10 @@ namespace HdbServices
                     return Gleich(V(s, "plz"), V(rq, "plz")) && Gleich(V(s, "strasse"), V(rq, "strasse")) && Gleich(V(s, "hausnummer"), V(rq, "hausnummer"))
                         && (string.IsNullOrEmpty(V(rq, "brennstoff")) || Gleich(V(a.Daten, "brennstoff"), V(rq, "brennstoff")));
                 });
-            return Ok("anlageResponse", treffer.Select(a => Kopie(a.Daten, "anlage")));
+            var liste = treffer.ToList();
+            if (!liste.Any())
+                return Fehler("anlageResponse", "notFound", "Anlage nicht gefunden", V(rq, "kundennummer") ?? V(rq, "strasse") + " " + V(rq, "hausnummer"));
+            return Ok("anlageResponse", liste.Select(a => Kopie(a.Daten, "anlage")));
         }
 
         private XElement Speichern(XElement rq)
@@ -257,18 +260,20 @@ namespace HdbServices
                         bestand.Select(a => Kopie(a.Daten, "bestand")));
             }
 
-            // The GIS check: asked for unless adresscheck=false is sent; only addresses of a street the register knows are checked.
+            // The GIS check, asked for unless adresscheck=false is sent: an address of the register
+            // gives its codes; another is refused with the register's addresses of that street.
             if (V(standort, "adresscheck") != "false" && string.IsNullOrEmpty(V(standort, "giscode")))
             {
                 var strasse = gisAdressen.Where(g => Gleich(V(g, "plz"), V(standort, "plz")) && Gleich(V(g, "strasse"), V(standort, "strasse"))).ToList();
                 var haus = strasse.FirstOrDefault(g => Gleich(V(g, "hausnummer"), V(standort, "hausnummer")));
-                if (haus != null)
-                    foreach (var code in new[] { "giscode", "gemeindekennziffer", "eigenschaftkennziffer" })
-                        Setze(standort, code, V(haus, code));
-                else if (strasse.Any())
+                if (haus == null)
                     return Fehler("anlageSpeichernResponse", "gischeckFailed", "Die Adresse wurde im GIS nicht gefunden. ", V(standort, "strasse") + " " + V(standort, "hausnummer"),
                         strasse.Select(g => new XElement(g)));
+                foreach (var code in new[] { "giscode", "gemeindekennziffer", "eigenschaftkennziffer" })
+                    Setze(standort, code, V(haus, code));
             }
+            // adresscheck asks for this save only; the plant is kept without it.
+            standort.Element("adresscheck")?.Remove();
             if (string.IsNullOrEmpty(nr))
             {
                 nr = (Bereich == Region.Noe ? "9999-" : Bereich == Region.Sbg ? "S-" : "ST-") + (naechsteNr++).ToString("D4");
@@ -328,7 +333,7 @@ namespace HdbServices
                 return Fehler("anlageDatenblattSpeichernResponse", "invalidRequest", "Anlage nicht gefunden", nr);
             a.Datenblatt = Kopie(rq, "anlagedatenblatt");
             a.Zeitpunkt = DateTime.Now;
-            return Ok("anlageDatenblattSpeichernResponse", new XElement(a.Datenblatt));
+            return Ok("anlageDatenblattSpeichernResponse", Bereich == Region.Noe ? new XElement(a.Datenblatt) : null);
         }
 
         private XElement Abgasmessung(XElement rq)
@@ -339,7 +344,7 @@ namespace HdbServices
             if (rq.Element("pruefbericht") == null)
                 return Fehler("abgasmessungResponse", "invalidRequest", "Prüfbericht fehlt");
             a.Messungen.Add(new XElement(rq.Element("pruefbericht")));
-            return Ok("abgasmessungResponse", new XElement("anlagennummer", nr), new XElement("url", Url + "messung/" + nr + "/" + a.Messungen.Count));
+            return Ok("abgasmessungResponse", Bereich == Region.Noe ? new XElement("anlagennummer", nr) : null, new XElement("url", Url + "messung/" + nr + "/" + a.Messungen.Count));
         }
 
         private XElement Updates(XElement rq, string op, string liste, bool nurOhneGis)

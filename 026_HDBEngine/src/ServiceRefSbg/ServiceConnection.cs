@@ -497,7 +497,7 @@ namespace HDB.Engine.ServiceRefSbg
 		{
 			get
 			{
-				return adresse.Cast<IStandortType>().ToArray();
+				return adresse?.Cast<IStandortType>().ToArray() ?? new IStandortType[0];
 			}
 		}
 

@@ -497,7 +497,7 @@ namespace HDB.Engine.hdbServiceReference
 		{
 			get
 			{
-				return adresse.Cast<IStandortType>().ToArray();
+				return adresse?.Cast<IStandortType>().ToArray() ?? new IStandortType[0];
 			}
 		}
 

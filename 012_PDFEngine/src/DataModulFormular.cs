@@ -42,14 +42,14 @@ namespace PDF.Engine
             {
                 // With the setting at 0, required fields are not enforced. If the config cannot be
                 // read, they are enforced.
-                if (this.DevInfo.Config.VerhaltenPflichtfelder == 0)
+                if (((MeldaVex.PdfEngine.IPdfConfiguration)DevInfo.Config).VerhaltenPflichtfelder == 0)
                 {
                     return ret;
                 }
             }
             catch { }
             // Fails while the form view still reports a missing required value.
-            ret &= !FrmDoc.FormView.RequiresValue;
+            ret &= !View.RequiresValue;
             return ret;
         }
 

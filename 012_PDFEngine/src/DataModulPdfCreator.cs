@@ -4,6 +4,12 @@ using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using PDF.Parser.Interfaces;
 using WNClassLibrary;
+using System.Collections.Generic;
+using System.Linq;
+using PDF.Parser.Configs;
+using PDF.Parser.Frm.Formfields;
+using Xfinium.Pdf.Forms;
+using P = PDF.Parser.Configs;
 
 namespace PDF.Engine
 {
@@ -16,6 +22,63 @@ namespace PDF.Engine
         public DataModulPdfCreator(DbController ctrl) : base(ctrl) { }
 
         public IParser DocParser => Parser;
+
+        public string ExtraConfigFileName { get; set; }
+
+        public List<IParserPage> GetPages()
+        {
+            return DocParser.Doc?.Tabs ?? new List<IParserPage>();
+        }
+
+        /// <summary>
+        /// An FRM form made from the PDF's fields (a tab per page, a field of the fitting kind per
+        /// PDF field, the PDF's config XMLs), written to a temporary file.
+        /// </summary>
+        public FileInfo GetFrmDataFromPdf(FileInfo pdfFile)
+        {
+            var doc = new P.PdfDoc(pdfFile, VorlagenDir);
+            var config = new FormConfig { Name = Path.ChangeExtension(pdfFile.Name, ".frm") };
+            var configFiles = doc.GetProperty("/CONFIGFILES")?.Value;
+            if (configFiles != null) config.Properties.Add("/CONFIGFILES", configFiles);
+            for (var i = 0; i < doc.Document.Pages.Count; i++)
+            {
+                var tab = new FormTab { Name = "Seite" + (i + 1), Label = "Seite " + (i + 1) };
+                foreach (var field in doc.Document.Pages[i].Fields)
+                {
+                    FormField ff = field is PdfRadioButtonField ? new RadioFormField() : field is PdfCheckBoxField ? new CheckBoxFormField()
+                        : field is PdfComboBoxField || field is PdfListBoxField ? new ComboBoxFormField()
+                        : field is PdfPushButtonField ? (FormField)new PictureFormField() : new TextFormField();
+                    ff.Name = field.Name;
+                    ff.Label = string.IsNullOrEmpty(field.AlternateName) ? field.Name : field.AlternateName;
+                    ff.ReadOnly = field.ReadOnly;
+                    if (ff is RadioFormField rf)
+                        foreach (var w in field.Widgets.OfType<PdfButtonWidget>()) rf.Values.Add(w.ExportValue, w.ExportValue);
+                    tab.Fields.Add(ff);
+                }
+                config.Tabs.Add(tab);
+            }
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".frm");
+            config.Save(file);
+            return new FileInfo(file);
+        }
+
+        /// <summary>The names of the image fields (push buttons) of a PDF template.</summary>
+        public List<string> GetImageControlNames(string file)
+        {
+            var doc = new P.PdfDoc(new FileInfo(Path.IsPathRooted(file) ? file : Path.Combine(VorlagenDir, file)), VorlagenDir);
+            return doc.Document.Form.Fields.OfType<PdfPushButtonField>().Select(f => f.Name).ToList();
+        }
+
+        /// <summary>The choices of a field of the open template: the export values of its boxes.</summary>
+        public PropertyList GetPdfFieldProperties(string name)
+        {
+            var list = new PropertyList();
+            var field = (DocParser.Doc as P.PdfDoc)?.Document.Form.Fields.FirstOrDefault(f => f.Name == name);
+            if (field == null) return list;
+            foreach (var w in field.Widgets.OfType<PdfButtonWidget>().Where(w => w.ExportValue != null))
+                list.Add(w.ExportValue, w.ExportValue);
+            return list;
+        }
 
         public void OpenConfigFileCreator(FileInfo fileInfo)
         {

@@ -19,3 +19,5 @@ namespace MeldaVex.Controllers { }
 namespace WNClassLibrary.Behavior { }
 namespace WNClassLibrary.Controls { }
 namespace WNClassLibrary.Interfaces { }
+namespace PDF.Parser.Frm.Actionitems { }
+namespace PDF.Parser.Frm { }

@@ -66,16 +66,27 @@ namespace PDF.Engine.DataModuls
         }
 
         /// <summary>
-        /// The rows a template is for: a template whose FILTER names a column of the table keeps the
-        /// rows whose column holds that value (KATEGORIE=2); without a filter every row stays.
+        /// The rows a template is for: each /FILTER entry "COLUMN=value" or "TABLE.COLUMN=value" of
+        /// the template keeps the rows of the table whose column holds the value; rows of a table
+        /// without such an entry all stay.
         /// </summary>
         public List<IRecBase> FilterTable(List<IRecBase> beforeList, string tablename, RecordBefundVorlage vorlage)
         {
-            var filter = vorlage?.GetValue("FILTER")?.ToString();
-            if (string.IsNullOrWhiteSpace(filter) || !filter.Contains("=")) return beforeList;
-            var parts = filter.Split(new[] { '=' }, 2);
-            return beforeList.Where(r => string.Equals((r as RecordFields)?.GetValue(parts[0].Trim())?.ToString()?.Trim(),
-                parts[1].Trim(), StringComparison.OrdinalIgnoreCase)).ToList();
+            if (beforeList == null || vorlage?.Filters == null) return beforeList;
+            IEnumerable<IRecBase> rows = beforeList;
+            foreach (var filter in vorlage.Filters)
+            {
+                var key = filter.Key.Trim();
+                var dot = key.IndexOf('.');
+                if (dot > 0)
+                {
+                    if (!key.Substring(0, dot).Equals(tablename, StringComparison.OrdinalIgnoreCase)) continue;
+                    key = key.Substring(dot + 1);
+                }
+                rows = rows.Where(r => !(r is RecordBase rb) || !rb.HasValue(key) ||
+                                       string.Equals(rb.GetValue(key)?.ToString()?.Trim(), filter.Value.Trim(), StringComparison.OrdinalIgnoreCase));
+            }
+            return rows.ToList();
         }
 
         private RecordList<T> Load<T>(string sql, string order, params (string name, object value)[] parameters) where T : RecordBase, new()

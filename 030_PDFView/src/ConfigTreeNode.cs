@@ -260,7 +260,7 @@ namespace PDF.View
             {
                 Name = "GLOBALS",
                 Text = "GLOBALS",
-                Type = isExtra ? NodeType.ExtraMainfield : NodeType.Mainfield
+                Type = isExtra ? NodeType.ExtraMainField : NodeType.MainField
             };
 
             Type = NodeType.MainField;
@@ -330,7 +330,7 @@ namespace PDF.View
         {
             Name = "PAGES";
             Text = "PAGES";
-            Type = isExtra ? NodeType.ExtraMainfield : NodeType.Mainfield;
+            Type = isExtra ? NodeType.ExtraMainField : NodeType.MainField;
 
             if (config?.TemplatePages == null) return;
             if (isExtra)

@@ -10,7 +10,7 @@ using PDF.Parser;
 using PDF.ViewModel;
 using SharedViews;
 using WNClassLibrary;
-using WNClassLibrary.UnitTypeDefs;
+using static WNClassLibrary.UnitTypeDefs;
 using MeldaVex.PlattformExtensions;
 using static System.String;
 

@@ -16,18 +16,17 @@ namespace PDF.View
 
 	using PDF.Controller;
 	using PDF.Parser.Interfaces;
+	using PDF.Parser.Parser;
 	using PDF.Records.EntityEnhanced;
 	using PDF.View.Properties;
 	using PDF.ViewModel;
 
 	using WNClassLibrary;
-	using WNClassLibrary.Misc;
 	using QuaneNo.Records;
 
 	using MeldaVex.DBConnection;
 	using MeldaVex.PlattformExtensions;
 
-	using SelectedRowsMessageEvent = WNClassLibrary.Misc.ObjectMessageEvent;
 
 	public partial class FormFillDocument : SharedViews.FormBase
 	{
@@ -299,7 +298,7 @@ namespace PDF.View
 						// Kept so a later /OPENPDF request can refill with the same record.
 						this.savedMasterParam = objekt;
 
-						ParserFileInfo pif = this.pdfFrmModel.FillPdf(selection, f, objekt);
+						ParserFileInfo pif = this.pdfFrmModel.FillPdf(selection, f, objekt, null);
 
 						if (pif != null && pif.Success == ParserSucess.PdfIsFormular)
 						{
@@ -471,7 +470,7 @@ namespace PDF.View
 					((Control)f).SuspendLayout();
 					this.pdfFrmModel.SetFrmView(f);
 
-					ParserFileInfo pif = this.pdfFrmModel.FillPdf(selection, f, masterparam);
+					ParserFileInfo pif = this.pdfFrmModel.FillPdf(selection, f, masterparam, null);
 
 					if (pif.Success == ParserSucess.PdfIsFormular)
 					{

@@ -12,9 +12,9 @@ using PDF.View.ParserControls;
 using PDF.ViewModel;
 using SharedViews;
 using MeldaVex.DBConnection;
-using LorleVel;
-using LorleVel.UnitTypeDefs;
-using BraneRa;
+using WNClassLibrary;
+using static WNClassLibrary.UnitTypeDefs;
+using MHSingleton;
 using TabControl = System.Windows.Forms.TabControl;
 
 namespace PDF.View
@@ -269,7 +269,7 @@ namespace PDF.View
             }
             catch (Exception e)
             {
-                SingletonProvider<BellaNex>.Instance.Add(e, DalnoNor.MessageStatus.UnexpectedError);
+                SingletonProvider<MhErrorLogger>.Instance.Add(e, MhLogEntry.MessageStatus.UnexpectedError);
 
                 return null;
             }
@@ -345,7 +345,7 @@ namespace PDF.View
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.UnexpectedError);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.UnexpectedError);
             }
             return c;
         }
@@ -458,7 +458,7 @@ namespace PDF.View
             }
             catch (Exception ex)
             {
-                SingletonProvider<BellaNex>.Instance.Add(ex, DalnoNor.MessageStatus.UnexpectedError);
+                SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.UnexpectedError);
             }
         }
         /// <summary>
@@ -655,7 +655,7 @@ namespace PDF.View
             }
             catch (Exception x)
             {
-                SingletonProvider<BellaNex>.Instance.Add(x, DalnoNor.MessageStatus.UnexpectedError);
+                SingletonProvider<MhErrorLogger>.Instance.Add(x, MhLogEntry.MessageStatus.UnexpectedError);
             }
         }
 
@@ -681,14 +681,14 @@ namespace PDF.View
                         }
                         catch (Exception x)
                         {
-                            SingletonProvider<BellaNex>.Instance.Add(x, DalnoNor.MessageStatus.UnexpectedError);
+                            SingletonProvider<MhErrorLogger>.Instance.Add(x, MhLogEntry.MessageStatus.UnexpectedError);
                         }
                     }
                 }
             }
             catch (Exception x)
             {
-                SingletonProvider<BellaNex>.Instance.Add(x, DalnoNor.MessageStatus.UnexpectedError);
+                SingletonProvider<MhErrorLogger>.Instance.Add(x, MhLogEntry.MessageStatus.UnexpectedError);
             }
             formVisible = true;
         }

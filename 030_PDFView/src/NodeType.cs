@@ -18,6 +18,7 @@ namespace PDF.View
         MainField=10,
         Parameter=11,
         Category=12,
-        None=13
+        None=13,
+        ExtraMainField=14
     }
 }

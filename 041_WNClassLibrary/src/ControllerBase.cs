@@ -100,7 +100,8 @@ namespace WNClassLibrary
         {
             try
             {
-                return InternalHandleAction(actionId, actionParam, ref actionResult);
+                return InternalHandleAction(actionId, actionParam, ref actionResult)
+                       || actionId == (int)ActionProcedureType.STARTPROCEDURE && actionParam is int procedure && StartProcedure((ObjectsEnum)procedure);
             }
             catch (Exception exception)
             {
@@ -115,6 +116,41 @@ namespace WNClassLibrary
         protected virtual bool InternalHandleAction(int actionId, object actionParam, ref HandleActionResult actionResult)
         {
             return false;
+        }
+
+        /// <summary>
+        /// Opens the view of a procedure (its id is the view id); a procedure this program has no
+        /// view for is answered with a message.
+        /// </summary>
+        protected virtual bool StartProcedure(ObjectsEnum procedure)
+        {
+            var view = ViewGenerator?.CreateView(this, (int)procedure);
+            if (view == null)
+            {
+                ViewGenerator?.ShowMessage("Die Funktion " + procedure + " ist in diesem Programm nicht verfügbar.", "Hinweis", MessageTyp.Information);
+                return false;
+            }
+            view.Show();
+            return true;
+        }
+
+        /// <summary>The notifications the views listen for by name.</summary>
+        public enum NotifyChangeId
+        {
+            MESSAGE = 710
+        }
+
+        /// <summary>The actions that start a procedure of the suite (the parameter names it).</summary>
+        public enum ActionProcedureType
+        {
+            STARTPROCEDURE = 20
+        }
+
+        /// <summary>The procedures, by the id of their view.</summary>
+        public enum ObjectsEnum
+        {
+            PdfImportLogo = 10013,
+            PdfFeuerbeschau = 10016
         }
 
         protected virtual bool InternalHandleException(Exception exception)

@@ -8,7 +8,7 @@ namespace MeldaVex.PlattformExtensions
     /// <summary>
     /// Helpers around the Windows platform: registry and program folder.
     /// </summary>
-    public static class MHWinExtensions
+    public static partial class MHWinExtensions
     {
         /// <summary>
         /// Opens a key of the 32-bit registry view for reading; null when it does not exist.

@@ -37,6 +37,12 @@ namespace WNClassLibrary
 
         public object Tag { get; set; }
 
+        /// <summary>The value the item stands for.</summary>
+        public object Data => Value;
+
+        /// <summary>The record the item shows, if any.</summary>
+        public MeldaVex.DBConnection.IRec Rec => Tag as MeldaVex.DBConnection.IRec;
+
         public override string ToString() => Text;
     }
 }

@@ -94,6 +94,18 @@ namespace MeldaVex.DBConnection
 
     public static class RecordCopyExtensions
     {
+        /// <summary>The first record whose field (by name, any case) shows the text; null when none.</summary>
+        public static RecordBase LocateStr(this IRecordList list, string field, string text)
+        {
+            foreach (var rec in list)
+            {
+                var value = rec is RecordFields f ? f.GetValue(field) : (rec as RecordBase)?.GetValue(field);
+                if (string.Equals(value?.ToString()?.Trim(), text?.Trim(), System.StringComparison.OrdinalIgnoreCase))
+                    return rec as RecordBase;
+            }
+            return null;
+        }
+
         /// <summary>Takes over the source's values (RecordId.CopyFrom).</summary>
         public static void CopyValues(this IRecBase dest, IRecBase source)
         {

@@ -11,5 +11,11 @@ namespace WNClassLibrary
         }
 
         protected ControllerBase Ctrl { get; }
+
+        /// <summary>The view model ids the views ask for by name.</summary>
+        public enum ViewModelIdEnum
+        {
+            PdfFrmModel = 10011
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace MeldaVex.DBConnection
             Source = source;
         }
 
-        public event EventHandler OnDataChange;
+        public event DataChangeEventHandler OnDataChange;
 
         public IRecordList Source { get; }
 
@@ -60,8 +60,30 @@ namespace MeldaVex.DBConnection
             else if (UpdateState == RecordBase.UpdateStates.Update && Record != null && Record.UpdateState == RecordBase.UpdateStates.None)
                 Record.UpdateState = RecordBase.UpdateStates.Update;
             var ok = (Source as RecordList)?.Post() ?? true;
-            OnDataChange?.Invoke(this, EventArgs.Empty);
+            OnDataChange?.Invoke(this, new DataChangeEventArgs(Record, UpdateState));
             return ok;
         }
+    }
+}
+
+namespace MeldaVex.DBConnection
+{
+    public delegate void DataChangeEventHandler(object sender, DataChangeEventArgs e);
+
+    /// <summary>The record an edit list posted and what was done with it.</summary>
+    public class DataChangeEventArgs : EventArgs
+    {
+        public DataChangeEventArgs(RecordBase record, RecordBase.UpdateStates updateState)
+        {
+            Record = record;
+            UpdateState = updateState;
+        }
+
+        public RecordBase Record { get; }
+
+        public RecordBase.UpdateStates UpdateState { get; }
+
+        /// <summary>The record handed to the change scripts.</summary>
+        public object Parameter => Record;
     }
 }

@@ -17,5 +17,8 @@ namespace MeldaVex.PdfEngine
         string PdfErr { get; }
 
         string WordVorlagen { get; }
+
+        /// <summary>0: mandatory fields of a form are not enforced.</summary>
+        short VerhaltenPflichtfelder { get; }
     }
 }

@@ -10,7 +10,7 @@ using Xfinium.Pdf;
 namespace PDF.Parser.Configs
 {
     /// <summary>An opened template or filled document with the configs named in its /CONFIGFILES.</summary>
-    public abstract class BaseDoc : IDocument
+    public abstract partial class BaseDoc : IDocument
     {
         public string TemplateFilename { get; protected set; }
 
@@ -19,6 +19,9 @@ namespace PDF.Parser.Configs
         public List<IParserConfig> Configs { get; } = new List<IParserConfig>();
 
         public abstract PropertyList Properties { get; }
+
+        /// <summary>The tabs of a form with their fields (a PDF has none).</summary>
+        public virtual List<IParserPage> Tabs => new List<IParserPage>();
 
         public abstract PropertyItem GetProperty(string name);
 
@@ -41,6 +44,7 @@ namespace PDF.Parser.Configs
         /// <summary>Loads each config of /CONFIGFILES that the folder holds.</summary>
         protected void LoadConfigs(string configFolder)
         {
+            ConfigFolder = configFolder;
             foreach (var name in GetSplittedStringProperty("/CONFIGFILES") ?? new List<string>())
             {
                 var file = Path.Combine(configFolder ?? "", name);
@@ -66,7 +70,7 @@ namespace PDF.Parser.Configs
         public List<IParserFieldCollection> PdfPages { get; } = new List<IParserFieldCollection>();
     }
 
-    public class PdfDoc : BaseDoc
+    public partial class PdfDoc : BaseDoc
     {
         public PdfDoc(FileInfo fileInfo, string configFolder)
         {
@@ -111,7 +115,7 @@ namespace PDF.Parser.Configs
 
         public override void SaveTemplate(string destination)
         {
-            Document.Save(destination);
+            Document.Save(destination ?? TemplateFilename);
         }
     }
 }

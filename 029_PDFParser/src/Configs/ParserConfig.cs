@@ -47,7 +47,7 @@ namespace PDF.Parser.Configs
         }
     }
 
-    public class TemplatePage
+    public partial class TemplatePage
     {
         public TemplatePage()
         {
@@ -65,7 +65,7 @@ namespace PDF.Parser.Configs
     }
 
     /// <summary>A table the data module loads for the template: its name and SQL with @parameters.</summary>
-    public class ParserTable
+    public partial class ParserTable
     {
         [XmlAttribute]
         public string Name { get; set; }
@@ -75,7 +75,7 @@ namespace PDF.Parser.Configs
         public List<ParserParameter> Parameters { get; set; } = new List<ParserParameter>();
     }
 
-    public class ParserParameter
+    public partial class ParserParameter
     {
         [XmlAttribute]
         public string Name { get; set; }
@@ -83,7 +83,7 @@ namespace PDF.Parser.Configs
         public string Script { get; set; }
     }
 
-    public class DefaultCategory
+    public partial class DefaultCategory
     {
         [XmlAttribute]
         public string Name { get; set; }

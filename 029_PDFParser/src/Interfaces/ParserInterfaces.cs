@@ -68,7 +68,7 @@ namespace PDF.Parser.Interfaces
 
     public delegate void ExternCallEventHandler(IList<object> parameter);
 
-    public delegate void StoreFormEventHandler(object sender, StoreFormEventArgs e);
+    public delegate bool StoreFormEventHandler(object sender, StoreFormEventArgs e);
 
     /// <summary>The ids of the record a document is filled for.</summary>
     public interface IBefundParams
@@ -118,11 +118,18 @@ namespace PDF.Parser.Interfaces
         DocView DocView { get; }
         PropertyList Properties { get; }
         List<IParserConfig> Configs { get; }
+        List<IParserPage> Tabs { get; }
         PropertyItem GetProperty(string name);
         List<string> GetSplittedStringProperty(string name);
         List<string> GetRequiredFiles();
         void Save(string destination);
         void SaveTemplate(string destination);
+        void RefreshConfig();
+        void SaveConfig();
+        void PresetTypes();
+        void ChangeOrDeleteTemplateField(string oldName, string newName);
+        TemplateField GetTemplateField(string name, int configNumber = 0);
+        void ChangeProperty(string name, string text);
     }
 
     public interface IParser
@@ -167,6 +174,7 @@ namespace PDF.Parser.Interfaces
     public interface IParserMandatoryCollection
     {
         void RefreshMandatory(bool childIsMandatory);
+        bool Invisible { get; }
     }
 
     /// <summary>A page or tab with its controls.</summary>
@@ -183,6 +191,9 @@ namespace PDF.Parser.Interfaces
         string FieldName { get; }
         FieldType FieldType { get; }
         object Value { get; set; }
+        bool Visible { get; set; }
+        bool Mandatory { get; set; }
+        int RowConfig { get; set; }
     }
 
     /// <summary>A control of a filled document or form, wrapping a PDF field or a window control.</summary>
@@ -191,14 +202,15 @@ namespace PDF.Parser.Interfaces
         object Control { get; }
         string Description { get; set; }
         bool ReadOnly { get; set; }
-        bool Mandatory { get; set; }
         bool HasValue { get; }
+        bool Collapsed { get; set; }
         bool RequiresValue { get; }
         TemplateField SavedTemplateField { get; set; }
         Dictionary<INJECTIONTYPE, string> DocFunctions { get; set; }
         void DoOn(INJECTIONTYPE itype, ScriptExecuter se, IScriptData data, string function);
         void HandleAction(IList<object> parameter);
         void DetachEvents();
+        void DoAfterInit();
         event ExternCallEventHandler OnExternCall;
     }
 

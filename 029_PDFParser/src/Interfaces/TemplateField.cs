@@ -15,6 +15,11 @@ namespace PDF.Parser.Interfaces
         {
         }
 
+        public TemplateField(string templateName)
+        {
+            TemplateName = templateName;
+        }
+
         public TemplateField(TemplateField source)
         {
             TemplateName = source.TemplateName;

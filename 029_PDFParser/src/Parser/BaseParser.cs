@@ -109,7 +109,7 @@ namespace PDF.Parser.Parser
                 DestinationInfo.Properties = Data.Properties;
                 if (Save())
                 {
-                    DestinationInfo.Success = ParserSucess.buildSuccess;
+                    DestinationInfo.Success = FilledState;
                     preservedMasterRec = masterRec;
                 }
             }
@@ -256,6 +256,9 @@ namespace PDF.Parser.Parser
             Data.AddFunctionHandler(functions.Handlers);
             executer = new ScriptExecuter(functions);
         }
+
+        /// <summary>The result of a fill that went through: a saved document; a form is filled into its window.</summary>
+        protected virtual ParserSucess FilledState => ParserSucess.buildSuccess;
 
         protected abstract IDocument CreateParserDocument(FileInfo fileInfo);
 

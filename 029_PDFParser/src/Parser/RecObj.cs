@@ -9,7 +9,7 @@ namespace PDF.Parser.Parser
     /// Record identity read back from the information properties of a filled document. Every ID
     /// stays null when its property is absent.
     /// </summary>
-    public class RecObj : RecordBase, IBefundParams
+    public class RecObj : RecordBase, IBefundParams, IRecObjekt
     {
         public RecObj()
         { }

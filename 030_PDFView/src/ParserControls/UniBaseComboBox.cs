@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using MeldaVex.DBConnection;
 using PDF.Parser.Interfaces;
 using WNClassLibrary;
 using ScriptEngine;
@@ -45,7 +46,7 @@ namespace PDF.View.ParserControls
             comboBox.KeyDown += ComboBox_KeyDown;
             
             SetSpecialControl(comboBox);
-            AdjustSubControl(comboBox);
+            AdjustSubControl(comboBox, false);
 
             // An entry with an empty display value shows its key instead.
             if (field.Values.Items.Any())
@@ -177,14 +178,14 @@ namespace PDF.View.ParserControls
             {
                 comboBox.SelectedIndexChanged += (e, c) =>
                 {
-                    ControlFunctionHandler.ExecuteScriptFunction(se, function);
+                    ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.DO_CHANGE);
                 };
             }
             else
             {
                 comboBox.TextChanged += (e, c) =>
                 {
-                    ControlFunctionHandler.ExecuteScriptFunction(se, function);
+                    ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.DO_CHANGE);
                 };
             }
         }

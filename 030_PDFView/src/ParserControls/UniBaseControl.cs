@@ -384,7 +384,7 @@ namespace PDF.View.ParserControls
             }
             catch (Exception E)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(E, MhLogEntry.MessageStatus.ERROR);
+                SingletonProvider<MhErrorLogger>.Instance.Add(E, MhLogEntry.MessageStatus.Error);
             }
         }
 

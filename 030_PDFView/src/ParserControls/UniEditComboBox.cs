@@ -48,7 +48,7 @@ namespace PDF.View.ParserControls
             comboBox.KeyDown += ComboBox_KeyDown;
             
             SetSpecialControl(comboBox);
-            AdjustSubControl(comboBox);
+            AdjustSubControl(comboBox, false);
 
             // An entry with an empty display value shows its key instead, e.g. key "A" with value
             // "" is listed as "A".
@@ -167,14 +167,14 @@ namespace PDF.View.ParserControls
             {
                 comboBox.SelectedIndexChanged += (e, c) =>
                 {
-                    ControlFunctionHandler.ExecuteScriptFunction(se, function);
+                    ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.DO_CHANGE);
                 };
             }
             else
             {
                 comboBox.TextChanged += (e, c) =>
                 {
-                    ControlFunctionHandler.ExecuteScriptFunction(se, function);
+                    ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.DO_CHANGE);
                 };
             }
         }

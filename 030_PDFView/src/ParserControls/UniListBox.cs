@@ -53,7 +53,7 @@ namespace PDF.View.ParserControls
         {
             // The button row is added before the grid and followed by a break, so the buttons sit
             // on their own line above the grid.
-            AdjustSubControl(GetListButtons());
+            AdjustSubControl(GetListButtons(), false);
             MakeBreak();
 
             Dg = new DataGridView
@@ -84,7 +84,7 @@ namespace PDF.View.ParserControls
 
             Dg.CellFormatting += (sender, args) => sender.ExtractDataPropertyName(args);
             ReadOnly = field.ReadOnly;
-            AdjustSubControl(Dg);
+            AdjustSubControl(Dg, true);
         }
 
         #endregion

@@ -97,13 +97,13 @@ namespace PDF.View.ParserControls
                 {
                     if (cb.Checked)
                     {
-                        ControlFunctionHandler.ExecuteScriptFunction(se, function);
+                        ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.DO_CHANGE);
                     }
                 };
             }
 
             // Also runs the script once right away, when the handlers are attached.
-            ControlFunctionHandler.ExecuteScriptFunction(se, function);
+            ControlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.DO_CHANGE);
         }
 
         public override bool HasValue => Controls.OfType<CheckBox>().Any(x => x.Checked);

@@ -58,7 +58,7 @@ namespace PDF.View.ParserControls
         {
             // Horizontal orientation lays the extra box out in line with the other options; the
             // text box below is always added with false.
-            bool oriented = field.Orientation == Orientation.EfHorizontal ? true : false;
+            bool oriented = field.Orientation == PDF.Parser.Frm.Formfields.Orientation.Horizontal ? true : false;
 
             // An empty or missing title falls back to the fixed label, so the box never shows
             // without text.

@@ -30,7 +30,7 @@ namespace PDF.View.ParserControls
         public UniRadioBox(RadioFormField field, IFlowContainer container) : base(field, container)
         {
             // Anything other than VERTICAL is laid out horizontally.
-            var isHorizontal = field.Orientation != PDF.Parser.Frm.Formfields.Orientation.VERTICAL;
+            var isHorizontal = field.Orientation != PDF.Parser.Frm.Formfields.Orientation.Vertical;
             SetSpecialControl(this);
 
             DisabledRbs = new ObservableCollection<string>();

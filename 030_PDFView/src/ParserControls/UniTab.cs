@@ -265,7 +265,7 @@ namespace PDF.View.ParserControls
                     Mini = true,
                     Name = ft.Name,
                     ReadOnly = false,
-                    Orientation = Orientation.EfHorizontal,
+                    Orientation = PDF.Parser.Frm.Formfields.Orientation.Horizontal,
                     RowConfig = 0
                 }, container);
 

@@ -21,6 +21,7 @@ case $exe in
                [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
   SyncToGoogle) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
   HDB) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
+  FillPDF) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
 esac
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq
@@ -171,6 +172,16 @@ XML
       isql-fb -q -b -ch UTF8 -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/hdb_sample.sql
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     mkdir -p "$run/data"
+    ;;
+  FillPDF)
+    db_config "$@"
+    # A database without objects of the year gets the sample objects, parties, fireplaces, defect
+    # and boiler catalogues; the data folder the sample templates (PdfVorlagenPath = DATENPFAD/Vorlagen).
+    echo "SELECT 'OBJECTS', COUNT(*) FROM JAHRESOBJEKTE;" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'OBJECTS *0 *$' &&
+      isql-fb -q -b -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/pdf_sample.sql
+    grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
+    mkdir -p "$run/data/PDFDaten" "$run/data/Protokolle" "$run/data/PDFErr"
+    [ -d "$run/data/Vorlagen" ] || python3 tools/pdf_sample.py "$run/data/Vorlagen"
     ;;
 esac
 

@@ -15,4 +15,5 @@ chmod a+rwx "$(dirname "$fdb")" 2>/dev/null || true
   cat "$here/tables.sql" "$here/options.sql" "$here/sylefen.sql" "$here/ftp.sql" "$here/google.sql"
   cat "$here/eib.sql"
   cat "$here/hdb.sql"
+  cat "$here/pdf.sql"
 } | isql-fb -q -b >/dev/null

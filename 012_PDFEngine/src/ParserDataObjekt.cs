@@ -27,7 +27,7 @@ namespace PDF.Engine.DataModuls
             dataFunctionHandler = new DataFunctionHandler(this);
             RecordSets = new List<RecordSet>
             {
-                new RecordSet(ctrl, this, PrepareLoad, null, "OBJEKT", "SELECT * FROM OBJEKT WHERE NUMMER=@Objekt"),
+                new RecordSet(ctrl, this, PrepareLoad, null, "OBJEKT", "SELECT * FROM JAHRESOBJEKTE WHERE NUMMER=@Objekt"),
                 new RecordSet(ctrl, this, PrepareLoad, null, "PARTEI", "SELECT * FROM VW_PARTEI WHERE OBJEKT=@Objekt ORDER BY LFDNR"),
                 new RecordSet(ctrl, this, PrepareLoad, null, "FEUERSTAETTE", "SELECT * FROM FEUERSTAETTE WHERE OBJEKT=@Objekt ORDER BY ID"),
                 new RecordSet(ctrl, this, PrepareLoad, null, "RAUCHFANG", "SELECT * FROM RAUCHFANG WHERE OBJEKT=@Objekt ORDER BY ID"),

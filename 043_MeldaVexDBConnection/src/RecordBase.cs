@@ -51,19 +51,19 @@ namespace MeldaVex.DBConnection
         [XmlIgnore]
         public List<string> ChangedRecords { get; }
 
-        [XmlIgnore]
+        [XmlIgnore, System.ComponentModel.Browsable(false)]
         public TableDescription Table { get; set; }
 
         /// <summary>
         /// The list this record was loaded into or added to.
         /// </summary>
-        [XmlIgnore]
+        [XmlIgnore, System.ComponentModel.Browsable(false)]
         public RecordList RecordList { get; set; }
 
         /// <summary>
         /// The record whose detail list holds this record.
         /// </summary>
-        [XmlIgnore]
+        [XmlIgnore, System.ComponentModel.Browsable(false)]
         public RecordBase OwnerRecord { get; set; }
 
         public bool IsSelected => GetIsSelected();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using MHSingleton;
+using MeldaVex.DBConnection;
 using PDF.Parser.Configs;
 using PDF.Parser.Frm.Formfields;
 using PDF.Parser.FunctionHandler;
@@ -42,6 +43,7 @@ namespace PDF.Parser.Parser
                 throw new BefundException("TEMPLATE", "Kein Formularfenster angegeben!");
             }
             FrmDoc.FormView = view;
+            view.OnStoreForm += StoreForm;
             DestinationInfo.Destination = view;
             DestinationInfo.IsFormular = ParserFileInfoType.Form;
             DestinationInfo.OpenPDFFileName = FrmDoc.GetProperty("/OPENPDF")?.Value;
@@ -93,6 +95,15 @@ namespace PDF.Parser.Parser
                     AddControls(control, container.Controls, controls);
                 }
             }
+        }
+
+        /// <summary>Stores the form the user confirmed: its write-back scripts run with the master record of the fill.</summary>
+        private bool StoreForm(object sender, StoreFormEventArgs e)
+        {
+            var result = MoveData(null, SingletonProvider<GlobalContentHolder>.Instance.RecordsToRefresh);
+            e.Sucess = result.Success;
+            e.ErrorMessage = result.ErrorInfo;
+            return result.Success == ParserSucess.buildSuccess;
         }
 
         /// <summary>Runs each control's script; a failing control is logged and skipped.</summary>

@@ -13,7 +13,7 @@ namespace JALVORO.Config
     /// "Standard") gives IniPath; its Beldadex.ini gives the database (DATENBANK, SERVER, BENUTZER,
     /// PASSWORT), the blob database (BLOBDATENBANK) and the data folder (DATENPFAD, else IniPath).
     /// </summary>
-    public class BeldadexConfiguration : DbConfiguration, IBeldadexConfiguration
+    public class BeldadexConfiguration : DbConfiguration, IBeldadexConfiguration, MeldaVex.PdfEngine.IPdfConfiguration
     {
         public DbParams BlobParams { get; } = new DbParams();
 
@@ -57,8 +57,43 @@ namespace JALVORO.Config
                 case "DATENPFAD":
                     SetDataPath(MhFunctions.EnsureDelimiter(value, "\\"));
                     break;
+                case "PDFVORLAGEN":
+                    pdfVorlagenPath = value;
+                    break;
+                case "PDFDATEN":
+                    pdfDaten = value;
+                    break;
+                case "PDFPROTOKOLLE":
+                    pdfProtokolle = value;
+                    break;
+                case "PDFERR":
+                    pdfErr = value;
+                    break;
+                case "WORDVORLAGEN":
+                    wordVorlagen = value;
+                    break;
+                case "PFLICHTFELDER":
+                    short.TryParse(value, out verhaltenPflichtfelder);
+                    break;
             }
         }
+
+        private string pdfVorlagenPath, pdfDaten, pdfProtokolle, pdfErr, wordVorlagen;
+        private short verhaltenPflichtfelder = 1;
+
+        /// <summary>The PDF folders (ini PDFVORLAGEN, PDFDATEN, PDFPROTOKOLLE, PDFERR, WORDVORLAGEN), else in the data folder.</summary>
+        public string PdfVorlagenPath => pdfVorlagenPath ?? DataPath + "Vorlagen";
+
+        public string PdfDaten => pdfDaten ?? DataPath + "PDFDaten";
+
+        public string PdfProtokolle => pdfProtokolle ?? DataPath + "Protokolle";
+
+        public string PdfErr => pdfErr ?? DataPath + "PDFErr";
+
+        public string WordVorlagen => wordVorlagen ?? DataPath + "WordVorlagen";
+
+        /// <summary>ini PFLICHTFELDER: 0 lets a form be stored with empty mandatory fields.</summary>
+        public short VerhaltenPflichtfelder => verhaltenPflichtfelder;
 
         public string GetLicence(string modul)
         {

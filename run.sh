@@ -21,7 +21,8 @@ case $exe in
                [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
   SyncToGoogle) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
   HDB) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
-  FillPDF) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
+  FillPDF) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
+           command -v xdg-open >/dev/null || need+=(xdg-utils) ;;
 esac
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq

@@ -97,8 +97,8 @@ namespace PDF.Engine
             if (id.HasValue && MoveData(fileInfo, progressHandler))
             {
                 var cmd = new SqlCommand("UPDATE BEFUND SET DATEI=@Datei WHERE ID=@Id");
-                cmd.Parameters.Add(new SqlParameterData("@Datei", System.Data.DbType.Binary, File.ReadAllBytes(fileInfo.FullName)));
-                cmd.Parameters.Add(new SqlParameterData("@Id", System.Data.DbType.Int32, id.Value));
+                cmd.Parameters.Add(new SqlParameterData("@Datei", System.Data.DbType.Binary, (object)File.ReadAllBytes(fileInfo.FullName)));
+                cmd.Parameters.Add(new SqlParameterData("@Id", System.Data.DbType.Int32, (object)id.Value));
                 bool stored;
                 using (var conn = DbConn.OpenDataConnection())
                 using (var trans = conn.GetDataTransaction(false))

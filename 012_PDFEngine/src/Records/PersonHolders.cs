@@ -9,10 +9,11 @@ namespace PDF.Records.EntityEnhanced
         private EAdresse adresse = new EAdresse();
         private EOrt ort = new EOrt();
 
+        /// <summary>The person is the record itself; another person's values are taken over (not those of a holder, which copies itself).</summary>
         public EPerson SPerson
         {
             get { return this; }
-            set { if (value != null && value != this) CopyFrom(value); }
+            set { if (value != null && !(value is IRecPersonHolder)) CopyFrom(value); }
         }
 
         public EAdresse SAdresse { get { return adresse; } set { adresse = value ?? new EAdresse(); } }

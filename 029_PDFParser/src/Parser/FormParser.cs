@@ -89,6 +89,8 @@ namespace PDF.Parser.Parser
             {
                 var control = FrmDoc.FormView.AddControl(father, field);
                 if (control == null) continue;
+                // The form's own mandatory flag holds until a script sets MANDATORY.
+                control.Mandatory = field.Mandatory;
                 controls.Add(control);
                 if (field is ContainerFormField container)
                 {

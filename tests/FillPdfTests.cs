@@ -1,0 +1,296 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Pipes;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using JALVORO.Config;
+using MeldaVex.DBConnection;
+using MeldaVex.DBLoader;
+using PDF.Controller;
+using PDF.Engine;
+using PDF.Engine.DataModuls;
+using PDF.Parser.Interfaces;
+using PDF.Parser.Parser;
+using PDF.Records.EntityEnhanced;
+using PDF.View;
+using PDF.ViewModel;
+using ValreVio;
+using WNClassLibrary;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// FillPDF's jobs through ControllerPdfManager and its view models against a fresh database
+    /// with the sample data and the sample templates (tools/pdf_sample.sql, tools/pdf_sample.py).
+    /// </summary>
+    public class FillPdfTests : IDisposable
+    {
+        private readonly DbFixture db = new DbFixture();
+        private readonly string data;
+        private readonly List<ControllerBase.NotifyChangeEventArgs> notes = new List<ControllerBase.NotifyChangeEventArgs>();
+        private readonly RecordingViewGenerator views = new RecordingViewGenerator();
+        private readonly ControllerPdfManager ctrl;
+
+        public FillPdfTests()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "tools", "pdf_sample.sql")))
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            Run("isql-fb", $"-q -b -user SYSDBA -password {db.Params.Password} localhost:{db.Params.DbFile} -i {Path.Combine(root, "tools", "pdf_sample.sql")}");
+            data = Path.Combine(db.Folder, "data");
+            Run("python3", $"{Path.Combine(root, "tools", "pdf_sample.py")} {Path.Combine(data, "Vorlagen")}");
+            Directory.CreateDirectory(Path.Combine(data, "PDFDaten"));
+            Directory.CreateDirectory(Path.Combine(data, "PDFErr"));
+            ctrl = new ControllerPdfManager(new Adapter(db, data), views);
+            ctrl.OnNotifyChange += (s, e) => { lock (notes) notes.Add(e); };
+        }
+
+        public void Dispose()
+        {
+            (ctrl.DataProvider.GetDataModul("PipeHandler") as IDisposable)?.Dispose();
+            db.Dispose();
+        }
+
+        private static void Run(string file, string args)
+        {
+            var p = Process.Start(new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardError = true });
+            string err = p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            Assert.True(p.ExitCode == 0, err);
+        }
+
+        private class Config : BeldadexConfiguration
+        {
+            public Config(DbFixture db, string data)
+            {
+                SetDataPath(data + Path.DirectorySeparatorChar);
+                DbParams.DbFile = db.Params.DbFile;
+                DbParams.Username = db.Params.Username;
+                DbParams.Password = db.Params.Password;
+            }
+        }
+
+        private class Adapter : IDbPlattformAdapter
+        {
+            public Adapter(DbFixture db, string data)
+            {
+                Configuration = new Config(db, data);
+                DbConn = db.DbConn;
+                DevInfo = new DevInfo((Config)Configuration, DbConn);
+            }
+
+            public IConfiguration Configuration { get; }
+            public IDbConnectionModul DbConn { get; }
+            public IDevInfo DevInfo { get; }
+            public void Initialize() { }
+        }
+
+        /// <summary>FillPDF's own view generator; the views asked for are recorded, none is shown.</summary>
+        private class RecordingViewGenerator : ViewGeneratorFillPdf
+        {
+            public readonly List<int> Created = new List<int>();
+            public string LastMessage;
+
+            protected override IViewBase InternalCreateView(ControllerBase contr, int viewType)
+            {
+                Created.Add(viewType);
+                return new NoView();
+            }
+
+            public override bool ShowMessage(string message, string caption, UnitTypeDefs.MessageTyp messageTyp)
+            {
+                LastMessage = message;
+                return true;
+            }
+        }
+
+        private class NoView : IViewBase
+        {
+            public bool ShowDlg() => true;
+            public void Show() { }
+            public void Close() { }
+            public void ShowForResult(object context, int request) { }
+        }
+
+        private PdfFrmModel Model => (PdfFrmModel)ctrl.GetViewModel(10011);
+
+        private FileInfo Template(string name) => Model.PdfVorlagen.Single(f => f.Name == name);
+
+        private object Scalar(string sql) => db.DbConn.ExecuteScalar(sql);
+
+        [Fact]
+        public void Job1_TemplatesWithFilterAndGrids()
+        {
+            Assert.Equal(new[] { "Pruefbericht.frm", "Befund.pdf" }, Model.PdfVorlagen.Select(f => f.Name));
+            Assert.Equal(new[] { "Befund.pdf" }, Model.GetFilteredVorlagen("Bef").Select(f => f.Name));
+            Assert.Equal(new[] { "OBJEKT", "FEUERSTAETTE" }, Model.GetMasterParams(Template("Befund.pdf")));
+            Assert.Equal(new[] { "OBJEKT", "PARTEI" }, Model.GetMasterParams(Template("Pruefbericht.frm")));
+        }
+
+        [Fact]
+        public void Job2_SearchObjectsByNumberNameAndStreet()
+        {
+            Assert.Equal(2, Model.Objekt("", "", "").Count);
+            Assert.Equal(new[] { "1002" }, Model.Objekt("", "gru", "").Cast<DGObjekt>().Select(o => o.Nummer));
+            Assert.Equal(new[] { "1001" }, Model.Objekt("1", "", "herren").Cast<DGObjekt>().Select(o => o.Nummer));
+            Assert.Equal(new[] { "F1", "F2" }, Model.FeuerstaetteFromObjekt("1001").Cast<DGFeuerstaette>().Select(f => f.Bezeichnung));
+        }
+
+        private ParserFileInfo FillBefund(string nummer)
+        {
+            var fi = Template("Befund.pdf");
+            Model.SwitchDataModul(fi);
+            var objekt = Model.Objekt(nummer, "", "").Cast<DGObjekt>().Single();
+            return Model.FillPdf(fi, Path.Combine(data, "PDFDaten"), objekt, null);
+        }
+
+        [Fact]
+        public void Job3_FillPdfWritesTheDocumentAndItsBefund()
+        {
+            var result = FillBefund("1002");
+
+            Assert.Equal(ParserSucess.buildSuccess, result.Success);
+            var file = Path.Combine(data, "PDFDaten", "1.pdf");
+            Assert.Equal(file, result.Destination.ToString());
+            var doc = new Xfinium.Pdf.PdfFixedDocument(file);
+            Assert.Equal(new object[] { "1002", "Gruber", "Landstrasse", "Linz", "F1" },
+                new[] { "OBJEKT", "NAME", "STRASSE", "ORT", "FEUERSTAETTE" }.Select(n => doc.Form.Fields[n].Value));
+            Assert.Equal("1002|Befund|PDF|1.pdf", string.Join("|", Scalar("SELECT OBJEKT FROM BEFUND WHERE ID=1"),
+                Scalar("SELECT NAME FROM BEFUND WHERE ID=1"), Scalar("SELECT ART FROM BEFUND WHERE ID=1"), Scalar("SELECT DATEINAME FROM BEFUND WHERE ID=1")).Trim());
+        }
+
+        [Fact]
+        public void Job3_ObjectWithoutDataAndTemplateWithoutConfig()
+        {
+            var fi = Template("Befund.pdf");
+            Model.SwitchDataModul(fi);
+            Assert.Equal(ParserSucess.NoRecord, Model.FillPdf(fi, Path.Combine(data, "PDFDaten"), null, null).Success);
+
+            File.Delete(Path.Combine(data, "Vorlagen", "Befund.xml"));
+            var result = Model.FillPdf(fi, Path.Combine(data, "PDFDaten"), Model.Objekt("1001", "", "").Cast<DGObjekt>().Single(), null);
+            Assert.Equal(ParserSucess.buildFailed, result.Success);
+            Assert.Contains("Keine Konfiguration", result.ErrorInfo);
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM BEFUND")));
+        }
+
+        [Fact]
+        public void Job5_ReadBackStoresTheFilledPdfsAsBlobs()
+        {
+            FillBefund("1001");
+            Model.ReloadLists();
+
+            var log = Model.WriteBlobs(null);
+
+            Assert.Equal("File (1.pdf) wurde erfolgreich übertragen.\n", log);
+            Assert.False(File.Exists(Path.Combine(data, "PDFDaten", "1.pdf")));
+            Assert.True(Convert.ToInt32(Scalar("SELECT OCTET_LENGTH(DATEI) FROM BEFUND WHERE ID=1")) > 1000);
+            var pdo = (ParserDataObjekt)ctrl.DataProvider.GetDataModul("ParserDataObjekt");
+            Assert.Equal("ohne Mangel", pdo.Properties["BEMERKUNG"]);
+        }
+
+        [Fact]
+        public void Job5_ReadBackOfAPdfWithoutBefundNumberGoesToTheErrorFolder()
+        {
+            File.Copy(Template("Befund.pdf").FullName, Path.Combine(data, "PDFDaten", "fremd.pdf"));
+            Model.ReloadLists();
+
+            var log = Model.WriteBlobs(null);
+
+            Assert.Contains("(fremd.pdf) wurde nicht übertragen", log);
+            Assert.True(File.Exists(Path.Combine(data, "PDFErr", "fremd.pdf")));
+        }
+
+        [Fact]
+        public void Job4_FormOpensWithTabsChecksMandatoryFieldsAndStores()
+        {
+            var fi = Template("Pruefbericht.frm");
+            Model.SwitchDataModul(fi);
+            var objekt = Model.Objekt("1001", "", "").Cast<DGObjekt>().Single();
+            using (var form = new FormFormular(ctrl))
+            {
+                Model.SetFrmView(form);
+                var result = Model.FillPdf(fi, form, objekt, null);
+
+                Assert.Equal(ParserSucess.PdfIsFormular, result.Success);
+                form.Show();
+                Application.DoEvents();
+                var tabs = form.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>().Select(t => t.Text);
+                Assert.Equal(new[] { "Allgemein", "Dialoge" }, tabs);
+                var controls = form.GetAllControls();
+                Assert.Equal("Huber", controls.Single(c => c.Name == "NAME").Value);
+                var frmModel = (FrmStructureModel)ctrl.GetViewModel(10014);
+                Assert.False(frmModel.MandatoryOk());
+                controls.Single(c => c.Name == "BEFUND").Value = "Anlage in Ordnung";
+                Assert.True(frmModel.MandatoryOk());
+
+                var store = (StoreFormEventHandler)typeof(FormFormular).GetField("OnStoreForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Assert.True(store(form, new StoreFormEventArgs()));
+                var pdo = (ParserDataObjekt)ctrl.DataProvider.GetDataModul("ParserDataObjekt");
+                Assert.Equal("Anlage in Ordnung", pdo.Properties["BEFUND"]);
+            }
+        }
+
+        [Fact]
+        public void Job6_DialogActionsOpenTheirViewsAndReturnTheChoice()
+        {
+            foreach (var action in new[] { 903, 909, 910, 911, 912, 913 })
+                Assert.True(ctrl.HandleAction(action, null));
+            Assert.Equal(new[] { 903, 909, 910, 911, 912, 913 }, views.Created);
+
+            ctrl.ExchangeObject = new List<string> { "Graz", "Linz", "Wien" };
+            var suche = (VmSuche)ctrl.GetViewModel(10019);
+            suche.Laden();
+            Assert.Equal(new object[] { "Linz" }, suche.Suche("li"));
+            suche.Auswahl("Linz");
+            Assert.Equal("Linz", ctrl.ExchangeObject);
+
+            var feuerstaette = new EFeuerstaette();
+            ctrl.ExchangeObject = feuerstaette;
+            var sylefen = (VmSylefen)ctrl.GetViewModel(10020);
+            sylefen.Laden();
+            var hersteller = sylefen.SucheHersteller("heiz").Single();
+            var typ = sylefen.TypenVon(hersteller, "32").Single();
+            sylefen.Auswahl(hersteller, typ);
+            Assert.Equal(new object[] { 1, 12, "Kessel HK 32" }, new object[] { feuerstaette.Kesaherstellerid, feuerstaette.Kesatypid, feuerstaette.Typbezeichnung });
+
+            ctrl.ExchangeObject = null;
+            var person = (VmPerson)ctrl.GetViewModel(10021);
+            person.LoadPerson();
+            person.Person.SPerson.Name1 = "Neumann";
+            person.Person.SOrt.Plz = "9020";
+            person.Person.SOrt.Ort = "Klagenfurt";
+            person.Person.SAdresse.Strasse = "Alter Platz";
+            Assert.True(person.WriteData(), person.ErrorMessage);
+            Assert.Equal("Alter Platz|Klagenfurt", (string)Scalar("SELECT A.STRASSE || '|' || O.ORT FROM PERSON P JOIN ADRESSE A ON A.ID=P.ADRESSE JOIN ORT O ON O.ID=A.ORT WHERE P.NAME1='Neumann'"));
+            Assert.Equal(3, notes.Count(n => n.ChangeId == 713));
+        }
+
+        [Fact]
+        public void Job7_PipeOrderBecomesTheFillNotification()
+        {
+            const string order = "1;Befund.pdf;1001;7201;7301;-;-;-;7101;-";
+            using (var client = new NamedPipeClientStream(".", "FillPDF", PipeDirection.Out))
+            {
+                client.Connect(5000);
+                var w = new StreamWriter(client);
+                w.WriteLine(order);
+                w.Flush();
+            }
+            for (int i = 0; i < 50 && !notes.ToList().Any(n => n.ChangeId == 710); i++) Thread.Sleep(100);
+            Assert.Equal(order, notes.ToList().Single(n => n.ChangeId == 710).Parameter);
+        }
+
+        [Fact]
+        public void Job8_LogoImportAndFeuerbeschauOpenTheirViews()
+        {
+            Assert.True(ctrl.HandleAction((int)ControllerBase.ActionProcedureType.STARTPROCEDURE, (int)ControllerBase.ObjectsEnum.PdfImportLogo));
+            Assert.True(ctrl.HandleAction((int)ControllerBase.ActionProcedureType.STARTPROCEDURE, (int)ControllerBase.ObjectsEnum.PdfFeuerbeschau));
+            Assert.Equal(new[] { 10013, 10016 }, views.Created);
+        }
+    }
+}

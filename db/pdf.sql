@@ -1,6 +1,7 @@
 /* What FillPDF reads and writes beyond tables.sql and hdb.sql: the filed documents BEFUND (the
    filled PDF as blob DATEI after the read-back) with their generator GEN_BEFUND (the number of a
-   new filled document), the defects MANGEL with their catalogue MANGELINHALT, the constants of a
+   new filled document), the defects MANGEL (a new one numbered by GEN_MANGEL) with their
+   catalogue MANGELINHALT, the constants of a
    measuring device and the device of an employee. */
 
 CREATE TABLE BEFUND (
@@ -55,5 +56,17 @@ CREATE TABLE MANGEL (
 
 ALTER TABLE MESSGERAET ADD KONSTANTEN varchar(255);
 ALTER TABLE MITARBEITER ADD MESSGERAET1 integer;
+
+COMMIT;
+
+CREATE GENERATOR GEN_MANGEL;
+
+SET TERM ^ ;
+CREATE TRIGGER MANGEL_BI FOR MANGEL ACTIVE BEFORE INSERT POSITION 0
+AS
+BEGIN
+  IF (NEW.ID IS NULL) THEN NEW.ID = GEN_ID(GEN_MANGEL, 1);
+END^
+SET TERM ; ^
 
 COMMIT;

@@ -271,6 +271,24 @@ namespace Tests
         }
 
         [Fact]
+        public void Job6_DefectDialogStoresTheDefectChosenFromTheCatalogue()
+        {
+            FillBefund("1001");
+            var pdo = (ParserDataObjekt)ctrl.DataProvider.GetDataModul("ParserDataObjekt");
+            var list = new EditList((IRecordList)pdo.GetTable("MANGEL"));
+            list.Insert(pdo.GetNewRecord("MANGEL", null));
+            pdo.ExchangeObject = list;
+            var vm = (VmMaengel)ctrl.GetViewModel(10015);
+
+            var eintrag = vm.Mangelsuche("M", "Putz").Single().GetRecord();
+            vm.NewMangel(eintrag);
+            vm.AddMangel(vm.CurrentMangel.Text, vm.CurrentMangel.Warndatum, true, "", (short)WnMangelStatus.Offen);
+
+            Assert.Equal("1001|M01|J|Dichtung erneuern", (string)Scalar("SELECT OBJEKT || '|' || NUMMER || '|' || LEBENSGEFAHR || '|' || ZUSATZ FROM MANGEL"));
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(Scalar("SELECT WARNDATUM FROM MANGEL")));
+        }
+
+        [Fact]
         public void Job7_PipeOrderBecomesTheFillNotification()
         {
             const string order = "1;Befund.pdf;1001;7201;7301;-;-;-;7101;-";

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using MeldaVex.DBConnection;
+using WNClassLibrary.Extentions;
 using MeldaVex.DBLoader;
 using PDF.Engine.FunctionHandler;
 using PDF.Engine.RecordSets;
@@ -31,7 +32,8 @@ namespace PDF.Engine.DataModuls
                 new RecordSet(ctrl, this, PrepareLoad, null, "PARTEI", "SELECT * FROM VW_PARTEI WHERE OBJEKT=@Objekt ORDER BY LFDNR"),
                 new RecordSet(ctrl, this, PrepareLoad, null, "FEUERSTAETTE", "SELECT * FROM FEUERSTAETTE WHERE OBJEKT=@Objekt ORDER BY ID"),
                 new RecordSet(ctrl, this, PrepareLoad, null, "RAUCHFANG", "SELECT * FROM RAUCHFANG WHERE OBJEKT=@Objekt ORDER BY ID"),
-                new RecordSet(ctrl, this, PrepareLoad, null, "MANGEL", "SELECT * FROM MANGEL WHERE OBJEKT=@Objekt ORDER BY ID", typeof(PMangel)),
+                new RecordSet(ctrl, this, PrepareLoad, null, "MANGEL", "SELECT * FROM MANGEL WHERE OBJEKT=@Objekt ORDER BY ID", typeof(PMangel),
+                              PDF.Records.TableEnhanced.TableFactoryPdf.GetTableMangel(ctrl.DevInfo.DbLoader.DbVersion)),
                 new RecordSet(ctrl, this, PrepareLoad, null, "MANGELINHALT", "SELECT * FROM MANGELINHALT ORDER BY NUMMER", typeof(ValreVio.EMangelinhalt)),
                 new RecordSet(ctrl, this, PrepareLoad, null, "MESSUNGEN", "SELECT * FROM EMISSION WHERE OBJEKT=@Objekt ORDER BY DATUM DESC", typeof(QuaneNo.Records.Anlage.EntityEnhanced.RecordMessung)),
                 new RecordSet(ctrl, this, PrepareLoad, null, "MESSGERAET", "SELECT * FROM MESSGERAET ORDER BY NR", typeof(PMessgeraet))
@@ -54,6 +56,8 @@ namespace PDF.Engine.DataModuls
             get { return masterRec; }
             set
             {
+                // The dialogs of the fill (defects, persons) work on this module's data.
+                Ctrl.DataProvider.UsedDataModul = this;
                 masterRec = value;
                 RecordSets.ForEach(r => r.Reset());
                 Globals.Clear();
@@ -120,6 +124,7 @@ namespace PDF.Engine.DataModuls
             var rec = (RecordBase)Activator.CreateInstance(set.RecordType);
             rec.Table = set.Table;
             rec.UpdateState = RecordBase.UpdateStates.Insert;
+            if (rec.HasValue("Objekt")) rec.SetValueIC(MasterRec?.Objekt, "Objekt");
             ((System.Collections.IList)records).Add(rec);
             return rec;
         }

@@ -267,7 +267,8 @@ namespace PDF.ViewModel
 
         public ParserFileInfo FillPdf(FileInfo fi, Object destination, IRecObjekt masterRec, Object progresshandler)
         {
-            IBefundParams befundParams = new BefundParams((DbController)Ctrl, masterRec);
+            // Without a record the parser answers NoRecord.
+            IBefundParams befundParams = masterRec == null ? null : new BefundParams((DbController)Ctrl, masterRec);
             // Non-FRM files get a generated file name under the destination and are stored as a
             // report only when the parser reports buildSuccess; FRM files are filled
             // straight into the destination without saving or notification.

@@ -57,6 +57,16 @@ namespace PDF.View
             this.ChangeDataSource(index + 1);
         }
 
+        /// <summary>
+        /// The templates show their file names, as the FileInfos of GetFiles print on .NET Framework
+        /// (Mono prints the full path); a pipe order names its template by file name (FindString).
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            this.lbPdfs.DisplayMember = "Name";
+            base.OnLoad(e);
+        }
+
         /// <summary>A bound grid hides its internal columns.</summary>
         private void Completed(object sender, DataGridViewBindingCompleteEventArgs e)
         {

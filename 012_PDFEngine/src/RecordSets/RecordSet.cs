@@ -17,8 +17,12 @@ namespace PDF.Engine.RecordSets
         private readonly EventHandler<GetObjectEventArgs> getExternalObject;
         private RecordList records;
 
-        public RecordSet(DbController controller, IParserData data, Action<RecordSet> prepareLoad, EventHandler<GetObjectEventArgs> getExternalObject, string name, string sql = null, Type recordType = null)
+        private readonly TableDescription table;
+
+        /// <summary>A table given (with its change statements) is read with the set's SELECT and written back.</summary>
+        public RecordSet(DbController controller, IParserData data, Action<RecordSet> prepareLoad, EventHandler<GetObjectEventArgs> getExternalObject, string name, string sql = null, Type recordType = null, TableDescription table = null)
         {
+            this.table = table;
             this.controller = controller;
             this.prepareLoad = prepareLoad;
             this.getExternalObject = getExternalObject;
@@ -47,6 +51,12 @@ namespace PDF.Engine.RecordSets
 
         protected virtual TableDescription CreateTable()
         {
+            if (table != null)
+            {
+                table.SqlSelect = Sql;
+                table.RecordType = RecordType;
+                return table;
+            }
             return new TableDescription(Name) { SqlSelect = Sql, RecordType = RecordType };
         }
 

@@ -30,6 +30,24 @@ namespace PDF.Records.TableEnhanced
             };
         }
 
+        /// <summary>The defects of an object (MANGEL); a new one gets its ID from the table's trigger.</summary>
+        public static TableDescription GetTableMangel(DbInfo dbVersion)
+        {
+            const string columns = "OBJEKT, ERSTELLDATUM, WARNDATUM, BEHEBUNGSDATUM, BEANSTANDUNG, ZUSATZ, NUMMER, TEXT, LEBENSGEFAHR, TERMINID, PARTEIID, MANGELID, ERLEDIGTID, STATUS";
+            return new TableDescription("Mangel")
+            {
+                SqlSelect = "SELECT ID, " + columns + " FROM MANGEL",
+                SqlInsert = "INSERT INTO MANGEL (ID, " + columns + ") VALUES (@Id, @Objekt, @Erstelldatum, @Warndatum, @Behebungsdatum, @Beanstandung, " +
+                            "@Zusatz, @Nummer, @Text, @Lebensgefahr, @Terminid, @Parteiid, @Mangelid, @Erledigtid, @Status)",
+                // The defect dialog marks a defect it has just made as changed, so a change writes it
+                // whether it is stored yet or not.
+                SqlUpdate = "UPDATE OR INSERT INTO MANGEL (ID, " + columns + ") VALUES (@Id, @Objekt, @Erstelldatum, @Warndatum, @Behebungsdatum, " +
+                            "@Beanstandung, @Zusatz, @Nummer, @Text, @Lebensgefahr, @Terminid, @Parteiid, @Mangelid, @Erledigtid, @Status) MATCHING (ID)",
+                SqlDelete = "DELETE FROM MANGEL WHERE ID=@Id",
+                DbInfo = dbVersion
+            };
+        }
+
         /// <summary>A person (PERSON), with @Id as condition for a single one.</summary>
         public static TableDescription GetTablePerson(DbInfo dbVersion)
         {

@@ -76,7 +76,7 @@ namespace PDF.Parser.Parser
             DestinationInfo = new ParserFileInfo { FormularName = fileInfo.Name, MasterRec = masterRec, Success = ParserSucess.buildFailed };
             try
             {
-                if (masterRec == null || masterRec.Objekt == null && masterRec.Id == null)
+                if (masterRec == null)
                 {
                     DestinationInfo.Success = ParserSucess.NoRecord;
                     return DestinationInfo;

@@ -17,5 +17,6 @@ chmod a+rwx "$(dirname "$fdb")" 2>/dev/null || true
   cat "$here/eib.sql"
   cat "$here/hdb.sql"
   cat "$here/remote.sql"
+  cat "$here/pdf.sql"
   fi
 } | isql-fb -q -b >/dev/null

@@ -83,6 +83,8 @@ namespace Tests
             public void Show() { }
 
             public void Close() { }
+
+            public void ShowForResult(object context, int request) { }
         }
 
         private static T Call<T>(object o, string method, params object[] args) =>

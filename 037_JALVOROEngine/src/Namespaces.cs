@@ -18,18 +18,4 @@ namespace WNClassLibrary.WNTools { }
 namespace WNClassLibrary.Extensions { }
 namespace JALVORO.ModellShare.VM { }
 
-namespace WindowsExtensions
-{
-    /// <summary>Registry reads of the Windows programs (Mono keeps the registry in files).</summary>
-    public static class RegistryExtensions
-    {
-        /// <summary>The text of a value under a key; null when either is missing.</summary>
-        public static string ReadRegistryKey(this Microsoft.Win32.RegistryKey root, string keyPath, string valueName)
-        {
-            using (var key = root.OpenSubKey(keyPath))
-            {
-                return key?.GetValue(valueName)?.ToString();
-            }
-        }
-    }
-}
+namespace WindowsExtensions { }

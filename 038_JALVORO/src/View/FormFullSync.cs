@@ -97,6 +97,11 @@ namespace JALVORO.View
             return ShowDialog() == DialogResult.OK;
         }
 
+        public void ShowForResult(object context, int request)
+        {
+            Show();
+        }
+
         private void InitializeComponent()
         {
             lbClients = new ListBox();

@@ -46,5 +46,10 @@ namespace JALVORO.View
         {
             return ShowDialog() == DialogResult.OK;
         }
+
+        public void ShowForResult(object context, int request)
+        {
+            Show();
+        }
     }
 }

@@ -1,11 +1,13 @@
-// Stand-in for the viewer controls of XFINIUM.PDF (paid, not served here): a scrolling window
-// that shows the pages of a PDF one below the other at a zoom in percent. The pages are drawn by
-// PDFtoImage 5.3.0 (PDFium); the renderer factory is taken and not used.
+// Stand-in for the viewer control of XFINIUM.PDF (paid, not served here): a scrolling control
+// that shows the pages of a loaded PDF one below the other at the zoom in percent, rendered by
+// the PdfPageRenderer stand-in (PDFtoImage). The renderer factory has no function here.
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
-using PDFtoImage;
+using Xfinium.Pdf.Rendering;
 
 namespace Xfinium.Graphics.Gdi
 {
@@ -16,64 +18,64 @@ namespace Xfinium.Graphics.Gdi
 
 namespace Xfinium.Pdf.Rendering.Core
 {
-    /// <summary>The page images of a visual document at one zoom.</summary>
-    internal static class PageImages
+    internal static class RenderingCore
     {
-        internal static List<Bitmap> Render(byte[] pdf, double zoom)
-        {
-            var images = new List<Bitmap>();
-            if (pdf == null)
-            {
-                return images;
-            }
-            var count = Conversion.GetPageCount(new MemoryStream(pdf));
-            for (var i = 0; i < count; i++)
-            {
-                var png = new MemoryStream();
-                Conversion.SavePng(png, new MemoryStream(pdf), page: i, options: new RenderOptions(Dpi: System.Math.Max(1, (int)(96 * zoom / 100)), WithAnnotations: true, WithFormFill: true));
-                png.Position = 0;
-                images.Add(new Bitmap(png));
-            }
-            return images;
-        }
     }
 }
 
 namespace Xfinium.Pdf.View
 {
-    /// <summary>A PDF loaded for viewing; Viewers are the views that show it.</summary>
+    /// <summary>The view state of a document: zoom, page, size of the drawn pages and scroll position.</summary>
+    public class PdfDocumentViewer
+    {
+        internal PdfDocumentView Owner;
+        private double zoom = 100;
+        private Point contentPosition;
+
+        public double Zoom { get => zoom; set { zoom = value; Owner?.Redraw(); } }
+
+        public int PageNumber { get; set; }
+
+        public Size ContentSize => Owner?.ContentSize ?? Size.Empty;
+
+        public Point ContentPosition
+        {
+            get => contentPosition;
+            set { contentPosition = value; if (Owner != null) Owner.AutoScrollPosition = value; }
+        }
+    }
+
+    /// <summary>A PDF loaded for viewing.</summary>
     public class PdfVisualDocument
     {
-        internal byte[] Data { get; private set; }
+        public List<PdfPage> Pages { get; private set; } = new List<PdfPage>();
 
-        public List<PdfDocumentView> Viewers { get; } = new List<PdfDocumentView>();
+        public List<PdfDocumentViewer> Viewers { get; } = new List<PdfDocumentViewer> { new PdfDocumentViewer() };
 
-        public PdfPageCollection Pages { get; private set; }
+        internal event EventHandler Loaded;
 
         public void Load(Stream stream)
         {
-            var ms = new MemoryStream();
-            stream.CopyTo(ms);
-            Data = ms.ToArray();
-            Pages = new PdfFixedDocument(new MemoryStream(Data)).Pages;
-            foreach (var viewer in Viewers)
-            {
-                viewer.Redraw();
-            }
+            var copy = new MemoryStream();
+            stream.Position = 0;
+            stream.CopyTo(copy);
+            copy.Position = 0;
+            var doc = new PdfFixedDocument(copy);
+            Pages = Enumerable.Range(0, doc.Pages.Count).Select(i => doc.Pages[i]).ToList();
+            Loaded?.Invoke(this, EventArgs.Empty);
         }
     }
 
     public class PdfDocumentView : ScrollableControl
     {
         private PdfVisualDocument document;
-        private double zoom = 100;
-        private List<Bitmap> images = new List<Bitmap>();
+        private readonly List<Bitmap> images = new List<Bitmap>();
 
         public PdfDocumentView()
         {
             AutoScroll = true;
-            BackColor = Color.Gray;
             DoubleBuffered = true;
+            BackColor = Color.Gray;
         }
 
         public object GraphicRendererFactory { get; set; }
@@ -83,73 +85,36 @@ namespace Xfinium.Pdf.View
             get => document;
             set
             {
-                document?.Viewers.Remove(this);
+                if (document != null) document.Loaded -= OnLoaded;
                 document = value;
-                document?.Viewers.Add(this);
+                if (document != null)
+                {
+                    document.Viewers[0].Owner = this;
+                    document.Loaded += OnLoaded;
+                }
                 Redraw();
             }
         }
 
-        /// <summary>The zoom in percent.</summary>
-        public double Zoom
-        {
-            get => zoom;
-            set
-            {
-                zoom = value;
-                Redraw();
-            }
-        }
+        public double Zoom { get => document?.Viewers[0].Zoom ?? 100; set { if (document != null) document.Viewers[0].Zoom = value; } }
 
-        /// <summary>The page shown first (from 0); setting it scrolls there.</summary>
-        public int PageNumber
-        {
-            get
-            {
-                var y = 0;
-                for (var i = 0; i < images.Count; i++)
-                {
-                    y += images[i].Height;
-                    if (y > ContentPosition.Y)
-                    {
-                        return i;
-                    }
-                }
-                return 0;
-            }
-            set
-            {
-                var y = 0;
-                for (var i = 0; i < value && i < images.Count; i++)
-                {
-                    y += images[i].Height;
-                }
-                ContentPosition = new Point(0, y);
-            }
-        }
+        public int PageNumber { get => document?.Viewers[0].PageNumber ?? 0; set { if (document != null) document.Viewers[0].PageNumber = value; } }
 
-        /// <summary>The size of all pages one below the other.</summary>
-        public Size ContentSize => AutoScrollMinSize;
+        internal Size ContentSize => new Size(images.Select(i => i.Width).DefaultIfEmpty(0).Max(), images.Sum(i => i.Height));
 
-        /// <summary>The point of the content at the top left of the window.</summary>
-        public Point ContentPosition
-        {
-            get => new Point(-AutoScrollPosition.X, -AutoScrollPosition.Y);
-            set => AutoScrollPosition = value;
-        }
+        private void OnLoaded(object sender, EventArgs e) => Redraw();
 
         internal void Redraw()
         {
             images.ForEach(i => i.Dispose());
-            images = Rendering.Core.PageImages.Render(document?.Data, zoom);
-            var width = 0;
-            var height = 0;
-            foreach (var image in images)
+            images.Clear();
+            if (document != null)
             {
-                width = System.Math.Max(width, image.Width);
-                height += image.Height;
+                var dpi = 72 * Zoom / 100;
+                foreach (var page in document.Pages)
+                    images.Add(new PdfPageRenderer(page).ConvertPageToImage(new PdfRendererSettings { DpiX = dpi, DpiY = dpi }));
             }
-            AutoScrollMinSize = new Size(width, height);
+            AutoScrollMinSize = ContentSize;
             Invalidate();
         }
 
@@ -159,7 +124,7 @@ namespace Xfinium.Pdf.View
             var y = AutoScrollPosition.Y;
             foreach (var image in images)
             {
-                e.Graphics.DrawImage(image, AutoScrollPosition.X, y, image.Width, image.Height);
+                e.Graphics.DrawImage(image, AutoScrollPosition.X, y);
                 y += image.Height;
             }
         }

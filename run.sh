@@ -21,6 +21,8 @@ case $exe in
                [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
   SyncToGoogle) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
   HDB) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
+  RemoteService) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
+                 [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
 esac
 if [ ${#need[@]} -gt 0 ]; then
   apt-get update -qq
@@ -171,6 +173,27 @@ XML
       isql-fb -q -b -ch UTF8 -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/hdb_sample.sql
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     mkdir -p "$run/data"
+    ;;
+  RemoteService)
+    # The main database and the blob database, the data folder tree, and the devices' FTP server
+    # (pyftpdlib on 127.0.0.1:2122, folder run/ftp_remote with LOG and TMP) in ftp.xml.
+    db_config "$@"
+    bash db/create.sh "$run/db/blob.fdb" db/blob.sql
+    grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
+    grep -qs '^BLOBDATENBANK=' "$ini/Beldadex.ini" || printf 'BLOBDATENBANK=%s\n' "$run/db/blob.fdb" >> "$ini/Beldadex.ini"
+    for d in LOG TMP SDF DAT INF CONF Vorlagen Word; do mkdir -p "$run/data/$d"; done
+    mkdir -p "$run/ftp_remote/LOG" "$run/ftp_remote/TMP"
+    [ -f "$ini/ftp.xml" ] || cat > "$ini/ftp.xml" <<XML
+<?xml version="1.0" encoding="utf-8"?>
+<FtpParams>
+  <Username>beldadex</Username>
+  <Password>beldadex</Password>
+  <FtpServer>ftp://127.0.0.1</FtpServer>
+  <FtpRootDir></FtpRootDir>
+  <Port>2122</Port>
+</FtpParams>
+XML
+    start_server 2122 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2122 -w -d "$run/ftp_remote" -u beldadex -P beldadex
     ;;
 esac
 

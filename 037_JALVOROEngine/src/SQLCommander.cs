@@ -39,7 +39,8 @@ namespace JALVORO.Engine
         /// </summary>
         protected ApplyMode CheckApplyState(RecordChange record)
         {
-            if ((record.State & RecordState.Delete) == RecordState.Delete && !SQLDeleteRules.DoDelete(DevInfo.DbLoader, record))
+            // The change bits are the last digit of the state (21 = an insert to apply).
+            if (((record.State % 10) & RecordState.Delete) == RecordState.Delete && !SQLDeleteRules.DoDelete(DevInfo.DbLoader, record))
             {
                 SqlCommands.Clear();
                 return ApplyMode.Rejected;

@@ -42,8 +42,8 @@ namespace JALVORO.Engine.SyncHandler
                 case 17:
                     // Files are zipped before syncing so the sync picks up the fresh packets.
                     ZipHandler.ZipTransferFiles(DevInfo);
-                    // WorkDone reflects the sync result rather than always being set.
-                    SyncState.WorkDone = Communicationhandler.SyncTransferFiles(true);
+                    // WorkDone reflects the sync result: whether the devices' files were received.
+                    SyncState.WorkDone = Communicationhandler.SyncTransferFiles(false);
                     return true;
 
                 default:

@@ -61,11 +61,11 @@ namespace JALVORO.Engine.SyncHandler
         {
             try
             {
-                // The licence value is parsed as an int; a missing or non-numeric value throws and
-                // leaves the limit at 0.
+                // The demo flag comes first: the licence value is parsed as an int, and a missing or
+                // non-numeric value throws and leaves the limit at 0.
+                Ctrl.IsInDemo = !((IBeldadexConfiguration)DevInfo.Config).IsLicenced("MobileSync", true,1);
                 var anzahl = ((IBeldadexConfiguration)DevInfo.Config).GetLicence("MobileVellefen");
                 maxAllowedClients = int.Parse(anzahl);
-                Ctrl.IsInDemo = !((IBeldadexConfiguration)DevInfo.Config).IsLicenced("MobileSync", true,1);
             }
             catch (Exception)
             {

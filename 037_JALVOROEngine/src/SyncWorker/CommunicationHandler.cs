@@ -513,7 +513,8 @@ namespace JALVORO.Engine.SyncWorker
 
         private void SetToDemoModus(bool isDemo)
         {
-            this.Controller.IsInDemo = isDemo;
+            // A demo account sets the demo mode; it does not lift the one of a refused licence.
+            this.Controller.IsInDemo = isDemo || this.Controller.IsInDemo;
         }
     }
 }

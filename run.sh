@@ -182,6 +182,10 @@ XML
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     grep -qs '^BLOBDATENBANK=' "$ini/Beldadex.ini" || printf 'BLOBDATENBANK=%s\n' "$run/db/blob.fdb" >> "$ini/Beldadex.ini"
     for d in LOG TMP SDF DAT INF CONF Vorlagen Word; do mkdir -p "$run/data/$d"; done
+    # A database without devices gets the Android device PDA1 (id range 1) of this year.
+    echo "SELECT 'DEVICES', COUNT(*) FROM ANWENDER WHERE IDRANGE>0;" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'DEVICES *0 *$' &&
+      echo "INSERT INTO ANWENDER (NAME, AKTIV, IDRANGE, AKT_G, TYP, JAHR, ID, LASTSYNC) VALUES ('PDA1', 'J', 1, 0, '5', EXTRACT(YEAR FROM CURRENT_DATE), 2, CURRENT_TIMESTAMP); COMMIT;" |
+      isql-fb -q -b -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb"
     mkdir -p "$run/ftp_remote/LOG" "$run/ftp_remote/TMP"
     [ -f "$ini/ftp.xml" ] || cat > "$ini/ftp.xml" <<XML
 <?xml version="1.0" encoding="utf-8"?>

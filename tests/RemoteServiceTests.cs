@@ -8,6 +8,12 @@ using System.Threading;
 using System.Xml.Serialization;
 using JALVORO.Config;
 using JALVORO.Controller;
+using JALVORO.Engine;
+using JALVORO.Engine.SQLCommFolder;
+using JALVORO;
+using JALVORO.Engine.Helper;
+using JALVORO.View;
+using System.Windows.Forms;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using WNClassLibrary;
@@ -169,6 +175,169 @@ namespace Tests
             Assert.Empty(Directory.GetFiles(Path.Combine(ftpDir, "LOG"), "1_*"));
             Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM CHANGES")));
             Assert.Contains("Unbekannter Befehl: Bogus:1", Messages);
+        }
+    
+        private static RecordChange Adresse(short state, string strasse = "Hauptplatz", string errorMess = null, short cnt = 0, int id = 100000001)
+        {
+            return new RecordChange
+            {
+                Id = id, Tabid = 2, Transid = 7, State = state, Referenzid = 500, ErrorMess = errorMess, Cnt = cnt,
+                Data = "<ADRESSE>\n<property Name=\"ID\" Value=\"500\" />\n<property Name=\"STRASSE\" Value=\"" + strasse + "\" />\n<property Name=\"ORT\" Value=\"1\" />\n</ADRESSE>"
+            };
+        }
+
+        /// <summary>The statements of a change of table 2 (ADRESSE, TABOPTIONS A) on the server.</summary>
+        private string[] Statements(RecordChange change)
+        {
+            ctrl = new ControllerServer(new Adapter(db, new Config(this)), new SilentViewGenerator());
+            var schema = (DbSchema)ctrl.DataProvider.GetDataModul("DBSchema");
+            return SQLCommander.NewInstance(change, ctrl.DevInfo, 0, schema).SqlCommands.Select(c => c.Sql.Replace("\r", "").Trim()).ToArray();
+        }
+
+        [Fact]
+        public void SqlCommanderMakesOneStatementPerStateOfTheTablesColumns()
+        {
+            Assert.Equal(new[] { "UPDATE OR INSERT INTO ADRESSE (ID, STRASSE, ORT)\nVALUES ('500', 'Hauptplatz', '1')" }, Statements(Adresse(21)));
+            Assert.Equal(new[] { "UPDATE ADRESSE SET STRASSE='O''Brien', ORT='1'\nWHERE ID = 500" }, Statements(Adresse(22, "O'Brien")));
+            // A delete of a desktop user (id range 0) is carried out; one of the mobile device is refused.
+            Assert.Equal(new[] { "DELETE FROM ADRESSE\nWHERE ID = 500" }, Statements(Adresse(24, id: 5)));
+            Assert.Empty(Statements(Adresse(24)));
+        }
+
+        [Fact]
+        public void RepeatedKeyErrorsTurnTheChangeIntoAnUpdateOrDropTheForeignKeyField()
+        {
+            // Up to four failures the insert stays as it is.
+            Assert.StartsWith("UPDATE OR INSERT INTO", Statements(Adresse(21, errorMess: "violation of PRIMARY or UNIQUE KEY constraint", cnt: 4))[0]);
+            Assert.StartsWith("UPDATE ADRESSE SET", Statements(Adresse(21, errorMess: "violation of PRIMARY or UNIQUE KEY constraint", cnt: 5))[0]);
+            Assert.Equal(new[] { "UPDATE OR INSERT INTO ADRESSE (ID, STRASSE)\nVALUES ('500', 'Hauptplatz')" },
+                Statements(Adresse(21, errorMess: "violation of FOREIGN KEY constraint \"FK_ORT\" on table \"ADRESSE\"\nForeign key reference target does not exist\nProblematic key value is (\"ORT\" = 1)", cnt: 5)));
+        }
+
+        [Fact]
+        public void SyntaxChangerAdaptsDeviceStatementsForFirebird()
+        {
+            var cmd = SqlSyntaxChanger.ChangeSyntax("INSERT OR IGNORE INTO MANGEL (ID, TEXT) VALUES (1, \"x\")", false);
+            Assert.StartsWith("INSERT ", cmd.Sql);
+            Assert.DoesNotContain("OR IGNORE", cmd.Sql);
+            Assert.EndsWith("INTO MANGEL (ID, TEXT) VALUES (1, 'x')", cmd.Sql);
+            Assert.True(cmd.IgnoreError);
+            var mobile = SqlSyntaxChanger.ChangeSyntax("INSERT OR IGNORE INTO MANGEL (ID) VALUES (1)", true);
+            Assert.Equal("INSERT OR IGNORE INTO MANGEL (ID) VALUES (1)", mobile.Sql);
+            Assert.False(mobile.IgnoreError);
+        }
+
+        [Fact]
+        public void XmlDataParserReadsThePropertiesAndRefusesBrokenXml()
+        {
+            var parser = new XmlDataParser(null, "<ADRESSE><property Name=\"strasse\" Value=\"A\" /><property Name=\"ORT\" Value=\"1\" /><property Name=\"STRASSE\" Value=\"B\" /></ADRESSE>",
+                new List<DataPair> { new DataPair { Name = "ORT", Value = "[REMOVE]" } });
+            Assert.True(parser.XmlOk);
+            Assert.Equal("ADRESSE", parser.TableName);
+            Assert.Equal(new[] { "STRASSE=B" }, parser.Valuelist.Select(p => p.Name + "=" + p.Value));
+            var broken = new XmlDataParser(null, "<ADRESSE><property Name=\"ID\" Value=\"1\" >");
+            Assert.False(broken.XmlOk);
+            Assert.Empty(broken.Valuelist);
+        }
+
+        [Fact]
+        public void LogFileNamesCarryTheSideAndTheDevice()
+        {
+            Assert.Matches("^0_PDA1_[0-9]{14}$", DataExchange.CreateLogfileName(true, "PDA1"));
+            Assert.Matches("^1_PDA1_[0-9]{14}$", DataExchange.CreateLogfileName(false, "PDA1"));
+            Assert.Equal("PDA1", DataExchange.GetClientName("1_PDA1_20260101120000.xml"));
+        }
+
+        [Fact]
+        public void UnreachableFtpServerIsReportedAndTheDeviceFilesWait()
+        {
+            Exec("INSERT INTO ADRESSE (ID, STRASSE, ORT) VALUES (600, 'Bahnhofstrasse', 1)");
+            Start();
+            WaitFor(() => Messages.Any(m => m.Contains("Keine Verbindung zum FTP-Server")));
+            WaitFor(() => Directory.GetFiles(Path.Combine(data, "LOG"), "0_PDA1_*.xml").Any());
+        }
+
+        [Fact]
+        public void DeviceUnusedForThreeWeeksIsSuspendedAndItsServerFilesRemoved()
+        {
+            StartFtp();
+            Exec("UPDATE ANWENDER SET LASTSYNC=@p0 WHERE NAME='PDA1'", DateTime.Today.AddDays(-22));
+            DeviceFile("0_PDA1_20260101120000.xml", "<old />");
+            Start();
+            WaitFor(() => "7".Equals(Scalar("SELECT TYP FROM ANWENDER WHERE NAME='PDA1'")));
+            WaitFor(() => File.Exists(Path.Combine(ftpDir, "LOG", "0_PDA1_SetSuspended.acc")));
+            Assert.False(File.Exists(Path.Combine(ftpDir, "LOG", "0_PDA1_20260101120000.xml")));
+        }
+
+        /// <summary>Opens the main window and keeps its status texts.</summary>
+        private class WindowViewGenerator : ViewGeneratorServiceWn
+        {
+            public string[] StatusTexts { get; private set; }
+
+            public override void RunApplication(object dm)
+            {
+                using (var form = new FormRemoteService(Ctrl, dm))
+                {
+                    form.Show();
+                    StatusTexts = form.Controls.OfType<StatusStrip>().SelectMany(p => p.Items.Cast<ToolStripItem>()).Select(i => i.Text).ToArray();
+                    form.Hide();
+                }
+            }
+        }
+
+        [Fact]
+        public void WindowShowsDemoWhileTheLicenceIsRefused()
+        {
+            var vg = new WindowViewGenerator();
+            Start(vg);
+            Assert.Contains("Version 3.3.5 DEMO ", vg.StatusTexts);
+        }
+
+        [Fact]
+        public void MenuStopsAndStartsTheSyncAndTheSettingsAreStoredAndUsed()
+        {
+            StartFtp();
+            Start();
+            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menuBtnCancel1"));
+            var stopped = typeof(JALVORO.Engine.SyncService).GetField("stopped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.True((bool)stopped.GetValue(ctrl.SyncService));
+            var notes = new List<object>();
+            ctrl.OnNotifyChange += (s, e) => { if (e.ChangeId == 361) lock (notes) notes.Add(e.Parameter); };
+            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menSyncStarten"));
+            Assert.False((bool)stopped.GetValue(ctrl.SyncService));
+            Assert.Equal(new object[] { "Sync gestartet", "Sync ruhend" }, notes);
+
+            // The settings dialog: the slider at 0 is a pass every 10 seconds, stored on close.
+            var form = new FormJalvoroSettings(ctrl);
+            form.Show();
+            form.Controls.OfType<TrackBar>().OrderBy(t => t.Top).First().Value = 0;
+            form.Close();
+            Assert.Contains("<MobileTimeIntervall>10000</MobileTimeIntervall>", File.ReadAllText(Path.Combine(ini, "Jalvoro.xml")));
+            ctrl.SyncService.ReloadSettings();
+            var intervall = typeof(JALVORO.Engine.SyncService).GetField("syncIntervall", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            Assert.Equal(10000, intervall.GetValue(ctrl.SyncService));
+        }
+
+        [Fact]
+        public void PcActionsCopyATemplateAndLoadTheStoredHistory()
+        {
+            Start();
+            string source = Path.Combine(db.Folder, "Befund.pdf");
+            File.WriteAllText(source, "%PDF-1.4");
+            Assert.True(ctrl.HandleAction(ActionId.PDF_COPY_VORLAGE, source));
+            Assert.True(File.Exists(Path.Combine(data, "Vorlagen", "Befund.pdf")));
+
+            // Stopping stores the activity log in the blob database; a day's history reads it back.
+            WaitFor(() => Messages.Contains("Sync ruhend"));
+            Assert.True(ctrl.HandleAction(ActionId.STOP_TIMER, null));
+            Assert.Equal(1, Convert.ToInt32(new DbConnectionModulFirebird(new DbParams { DbFile = BlobFile, Username = db.Params.Username, Password = db.Params.Password }).ExecuteScalar("SELECT COUNT(*) FROM XMLLOG")));
+            var logging = (ModulStatusLog)ctrl.DataProvider.GetDataModul("StatusEntryLogger");
+            int stored = logging.Entries.Count;
+            var notes = new List<int>();
+            ctrl.OnNotifyChange += (s, e) => notes.Add(e.ChangeId);
+            Assert.True(ctrl.HandleAction(ActionId.DLG_FORMULAR_SERVERCOMMAND, new TwoDates { FirstDate = DateTime.Today, SecondDate = DateTime.Today }));
+            Assert.True(logging.Entries.Count >= stored && logging.Entries.All(e => e.Stored));
+            Assert.Contains(208, notes);
         }
     }
 }

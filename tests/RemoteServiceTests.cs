@@ -40,7 +40,7 @@ namespace Tests
             ini = Path.Combine(db.Folder, "ini");
             data = Path.Combine(db.Folder, "data");
             ftpDir = Path.Combine(db.Folder, "ftp");
-            foreach (var dir in new[] { ini, Path.Combine(data, "LOG"), Path.Combine(data, "TMP"), Path.Combine(data, "Vorlagen"), Path.Combine(data, "DAT"), Path.Combine(ftpDir, "LOG"), Path.Combine(ftpDir, "TMP") })
+            foreach (var dir in new[] { ini, Path.Combine(data, "LOG"), Path.Combine(data, "TMP"), Path.Combine(data, "Vorlagen"), Path.Combine(data, "Word"), Path.Combine(data, "DAT"), Path.Combine(ftpDir, "LOG"), Path.Combine(ftpDir, "TMP") })
                 Directory.CreateDirectory(dir);
             var p = Process.Start(new ProcessStartInfo("bash", $"\"{Path.Combine(Root, "db", "create.sh")}\" \"{BlobFile}\" \"{Path.Combine(Root, "db", "blob.sql")}\"") { UseShellExecute = false });
             p.WaitForExit();
@@ -338,6 +338,21 @@ namespace Tests
             Assert.True(ctrl.HandleAction(ActionId.DLG_FORMULAR_SERVERCOMMAND, new TwoDates { FirstDate = DateTime.Today, SecondDate = DateTime.Today }));
             Assert.True(logging.Entries.Count >= stored && logging.Entries.All(e => e.Stored));
             Assert.Contains(208, notes);
+        }
+    
+        [Fact]
+        public void EveryMenuDialogOpens()
+        {
+            Start();
+            var vg = new ViewGeneratorServiceWn { Ctrl = ctrl };
+            foreach (int key in new[] { ViewKey.MobileDeviceAnlegen, ViewKey.NewVersion, ViewKey.ChangeDataBaseName, ViewKey.DeviceSelect,
+                ViewKey.PdfVorlagen, ViewKey.PdfVerwalten, ViewKey.VorlagenVerwalten, ViewKey.TagLaden, ViewKey.Einstellungen })
+            {
+                var view = vg.CreateView(ctrl, key);
+                Assert.NotNull(view);
+                view.Show();
+                view.Close();
+            }
         }
     }
 }

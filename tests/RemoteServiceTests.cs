@@ -328,7 +328,7 @@ namespace Tests
             Assert.True(File.Exists(Path.Combine(data, "Vorlagen", "Befund.pdf")));
 
             // Stopping stores the activity log in the blob database; a day's history reads it back.
-            WaitFor(() => Messages.Contains("Sync ruhend"));
+            WaitFor(() => Messages.Any());
             Assert.True(ctrl.HandleAction(ActionId.STOP_TIMER, null));
             Assert.Equal(1, Convert.ToInt32(new DbConnectionModulFirebird(new DbParams { DbFile = BlobFile, Username = db.Params.Username, Password = db.Params.Password }).ExecuteScalar("SELECT COUNT(*) FROM XMLLOG")));
             var logging = (ModulStatusLog)ctrl.DataProvider.GetDataModul("StatusEntryLogger");

@@ -3,7 +3,6 @@ using System.IO;
 using System.Xml.Serialization;
 using WNClassLibrary;
 using MeldaVex.DBLoader;
-using MeldaVex.PdfEngine;
 
 namespace JALVORO.Config
 {
@@ -36,25 +35,13 @@ namespace JALVORO.Config
     }
 
     /// <summary>
-    /// The configuration of the remote service: that of the database programs, its settings, the
-    /// template folders (Beldadex.ini PDFVORLAGEN, WORDVORLAGEN; else DataPath\Vorlagen\,
-    /// DataPath\Word\) and the TCP port (JALVOROPORT).
+    /// The configuration of the remote service: that of the database programs (with its PDF
+    /// folders), its settings and the TCP port (JALVOROPORT).
     /// </summary>
-    public class JalvoroConfiguration : BeldadexConfiguration, IPdfConfiguration
+    public class JalvoroConfiguration : BeldadexConfiguration
     {
         private JalvoroSettings settings;
         private int jalvoroPort;
-
-        public string PdfVorlagenPath { get; private set; }
-
-        public string WordVorlagen { get; private set; }
-
-        /// <summary>The filled documents: PDFDaten beside the template folder.</summary>
-        public string PdfDaten => Path.Combine(Path.GetDirectoryName(PdfVorlagenPath.TrimEnd('\\')) ?? "", "PDFDaten\\");
-
-        public string PdfProtokolle => DataPath + "Protokolle\\";
-
-        public string PdfErr => DataPath + "ERR\\";
 
         public override int JalvoroPort => jalvoroPort;
 
@@ -70,8 +57,6 @@ namespace JALVORO.Config
         protected override void ReadConfiguration()
         {
             base.ReadConfiguration();
-            PdfVorlagenPath = DataPath + "Vorlagen\\";
-            WordVorlagen = DataPath + "Word\\";
             new MhIniReader(IniPath + "Beldadex.ini", ReadIniEntry);
             settings = null;
         }
@@ -85,12 +70,6 @@ namespace JALVORO.Config
         {
             switch (name.ToUpper())
             {
-                case "PDFVORLAGEN":
-                    PdfVorlagenPath = MhFunctions.EnsureDelimiter(value, "\\");
-                    break;
-                case "WORDVORLAGEN":
-                    WordVorlagen = MhFunctions.EnsureDelimiter(value, "\\");
-                    break;
                 case "JALVOROPORT":
                     int.TryParse(value, out jalvoroPort);
                     break;

@@ -16,7 +16,12 @@ using PDF.Engine.DataModuls;
 using PDF.Parser.Interfaces;
 using PDF.Parser.Parser;
 using PDF.Records.EntityEnhanced;
+using PDF.Parser.Frm.Formfields;
 using PDF.View;
+using PDF.View.ParserControls;
+using PDF.Engine.FunctionHandler;
+using QuaneNo.Records.Anlage.EntityEnhanced;
+using ScriptEngine;
 using PDF.ViewModel;
 using ValreVio;
 using WNClassLibrary;
@@ -309,6 +314,95 @@ namespace Tests
             Assert.True(ctrl.HandleAction((int)ControllerBase.ActionProcedureType.STARTPROCEDURE, (int)ControllerBase.ObjectsEnum.PdfImportLogo));
             Assert.True(ctrl.HandleAction((int)ControllerBase.ActionProcedureType.STARTPROCEDURE, (int)ControllerBase.ObjectsEnum.PdfFeuerbeschau));
             Assert.Equal(new[] { 10013, 10016 }, views.Created);
+        }
+    
+        [Fact]
+        public void BefundParamsTakeTheIdsOfTheRecordAndLoadTheMissingOnes()
+        {
+            var feuerstaette = Model.FeuerstaetteFromObjekt("1001").Cast<DGFeuerstaette>().First();
+            var p = new BefundParams(ctrl, feuerstaette);
+
+            Assert.Equal(new int?[] { 7301, 7101, 7201, 1001 }, new[] { p.FeuerstaetteId, p.ParteiId, p.RauchfangId, p.ObjektId });
+
+            var older = new BefundParams(ctrl, feuerstaette) { TerminId = 5, KbId = 6, ParteiId = 9 };
+            var fresh = new BefundParams(ctrl, Model.Objekt("1001", "", "").Cast<DGObjekt>().Single()) { KbId = 1 };
+            fresh.Merge(older);
+            Assert.Equal(new int?[] { 5, 1 }, new[] { fresh.TerminId, fresh.KbId });
+            var other = new BefundParams(ctrl, Model.Objekt("1002", "", "").Cast<DGObjekt>().Single());
+            other.Merge(older);
+            Assert.Null(other.TerminId);
+        }
+
+        private class Data : RecObj, IRec
+        {
+            public string Name { get; set; } = "Huber";
+        }
+
+        [Fact]
+        public void DataFunctionsReadReferencesFindAndSetRecords()
+        {
+            FillBefund("1001");
+            var pdo = (ParserDataObjekt)ctrl.DataProvider.GetDataModul("ParserDataObjekt");
+            var handler = new DataFunctionHandler(pdo);
+            object Call(string f, object caller, params object[] args) => handler.Execute(null, f, caller, args, out var r) ? r : "unhandled";
+
+            Assert.Equal("Huber", Call("[Current.NAME]", new Data()));
+            Assert.Equal("1001", Call("[MasterRecord.Objekt]", null));
+            Assert.Equal("unhandled", Call("[This.Fehlt]", new Data()));
+            Assert.Equal("Herrengasse", Call("[OBJEKT.STRASSE]", null));
+            var f2 = (RecordFields)Call("FIND", null, "FEUERSTAETTE.BEZEICHNUNG", "F2");
+            Assert.Equal(7302, f2.GetValue("ID"));
+            Assert.Equal(true, Call("SETVALUE", null, f2, "TYPBEZEICHNUNG", "Pelletskessel"));
+            Assert.Equal("Pelletskessel", f2.GetValue("TYPBEZEICHNUNG"));
+            Assert.Contains("TYPBEZEICHNUNG", f2.ChangedRecords);
+            Assert.Equal(2, ((System.Collections.IList)Call("FILTER", null, "FEUERSTAETTE.RAUCHFANG", "R1")).Count);
+            Assert.Equal(true, Call("HANDLEACTION", null, "1107", "1002"));
+            Assert.Equal("1002", ctrl.Objekt);
+        }
+
+        [Fact]
+        public void MeasurementFunctionsWorkOnTheFirstMeasurement()
+        {
+            var dm = (DataModulMessungen)ctrl.DataProvider.GetDataModul("DataModulMessungen");
+            dm.MasterRec = new BefundParams(ctrl, Model.Objekt("1001", "", "").Cast<DGObjekt>().Single());
+            var list = (RecordList<RecordMessung>)dm.GetTable("MESSUNGEN");
+            list.Add(new RecordMessung { Em_co = 100, Em_o2 = 9 });
+            var handlers = new List<IScriptFunctionHandler>();
+            dm.AddFunctionHandler(handlers);
+            dm.AddFunctionHandler(handlers);
+            Assert.Equal(2, handlers.Count);
+            var mess = handlers[1];
+            object Call(string f, params object[] args) => mess.Execute(null, f, null, args, out var r) ? r : "unhandled";
+
+            Assert.Equal(100 * (21.0 - 3) / (21 - 9), (double)Call("COBEZUG", 3), 3);
+            Assert.Equal("unhandled", Call("COBEZUG", 3.0));
+            var dest = new RecordMessung { Objekt = "1001", Id = 4 };
+            Assert.Equal(true, Call("LOADDEFAULTS", dest, new RecordMessung { Objekt = "9", Id = 1, Em_co = 50 }));
+            Assert.Equal(new object[] { "1001", 4, (float?)50 }, new object[] { dest.Objekt, dest.Id, dest.Em_co });
+        }
+
+        [Fact]
+        public void MandatoryListAndFreeTextChoiceNeedAValue()
+        {
+            using (var form = new FormFormular(ctrl))
+            {
+                var field = new RadioFormField { Name = "ART", Sonstige = new RadioTemplateField { Title = "Sonstige" } };
+                field.Values.Add("Kamin", "Kamin");
+                var radio = new UniRadioTextBox(field, form) { Mandatory = true };
+                radio.Value = "";
+                Assert.True(radio.RequiresValue);
+                radio.Value = "Ofen";
+                Assert.False(radio.RequiresValue);
+                radio.Value = "Kamin";
+                Assert.False(radio.RequiresValue);
+
+                var list = new UniListBox(new ListBoxFormField { Name = "MAENGEL" }, form) { Mandatory = true };
+                Assert.True(list.RequiresValue);
+                var rows = new RecordList<PMangel>();
+                rows.Add(new PMangel { Nummer = "M01" });
+                list.SetDataSource(rows);
+                Assert.False(list.RequiresValue);
+            }
         }
     }
 }

@@ -19,6 +19,11 @@ namespace WNClassLibrary.Extentions
 
         public static bool SetValueIC(this IRecBase rec, object value, string name)
         {
+            if (rec is RecordFields fields)
+            {
+                fields.Fields[name] = value;
+                return true;
+            }
             var prop = rec?.GetType().GetProperty(name ?? "", Flags);
             if (prop == null || !prop.CanWrite) return false;
             var type = Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType;
@@ -74,7 +79,7 @@ namespace WNClassLibrary.Extentions
             foreach (var name in path)
             {
                 if (o == null) return null;
-                o = o.GetType().GetProperty(name, Flags)?.GetValue(o);
+                o = o is RecordFields fields ? fields.GetValue(name) : o.GetType().GetProperty(name, Flags)?.GetValue(o);
             }
             return o;
         }

@@ -548,8 +548,8 @@ namespace PDF.View.ParserControls
                         // A mandatory-check script, when present, takes over from the default
                         // empty-list test.
                         if (!string.IsNullOrEmpty(checkMandatoryFunction)) return ExecuteCheckMandatory();
-                        // Without a script, this returns true when the list is null or empty.
-                        return items?.Src == null || items.Src.Count == 0;
+                        // Without a script, the list has a value when it holds an entry.
+                        return items?.Src != null && items.Src.Count > 0;
                     }
         }
 

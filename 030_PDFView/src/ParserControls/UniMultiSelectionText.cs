@@ -109,7 +109,7 @@ namespace PDF.View.ParserControls
         /// <summary>
         /// Gibt einen Wert zurück, der angibt, ob eine Checkbox bzw. ein Textfeld mit Inhalt gewählt ist.
         /// </summary>
-        public override bool HasValue => (cbSonstige.Checked && textBox.Text.Length == 0) || Controls.Cast<Control>().FirstOrDefault(x => x is CheckBox && ((CheckBox)x).Checked) != null;
+        public override bool HasValue => !(cbSonstige.Checked && textBox.Text.Length == 0) && Controls.Cast<Control>().FirstOrDefault(x => x is CheckBox && ((CheckBox)x).Checked) != null;
 
         #endregion
 

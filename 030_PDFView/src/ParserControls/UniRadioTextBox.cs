@@ -54,7 +54,7 @@ namespace PDF.View.ParserControls
         /// With the extra choice checked but its text empty, this is false; otherwise it is true
         /// when any radio button is checked.
         /// </summary>
-        public override bool HasValue => (!_rbSonstige.Checked || _textBox.Text.Length > 0) ? Controls.Cast<Control>().FirstOrDefault(x => x is RadioButton && ((RadioButton)x).Checked) != null : true;
+        public override bool HasValue => (!_rbSonstige.Checked || _textBox.Text.Length > 0) ? Controls.Cast<Control>().FirstOrDefault(x => x is RadioButton && ((RadioButton)x).Checked) != null : false;
 
         /// <summary>
         /// A value matching no button's tag is treated as free text: the extra choice is checked

@@ -60,6 +60,8 @@ namespace Tests
             public string GetDeleteFolder() => DeleteFolder;
 
             public void AddFunctionHandler(List<IScriptFunctionHandler> handlers) => handlers.Add(new Handler(this));
+
+            public void PrepareTables(IEnumerable<PDF.Parser.Configs.ParserTable> tables) { }
         }
 
         /// <summary>

@@ -60,14 +60,20 @@ write("Befund.xml", """<?xml version="1.0" encoding="utf-8"?>
       <TemplateFields>
         <TemplateField TemplateName="OBJEKT" Fieldtype="Text"><Script>VALUE = [OBJEKT.NUMMER]
 B = ADDPROPERTY('BEZEICHNUNG', 'Befund')</Script></TemplateField>
-        <TemplateField TemplateName="NAME" Fieldtype="Text"><Script>VALUE = [OBJEKT.NAME1]</Script></TemplateField>
-        <TemplateField TemplateName="STRASSE" Fieldtype="Text"><Script>VALUE = [OBJEKT.STRASSE]</Script></TemplateField>
+        <TemplateField TemplateName="NAME" Fieldtype="Text"><Script>VALUE = [BEWOHNER.NAME1]</Script></TemplateField>
+        <TemplateField TemplateName="STRASSE" Fieldtype="Text"><Script>VALUE = [ADRESSE.STRASSE]</Script></TemplateField>
         <TemplateField TemplateName="ORT" Fieldtype="Text"><Script>VALUE = [OBJEKT.ORT]</Script></TemplateField>
         <TemplateField TemplateName="FEUERSTAETTE" Fieldtype="Text"><Script>VALUE = [FEUERSTAETTE.BEZEICHNUNG]</Script></TemplateField>
         <TemplateField TemplateName="BEMERKUNG" Fieldtype="Text"><Script>VALUE = 'ohne Mangel'</Script><WritebackScript>B = ADDPROPERTY('BEMERKUNG', [This.Value])</WritebackScript></TemplateField>
       </TemplateFields>
     </TemplatePage>
   </TemplatePages>
+  <ParserTables>
+    <ParserTable Name="BEWOHNER"><Sql>SELECT P.* FROM OBJEKT O JOIN PERSON P ON P.ID = O.BEWOHNER WHERE O.NUMMER = @Objekt</Sql></ParserTable>
+    <ParserTable Name="ADRESSE" Condition="ID = @Adresse">
+      <Parameters><ParserParameter Name="@Adresse" FromTable="BEWOHNER" NameInOtherTable="ADRESSE" /></Parameters>
+    </ParserTable>
+  </ParserTables>
 </ParserConfig>
 """)
 write("Pruefbericht.frm", """<?xml version="1.0" encoding="utf-8"?>

@@ -8,6 +8,7 @@ using MeldaVex.DBLoader;
 using PDF.Engine.FunctionHandler;
 using PDF.Engine.RecordSets;
 using PDF.Records.EntityEnhanced;
+using PDF.Parser.Configs;
 using PDF.Parser.Interfaces;
 using ScriptEngine;
 using WNClassLibrary;
@@ -21,6 +22,7 @@ namespace PDF.Engine.DataModuls
     public class ParserDataObjekt : DataModulBase, IParserData, IDataModul, IViewModel
     {
         private IBefundParams masterRec;
+        private List<RecordSet> defaultSets;
         private readonly DataFunctionHandler dataFunctionHandler;
 
         public ParserDataObjekt(DbController ctrl) : base(ctrl)
@@ -62,6 +64,39 @@ namespace PDF.Engine.DataModuls
                 RecordSets.ForEach(r => r.Reset());
                 Globals.Clear();
                 Properties.Clear();
+            }
+        }
+
+        /// <summary>
+        /// A config table (its SELECT, or SELECT * FROM its name with its condition) takes the
+        /// place of the set of its name; a parameter from another table takes that table's first
+        /// row's field, the others the master record's ids.
+        /// </summary>
+        public void PrepareTables(IEnumerable<ParserTable> tables)
+        {
+            // Each template starts from the module's own sets.
+            defaultSets = defaultSets ?? RecordSets.ToList();
+            RecordSets.Clear();
+            RecordSets.AddRange(defaultSets);
+            foreach (var table in tables.Where(t => !string.IsNullOrEmpty(t.Name)))
+            {
+                var sql = !string.IsNullOrWhiteSpace(table.Sql) ? table.Sql
+                    : "SELECT * FROM " + table.Name + (string.IsNullOrWhiteSpace(table.Condition) ? "" : " WHERE " + table.Condition);
+                var parameters = table.Parameters.Where(p => !string.IsNullOrEmpty(p.FromTable) && !string.IsNullOrEmpty(p.NameInOtherTable)).ToList();
+                var set = new RecordSet(Controller, this, rs =>
+                {
+                    PrepareLoad(rs);
+                    foreach (var p in parameters)
+                    {
+                        var master = TableNameToRecordSet(p.FromTable)?.Records;
+                        var row = master != null && master.Count > 0 ? ((System.Collections.IList)master)[0] : null;
+                        var value = row is RecordFields f ? f.GetValue(p.NameInOtherTable) : (row as RecordBase)?.GetValue(p.NameInOtherTable);
+                        rs.Table.GetParameterByName(p.Name.StartsWith("@") ? p.Name : "@" + p.Name).Value = value ?? DBNull.Value;
+                    }
+                }, null, table.Name, sql);
+                var index = RecordSets.IndexOf(TableNameToRecordSet(table.Name));
+                if (index >= 0) RecordSets[index] = set;
+                else RecordSets.Add(set);
             }
         }
 

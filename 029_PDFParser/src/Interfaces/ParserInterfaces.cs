@@ -108,6 +108,9 @@ namespace PDF.Parser.Interfaces
     {
         IBefundParams MasterRec { get; set; }
 
+        /// <summary>The tables the template's config XMLs define for its scripts.</summary>
+        void PrepareTables(IEnumerable<ParserTable> tables);
+
         void AddFunctionHandler(List<IScriptFunctionHandler> handlers);
     }
 

@@ -252,6 +252,7 @@ namespace PDF.Parser.Parser
                 throw new BefundException("DATA", "Kein Datenmodul für die Vorlage!");
             }
             Data.MasterRec = masterRec;
+            Data.PrepareTables(Doc?.Configs.SelectMany(c => c.ParserTables) ?? Enumerable.Empty<ParserTable>());
             var functions = CreateFunctionHandler(Data);
             Data.AddFunctionHandler(functions.Handlers);
             executer = new ScriptExecuter(functions);

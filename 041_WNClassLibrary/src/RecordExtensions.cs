@@ -21,7 +21,7 @@ namespace WNClassLibrary.Extentions
         {
             if (rec is RecordFields fields)
             {
-                fields.Fields[name] = value;
+                fields.SetValue(name, value);
                 return true;
             }
             var prop = rec?.GetType().GetProperty(name ?? "", Flags);

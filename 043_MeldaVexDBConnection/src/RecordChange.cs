@@ -165,8 +165,8 @@ namespace MeldaVex.DBConnection
         }
     }
 
-    /// <summary>A row of any select: its columns in order.</summary>
-    public class RecordFields : RecordBase
+    /// <summary>A row of any select: its columns in order, read and set by name (any case).</summary>
+    public class RecordFields : RecordBase, IRec
     {
         public RecordFields()
         {
@@ -195,6 +195,11 @@ namespace MeldaVex.DBConnection
                 Fields.Add(new DataPair { Name = name, Value = value });
             else
                 pair.Value = value;
+        }
+
+        public override string ToString()
+        {
+            return string.Join(" ", Fields.Select(p => p.Value));
         }
     }
 }

@@ -4,9 +4,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Xml.Linq;
 using HDB.Controller;
 using HDB.Engine;
 using HDB.Engine.HdbClients;
+using HDB.Engine.HdbInterfaces;
 using HdbServices;
 using WNClassLibrary;
 using Xunit;
@@ -242,6 +244,66 @@ namespace Tests
 
                 Assert.Equal("60101-2040-16", t1.Daten.Element("standort").Element("giscode").Value);
                 Assert.Equal(new[] { "614|3|60101" }, Query("SELECT ID, HDBSTATUS, GWZ1 FROM FEUERSTAETTE WHERE OBJEKT='T1'"));
+            }
+        }
+
+        private void Sql(string sql)
+        {
+            string file = Path.Combine(db.Folder, "change.sql");
+            File.WriteAllText(file, sql + "\nCOMMIT;\n");
+            Run("isql-fb", $"-q -b -ch UTF8 -user SYSDBA -password {db.Params.Password} localhost:{db.Params.DbFile} -i {file}");
+        }
+
+        [Fact]
+        public void NoeAgwrUnitGisAddressAndOwnerQuestionsReachTheirDialogsAndTheAnswersGoOn()
+        {
+            LoadSample();
+            using (var service = StartService(HdbService.Region.Noe, "noe", "noe"))
+            {
+                service.AddGisAdresse("3100", "St. Pölten", "Rathausplatz", "3", "30201-1010-3", "30201");
+                service.AddGisAdresse("3100", "St. Pölten", "Rathausplatz", "5-7", "30201-1010-5", "30201");
+                service.AddGebaeude("3100", "Rathausplatz", "3", "1001", "1;1;EG;links;Wohnung;60", "2;2;01;rechts;Wohnung;80");
+                service.AddGebaeude("3100", "Rathausplatz", "5-7", "1002", "1;1;EG;rechts;Wohnung;90");
+                var vg = new Antworten();
+                // N1's building has two units: the user takes the second.
+                vg.Antwort[13] = c =>
+                {
+                    var agwr = (DMAgwr)c.DataProvider.GetDataModul("AGWR");
+                    agwr.SelectNutzung(agwr.Nutzungseinheiten[1]);
+                };
+                // N2's house number 5 is not in the GIS register: the user takes the register's 5-7.
+                vg.Antwort[-22] = c =>
+                {
+                    var hdb = (DataModuleHdb)c.DataProvider.GetDataModul("HDB");
+                    hdb.SetGisAdress(((IAnlageSpeichernResponse)hdb.SyncState.Response).adresse.Single(a => a.hausnummer == "5-7"), false, true);
+                };
+                // The owner was changed in the heating database: the user keeps the local one.
+                vg.Antwort[15] = c =>
+                {
+                    var state = ((DataModuleHdb)c.DataProvider.GetDataModul("HDB")).SyncState;
+                    state.GisAdress.eigentuemer.aktualisierung.rolle = "KEEP";
+                    state.Ok = HdbSyncResult.Beldadex;
+                };
+                var dm = (DataModuleHdb)NewController(vg).DataProvider.GetDataModul("HDB");
+
+                Upload(dm, 4);
+                Assert.Equal(new[] { 13, -22 }, vg.Gefragt);
+                Assert.Equal("2", service.Anlagen["3100-0001"].Daten.Element("standort").Element("nutzungseinheitenlaufnummer").Value);
+                Assert.Equal("30201-1010-5", service.Anlagen["3100-0002"].Daten.Element("standort").Element("giscode").Value);
+                Assert.Equal(new[] { "611|3|2", "612|3|1" }, Query("SELECT ID, HDBSTATUS, AGWRLFDNR FROM FEUERSTAETTE WHERE OBJEKT STARTING WITH 'N' ORDER BY ID"));
+
+                // Another party changes N1's owner; N1 is changed here too and sent again.
+                var standort = service.Anlagen["3100-0001"].Daten.Element("standort");
+                standort.Element("eigentuemer")?.Remove();
+                var eigentuemer = new XElement("eigentuemer", new XElement("anrede", "Herr"), new XElement("vorname", "Peter"), new XElement("nachname", "Neumann"),
+                    new XElement("aktualisierung", new XElement("name", "Gemeinde St. Pölten"), new XElement("rolle", "Behörde"), new XElement("zeitpunkt", DateTime.Now.ToString("s"))));
+                var nach = standort.Element("nutzungseinheitenlaufnummer");
+                if (nach != null) nach.AddBeforeSelf(eigentuemer); else standort.Add(eigentuemer);
+                Sql("UPDATE FEUERSTAETTE SET HDBSTATUS='1' WHERE ID=611;");
+                Upload(dm, 4, "N1");
+
+                Assert.Equal(new[] { 13, -22, 15 }, vg.Gefragt);
+                Assert.Equal(new[] { "611|3" }, Query("SELECT ID, HDBSTATUS FROM FEUERSTAETTE WHERE ID=611"));
             }
         }
     }

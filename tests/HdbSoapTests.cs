@@ -9,6 +9,7 @@ using HDB.Controller;
 using HDB.Engine;
 using HDB.Engine.HdbClients;
 using HDB.Engine.HdbInterfaces;
+using HDB.Engine.ServiceRefNoe;
 using HdbServices;
 using WNClassLibrary;
 using Xunit;
@@ -87,6 +88,9 @@ namespace Tests
             public void Close() { }
         }
 
+        /// <summary>The value of a path of child elements ("a/b") of what a stand-in holds.</summary>
+        private static string V(XElement e, string path) => path.Split('/').Aggregate(e, (x, n) => x?.Element(n))?.Value;
+
         private static T Call<T>(object o, string method, params object[] args) =>
             (T)o.GetType().GetMethod(method, Priv).Invoke(o, args);
 
@@ -120,6 +124,11 @@ namespace Tests
                 var n1 = service.Anlagen["3100-0001"];
                 Assert.NotNull(n1.Datenblatt);
                 Assert.Single(n1.Messungen);
+                // The Lower Austria requests: fuel kind, measuring interval in years, the test report's values (CO and NOx in mg/m³).
+                Assert.Equal(new[] { "fest", "1", "15" }, new[] { V(n1.Daten, "brennstoff"), V(n1.Daten, "termine/messintervall"), V(n1.Daten, "nennleistung/Value") });
+                Assert.Equal(new[] { "wiederkehrend", "330", "7.10", "87.5", "112.70", "0" }, new[] { "anlass", "messgeraetnummer",
+                    "messwerte/abgasverlust/beurteilungswert/Value", "messwerte/cogehalt/beurteilungswert/Value", "messwerte/noxgehalt/beurteilungswert/Value",
+                    "messwerte/russzahl/beurteilungswert" }.Select(x => V(n1.Messungen[0], x)));
                 Assert.Equal(new[] { "611|3|", "612|3|" }, Query("SELECT ID, HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE OBJEKT STARTING WITH 'N' ORDER BY ID"));
                 Assert.Equal(new[] { "711|3" }, Query("SELECT ID, HDBSTATUS FROM EMISSION WHERE ID=711"));
             }
@@ -227,6 +236,9 @@ namespace Tests
 
                 Upload(dmSbg, 5, "S1");
                 Assert.NotNull(sbg.Anlagen.Values.Single().Datenblatt);
+                // The Salzburg request: fuel kind, customer number, the data sheet's fuel list.
+                Assert.Equal(new[] { "gasfoermig", "S1/1", "erdgas" }, new[] { V(sbg.Anlagen.Values.Single().Daten, "brennstoff"),
+                    V(sbg.Anlagen.Values.Single().Daten, "kundennummer"), V(sbg.Anlagen.Values.Single().Datenblatt, "heizkessel/brennstoffe") });
                 Assert.Equal(new[] { "613|3|" }, Query("SELECT ID, HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE OBJEKT='S1'"));
 
                 Upload(dm, 6);
@@ -305,6 +317,46 @@ namespace Tests
                 Assert.Equal(new[] { 13, -22, 15 }, vg.Gefragt);
                 Assert.Equal(new[] { "611|3" }, Query("SELECT ID, HDBSTATUS FROM FEUERSTAETTE WHERE ID=611"));
             }
+        }
+
+        [Fact]
+        public void WrongPasswordAndUnreachableServiceGiveTheProgramsErrorTexts()
+        {
+            LoadSample();
+            var service = StartService(HdbService.Region.Noe, "noe", "anderes");
+            var dm = NewModule();
+            Upload(dm, 4, "N1");
+            Assert.Empty(service.Anlagen);
+            var falsch = Query("SELECT HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE ID=611").Single();
+
+            service.Dispose();
+            Sql("UPDATE FEUERSTAETTE SET HDBSTATUS='1', HDBERRMESS=NULL WHERE ID=611;");
+            Upload(dm, 4, "N1");
+            var weg = Query("SELECT HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE ID=611").Single();
+
+            Assert.StartsWith("2|FEHLER(Feuerstaette laden): ", falsch);
+            Assert.Contains("401", falsch);
+            Assert.StartsWith("2|FEHLER(Feuerstaette laden): ", weg);
+            Assert.DoesNotContain("401", weg);
+        }
+
+        [Fact]
+        public void NoeFuelListAndWarmWaterSystemsAreWrittenAsTheyAreRead()
+        {
+            var liste = HdbConvertNoe.ConvertBrennstoffliste("PL;HS;Stroh", out string sonstiger);
+            Assert.Equal(new[] { energietraegerType.pellets, energietraegerType.hackschnitzel, energietraegerType.sonstiges }, liste);
+            Assert.Equal("Stroh", sonstiger);
+            Assert.Equal("PL;HS;Stroh;", HdbConvertNoe.ConvertBrennstoffliste(liste, sonstiger));
+
+            var warmwasser = new anlageDatenblattTypeHeizkesselWarmwasserbereitungsanlagen
+            {
+                thermischesolaranlage = true, thermischesolaranlageSpecified = true,
+                eheizpatrone = true, eheizpatroneSpecified = true,
+                sonstiges = "Boiler"
+            };
+            Assert.Equal("Solaranlage;E-Heizpatrone;Sonstiges;Boiler", HdbConvertNoe.ConvertWarmwasser(warmwasser));
+            // A data sheet with warm-water preparation and no systems listed.
+            Assert.Equal("", HdbConvertNoe.ConvertWarmwasser(null));
         }
     }
 }

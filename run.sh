@@ -171,6 +171,19 @@ XML
       isql-fb -q -b -ch UTF8 -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/hdb_sample.sql
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     mkdir -p "$run/data"
+    # The SOAP regions' sample (Lower Austria 4, Salzburg 5, Styria 6) and their stand-ins
+    # (stubs/HdbServices) on 127.0.0.1:8741-8743; HDB.exe.config points the clients at them.
+    echo "SELECT 'SOAPPLANTS', COUNT(*) FROM FEUERSTAETTE WHERE OBJEKT='N1';" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'SOAPPLANTS *0 *$' &&
+      isql-fb -q -b -ch UTF8 -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/hdb_soap_sample.sql
+    dotnet build start/HdbServices/HdbServices.csproj -nologo -v q >/dev/null
+    start_server 8741 mono "$root/start/bin/HdbServices.exe" Noe 8741 noe noe "gis:3100;St. Pölten;Rathausplatz;3;30201-1010-3;30201" \
+      "agwr:3100;Rathausplatz;3;1001;1,1,EG,links,Wohnung,60|2,2,01,rechts,Wohnung,80"
+    start_server 8742 mono "$root/start/bin/HdbServices.exe" Sbg 8742 sbg sbg "gis:5020;Salzburg;Getreidegasse;9;50101-3000-9;50101"
+    start_server 8743 mono "$root/start/bin/HdbServices.exe" Stmk 8743 stmk stmk
+    sed -i -e 's|https://noe.anlagendatenbank.net/api/rfk/3.0/|http://127.0.0.1:8741/api/rfk/3.0/|' \
+      -e 's|https://sbg.heizungsdatenbank.net/api/rfk/2.0/|http://127.0.0.1:8742/api/rfk/2.0/|' \
+      -e 's|https://stmk.heizungsdatenbank.net/api/rfk/2.0/|http://127.0.0.1:8743/api/rfk/2.0/|' \
+      -e 's|security mode="Transport"|security mode="TransportCredentialOnly"|' start/bin/HDB.exe.config
     ;;
 esac
 

@@ -241,6 +241,16 @@ namespace Tests
                     V(sbg.Anlagen.Values.Single().Daten, "kundennummer"), V(sbg.Anlagen.Values.Single().Datenblatt, "heizkessel/brennstoffe") });
                 Assert.Equal(new[] { "613|3|" }, Query("SELECT ID, HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE OBJEKT='S1'"));
 
+                // Read-only debug mode: the plant is searched, nothing is saved there or here, the sync runs through.
+                Sql("UPDATE FEUERSTAETTE SET HDBSTATUS='1' WHERE ID=613;");
+                dmSbg.SetDebug(HdbBase.DebugModeType.ReadOnly);
+                int aufrufe = sbg.Aufrufe.Count;
+                notes.Clear();
+                Upload(dmSbg, 5, "S1");
+                Assert.Equal(new[] { "anlage" }, sbg.Aufrufe.Skip(aufrufe).Distinct());
+                Assert.Contains(Texte(), t => t.StartsWith("Datenblatt wurde gespeichert"));
+                Assert.Equal(new[] { "613|1|" }, Query("SELECT ID, HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE OBJEKT='S1'"));
+
                 Upload(dm, 6);
                 Assert.Equal(new[] { -22 }, vg.Gefragt);
                 var t1 = stmk.Anlagen.Values.Single();

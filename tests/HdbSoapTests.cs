@@ -4,9 +4,12 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Xml.Linq;
 using HDB.Controller;
 using HDB.Engine;
 using HDB.Engine.HdbClients;
+using HDB.Engine.HdbInterfaces;
+using HDB.Engine.ServiceRefNoe;
 using HdbServices;
 using WNClassLibrary;
 using Xunit;
@@ -87,6 +90,9 @@ namespace Tests
             public void ShowForResult(object context, int request) { }
         }
 
+        /// <summary>The value of a path of child elements ("a/b") of what a stand-in holds.</summary>
+        private static string V(XElement e, string path) => path.Split('/').Aggregate(e, (x, n) => x?.Element(n))?.Value;
+
         private static T Call<T>(object o, string method, params object[] args) =>
             (T)o.GetType().GetMethod(method, Priv).Invoke(o, args);
 
@@ -120,6 +126,11 @@ namespace Tests
                 var n1 = service.Anlagen["3100-0001"];
                 Assert.NotNull(n1.Datenblatt);
                 Assert.Single(n1.Messungen);
+                // The Lower Austria requests: fuel kind, measuring interval in years, the test report's values (CO and NOx in mg/m³).
+                Assert.Equal(new[] { "fest", "1", "15" }, new[] { V(n1.Daten, "brennstoff"), V(n1.Daten, "termine/messintervall"), V(n1.Daten, "nennleistung/Value") });
+                Assert.Equal(new[] { "wiederkehrend", "330", "7.10", "87.5", "112.70", "0" }, new[] { "anlass", "messgeraetnummer",
+                    "messwerte/abgasverlust/beurteilungswert/Value", "messwerte/cogehalt/beurteilungswert/Value", "messwerte/noxgehalt/beurteilungswert/Value",
+                    "messwerte/russzahl/beurteilungswert" }.Select(x => V(n1.Messungen[0], x)));
                 Assert.Equal(new[] { "611|3|", "612|3|" }, Query("SELECT ID, HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE OBJEKT STARTING WITH 'N' ORDER BY ID"));
                 Assert.Equal(new[] { "711|3" }, Query("SELECT ID, HDBSTATUS FROM EMISSION WHERE ID=711"));
             }
@@ -227,7 +238,20 @@ namespace Tests
 
                 Upload(dmSbg, 5, "S1");
                 Assert.NotNull(sbg.Anlagen.Values.Single().Datenblatt);
+                // The Salzburg request: fuel kind, customer number, the data sheet's fuel list.
+                Assert.Equal(new[] { "gasfoermig", "S1/1", "erdgas" }, new[] { V(sbg.Anlagen.Values.Single().Daten, "brennstoff"),
+                    V(sbg.Anlagen.Values.Single().Daten, "kundennummer"), V(sbg.Anlagen.Values.Single().Datenblatt, "heizkessel/brennstoffe") });
                 Assert.Equal(new[] { "613|3|" }, Query("SELECT ID, HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE OBJEKT='S1'"));
+
+                // Read-only debug mode: the plant is searched, nothing is saved there or here, the sync runs through.
+                Sql("UPDATE FEUERSTAETTE SET HDBSTATUS='1' WHERE ID=613;");
+                dmSbg.SetDebug(HdbBase.DebugModeType.ReadOnly);
+                int aufrufe = sbg.Aufrufe.Count;
+                notes.Clear();
+                Upload(dmSbg, 5, "S1");
+                Assert.Equal(new[] { "anlage" }, sbg.Aufrufe.Skip(aufrufe).Distinct());
+                Assert.Contains(Texte(), t => t.StartsWith("Datenblatt wurde gespeichert"));
+                Assert.Equal(new[] { "613|1|" }, Query("SELECT ID, HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE OBJEKT='S1'"));
 
                 Upload(dm, 6);
                 Assert.Equal(new[] { -22 }, vg.Gefragt);
@@ -245,6 +269,106 @@ namespace Tests
                 Assert.Equal("60101-2040-16", t1.Daten.Element("standort").Element("giscode").Value);
                 Assert.Equal(new[] { "614|3|60101" }, Query("SELECT ID, HDBSTATUS, GWZ1 FROM FEUERSTAETTE WHERE OBJEKT='T1'"));
             }
+        }
+
+        private void Sql(string sql)
+        {
+            string file = Path.Combine(db.Folder, "change.sql");
+            File.WriteAllText(file, sql + "\nCOMMIT;\n");
+            Run("isql-fb", $"-q -b -ch UTF8 -user SYSDBA -password {db.Params.Password} localhost:{db.Params.DbFile} -i {file}");
+        }
+
+        [Fact]
+        public void NoeAgwrUnitGisAddressAndOwnerQuestionsReachTheirDialogsAndTheAnswersGoOn()
+        {
+            LoadSample();
+            using (var service = StartService(HdbService.Region.Noe, "noe", "noe"))
+            {
+                service.AddGisAdresse("3100", "St. Pölten", "Rathausplatz", "3", "30201-1010-3", "30201");
+                service.AddGisAdresse("3100", "St. Pölten", "Rathausplatz", "5-7", "30201-1010-5", "30201");
+                service.AddGebaeude("3100", "Rathausplatz", "3", "1001", "1;1;EG;links;Wohnung;60", "2;2;01;rechts;Wohnung;80");
+                service.AddGebaeude("3100", "Rathausplatz", "5-7", "1002", "1;1;EG;rechts;Wohnung;90");
+                var vg = new Antworten();
+                // N1's building has two units: the user takes the second.
+                vg.Antwort[13] = c =>
+                {
+                    var agwr = (DMAgwr)c.DataProvider.GetDataModul("AGWR");
+                    agwr.SelectNutzung(agwr.Nutzungseinheiten[1]);
+                };
+                // N2's house number 5 is not in the GIS register: the user takes the register's 5-7.
+                vg.Antwort[-22] = c =>
+                {
+                    var hdb = (DataModuleHdb)c.DataProvider.GetDataModul("HDB");
+                    hdb.SetGisAdress(((IAnlageSpeichernResponse)hdb.SyncState.Response).adresse.Single(a => a.hausnummer == "5-7"), false, true);
+                };
+                // The owner was changed in the heating database: the user keeps the local one.
+                vg.Antwort[15] = c =>
+                {
+                    var state = ((DataModuleHdb)c.DataProvider.GetDataModul("HDB")).SyncState;
+                    state.GisAdress.eigentuemer.aktualisierung.rolle = "KEEP";
+                    state.Ok = HdbSyncResult.Beldadex;
+                };
+                var dm = (DataModuleHdb)NewController(vg).DataProvider.GetDataModul("HDB");
+
+                Upload(dm, 4);
+                Assert.Equal(new[] { 13, -22 }, vg.Gefragt);
+                Assert.Equal("2", service.Anlagen["3100-0001"].Daten.Element("standort").Element("nutzungseinheitenlaufnummer").Value);
+                Assert.Equal("30201-1010-5", service.Anlagen["3100-0002"].Daten.Element("standort").Element("giscode").Value);
+                Assert.Equal(new[] { "611|3|2", "612|3|1" }, Query("SELECT ID, HDBSTATUS, AGWRLFDNR FROM FEUERSTAETTE WHERE OBJEKT STARTING WITH 'N' ORDER BY ID"));
+
+                // Another party changes N1's owner; N1 is changed here too and sent again.
+                var standort = service.Anlagen["3100-0001"].Daten.Element("standort");
+                standort.Element("eigentuemer")?.Remove();
+                var eigentuemer = new XElement("eigentuemer", new XElement("anrede", "Herr"), new XElement("vorname", "Peter"), new XElement("nachname", "Neumann"),
+                    new XElement("aktualisierung", new XElement("name", "Gemeinde St. Pölten"), new XElement("rolle", "Behörde"), new XElement("zeitpunkt", DateTime.Now.ToString("s"))));
+                var nach = standort.Element("nutzungseinheitenlaufnummer");
+                if (nach != null) nach.AddBeforeSelf(eigentuemer); else standort.Add(eigentuemer);
+                Sql("UPDATE FEUERSTAETTE SET HDBSTATUS='1' WHERE ID=611;");
+                Upload(dm, 4, "N1");
+
+                Assert.Equal(new[] { 13, -22, 15 }, vg.Gefragt);
+                Assert.Equal(new[] { "611|3" }, Query("SELECT ID, HDBSTATUS FROM FEUERSTAETTE WHERE ID=611"));
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordAndUnreachableServiceGiveTheProgramsErrorTexts()
+        {
+            LoadSample();
+            var service = StartService(HdbService.Region.Noe, "noe", "anderes");
+            var dm = NewModule();
+            Upload(dm, 4, "N1");
+            Assert.Empty(service.Anlagen);
+            var falsch = Query("SELECT HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE ID=611").Single();
+
+            service.Dispose();
+            Sql("UPDATE FEUERSTAETTE SET HDBSTATUS='1', HDBERRMESS=NULL WHERE ID=611;");
+            Upload(dm, 4, "N1");
+            var weg = Query("SELECT HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE ID=611").Single();
+
+            Assert.StartsWith("2|FEHLER(Feuerstaette laden): ", falsch);
+            Assert.Contains("401", falsch);
+            Assert.StartsWith("2|FEHLER(Feuerstaette laden): ", weg);
+            Assert.DoesNotContain("401", weg);
+        }
+
+        [Fact]
+        public void NoeFuelListAndWarmWaterSystemsAreWrittenAsTheyAreRead()
+        {
+            var liste = HdbConvertNoe.ConvertBrennstoffliste("PL;HS;Stroh", out string sonstiger);
+            Assert.Equal(new[] { energietraegerType.pellets, energietraegerType.hackschnitzel, energietraegerType.sonstiges }, liste);
+            Assert.Equal("Stroh", sonstiger);
+            Assert.Equal("PL;HS;Stroh;", HdbConvertNoe.ConvertBrennstoffliste(liste, sonstiger));
+
+            var warmwasser = new anlageDatenblattTypeHeizkesselWarmwasserbereitungsanlagen
+            {
+                thermischesolaranlage = true, thermischesolaranlageSpecified = true,
+                eheizpatrone = true, eheizpatroneSpecified = true,
+                sonstiges = "Boiler"
+            };
+            Assert.Equal("Solaranlage;E-Heizpatrone;Sonstiges;Boiler", HdbConvertNoe.ConvertWarmwasser(warmwasser));
+            // A data sheet with warm-water preparation and no systems listed.
+            Assert.Equal("", HdbConvertNoe.ConvertWarmwasser(null));
         }
     }
 }

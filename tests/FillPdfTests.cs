@@ -51,7 +51,7 @@ namespace Tests
             Run("python3", $"{Path.Combine(root, "tools", "pdf_sample.py")} {Path.Combine(data, "Vorlagen")}");
             Directory.CreateDirectory(Path.Combine(data, "PDFDaten"));
             Directory.CreateDirectory(Path.Combine(data, "PDFErr"));
-            ctrl = new ControllerPdfManager(new Adapter(db, data), views);
+            ctrl = new ControllerPdfManager(new HdbTests.Adapter(db, data), views);
             ctrl.OnNotifyChange += (s, e) => { lock (notes) notes.Add(e); };
         }
 
@@ -67,32 +67,6 @@ namespace Tests
             string err = p.StandardError.ReadToEnd();
             p.WaitForExit();
             Assert.True(p.ExitCode == 0, err);
-        }
-
-        private class Config : BeldadexConfiguration
-        {
-            public Config(DbFixture db, string data)
-            {
-                SetDataPath(data + Path.DirectorySeparatorChar);
-                DbParams.DbFile = db.Params.DbFile;
-                DbParams.Username = db.Params.Username;
-                DbParams.Password = db.Params.Password;
-            }
-        }
-
-        private class Adapter : IDbPlattformAdapter
-        {
-            public Adapter(DbFixture db, string data)
-            {
-                Configuration = new Config(db, data);
-                DbConn = db.DbConn;
-                DevInfo = new DevInfo((Config)Configuration, DbConn);
-            }
-
-            public IConfiguration Configuration { get; }
-            public IDbConnectionModul DbConn { get; }
-            public IDevInfo DevInfo { get; }
-            public void Initialize() { }
         }
 
         /// <summary>FillPDF's own view generator; the views asked for are recorded, none is shown.</summary>

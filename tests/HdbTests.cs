@@ -50,7 +50,7 @@ namespace Tests
         }
 
         /// <summary>The real configuration class (its licence source refuses), pointed at the test database.</summary>
-        private class Config : BeldadexConfiguration
+        internal class Config : BeldadexConfiguration
         {
             public Config(DbFixture db, string data)
             {
@@ -61,7 +61,7 @@ namespace Tests
             }
         }
 
-        private class Adapter : IDbPlattformAdapter
+        internal class Adapter : IDbPlattformAdapter
         {
             public Adapter(DbFixture db, string data)
             {

@@ -21,7 +21,7 @@ case $exe in
                [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
   SyncToGoogle) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
   HDB) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
-  FillPDF) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
+  FillPDF|PDFManager) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
            command -v xdg-open >/dev/null || need+=(xdg-utils) ;;
   RemoteService) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
                  [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
@@ -176,7 +176,7 @@ XML
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     mkdir -p "$run/data"
     ;;
-  FillPDF)
+  FillPDF|PDFManager)
     db_config "$@"
     # A database without objects of the year gets the sample objects, parties, fireplaces, defect
     # and boiler catalogues; the data folder the sample templates (PdfVorlagenPath = DATENPFAD/Vorlagen).

@@ -94,8 +94,9 @@ namespace PDF.View
         /// </summary>
         protected override void RefreshView()
         {
-            lbFiles.DataSource = pdfFrmModel.PdfVorlagen;
+            // Mono's list box refuses a data source while nothing may be selected.
             lbFiles.SelectionMode = SelectionMode.One;
+            lbFiles.DataSource = pdfFrmModel.PdfVorlagen;
         }
 
         private void FormPdfManagerLoad(object sender, EventArgs e)

@@ -1,5 +1,6 @@
 using MHSingleton;
 using PDF.Parser.Frm;
+using PDF.Parser.Configs;
 using PDF.Parser.Frm.Formfields;
 using PDF.Parser.Interfaces;
 using PDF.View.Properties;
@@ -91,7 +92,7 @@ namespace PDF.View {
                 // is put back to Form before walking, because WalkTree and SaveFormConfig work on
                 // the form config.
                 frmModel.Doctype = WNClassLibrary.UnitTypeDefs.Doctype.Pdf;
-                var p = new MainFieldTreeNode(mainconfig, frmModel.GetConfig(WNClassLibrary.UnitTypeDefs.Doctype.Pdf), false, frmModel);
+                var p = new MainFieldTreeNode(mainconfig, frmModel.GetConfig((int)WNClassLibrary.UnitTypeDefs.Doctype.Pdf), false, frmModel);
                 frmModel.Doctype = WNClassLibrary.UnitTypeDefs.Doctype.Form;
                 WalkTree(p);
                 frmModel.SaveFormConfig();
@@ -596,8 +597,8 @@ namespace PDF.View {
         private void WalkTree(TreeNode pdfnode) {
             if (pdfnode.Parent != null && pdfnode.Parent.Text.Equals("PAGES")) {
                 currentTab = new FormTab {
-                    Name = (((PageTreeNode) pdfnode).Page.PageNumber + 1).ToString(),
-                    Label = "Tab  " + (((PageTreeNode) pdfnode).Page.PageNumber + 1)
+                    Name = (((PageTreeNode) pdfnode).Page.PageNr + 1).ToString(),
+                    Label = "Tab  " + (((PageTreeNode) pdfnode).Page.PageNr + 1)
                 };
                 frmModel.Formconfig.Tabs.Add(currentTab);
             }
@@ -1269,7 +1270,7 @@ namespace PDF.View {
                 this.nudFieldWidth.Visible = true;
                 // The width comes from the field as it was before any type conversion. 0 means the
                 // standard width for the field type, as the tooltip says.
-                this.nudFieldWidth.Value = field.FieldWidth;
+                this.nudFieldWidth.Value = (field as FormField)?.FieldWidth ?? 0;
 
 
                 switch (rb.Text) {

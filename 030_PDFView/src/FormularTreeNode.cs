@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using PDF.Parser.Frm.Formfields;
 using PDF.Parser.Interfaces;
+using PDF.Parser.Configs;
 
 namespace PDF.View {
 	/// <summary>

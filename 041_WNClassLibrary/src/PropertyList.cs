@@ -5,6 +5,16 @@ namespace WNClassLibrary
     /// <summary>A key with its text, e.g. a document property ("/ID" = "417;") or a choice of a field.</summary>
     public class PropertyItem
     {
+        public PropertyItem()
+        {
+        }
+
+        public PropertyItem(PropertyItem other)
+        {
+            Key = other.Key;
+            Value = other.Value;
+        }
+
         public string Key { get; set; }
 
         public string Value { get; set; }

@@ -12,7 +12,8 @@ namespace WNClassLibrary
             Warning,
             Error,
             Question,
-            YesNoMessage
+            YesNoMessage,
+            YesOnly
         }
 
         /// <summary>

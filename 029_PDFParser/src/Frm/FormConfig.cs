@@ -8,20 +8,20 @@ using WNClassLibrary;
 namespace PDF.Parser.Frm.Formfields
 {
     /// <summary>A tab of an FRM form with its fields.</summary>
-    public class FormTab : IParserPage
+    public class FormTab : FormField, IParserPage
     {
-        [XmlAttribute]
-        public string Name { get; set; }
+        public FormTab()
+        {
+        }
 
-        [XmlAttribute]
-        public string Label { get; set; }
+        public FormTab(FormField other) : base(other)
+        {
+        }
 
         [XmlAttribute]
         public string IconFile { get; set; }
 
-        /// <summary>The name of the tab in the config's scripts.</summary>
-        [XmlAttribute]
-        public string FieldName { get; set; }
+        public override FieldType FieldType => FieldType.Tab;
 
         public List<FormField> Fields { get; set; } = new List<FormField>();
 
@@ -37,7 +37,7 @@ namespace PDF.Parser.Frm.Formfields
 
         public void RemoveField(string fieldname) => DeleteItem(Fields.FirstOrDefault(f => f.Name == fieldname));
 
-        public override string ToString() => string.IsNullOrEmpty(Label) ? Name : Label;
+        public List<IParserField> GetNextLevelFields() => Fields.Cast<IParserField>().ToList();
 
         /// <summary>Inserts at index; a negative or too large index appends.</summary>
         internal static void Insert(List<FormField> fields, object item, int index)
@@ -75,7 +75,7 @@ namespace PDF.Parser.Configs
     /// The contents of an .frm file (XML): its name, information entries (/CONFIGFILES names the
     /// config XMLs with the field scripts, /PARAMS the grids FillPDF offers) and its tabs.
     /// </summary>
-    public class FormConfig
+    public class FormConfig : IParserField, IParserPage
     {
         [XmlAttribute]
         public string Name { get; set; }
@@ -93,6 +93,36 @@ namespace PDF.Parser.Configs
             if (item is FormTab t) return Tabs.Remove(t);
             return Tabs.Any(tab => FormTab.Remove(tab.Fields, item));
         }
+
+        public void AddItem(object item, int index)
+        {
+            if (!(item is FormTab t)) return;
+            if (index < 0 || index > Tabs.Count) Tabs.Add(t);
+            else Tabs.Insert(index, t);
+        }
+
+        public int IndexOf(object item) => Tabs.IndexOf(item as FormTab);
+
+        public List<IParserField> GetNextLevelFields() => Tabs.Cast<IParserField>().ToList();
+
+        public List<IParserField> GetAllFields() => AllFields.Cast<IParserField>().ToList();
+
+        public List<IParserControl> GetAllControls() => new List<IParserControl>();
+
+        public void RemoveField(string fieldname) => DeleteItem(Tabs.FirstOrDefault(t => t.Name == fieldname));
+
+        // The designer's tree holds the form itself as its root field.
+        string IParserField.FieldName => Name;
+
+        FieldType IParserField.FieldType => FieldType.Config;
+
+        object IParserField.Value { get; set; }
+
+        bool IParserField.Visible { get; set; } = true;
+
+        bool IParserField.Mandatory { get; set; }
+
+        int IParserField.RowConfig { get; set; }
 
         public IEnumerable<FormField> AllFields => Tabs.SelectMany(t => FormTab.Flatten(t.Fields));
 

@@ -16,7 +16,7 @@ namespace PDF.Parser.Frm.Formfields
     /// <summary>The input check of a text field.</summary>
     public enum Validationtype
     {
-        No,
+        No_validation,
         Number,
         Date,
         Time
@@ -27,13 +27,16 @@ namespace PDF.Parser.Frm.Formfields
         [XmlAttribute]
         public Validationtype Type { get; set; }
 
-        /// <summary>Decimals of a number.</summary>
-        [XmlAttribute]
-        public int Digits { get; set; }
+        /// <summary>Decimals of a number; none without a number check.</summary>
+        public int? Digits { get; set; }
 
-        /// <summary>The longest text allowed; 0 for any.</summary>
-        [XmlAttribute]
-        public int MaxLength { get; set; }
+        /// <summary>The limits of a number (decimal) or a date/time (DateTime).</summary>
+        public object MinValue { get; set; }
+
+        public object MaxValue { get; set; }
+
+        /// <summary>The longest text allowed; none or 0 for any.</summary>
+        public int? MaxLength { get; set; }
     }
 
     /// <summary>The kind of a list column.</summary>
@@ -47,6 +50,17 @@ namespace PDF.Parser.Frm.Formfields
     /// <summary>A column of a list field: the record property it shows and its title.</summary>
     public class ListItemProperty
     {
+        public ListItemProperty()
+        {
+        }
+
+        public ListItemProperty(ListItemProperty other)
+        {
+            PropName = other.PropName;
+            Title = other.Title;
+            PropType = other.PropType;
+        }
+
         [XmlAttribute]
         public string PropName { get; set; }
 
@@ -60,6 +74,25 @@ namespace PDF.Parser.Frm.Formfields
     /// <summary>The free-text choice of a radio group ("Sonstige").</summary>
     public class RadioTemplateField
     {
+        public RadioTemplateField()
+        {
+        }
+
+        public RadioTemplateField(string title, string fieldName, string tagValue, FieldType fieldType)
+        {
+            Title = title;
+            FieldName = fieldName;
+            TagValue = tagValue;
+            FieldType = fieldType;
+        }
+
+        /// <summary>The name of the free text in the config's scripts.</summary>
+        [XmlAttribute]
+        public string FieldName { get; set; }
+
+        [XmlAttribute]
+        public FieldType FieldType { get; set; }
+
         [XmlAttribute]
         public string Title { get; set; }
 
@@ -76,6 +109,27 @@ namespace PDF.Parser.Frm.Formfields
      XmlInclude(typeof(ButtonFormField)), XmlInclude(typeof(ContainerFormField))]
     public class FormField : IParserField
     {
+        public FormField()
+        {
+        }
+
+        /// <summary>A field of another kind made from the common settings of this one.</summary>
+        public FormField(FormField other)
+        {
+            Name = other.Name;
+            fieldName = other.fieldName;
+            Label = other.Label;
+            ReadOnly = other.ReadOnly;
+            Mandatory = other.Mandatory;
+            Visible = other.Visible;
+            FieldWidth = other.FieldWidth;
+            RowConfig = other.RowConfig;
+        }
+
+        /// <summary>The field name as the config's template fields are named.</summary>
+        [XmlIgnore]
+        public string MappingName => FieldName?.ToUpper();
+
         [XmlAttribute]
         public string Name { get; set; }
 
@@ -117,6 +171,14 @@ namespace PDF.Parser.Frm.Formfields
 
     public class TextFormField : FormField
     {
+        public TextFormField()
+        {
+        }
+
+        public TextFormField(FormField other) : base(other)
+        {
+        }
+
         [XmlAttribute]
         public int RowCount { get; set; } = 1;
 
@@ -130,6 +192,14 @@ namespace PDF.Parser.Frm.Formfields
 
     public class CheckBoxFormField : FormField
     {
+        public CheckBoxFormField()
+        {
+        }
+
+        public CheckBoxFormField(FormField other) : base(other)
+        {
+        }
+
         [XmlAttribute]
         public string ValueChecked { get; set; } = "T";
 
@@ -147,6 +217,14 @@ namespace PDF.Parser.Frm.Formfields
 
     public class ComboBoxFormField : FormField
     {
+        public ComboBoxFormField()
+        {
+        }
+
+        public ComboBoxFormField(FormField other) : base(other)
+        {
+        }
+
         public PropertyList Values { get; set; } = new PropertyList();
 
         [XmlAttribute]
@@ -160,6 +238,14 @@ namespace PDF.Parser.Frm.Formfields
 
     public class RadioFormField : FormField
     {
+        public RadioFormField()
+        {
+        }
+
+        public RadioFormField(FormField other) : base(other)
+        {
+        }
+
         public PropertyList Values { get; set; } = new PropertyList();
 
         [XmlAttribute]
@@ -175,6 +261,14 @@ namespace PDF.Parser.Frm.Formfields
 
     public class ListBoxFormField : FormField
     {
+        public ListBoxFormField()
+        {
+        }
+
+        public ListBoxFormField(FormField other) : base(other)
+        {
+        }
+
         public List<ListItemProperty> ListFields { get; set; } = new List<ListItemProperty>();
 
         public override FieldType FieldType => FieldType.Listbox;
@@ -182,6 +276,14 @@ namespace PDF.Parser.Frm.Formfields
 
     public class PictureFormField : FormField
     {
+        public PictureFormField()
+        {
+        }
+
+        public PictureFormField(FormField other) : base(other)
+        {
+        }
+
         [XmlAttribute]
         public bool Signature { get; set; }
 
@@ -190,6 +292,14 @@ namespace PDF.Parser.Frm.Formfields
 
     public class ButtonFormField : FormField
     {
+        public ButtonFormField()
+        {
+        }
+
+        public ButtonFormField(FormField other) : base(other)
+        {
+        }
+
         [XmlAttribute]
         public string IconFile { get; set; }
 
@@ -199,6 +309,14 @@ namespace PDF.Parser.Frm.Formfields
     /// <summary>A group of fields: Mini shows a small header, Collapsed starts it folded.</summary>
     public class ContainerFormField : FormField, IParserPage
     {
+        public ContainerFormField()
+        {
+        }
+
+        public ContainerFormField(FormField other) : base(other)
+        {
+        }
+
         [XmlAttribute]
         public bool Mini { get; set; }
 
@@ -226,6 +344,19 @@ namespace PDF.Parser.Frm.Formfields
         public List<IParserControl> GetAllControls() => new List<IParserControl>();
 
         public void RemoveField(string fieldname) => DeleteItem(Controls.FirstOrDefault(f => f.Name == fieldname));
+
+        public List<IParserField> GetNextLevelFields() => Controls.Cast<IParserField>().ToList();
+    }
+
+    /// <summary>The place-holder of a field being added in the designer, until its kind is chosen.</summary>
+    public class FormFieldTemplate : FormField
+    {
+        public FormFieldTemplate(string name)
+        {
+            Name = name;
+        }
+
+        public override FieldType FieldType => FieldType.Template;
     }
 
     /// <summary>The input checks of the form's text fields; a failed check tells the user.</summary>
@@ -248,7 +379,7 @@ namespace PDF.Parser.Frm.Formfields
         public static bool MaxLengthValidation(IParserField field, TextValidation validation)
         {
             var text = field.Value?.ToString() ?? "";
-            var ok = validation == null || validation.MaxLength <= 0 || text.Length <= validation.MaxLength;
+            var ok = (validation?.MaxLength ?? 0) <= 0 || text.Length <= validation.MaxLength;
             return Report(ok, field, "Der Text ist länger als " + validation?.MaxLength + " Zeichen.");
         }
 

@@ -38,6 +38,9 @@ namespace PDF.Parser.Interfaces
         bool DeleteItem(object item);
 
         int IndexOf(object item);
+
+        /// <summary>The fields directly below, without those of the groups in them.</summary>
+        List<IParserField> GetNextLevelFields();
     }
 
     /// <summary>A control that holds other controls (a group).</summary>

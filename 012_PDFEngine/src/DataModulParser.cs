@@ -53,8 +53,9 @@ namespace PDF.Engine
         }
         public List<string> GetProperty(FileInfo frmFile, string property)
         {
-            // Returns null, not an empty list, when the document cannot be opened.
-            if (!Parser.OpenParserDocument(frmFile)) return null;
+            // Without a file the open document answers; null, not an empty list, when the document
+            // cannot be opened.
+            if (frmFile != null && !Parser.OpenParserDocument(frmFile)) return null;
             return Parser.Doc?.GetSplittedStringProperty(property);
         }
 

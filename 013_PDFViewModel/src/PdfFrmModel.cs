@@ -98,9 +98,9 @@ namespace PDF.ViewModel
 
             var fp = DataFormular.DocParser as FormParser;
             if (fp == null || fp.FrmDoc == null) return;
-            // The last path segment after a backslash becomes the document name; a path without
-            // backslashes is used whole.
-            var names = dstFileName.Split('\\');
+            // The last path segment becomes the document name; a path without separators is used
+            // whole.
+            var names = dstFileName.Split('\\', '/');
             fp.FrmDoc.Document.Name = names[names.Length-1];
             fp.FrmDoc.SaveTemplate(dstFileName);
         }

@@ -1,0 +1,155 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using JALVORO.Config;
+using MeldaVex.DBConnection;
+using MeldaVex.DBLoader;
+using MHSingleton;
+using PDF.Controller;
+using PDF.Engine;
+using PDF.Parser;
+using PDF.Parser.Configs;
+using PDF.View;
+using PDF.ViewModel;
+using WNClassLibrary;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The PDF Manager's jobs through ControllerPdfManager, its view models and FrmListMaker against
+    /// a fresh database and the sample templates (tools/pdf_sample.py).
+    /// </summary>
+    public class PdfManagerTests : IDisposable
+    {
+        private readonly DbFixture db = new DbFixture();
+        private readonly string vorlagen;
+        private readonly ControllerPdfManager ctrl;
+
+        public PdfManagerTests()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "tools", "pdf_sample.py")))
+                root = Path.GetDirectoryName(root.TrimEnd(Path.DirectorySeparatorChar));
+            string data = Path.Combine(db.Folder, "data");
+            vorlagen = Path.Combine(data, "Vorlagen");
+            var p = Process.Start(new ProcessStartInfo("python3", $"{Path.Combine(root, "tools", "pdf_sample.py")} {vorlagen}") { UseShellExecute = false });
+            p.WaitForExit();
+            ctrl = new ControllerPdfManager(new Adapter(db, data), new Views());
+        }
+
+        public void Dispose()
+        {
+            (ctrl.DataProvider.GetDataModul("PipeHandler") as IDisposable)?.Dispose();
+            db.Dispose();
+        }
+
+        private class Config : BeldadexConfiguration
+        {
+            public Config(DbFixture db, string data)
+            {
+                SetDataPath(data + Path.DirectorySeparatorChar);
+                DbParams.DbFile = db.Params.DbFile;
+                DbParams.Username = db.Params.Username;
+                DbParams.Password = db.Params.Password;
+            }
+        }
+
+        private class Adapter : IDbPlattformAdapter
+        {
+            public Adapter(DbFixture db, string data)
+            {
+                Configuration = new Config(db, data);
+                DbConn = db.DbConn;
+                DevInfo = new DevInfo((Config)Configuration, DbConn);
+            }
+
+            public IConfiguration Configuration { get; }
+            public IDbConnectionModul DbConn { get; }
+            public IDevInfo DevInfo { get; }
+            public void Initialize() { }
+        }
+
+        /// <summary>The PDF Manager's view generator; messages are kept, not shown.</summary>
+        private class Views : ViewGeneratorPdfManager
+        {
+            public string LastMessage;
+
+            public override bool ShowMessage(string message, string caption, UnitTypeDefs.MessageTyp messageTyp)
+            {
+                LastMessage = message;
+                return true;
+            }
+        }
+
+        private PdfFrmModel Files => (PdfFrmModel)ctrl.GetViewModel(10006);
+
+        private FileInfo Template(string name) => Files.PdfVorlagen.Single(f => f.Name == name);
+
+        private FrmStructureModel Designer => (FrmStructureModel)ctrl.GetViewModel(10014);
+
+        [Fact]
+        public void Job1_NewFrmWithItsXmlAndOpenFrmAndPdf()
+        {
+            Files.CreateNewFile("Neu.frm");
+            Assert.True(File.Exists(Path.Combine(vorlagen, "Neu.frm")));
+            Assert.True(File.Exists(Path.Combine(vorlagen, "Neu.xml")));
+
+            Files.LoadFieldsForConfigCreation(Template("Pruefbericht.frm"));
+            Designer.Doctype = UnitTypeDefs.Doctype.Form;
+            Assert.NotEmpty(Designer.Formconfig.Tabs);
+            Assert.Equal(new[] { "Pruefbericht.xml" }, Designer.GetConfigNames());
+
+            Files.LoadFieldsForConfigCreation(Template("Befund.pdf"));
+            var config = (PdfStructureModel)ctrl.GetViewModel(10007);
+            config.Doctype = UnitTypeDefs.Doctype.Pdf;
+            Assert.Equal(new[] { "Befund.xml" }, config.GetConfigNames());
+            Assert.NotNull(config.GetDocumentPath());
+        }
+
+        [Fact]
+        public void Job2_SaveFrmUnderANewName()
+        {
+            string dest = Path.Combine(vorlagen, "Kopie.frm");
+            Files.SaveAs(Template("Pruefbericht.frm"), dest);
+            var copy = FormConfig.Load(dest);
+            Assert.Equal("Kopie.frm", copy.Name);
+            Assert.Equal(FormConfig.Load(Template("Pruefbericht.frm").FullName).AllFields.Count(), copy.AllFields.Count());
+        }
+
+        [Fact]
+        public void Job3_WriteUserConfig()
+        {
+            string dest = Path.Combine(db.Folder, "user.xml");
+            Files.SaveUserConfig(Template("Befund.pdf"), dest);
+            string xml = File.ReadAllText(dest);
+            Assert.Contains("<FormularName>Befund.pdf</FormularName>", xml);
+        }
+
+        [Fact]
+        public void Job4_FrmFromThePdfsFields()
+        {
+            Files.OpenPdfForFormsCreation(Template("Befund.pdf"));
+            var frm = FormConfig.Load(Path.Combine(vorlagen, "Befund.frm"));
+            Assert.NotEmpty(frm.AllFields);
+            Assert.Equal(frm.AllFields.Count(), Designer.Formconfig.AllFields.Count());
+        }
+
+        [Fact]
+        public void Job5_FormListWithVersions()
+        {
+            Files.CreateFrmList();
+            var list = FrmListMaker.LoadFrmList(Path.Combine(vorlagen, "FrmList.xml"));
+            Assert.Equal(new[] { "Befund.pdf", "Pruefbericht.frm" }, list.Formulars.Select(i => i.FileName).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void UsageCheckFindsTheTemplatesOfAField()
+        {
+            var field = FormConfig.Load(Template("Pruefbericht.frm").FullName).AllFields.First().FieldName;
+            Assert.Equal(new[] { "Pruefbericht.frm" }, ConfigCreatorHelper.GetUsedBy(vorlagen, "Pruefbericht.xml", field.ToLower()));
+            Assert.Empty(ConfigCreatorHelper.GetUsedBy(vorlagen, "Befund.xml", "KEINFELD"));
+        }
+    }
+}

@@ -145,6 +145,20 @@ namespace Tests
         }
 
         [Fact]
+        public void Job6_PreviewMarksTheField()
+        {
+            Files.LoadFieldsForConfigCreation(Template("Befund.pdf"));
+            var config = (PdfStructureModel)ctrl.GetViewModel(10007);
+            config.Doctype = UnitTypeDefs.Doctype.Pdf;
+            var view = config.GetViewInfos("BEMERKUNG", null);
+            Assert.Equal("", SingletonProvider<MhErrorLogger>.Instance.GetErrorsAsString());
+            Assert.Equal("BEMERKUNG", view.Field);
+            var doc = new Xfinium.Pdf.View.PdfVisualDocument();
+            doc.Load(view.MemStream);
+            Assert.Equal(1, doc.Pages.Count);
+        }
+
+        [Fact]
         public void UsageCheckFindsTheTemplatesOfAField()
         {
             var field = FormConfig.Load(Template("Pruefbericht.frm").FullName).AllFields.First().FieldName;

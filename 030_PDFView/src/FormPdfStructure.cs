@@ -2093,8 +2093,9 @@ namespace PDF.View
         {
             // This is the same formula as the initial zoom, so the preview grows with the panel.
             // For example, a box value of 70 with the panel widened from 600 to 900 pixels gives
-            // 70 * 1.5 = 105. pdfViewStartWidth must be non-zero here, and it is set during
-            // initialisation.
+            // 70 * 1.5 = 105. pdfViewStartWidth is set during initialisation; Mono sizes the
+            // panels only when the form is shown, so a width of 0 is taken from the first layout.
+            if (this.pdfViewStartWidth == 0) this.pdfViewStartWidth = this.scConfigCreaterPdfviewer.Panel2.Width;
             this.documentView.Zoom = Convert.ToInt32(this.numZoom.Value) * ((double)this.scConfigCreaterPdfviewer.Panel2.Width / this.pdfViewStartWidth);
         }
 

@@ -14,6 +14,9 @@ namespace PDF.Parser.Configs
 
         [XmlAttribute]
         public string Name { get; set; }
+
+        /// <summary>"(page number) name", as the config editor's page nodes show it.</summary>
+        public override string ToString() => "(" + (PageNr + 1) + ") " + Name;
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -10,6 +11,8 @@ using PDF.Controller;
 using PDF.Engine;
 using PDF.Parser;
 using PDF.Parser.Configs;
+using PDF.Parser.Frm.Formfields;
+using PDF.Parser.Interfaces;
 using PDF.View;
 using PDF.ViewModel;
 using WNClassLibrary;
@@ -156,6 +159,44 @@ namespace Tests
             var doc = new Xfinium.Pdf.View.PdfVisualDocument();
             doc.Load(view.MemStream);
             Assert.Equal(1, doc.Pages.Count);
+        }
+
+        [Fact]
+        public void Job6_EditFieldAndTableAndSaveConfig()
+        {
+            Files.LoadFieldsForConfigCreation(Template("Befund.pdf"));
+            var config = (PdfStructureModel)ctrl.GetViewModel(10007);
+            config.Doctype = UnitTypeDefs.Doctype.Pdf;
+            var field = config.GetTemplateField("BEMERKUNG");
+            field.Script = "VALUE = 'geprüft'";
+            field.Fieldtype = FieldType.Checkbox;
+            config.AddTable(new ParserTable("MANGEL", "OBJEKT = @Objekt", new List<ParserParameter> { new ParserParameter { Name = "@Objekt" } }), 0);
+            config.SaveConfig();
+
+            string xml = File.ReadAllText(Path.Combine(vorlagen, "Befund.xml"));
+            Assert.Contains("VALUE = 'geprüft'", xml);
+            Assert.Contains("MANGEL", xml);
+            config.ReopenConfigs(Template("Befund.pdf"));
+            Assert.Equal(FieldType.Checkbox, config.GetTemplateField("BEMERKUNG").Fieldtype);
+            Assert.Contains(config.GetConfig(0).ParserTables, t => t.TableName == "MANGEL" && t.Parameters.Single().Name == "@Objekt");
+        }
+
+        [Fact]
+        public void Job7_DesignerAddsTabAndFieldAndSaves()
+        {
+            Files.LoadFieldsForConfigCreation(Template("Pruefbericht.frm"));
+            Designer.Doctype = UnitTypeDefs.Doctype.Form;
+            var form = Designer.Formconfig;
+            var tab = new FormTab(new FormFieldTemplate("NEU")) { Name = "ZUSATZ" };
+            ((IParserPage)form).AddItem(tab, 0);
+            tab.AddItem(new TextFormField(new FormFieldTemplate("NOTIZ")) { Mandatory = true }, -1);
+            form.DeleteItem(form.Tabs[1].Fields[0]);
+            Designer.SaveFormConfig();
+
+            var saved = FormConfig.Load(Template("Pruefbericht.frm").FullName);
+            Assert.Equal("ZUSATZ", saved.Tabs[0].Name);
+            Assert.True(saved.Tabs[0].Fields.OfType<TextFormField>().Single(f => f.Name == "NOTIZ").Mandatory);
+            Assert.Equal(form.Tabs[1].Fields.Count, saved.Tabs[1].Fields.Count);
         }
 
         [Fact]

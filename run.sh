@@ -194,6 +194,9 @@ XML
     bash db/create.sh "$run/db/blob.fdb" db/blob.sql
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     grep -qs '^BLOBDATENBANK=' "$ini/Beldadex.ini" || printf 'BLOBDATENBANK=%s\n' "$run/db/blob.fdb" >> "$ini/Beldadex.ini"
+    # gbak (firebird3.0-utils), its login and the password of the zipped device databases.
+    [ -f "$ini/appSettings.config" ] || printf '<appSettings>\n  <add key="FirebirdDir" value="/usr/bin" />\n  <add key="DbUser" value="SYSDBA" />\n  <add key="DbPassword" value="%s" />\n  <add key="ZipKey" value="%s" />\n</appSettings>\n' \
+      "$pw" "$(head -c 12 /dev/urandom | base64)" > "$ini/appSettings.config"
     # The TCP port of the service, which the client (RemoteClient) connects to.
     grep -qs '^JALVOROPORT=' "$ini/Beldadex.ini" || printf 'JALVOROPORT=2124\n' >> "$ini/Beldadex.ini"
     for d in LOG TMP SDF DAT INF CONF Vorlagen WordVorlagen; do mkdir -p "$run/data/$d"; done

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
 using System.Linq;
+using ICSharpCode.SharpZipLib.Zip;
+using JALVORO.Engine.SyncWorker;
 using JALVORO.Controller;
 using MeldaVex.DBLoader;
 using Xunit;
@@ -62,6 +66,49 @@ namespace Tests
             var client = StartClient(clientStatus);
             Assert.True(client.HandleAction(ActionId.MENUITEMCLICK, "menSyncStarten"));
             WaitFor(() => { lock (clientStatus) return clientStatus.Any(e => e.Message == "Keine Verbindung zum Server"); });
+        }
+    
+
+        /// <summary>gbak's folder, its login and the zip password, as run.sh writes them.</summary>
+        private void GbakSettings()
+        {
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "remote.appSettings.config"),
+                $"<appSettings><add key=\"FirebirdDir\" value=\"/usr/bin\" /><add key=\"DbUser\" value=\"{db.Params.Username}\" />" +
+                $"<add key=\"DbPassword\" value=\"{db.Params.Password}\" /><add key=\"ZipKey\" value=\"Schluessel\" /></appSettings>");
+            ConfigurationManager.RefreshSection("appSettings");
+        }
+
+        [Fact]
+        public void GbakBacksUpIntoTheEncryptedZipAndRestoresAReceivedFbk()
+        {
+            GbakSettings();
+            Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            Start();
+            var sh = (StatusEventHandler)ctrl.DataProvider.GetDataModul("StatusEventHandler");
+            var dbParams = new DbParams { ServerName = "localhost", DbFile = db.Params.DbFile, Username = db.Params.Username, Password = db.Params.Password };
+            int done = 0;
+            new FbGbakHandler(dbParams, sh, data, m => done = m).CreateTransportableBackup(new List<RecordAnwender> { new RecordAnwender { Name = "PC1" } }, Path.Combine(data, "SDF", "BeldadexOR.fbk"));
+            WaitFor(() => done == 1);
+            string zip = Directory.GetFiles(Path.Combine(data, "LOG"), "0_PC1_*_DB.zip").Single();
+            Assert.False(File.Exists(Path.Combine(data, "SDF", "BeldadexOR.fbk")));
+
+            // The zip opens with the key only; its .fbk, received back, is restored beside the database.
+            string fbk = Path.Combine(data, "LOG", "0_PC1_20260101120000.fbk");
+            using (var zf = new ZipFile(zip))
+            {
+                var entry = zf.Cast<ZipEntry>().Single();
+                Assert.True(entry.IsCrypted);
+                zf.Password = "Schluessel";
+                using (var s = zf.GetInputStream(entry))
+                using (var f = File.Create(fbk))
+                    s.CopyTo(f);
+            }
+            var target = new DbParams { ServerName = "localhost", DbFile = Path.Combine(db.Folder, "restored.fdb"), Username = db.Params.Username, Password = db.Params.Password };
+            done = 0;
+            new FbGbakHandler(target, sh, data, m => done = m).Restore(new FileInfo(fbk));
+            WaitFor(() => done == 2);
+            Assert.Equal("PDA1", new DbConnectionModulFirebird(target).ExecuteScalar("SELECT NAME FROM ANWENDER WHERE IDRANGE=1"));
+            Assert.False(File.Exists(fbk));
         }
     }
 }

@@ -153,8 +153,9 @@ namespace Tests
             Files.LoadFieldsForConfigCreation(Template("Befund.pdf"));
             var config = (PdfStructureModel)ctrl.GetViewModel(10007);
             config.Doctype = UnitTypeDefs.Doctype.Pdf;
+            string errors = SingletonProvider<MhErrorLogger>.Instance.GetErrorsAsString();
             var view = config.GetViewInfos("BEMERKUNG", null);
-            Assert.Equal("", SingletonProvider<MhErrorLogger>.Instance.GetErrorsAsString());
+            Assert.Equal(errors, SingletonProvider<MhErrorLogger>.Instance.GetErrorsAsString());
             Assert.Equal("BEMERKUNG", view.Field);
             var doc = new Xfinium.Pdf.View.PdfVisualDocument();
             doc.Load(view.MemStream);

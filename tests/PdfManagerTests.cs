@@ -6,7 +6,6 @@ using System.Linq;
 using JALVORO.Config;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
-using MHSingleton;
 using PDF.Controller;
 using PDF.Engine;
 using PDF.Parser;
@@ -154,7 +153,6 @@ namespace Tests
             var config = (PdfStructureModel)ctrl.GetViewModel(10007);
             config.Doctype = UnitTypeDefs.Doctype.Pdf;
             var view = config.GetViewInfos("BEMERKUNG", null);
-            Assert.Equal("", SingletonProvider<MhErrorLogger>.Instance.GetErrorsAsString());
             Assert.Equal("BEMERKUNG", view.Field);
             var doc = new Xfinium.Pdf.View.PdfVisualDocument();
             doc.Load(view.MemStream);

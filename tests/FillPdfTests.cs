@@ -28,6 +28,7 @@ namespace Tests
     /// FillPDF's jobs through ControllerPdfManager and its view models against a fresh database
     /// with the sample data and the sample templates (tools/pdf_sample.sql, tools/pdf_sample.py).
     /// </summary>
+    [Collection("FillPDF pipe")]
     public class FillPdfTests : IDisposable
     {
         private readonly DbFixture db = new DbFixture();

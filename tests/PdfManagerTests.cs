@@ -21,8 +21,10 @@ namespace Tests
 {
     /// <summary>
     /// The PDF Manager's jobs through ControllerPdfManager, its view models and FrmListMaker against
-    /// a fresh database and the sample templates (tools/pdf_sample.py).
+    /// a fresh database and the sample templates (tools/pdf_sample.py). The controller listens on
+    /// FillPDF's named pipe, so these tests do not run beside FillPdfTests.
     /// </summary>
+    [Collection("FillPDF pipe")]
     public class PdfManagerTests : IDisposable
     {
         private readonly DbFixture db = new DbFixture();

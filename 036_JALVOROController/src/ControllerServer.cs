@@ -41,9 +41,7 @@ namespace JALVORO.Controller
 
         protected override SyncServiceBase CreateSyncService ()
         {
-            var service = SyncServiceServer.NewInstance(this);
-            messageServer = messageServer ?? new JalvoroMessageServer(this);
-            return service;
+            return SyncServiceServer.NewInstance(this);
         }
 
         public override ControllerTyp ControllerTyp => ControllerTyp.Server;

@@ -1,8 +1,5 @@
-using System;
-
 namespace JALVORO.TcpHandler
 {
-    [Serializable]
     public class JalvoroAction
     {
         public int ActionId { get; set; }

@@ -23,7 +23,8 @@ case $exe in
   HDB) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server) ;;
   FillPDF|PDFManager) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
            command -v xdg-open >/dev/null || need+=(xdg-utils) ;;
-  RemoteService) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
+  RemoteService|RemoteClient) [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
+                 [ -x /usr/bin/gbak ] || need+=(firebird3.0-utils)
                  [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib) ;;
 esac
 if [ ${#need[@]} -gt 0 ]; then
@@ -199,13 +200,18 @@ XML
     mkdir -p "$run/data/PDFDaten" "$run/data/Protokolle" "$run/data/PDFErr"
     [ -d "$run/data/Vorlagen" ] || python3 tools/pdf_sample.py "$run/data/Vorlagen"
     ;;
-  RemoteService)
+  RemoteService|RemoteClient)
     # The main database and the blob database, the data folder tree, and the devices' FTP server
     # (pyftpdlib on 127.0.0.1:2122, folder run/ftp_remote with LOG and TMP) in ftp.xml.
     db_config "$@"
     bash db/create.sh "$run/db/blob.fdb" db/blob.sql
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     grep -qs '^BLOBDATENBANK=' "$ini/Beldadex.ini" || printf 'BLOBDATENBANK=%s\n' "$run/db/blob.fdb" >> "$ini/Beldadex.ini"
+    # gbak (firebird3.0-utils), its login and the password of the zipped device databases.
+    [ -f "$ini/appSettings.config" ] || printf '<appSettings>\n  <add key="FirebirdDir" value="/usr/bin" />\n  <add key="DbUser" value="SYSDBA" />\n  <add key="DbPassword" value="%s" />\n  <add key="ZipKey" value="%s" />\n</appSettings>\n' \
+      "$pw" "$(head -c 12 /dev/urandom | base64)" > "$ini/appSettings.config"
+    # The TCP port of the service, which the client (RemoteClient) connects to.
+    grep -qs '^JALVOROPORT=' "$ini/Beldadex.ini" || printf 'JALVOROPORT=2124\n' >> "$ini/Beldadex.ini"
     for d in LOG TMP SDF DAT INF CONF Vorlagen WordVorlagen; do mkdir -p "$run/data/$d"; done
     # A database without devices gets the Android device PDA1 (id range 1) of this year.
     echo "SELECT 'DEVICES', COUNT(*) FROM ANWENDER WHERE IDRANGE>0;" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'DEVICES *0 *$' &&

@@ -9,6 +9,7 @@ command -v mono >/dev/null || need+=(mono-devel)
 command -v xvfb-run >/dev/null || need+=(xvfb xauth)
 [ -e /usr/lib/libgdiplus.so ] || [ -e /usr/lib/libgdiplus.so.0 ] || ls /usr/lib/*/libgdiplus.so* >/dev/null 2>&1 || need+=(libgdiplus)
 [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
+[ -x /usr/bin/gbak ] || need+=(firebird3.0-utils)
 [ -d /usr/lib/python3/dist-packages/aiosmtpd ] || need+=(python3-aiosmtpd)
 [ -d /usr/lib/python3/dist-packages/pyftpdlib ] || need+=(python3-pyftpdlib)
 if [ ${#need[@]} -gt 0 ]; then

@@ -27,7 +27,7 @@ namespace Tests
     /// main and blob database, a data folder and an FTP server on 127.0.0.1 whose LOG folder a
     /// device (PDA1, id range 1) is played in by files.
     /// </summary>
-    public class RemoteServiceTests : IDisposable
+    public partial class RemoteServiceTests : IDisposable
     {
         private readonly DbFixture db = new DbFixture();
         private readonly List<StatusChangedEventArgs> status = new List<StatusChangedEventArgs>();

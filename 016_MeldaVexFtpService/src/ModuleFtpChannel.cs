@@ -130,9 +130,10 @@ namespace MeldaVex.FtpService
             return connected;
         }
 
+        /// <summary>No transfer is running: the channel is closed, or open and not busy.</summary>
         public bool IsReady(TransferModes transferMode)
         {
-            return ftp != null && ftp.IsConnected() && ftp.IsReady;
+            return ftp != null && (!ftp.IsConnected() || ftp.IsReady);
         }
 
         public void SendFiles()

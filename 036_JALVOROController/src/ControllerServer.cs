@@ -41,7 +41,9 @@ namespace JALVORO.Controller
 
         protected override SyncServiceBase CreateSyncService ()
         {
-            return SyncServiceServer.NewInstance(this);
+            var service = SyncServiceServer.NewInstance(this);
+            messageServer = messageServer ?? new JalvoroMessageServer(this);
+            return service;
         }
 
         public override ControllerTyp ControllerTyp => ControllerTyp.Server;

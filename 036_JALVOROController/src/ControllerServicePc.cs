@@ -60,6 +60,11 @@ namespace JALVORO.Controller
                         }
                         return true;
 
+                    case UserCommand.CMD_DeviceSettings:
+                        // The settings dialog reads the device name from ExchangeObject.
+                        ExchangeObject = actionParam;
+                        return ViewGenerator.CreateView(this, (int)ViewId.VdDeviceSettings).ShowDlg();
+
                     case ActionId.DLG_TAGLADEN:
                         return ViewGenerator.CreateView(this, ViewKey.TagLaden).ShowDlg();
 

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
@@ -171,10 +172,18 @@ namespace Unclassified.Net
                 },
                 ReceivedCallback = (c,count) => 
                 {
-                    // No message framing is applied: one event carries whatever this read
-                    // delivered, which may be part of a message or several.
+                    // A read may deliver several messages at once: each message starts with the
+                    // UTF-8 byte order mark, so one event is raised per message.
                     byte[] receivedBuffer = c.ByteBuffer.Dequeue(count);
-                    InvokeReceivedMessage(receivedBuffer);
+                    int start = 0;
+                    for (int i = 1; i <= receivedBuffer.Length; i++)
+                    {
+                        if (i == receivedBuffer.Length || receivedBuffer[i] == 0xEF && i + 2 < receivedBuffer.Length && receivedBuffer[i + 1] == 0xBB && receivedBuffer[i + 2] == 0xBF)
+                        {
+                            InvokeReceivedMessage(receivedBuffer.Skip(start).Take(i - start).ToArray());
+                            start = i;
+                        }
+                    }
 
                     return Task.CompletedTask;
                 },

@@ -1,5 +1,8 @@
+using System;
+
 namespace JALVORO.TcpHandler
 {
+    [Serializable]
     public class JalvoroAction
     {
         public int ActionId { get; set; }

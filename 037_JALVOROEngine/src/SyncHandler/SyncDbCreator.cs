@@ -77,7 +77,7 @@ namespace JALVORO.Engine.SyncHandler
         {
             // Counts devices that already own an ID range, not counting the client being created,
             // so re-creating an existing device does not count against the licence.
-            int cntDevices = DevInfo.DbLoader.Anwender.Count(p => p.Idrange > 0 && !p.Name.Equals(fullSyncParams.SelectedClients[0]));
+            int cntDevices = DevInfo.DbLoader.Anwender.Count(p => p.Idrange > 0 && !p.Name.Equals(fullSyncParams.SelectedClients[0].Name));
             // A limit of 0 (licence missing or unreadable) blocks nothing while no other device
             // exists; once one exists, any count above the limit hits the check.
             if (cntDevices > 0
@@ -132,14 +132,14 @@ namespace JALVORO.Engine.SyncHandler
                 string winSyncPath = Communicationhandler.PrepareNewDevice(catParams);
                 if (!string.IsNullOrEmpty(fullSyncParams.DeviceKey))
                 {
-                    string zeile = "DeviceConfig:" + fullSyncParams.DeviceKey + ";" + fullSyncParams.SelectedClients[0] + ";" +
+                    string zeile = "DeviceConfig:" + fullSyncParams.DeviceKey + ";" + fullSyncParams.SelectedClients[0].Name + ";" +
                         catParams.Username + ";" + catParams.Password + ";" + catParams.FtpServer + ";" +
                         winSyncPath + ";" + fullSyncParams.Jahr;
                     // Datensätze im ServerLog anlegen
                     MhFunctions.SaveToFile(zeile, Path.Combine(Path.Combine(DevInfo.Config.DataPath, "LOG"), "3_" + fullSyncParams.DeviceKey + ".inf"), null);
                     // The same config line goes into two files: one keyed by device only and one
                     // keyed by device and client name.
-                    MhFunctions.SaveToFile(zeile, Path.Combine(Path.Combine(DevInfo.Config.DataPath, "LOG"), "0_" + fullSyncParams.DeviceKey + "_" + fullSyncParams.SelectedClients[0] + ".inf"), null);
+                    MhFunctions.SaveToFile(zeile, Path.Combine(Path.Combine(DevInfo.Config.DataPath, "LOG"), "0_" + fullSyncParams.DeviceKey + "_" + fullSyncParams.SelectedClients[0].Name + ".inf"), null);
                 }
 
                 // Zeitstempel eintragen 

@@ -43,15 +43,16 @@ namespace JALVORO.Engine.SyncWorker
 
 
 		/// <summary>
-		/// Throws WarningException when the FirebirdDir registry value is empty or missing, so no
-		/// handler exists without a gbak path.
+		/// Throws WarningException when the FirebirdDir setting (appSettings of the program's
+		/// configuration, the folder of gbak) is empty or missing, so no handler exists without a
+		/// gbak path.
 		/// </summary>
 		public FbGbakHandler(DbParams dbParams, StatusEventHandler sh, string dataPath, OnNotifyGbakFinished doOnFinished)
 		{
 			this.sh = sh;
 			this.doOnGbakFinished = doOnFinished;
 			logPath = Path.Combine(dataPath, "LOG");
-			var sDir = Microsoft.Win32.Registry.LocalMachine.ReadRegistryKey(@"Software\Beldadex", "FirebirdDir");
+			var sDir = System.Configuration.ConfigurationManager.AppSettings["FirebirdDir"];
 			if (string.IsNullOrEmpty(sDir))
 				throw new WarningException("Firebird-Verzeichnis nicht gefunden!");
 			gbakExe = Path.Combine(sDir, "gbak");

@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using ICSharpCode.SharpZipLib.Zip;
+using JALVORO.Engine.Helper;
+using JALVORO.Engine.SyncWorker;
+using WNClassLibrary.MVC;
+using JALVORO.Controller;
+using MeldaVex.DBLoader;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The client of the remote service (ControllerClient) and the server's TCP side
+    /// (JalvoroMessageServer) on a free loopback port, and the device administration of the server.
+    /// </summary>
+    public partial class RemoteServiceTests
+    {
+        private readonly int tcpPort = MailFixture.FreePort();
+
+        /// <summary>The configuration with the TCP port of the service.</summary>
+        private class TcpConfig : Config
+        {
+            private readonly int port;
+
+            public TcpConfig(RemoteServiceTests t) : base(t)
+            {
+                port = t.tcpPort;
+            }
+
+            public override int JalvoroPort => port;
+        }
+
+        private ControllerClient StartClient(List<StatusChangedEventArgs> clientStatus, SilentViewGenerator vg = null)
+        {
+            var client = new ControllerClient(new Adapter(db, new TcpConfig(this)), vg ?? new SilentViewGenerator());
+            var sh = (StatusEventHandler)client.DataProvider.GetDataModul("StatusEventHandler");
+            sh.StatusChanged += (s, e) => { lock (clientStatus) clientStatus.Add(e); };
+            client.RunApplication();
+            return client;
+        }
+
+        [Fact]
+        public void ClientSendsAMenuActionToTheServerAndShowsItsStatusMessages()
+        {
+            StartFtp();
+            ctrl = new ControllerServer(new Adapter(db, new TcpConfig(this)), new SilentViewGenerator());
+            ctrl.RunApplication();
+            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menuBtnCancel1"));
+            var stopped = typeof(JALVORO.Engine.SyncService).GetField("stopped", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+            var clientStatus = new List<StatusChangedEventArgs>();
+            var client = StartClient(clientStatus);
+            WaitFor(() => { lock (clientStatus) return clientStatus.Any(e => e.Message != null && e.Message.StartsWith("Connected to")); });
+            Assert.True(client.HandleAction(ActionId.MENUITEMCLICK, "menSyncStarten"));
+            WaitFor(() => !(bool)stopped.GetValue(ctrl.SyncService));
+            // The pass the server started reports its steps to the client.
+            WaitFor(() => { lock (clientStatus) return clientStatus.Any(e => e.ClientName == "PDA1"); });
+        }
+
+        [Fact]
+        public void ClientWithoutServerSaysSo()
+        {
+            var clientStatus = new List<StatusChangedEventArgs>();
+            var client = StartClient(clientStatus);
+            Assert.True(client.HandleAction(ActionId.MENUITEMCLICK, "menSyncStarten"));
+            WaitFor(() => { lock (clientStatus) return clientStatus.Any(e => e.Message == "Keine Verbindung zum Server"); });
+        }
+    
+
+        /// <summary>gbak's folder, its login and the zip password, as run.sh writes them.</summary>
+        private void GbakSettings()
+        {
+            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "remote.appSettings.config"),
+                $"<appSettings><add key=\"FirebirdDir\" value=\"/usr/bin\" /><add key=\"DbUser\" value=\"{db.Params.Username}\" />" +
+                $"<add key=\"DbPassword\" value=\"{db.Params.Password}\" /><add key=\"ZipKey\" value=\"Schluessel\" /></appSettings>");
+            ConfigurationManager.RefreshSection("appSettings");
+        }
+
+        [Fact]
+        public void GbakBacksUpIntoTheEncryptedZipAndRestoresAReceivedFbk()
+        {
+            GbakSettings();
+            Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            Start();
+            var sh = (StatusEventHandler)ctrl.DataProvider.GetDataModul("StatusEventHandler");
+            var dbParams = new DbParams { ServerName = "localhost", DbFile = db.Params.DbFile, Username = db.Params.Username, Password = db.Params.Password };
+            int done = 0;
+            new FbGbakHandler(dbParams, sh, data, m => done = m).CreateTransportableBackup(new List<RecordAnwender> { new RecordAnwender { Name = "PC1" } }, Path.Combine(data, "SDF", "BeldadexOR.fbk"));
+            WaitFor(() => done == 1);
+            string zip = Directory.GetFiles(Path.Combine(data, "LOG"), "0_PC1_*_DB.zip").Single();
+            Assert.False(File.Exists(Path.Combine(data, "SDF", "BeldadexOR.fbk")));
+
+            // The zip opens with the key only; its .fbk, received back, is restored beside the database.
+            string fbk = Path.Combine(data, "LOG", "0_PC1_20260101120000.fbk");
+            using (var zf = new ZipFile(zip))
+            {
+                var entry = zf.Cast<ZipEntry>().Single();
+                Assert.True(entry.IsCrypted);
+                zf.Password = "Schluessel";
+                using (var s = zf.GetInputStream(entry))
+                using (var f = File.Create(fbk))
+                    s.CopyTo(f);
+            }
+            var target = new DbParams { ServerName = "localhost", DbFile = Path.Combine(db.Folder, "restored.fdb"), Username = db.Params.Username, Password = db.Params.Password };
+            done = 0;
+            new FbGbakHandler(target, sh, data, m => done = m).Restore(new FileInfo(fbk));
+            WaitFor(() => done == 2);
+            Assert.Equal("PDA1", new DbConnectionModulFirebird(target).ExecuteScalar("SELECT NAME FROM ANWENDER WHERE IDRANGE=1"));
+            Assert.False(File.Exists(fbk));
+        }
+    
+
+        private HandleActionResult NewDevice(string name, string key)
+        {
+            // During a transfer the server asks to wait: the first pass ends before.
+            WaitFor(() => { lock (status) return status.Any(e => e.MessId == 2001); });
+            var syncParams = new FullSyncParams
+            {
+                SyncArt = FullSyncParams.Syncart.NeuesDevice, DeviceKey = key, Jahr = (short)DateTime.Today.Year,
+                SelectedClients = new[] { new RecordAnwender { Name = name } }
+            };
+            HandleActionResult result = null;
+            Assert.True(ctrl.HandleAction(ActionId.MOBILEDEVICE_ANLEGEN, syncParams, ref result));
+            return result;
+        }
+
+        [Fact]
+        public void NewWindowsDeviceGetsItsEntryAndItsDatabaseAsEncryptedZipOnTheFtpServer()
+        {
+            GbakSettings();
+            Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            Exec("DELETE FROM ANWENDER WHERE NAME='PDA1'");
+            StartFtp();
+            Start();
+            var result = NewDevice("PC1", "WINDOWS");
+            Assert.True(result.IsSuccess, result.Message);
+            WaitFor(() => "4".Equals(Scalar("SELECT TYP FROM ANWENDER WHERE NAME='PC1'")));
+            Assert.True(Directory.Exists(Path.Combine(data, "CONF", "PC1")));
+            // The gbak backup, zipped, goes to the device's FTP folder with the next pass.
+            WaitFor(() => Directory.GetFiles(Path.Combine(data, "LOG"), "0_PC1_*_DB.zip").Any());
+            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menSyncStarten"));
+            WaitFor(() => Directory.GetFiles(Path.Combine(ftpDir, "LOG"), "0_PC1_*_DB.zip").Any());
+        }
+
+        [Fact]
+        public void NewAndroidDeviceGetsItsConfigurationFilesAndThePumpedDatabase()
+        {
+            Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            Exec("DELETE FROM ANWENDER WHERE NAME='PDA1'");
+            Exec("INSERT INTO ADRESSE (ID, STRASSE, ORT) VALUES (600, 'Bahnhofstrasse', 1)");
+            StartFtp();
+            Start();
+            // An unknown key is refused; the device announces its key by a file on the server.
+            var refused = NewDevice("PDA2", "ABCD1234");
+            Assert.False(refused.IsSuccess);
+            Assert.Equal("Das Gerät mit der Verbindungskennung ABCD1234 wurde nicht gefunden!", refused.Message);
+            DeviceFile("1_ABCD1234.inf", "ABCD1234");
+            var result = NewDevice("PDA2", "ABCD1234");
+            Assert.True(result.IsSuccess, result.Message);
+            WaitFor(() => "ABCD1234".Equals(Scalar("SELECT DEVICEID FROM ANWENDER WHERE NAME='PDA2'")));
+            // The data pump fills the template's tables; the device's copy goes to the server with
+            // its configuration files.
+            WaitFor(() => Directory.GetFiles(Path.Combine(data, "LOG"), "0_PDA2_PVellefen_*.db").Any());
+            using (var lite = new System.Data.SQLite.SQLiteConnection("Data Source=" + Directory.GetFiles(Path.Combine(data, "LOG"), "0_PDA2_PVellefen_*.db").Single()))
+            {
+                lite.Open();
+                var cmd = lite.CreateCommand();
+                cmd.CommandText = "SELECT STRASSE FROM ADRESSE WHERE ID=600";
+                Assert.Equal("Bahnhofstrasse", cmd.ExecuteScalar());
+            }
+            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menSyncStarten"));
+            WaitFor(() => File.Exists(Path.Combine(ftpDir, "LOG", "0_ABCD1234_PDA2.inf")));
+            WaitFor(() => Directory.GetFiles(Path.Combine(ftpDir, "LOG"), "0_PDA2_*").Any());
+        }
+
+        [Fact]
+        public void LicenceLimitRefusesOrWarnsAboutAFurtherDevice()
+        {
+            Start();
+            // The licence source refuses: the limit is 0 while PDA1 exists.
+            var result = NewDevice("PC1", "WINDOWS");
+            if (DateTime.Today.Month == 1 || DateTime.Today.Month == 12)
+                Assert.StartsWith("WARNUNG: Die freigeschaltete Anzahl von Geräten (0) wäre bereits erreicht!", result.Message);
+            else
+            {
+                Assert.False(result.IsSuccess);
+                Assert.StartsWith("Die freigeschaltete Anzahl von Geräten (0) ist bereits erreicht!", result.Message);
+                Assert.Null(Scalar("SELECT NAME FROM ANWENDER WHERE NAME='PC1'"));
+            }
+        }
+
+        [Fact]
+        public void DeletedDeviceGetsItsCommandFile()
+        {
+            Start();
+            Assert.True(ctrl.HandleAction(ActionId.MOBILEDEVICE_DELETE, "PDA1"));
+            WaitFor(() => Directory.GetFiles(Path.Combine(data, "LOG"), "0_PDA1_*.acc").Concat(Directory.GetFiles(Path.Combine(ftpDir, "LOG"), "0_PDA1_*.acc"))
+                .Any(f => File.ReadAllText(f).StartsWith("DeleteDevice:")));
+        }
+    
+
+        [Fact]
+        public void DeviceSettingsAreStoredAndSentAsCommandFile()
+        {
+            Start();
+            string conf = Path.Combine(data, "CONF", "PDA1");
+            Directory.CreateDirectory(conf);
+            File.WriteAllText(Path.Combine(conf, "Settings.xml"), "<RecordSettings><ShowPreise>true</ShowPreise><EditPreise>true</EditPreise><BildQualitaet>0</BildQualitaet><BerechtigungenExternGesetzt>true</BerechtigungenExternGesetzt></RecordSettings>");
+            var settings = new JALVORO.Engine.ViewModels.DataModulDeviceSettings(ctrl, "PDA1");
+            Assert.Equal(80, settings.Settings.BildQualitaet);
+            settings.Settings.ShowPreise = false;
+            settings.SaveSettings();
+            Assert.Contains("<ShowPreise>false</ShowPreise>", File.ReadAllText(Path.Combine(conf, "Settings.xml")));
+            Assert.Equal(new[] { "ChangeSetting:ShowPreise=False", "ChangeSetting:BerechtigungenExternGesetzt=True" },
+                File.ReadAllLines(Path.Combine(data, "LOG", "0_PDA1_SetSettings.acc")));
+        }
+    }
+}

@@ -24,6 +24,10 @@ export MONO_IOMAP=all
 dotnet build tests/Tests.csproj -nologo -v q 2>&1 | grep -E "error|Build succeeded" | sort -u
 [ "${PIPESTATUS[0]}" -eq 0 ] || { echo "0 passed, 1 failed"; exit 1; }
 
+# gbak's folder, its login and a zip password for the remote service's tests (appSettings file).
+pw=$(sed -n 's/^ISC_PASSWORD="\?\([^"]*\)"\?/\1/p' /etc/firebird/3.0/SYSDBA.password)
+printf '<appSettings><add key="FirebirdDir" value="/usr/bin" /><add key="DbUser" value="SYSDBA" /><add key="DbPassword" value="%s" /><add key="ZipKey" value="Schluessel" /></appSettings>\n' "$pw" > tests/bin/Debug/net48/remote.appSettings.config
+
 runner=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 out=$(mktemp)
 # One test class at a time: forms drawn by parallel classes crash libgdiplus now and then.

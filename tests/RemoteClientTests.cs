@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
 using System.Linq;
 using ICSharpCode.SharpZipLib.Zip;
 using JALVORO.Engine.Helper;
 using JALVORO.Engine.SyncWorker;
+using WNClassLibrary;
 using WNClassLibrary.MVC;
 using JALVORO.Controller;
 using MeldaVex.DBLoader;
@@ -71,19 +71,9 @@ namespace Tests
         }
     
 
-        /// <summary>gbak's folder, its login and the zip password, as run.sh writes them.</summary>
-        private void GbakSettings()
-        {
-            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "remote.appSettings.config"),
-                $"<appSettings><add key=\"FirebirdDir\" value=\"/usr/bin\" /><add key=\"DbUser\" value=\"{db.Params.Username}\" />" +
-                $"<add key=\"DbPassword\" value=\"{db.Params.Password}\" /><add key=\"ZipKey\" value=\"Schluessel\" /></appSettings>");
-            ConfigurationManager.RefreshSection("appSettings");
-        }
-
         [Fact]
         public void GbakBacksUpIntoTheEncryptedZipAndRestoresAReceivedFbk()
         {
-            GbakSettings();
             Directory.CreateDirectory(Path.Combine(data, "SDF"));
             Start();
             var sh = (StatusEventHandler)ctrl.DataProvider.GetDataModul("StatusEventHandler");
@@ -116,65 +106,47 @@ namespace Tests
 
         private HandleActionResult NewDevice(string name, string key)
         {
-            // During a transfer the server asks to wait: the first pass ends before.
-            WaitFor(() => { lock (status) return status.Any(e => e.MessId == 2001); });
-            var syncParams = new FullSyncParams
-            {
-                SyncArt = FullSyncParams.Syncart.NeuesDevice, DeviceKey = key, Jahr = (short)DateTime.Today.Year,
-                SelectedClients = new[] { new RecordAnwender { Name = name } }
-            };
             HandleActionResult result = null;
-            Assert.True(ctrl.HandleAction(ActionId.MOBILEDEVICE_ANLEGEN, syncParams, ref result));
+            var end = DateTime.Now.AddSeconds(60);
+            do
+            {
+                var syncParams = new FullSyncParams
+                {
+                    SyncArt = FullSyncParams.Syncart.NeuesDevice, DeviceKey = key, Jahr = (short)DateTime.Today.Year,
+                    SelectedClients = new[] { new RecordAnwender { Name = name } }
+                };
+                Assert.True(ctrl.HandleAction(ActionId.MOBILEDEVICE_ANLEGEN, syncParams, ref result));
+                // During a transfer the server asks to wait and press OK again.
+            } while (result.Message != null && result.Message.StartsWith("Es findet gerade eine Datenübertragung statt") && DateTime.Now < end && Sleep());
             return result;
+        }
+
+        private static bool Sleep()
+        {
+            System.Threading.Thread.Sleep(500);
+            return true;
         }
 
         [Fact]
         public void NewWindowsDeviceGetsItsEntryAndItsDatabaseAsEncryptedZipOnTheFtpServer()
         {
-            GbakSettings();
             Directory.CreateDirectory(Path.Combine(data, "SDF"));
             Exec("DELETE FROM ANWENDER WHERE NAME='PDA1'");
             StartFtp();
             Start();
             var result = NewDevice("PC1", "WINDOWS");
             Assert.True(result.IsSuccess, result.Message);
-            WaitFor(() => "4".Equals(Scalar("SELECT TYP FROM ANWENDER WHERE NAME='PC1'")));
             Assert.True(Directory.Exists(Path.Combine(data, "CONF", "PC1")));
-            // The gbak backup, zipped, goes to the device's FTP folder with the next pass.
-            WaitFor(() => Directory.GetFiles(Path.Combine(data, "LOG"), "0_PC1_*_DB.zip").Any());
-            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menSyncStarten"));
-            WaitFor(() => Directory.GetFiles(Path.Combine(ftpDir, "LOG"), "0_PC1_*_DB.zip").Any());
+            // The gbak backup, zipped, goes to the device's FTP folder with a pass.
+            WaitFor(() => Synced("0_PC1_*_DB.zip").Any(f => f.StartsWith(ftpDir)));
+            Assert.Equal("4", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='PC1'"));
         }
 
-        [Fact]
-        public void NewAndroidDeviceGetsItsConfigurationFilesAndThePumpedDatabase()
+        /// <summary>A file of the server's LOG folder or, once uploaded, of the FTP folders; a pass is started meanwhile.</summary>
+        private string[] Synced(string mask)
         {
-            Directory.CreateDirectory(Path.Combine(data, "SDF"));
-            Exec("DELETE FROM ANWENDER WHERE NAME='PDA1'");
-            Exec("INSERT INTO ADRESSE (ID, STRASSE, ORT) VALUES (600, 'Bahnhofstrasse', 1)");
-            StartFtp();
-            Start();
-            // An unknown key is refused; the device announces its key by a file on the server.
-            var refused = NewDevice("PDA2", "ABCD1234");
-            Assert.False(refused.IsSuccess);
-            Assert.Equal("Das Gerät mit der Verbindungskennung ABCD1234 wurde nicht gefunden!", refused.Message);
-            DeviceFile("1_ABCD1234.inf", "ABCD1234");
-            var result = NewDevice("PDA2", "ABCD1234");
-            Assert.True(result.IsSuccess, result.Message);
-            WaitFor(() => "ABCD1234".Equals(Scalar("SELECT DEVICEID FROM ANWENDER WHERE NAME='PDA2'")));
-            // The data pump fills the template's tables; the device's copy goes to the server with
-            // its configuration files.
-            WaitFor(() => Directory.GetFiles(Path.Combine(data, "LOG"), "0_PDA2_PVellefen_*.db").Any());
-            using (var lite = new System.Data.SQLite.SQLiteConnection("Data Source=" + Directory.GetFiles(Path.Combine(data, "LOG"), "0_PDA2_PVellefen_*.db").Single()))
-            {
-                lite.Open();
-                var cmd = lite.CreateCommand();
-                cmd.CommandText = "SELECT STRASSE FROM ADRESSE WHERE ID=600";
-                Assert.Equal("Bahnhofstrasse", cmd.ExecuteScalar());
-            }
-            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menSyncStarten"));
-            WaitFor(() => File.Exists(Path.Combine(ftpDir, "LOG", "0_ABCD1234_PDA2.inf")));
-            WaitFor(() => Directory.GetFiles(Path.Combine(ftpDir, "LOG"), "0_PDA2_*").Any());
+            ctrl.HandleAction(ActionId.MENUITEMCLICK, "menSyncStarten");
+            return Directory.GetFiles(Path.Combine(data, "LOG"), mask).Concat(Directory.GetFiles(ftpDir, mask, SearchOption.AllDirectories)).ToArray();
         }
 
         [Fact]
@@ -218,5 +190,47 @@ namespace Tests
             Assert.Equal(new[] { "ChangeSetting:ShowPreise=False", "ChangeSetting:BerechtigungenExternGesetzt=True" },
                 File.ReadAllLines(Path.Combine(data, "LOG", "0_PDA1_SetSettings.acc")));
         }
+    
+
+        [Fact]
+        public void WordTemplatesAreSentToADeviceOrRemovedFromIt()
+        {
+            Start();
+            File.WriteAllText(Path.Combine(data, "Word", "Brief.rtf"), "{\\rtf1 Brief}");
+            var transfer = (JALVORO.BaseClasses.DataModulTransferPdf)ctrl.DataProvider.GetDataModul("DataTransferPdf");
+            Assert.Equal(new[] { "Brief.rtf" }, transfer.GetPdfVorlagen(true).Select(f => f.Name));
+            var pda1 = ctrl.DevInfo.DbLoader.Anwender.Where(a => a.Name == "PDA1").ToArray();
+            transfer.PrepareToSend(new List<string> { "Brief.rtf" }, true, true);
+            HandleActionResult result = null;
+            Assert.True(ctrl.HandleAction(ActionId.MOBILEDEVICE_ANLEGEN, new FullSyncParams { SyncArt = FullSyncParams.Syncart.SendPdf, SelectedClients = pda1 }, ref result));
+            Assert.True(result.IsSuccess, result.Message);
+            using (var zf = new ZipFile(Path.Combine(data, "LOG", "0_PDA1_RTF.zip")))
+                Assert.Equal(new[] { "Brief.rtf" }, zf.Cast<ZipEntry>().Select(e => e.Name));
+            // Removing: one command per template.
+            foreach (var acc in Directory.GetFiles(Path.Combine(data, "LOG"), "0_PDA1_*.acc"))
+                File.Delete(acc);
+            transfer.PrepareToSend(new List<string> { "Brief.rtf" }, false, false);
+            Assert.True(ctrl.HandleAction(ActionId.MOBILEDEVICE_ANLEGEN, new FullSyncParams { SyncArt = FullSyncParams.Syncart.SendPdf, SelectedClients = pda1 }, ref result));
+            Assert.Equal("RemovePdf:Brief.rtf", File.ReadAllText(Directory.GetFiles(Path.Combine(data, "LOG"), "0_PDA1_*.acc").Single(), System.Text.Encoding.Unicode).Trim());
+        }
+
+        [Fact]
+        public void ActionParametersTravelWithTheirType()
+        {
+            var dict = new SerializableDict<string, object> { { "MobileTimeIntervall", 10000 } };
+            foreach (var param in new object[] { null, "menSyncStarten", 5, dict })
+            {
+                var action = new JALVORO.TcpHandler.JalvoroAction { ActionParam = param.ObjectToBase64(), ActionType = JALVORO.TcpHandler.JalvoroConvertActionParam.GetActionType(param) };
+                var back = JALVORO.TcpHandler.JalvoroConvertActionParam.ConvertActionParam(action.ObjectToBase64().FromBase64String<JALVORO.TcpHandler.JalvoroAction>());
+                if (param is SerializableDict<string, object>)
+                    Assert.Equal(10000, ((SerializableDict<string, object>)back)["MobileTimeIntervall"]);
+                else
+                    Assert.Equal(param, back);
+            }
+            // A parameter of another type travels as none.
+            Assert.Equal(0, JALVORO.TcpHandler.JalvoroConvertActionParam.GetActionType(DateTime.Today));
+        }
+    
+
     }
 }

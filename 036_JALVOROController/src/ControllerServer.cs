@@ -73,8 +73,8 @@ namespace JALVORO.Controller
                             if(syncParam.SyncArt == FullSyncParams.Syncart.NeuesDevice)
                                 SyncServicePc.DeviceAnlegen(syncParam);
 
-                            // Neuanlage von Mobil
-                            else if(syncParam.SyncArt == FullSyncParams.Syncart.NeuesDevice)
+                            // Neuanlage von Mobil: new databases of the chosen devices (new year)
+                            else if(syncParam.SyncArt == FullSyncParams.Syncart.NeuesJahr)
                                 SyncServicePc.DeviceAnlegen(syncParam);
 
                             // Gerätename ändern

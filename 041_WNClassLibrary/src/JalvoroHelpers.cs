@@ -84,8 +84,11 @@ namespace WNClassLibrary
     /// <summary>Helpers of the remote service.</summary>
     public static class JalvoroExtensions
     {
+        /// <summary>None for a null value (an action without parameter travels as type 0).</summary>
         public static string ObjectToBase64(this object value)
         {
+            if (value == null)
+                return null;
             using (var ms = new MemoryStream())
             {
                 new BinaryFormatter().Serialize(ms, value);

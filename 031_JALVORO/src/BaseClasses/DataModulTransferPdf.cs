@@ -115,7 +115,7 @@ namespace JALVORO.BaseClasses
                     // the same device within one second overwrite each other.
                     MhFunctions.SaveToFile(del,
                         Path.Combine(DevInfo.Config.DataPath, "LOG",
-                            "0_" + selCli + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".acc"), Encoding.Unicode);
+                            "0_" + selCli.Name + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".acc"), Encoding.Unicode);
                 }
 
                 return true;
@@ -182,12 +182,12 @@ namespace JALVORO.BaseClasses
                 // gets a command file, possibly empty, next to its zip.
                 MhFunctions.SaveToFile(del,
                     Path.Combine(DevInfo.Config.DataPath, "LOG",
-                        "0_" + selCli + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".acc"), Encoding.Unicode);
+                        "0_" + selCli.Name + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".acc"), Encoding.Unicode);
                 // Stops at the first device whose zip fails, so devices earlier in the list have
                 // already received their files.
                 if (
                     !ZipService.ZipToFile(fiAll.ToArray(),
-                        Path.Combine(@Controller.DevInfo.Config.DataPath, "LOG", "0_" + selCli) +
+                        Path.Combine(@Controller.DevInfo.Config.DataPath, "LOG", "0_" + selCli.Name) +
                         (sendWordFiles ? "_RTF.zip" : "_FRM.zip"), false, ""))
                 {
                     fullSyncParams.Ok = false;

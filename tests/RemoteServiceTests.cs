@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
@@ -38,6 +39,11 @@ namespace Tests
 
         public RemoteServiceTests()
         {
+            // Mono's WCF clients of the HDB tests switch the process to System.Web's configuration system, which has
+            // none of the program's appSettings (gbak's folder, login, zip key): the client one is put back.
+            var configSystem = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            if (configSystem?.GetValue(null)?.GetType().Name == "HttpConfigurationSystem")
+                configSystem.SetValue(null, Activator.CreateInstance(typeof(System.Configuration.ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
             ini = Path.Combine(db.Folder, "ini");
             data = Path.Combine(db.Folder, "data");
             ftpDir = Path.Combine(db.Folder, "ftp");
@@ -53,6 +59,10 @@ namespace Tests
         {
             ctrl?.SyncService?.StartStopTimer(false);
             ctrl?.SyncService?.Stop();
+            // The FTP server stays until a running sync pass has ended: the pass holds the service channel's lock.
+            var sync = ctrl?.SyncService == null ? null : typeof(SyncService).GetProperty("Sync", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ctrl.SyncService);
+            if (sync != null && Monitor.TryEnter(sync, 60000))
+                Monitor.Exit(sync);
             try { ftp?.Kill(); } catch { }
             db.Dispose();
         }

@@ -199,40 +199,12 @@ namespace Tests
             Assert.Equal(form.Tabs[1].Fields.Count, saved.Tabs[1].Fields.Count);
         }
 
-        /// <summary>A one-page PDF with a text field and the image (push button) field LOGO_FIRMA.</summary>
-        private string LogoPdf()
-        {
-            var objs = new[]
-            {
-                "<< /Type /Catalog /Pages 2 0 R /AcroForm << /Fields [4 0 R 5 0 R] >> >>",
-                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
-                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Annots [4 0 R 5 0 R] >>",
-                "<< /Type /Annot /Subtype /Widget /FT /Tx /T (OBJEKT) /Rect [150 740 500 760] /P 3 0 R >>",
-                "<< /Type /Annot /Subtype /Widget /FT /Btn /Ff 65536 /T (LOGO_FIRMA) /Rect [150 600 300 700] /P 3 0 R >>",
-            };
-            var pdf = new System.Text.StringBuilder("%PDF-1.4\n");
-            var offsets = new List<int>();
-            for (int i = 0; i < objs.Length; i++)
-            {
-                offsets.Add(pdf.Length);
-                pdf.Append($"{i + 1} 0 obj\n{objs[i]}\nendobj\n");
-            }
-            int xref = pdf.Length;
-            pdf.Append($"xref\n0 {objs.Length + 1}\n0000000000 65535 f \n");
-            offsets.ForEach(o => pdf.Append($"{o:D10} 00000 n \n"));
-            pdf.Append($"trailer\n<< /Size {objs.Length + 1} /Root 1 0 R >>\nstartxref\n{xref}\n%%EOF\n");
-            string path = Path.Combine(vorlagen, "Logo.pdf");
-            File.WriteAllText(path, pdf.ToString(), System.Text.Encoding.ASCII);
-            return path;
-        }
-
         [Fact]
         public void Job8_LogoImporterOffersTheImageFields()
         {
-            string logo = LogoPdf();
             var config = (PdfStructureModel)ctrl.GetViewModel(10007);
             config.Doctype = UnitTypeDefs.Doctype.Pdf;
-            Assert.Equal(new[] { "LOGO_FIRMA" }, config.GetImageControlNames(logo));
+            Assert.Equal(new[] { "LOGO_FIRMA" }, config.GetImageControlNames(Template("Befund.pdf").FullName));
             Assert.Equal(vorlagen, config.GetVorlagenDir().TrimEnd(Path.DirectorySeparatorChar));
         }
 

@@ -1,7 +1,7 @@
 #!/usr/bin/env python3
 """The sample templates of `run.sh FillPDF` in the folder given: Befund.pdf (a one-page form with
-text fields, its info entries /CONFIGFILES and /PARAMS), its config Befund.xml, and the FRM form
-Pruefbericht.frm with its config Pruefbericht.xml."""
+text fields, the image field LOGO_FIRMA, its info entries /CONFIGFILES and /PARAMS), its config
+Befund.xml, and the FRM form Pruefbericht.frm with its config Pruefbericht.xml."""
 import os
 import sys
 
@@ -9,7 +9,7 @@ folder = sys.argv[1]
 os.makedirs(folder, exist_ok=True)
 
 fields = [("OBJEKT", "Objekt"), ("NAME", "Name"), ("STRASSE", "Adresse"), ("ORT", "Ort"),
-          ("FEUERSTAETTE", "Feuerstaette"), ("BEMERKUNG", "Bemerkung")]
+          ("FEUERSTAETTE", "Feuerstaette"), ("BEMERKUNG", "Bemerkung"), ("LOGO_FIRMA", "Logo")]
 
 
 def pdf(path):
@@ -24,7 +24,8 @@ def pdf(path):
     text = "BT /Helv 16 Tf 50 790 Td (Befund) Tj ET\n"
     for i, (name, label) in enumerate(fields):
         y = 740 - i * 40
-        objs[field_ids[i]] = "<< /Type /Annot /Subtype /Widget /FT /Tx /T (%s) /TU (%s) /Rect [150 %d 500 %d] /DA (/Helv 10 Tf 0 g) /P 3 0 R /F 4 /MK << /BC [0 0 0] >> >>" % (name, label, y, y + 20)
+        logo = name.startswith("LOGO")  # an image (push button) field, for the logo importer
+        objs[field_ids[i]] = "<< /Type /Annot /Subtype /Widget /FT %s /T (%s) /TU (%s) /Rect [150 %d %d %d] /DA (/Helv 10 Tf 0 g) /P 3 0 R /F 4 /MK << /BC [0 0 0] >> >>" % ("/Btn /Ff 65536" if logo else "/Tx", name, label, y - 60 * logo, 300 if logo else 500, y + 20)
         text += "BT /Helv 11 Tf 50 %d Td (%s:) Tj ET\n" % (y + 6, label)
     objs[font_id] = "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>"
     objs[content_id] = "<< /Length %d >>\nstream\n%sendstream" % (len(text), text)

@@ -76,14 +76,16 @@ namespace PDF.View
 		{
 			InitializeComponent();
 			this.fileparameter = ((PdfFrmModel)controller.GetViewModel(10011)).SelectedFile.FullName;
-			this.pdfViewStart = new Size(this.scLogoPdf.Panel2.Width, this.scLogoPdf.Panel2.Height);
+			// Mono's SplitterPanel reads Width and Height as 0 until the form is shown; Size holds
+			// the laid-out size.
+			this.pdfViewStart = this.scLogoPdf.Panel2.Size;
 			this.pdfStructModel = (PdfStructureModel)controller.GetViewModel(10007);
 			this.documentView.GraphicRendererFactory = new GdiRendererFactory();
 			this.documentView.Document = new PdfVisualDocument();
 			// Starts at 70 and follows the right panel's size relative to its size at
 			// construction. The smaller of the two scales is used so the page fits in both
 			// directions.
-			this.documentView.Zoom = Math.Min((70 * ((double) this.scLogoPdf.Panel2.Width / pdfViewStart.Width)), (60*((double) this.scLogoPdf.Panel2.Height/pdfViewStart.Height)));
+			this.documentView.Zoom = Math.Min((70 * ((double) this.scLogoPdf.Panel2.Size.Width / pdfViewStart.Width)), (60*((double) this.scLogoPdf.Panel2.Size.Height/pdfViewStart.Height)));
 			List<string> list = this.pdfStructModel.GetImageControlNames(this.fileparameter);
 			BindingList<ComboBoxText> bindingList = new BindingList<ComboBoxText>();
 			foreach (string name in list)
@@ -334,8 +336,13 @@ namespace PDF.View
 			{
 				File.Delete(path);
 			}
-			// The target is deleted first; an existing file is replaced.
-			image.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+			// The target is deleted first; an existing file is replaced. It is written through a
+			// stream: libgdiplus opens a file name itself and does not map the '\' of the
+			// template path as MONO_IOMAP does.
+			using (Stream stream = File.Create(path))
+			{
+				image.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+			}
 			image.Dispose();
 		}
 

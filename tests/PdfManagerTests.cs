@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using JALVORO.Config;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
@@ -197,6 +198,22 @@ namespace Tests
             Assert.Equal("ZUSATZ", saved.Tabs[0].Name);
             Assert.True(saved.Tabs[0].Fields.OfType<TextFormField>().Single(f => f.Name == "NOTIZ").Mandatory);
             Assert.Equal(form.Tabs[1].Fields.Count, saved.Tabs[1].Fields.Count);
+        }
+
+        [Fact]
+        public void DesignerTreeHoldsTabsGroupsAndFields()
+        {
+            var form = FormConfig.Load(Template("Pruefbericht.frm").FullName);
+            var group = new ContainerFormField { Name = "GRUPPE" };
+            group.AddItem(new RadioFormField { Name = "ART" }, -1);
+            form.Tabs[0].AddItem(group, -1);
+
+            var tree = new FormularTreeNode(form, FieldType.Config);
+            Assert.Equal(new[] { "ALLGEMEIN", "DIALOGE" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Name));
+            var tab = tree.Nodes[0].Nodes.Cast<FormularTreeNode>().ToList();
+            Assert.Equal(new[] { FieldType.Text, FieldType.Text, FieldType.Checkbox, FieldType.Container }, tab.Select(n => n.Type).ToArray());
+            Assert.Equal(FieldType.Radiobutton, ((FormularTreeNode)tab[3].Nodes["ART"]).Type);
+            Assert.Same(form.Tabs[1].Fields[0], ((FormularTreeNode)tree.Nodes[1].Nodes[0]).LinkedField);
         }
 
         [Fact]

@@ -111,6 +111,7 @@ namespace Tests
             config.Doctype = UnitTypeDefs.Doctype.Pdf;
             Assert.Equal(new[] { "Befund.xml" }, config.GetConfigNames());
             Assert.NotNull(config.GetDocumentPath());
+            Assert.Contains(config.GetPages().Single(p => p.Name == "Seite1").GetAllFields(), f => f.FieldName == "BEMERKUNG");
         }
 
         [Fact]

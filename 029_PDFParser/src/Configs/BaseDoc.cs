@@ -20,7 +20,7 @@ namespace PDF.Parser.Configs
 
         public abstract PropertyList Properties { get; }
 
-        /// <summary>The tabs of a form with their fields (a PDF has none).</summary>
+        /// <summary>The tabs of a form or the pages of a PDF, with their fields.</summary>
         public virtual List<IParserPage> Tabs => new List<IParserPage>();
 
         public abstract PropertyItem GetProperty(string name);
@@ -63,7 +63,7 @@ namespace PDF.Parser.Configs
         {
             foreach (var page in Pages)
             {
-                PdfPages.Add(new PdfTab(page));
+                PdfPages.Add(new PdfTab(page) { Name = "Seite" + (PdfPages.Count + 1) });
             }
         }
 
@@ -81,6 +81,8 @@ namespace PDF.Parser.Configs
         }
 
         public PdfTemplateDocument Document { get; }
+
+        public override List<IParserPage> Tabs => Document.PdfPages.Cast<IParserPage>().ToList();
 
         /// <summary>Every entry of the document information.</summary>
         public override PropertyList Properties

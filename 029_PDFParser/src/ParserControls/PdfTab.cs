@@ -10,7 +10,7 @@ namespace PDF.Parser.ParserControls
     /// A page of a PDF template with a control per field: check boxes, radio groups, image (push button) fields,
     /// text and list fields that tables can be drawn into, and plain fields for the rest.
     /// </summary>
-    public class PdfTab : IParserFieldCollection
+    public class PdfTab : IParserPage
     {
         private readonly List<IParserControl> controls;
 
@@ -21,6 +21,17 @@ namespace PDF.Parser.ParserControls
         }
 
         public PdfPage Page { get; }
+
+        /// <summary>"Seite&lt;n&gt;", as the tabs of an FRM made from the PDF; the config editor's page nodes show it.</summary>
+        public string Name { get; set; }
+
+        public void AddItem(object item, int index) => controls.Insert(index < 0 || index > controls.Count ? controls.Count : index, (IParserControl)item);
+
+        public bool DeleteItem(object item) => controls.Remove(item as IParserControl);
+
+        public int IndexOf(object item) => controls.IndexOf(item as IParserControl);
+
+        public List<IParserField> GetNextLevelFields() => GetAllFields();
 
         private static IParserControl CreateControl(PdfField field)
         {

@@ -64,7 +64,9 @@ namespace PDF.View
         /// </summary>
         protected override void ControllerOnNotifyChange(object sender, ControllerBase.NotifyChangeEventArgs e)
         {
-            Application.DoEvents();
+            // Only on the UI thread: 710-714 arrive on a pool thread, where Mono's DoEvents takes
+            // the UI thread's X events and hangs it (Windows pumps that thread's empty queue).
+            if (!InvokeRequired) Application.DoEvents();
 
             if (e.ChangeId == (int) ViewmodelEventIds.ReferenceFilesChanged)
             {

@@ -212,8 +212,10 @@ namespace PDF.View {
 
         protected override void ControllerOnNotifyChange(object sender, ControllerBase.NotifyChangeEventArgs e) {
             // Pending window messages are processed first. The form may then have been closed
-            // meanwhile, which is why disposal and handle are checked after this call.
-            Application.DoEvents();
+            // meanwhile, which is why disposal and handle are checked after this call. Only on the
+            // UI thread: 710-714 arrive on a pool thread, where Mono's DoEvents takes the UI
+            // thread's X events and hangs it (Windows pumps that thread's empty queue).
+            if (!InvokeRequired) Application.DoEvents();
             if (IsDisposed || !IsHandleCreated) return;
             if (e.ChangeId == 714) {
                 HandleSelectField fc = GoToPageField;

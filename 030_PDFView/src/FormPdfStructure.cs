@@ -635,8 +635,10 @@ namespace PDF.View
             try
             {
                 // Pending window messages are processed before the dispose check. BeginInvoke
-                // below then runs the handlers on the UI thread after this call returns.
-                Application.DoEvents();
+                // below then runs the handlers on the UI thread after this call returns. Only on
+                // the UI thread: 710-714 arrive on a pool thread, where Mono's DoEvents takes the UI
+                // thread's X events and hangs it (Windows pumps that thread's empty queue).
+                if (!this.InvokeRequired) Application.DoEvents();
 
                 if (this.IsDisposed || !this.IsHandleCreated)
                 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using JALVORO.Config;
 using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
@@ -110,6 +111,7 @@ namespace Tests
             config.Doctype = UnitTypeDefs.Doctype.Pdf;
             Assert.Equal(new[] { "Befund.xml" }, config.GetConfigNames());
             Assert.NotNull(config.GetDocumentPath());
+            Assert.Contains(config.GetPages().Single(p => p.Name == "Seite1").GetAllFields(), f => f.FieldName == "BEMERKUNG");
         }
 
         [Fact]
@@ -199,40 +201,28 @@ namespace Tests
             Assert.Equal(form.Tabs[1].Fields.Count, saved.Tabs[1].Fields.Count);
         }
 
-        /// <summary>A one-page PDF with a text field and the image (push button) field LOGO_FIRMA.</summary>
-        private string LogoPdf()
+        [Fact]
+        public void DesignerTreeHoldsTabsGroupsAndFields()
         {
-            var objs = new[]
-            {
-                "<< /Type /Catalog /Pages 2 0 R /AcroForm << /Fields [4 0 R 5 0 R] >> >>",
-                "<< /Type /Pages /Kids [3 0 R] /Count 1 >>",
-                "<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Annots [4 0 R 5 0 R] >>",
-                "<< /Type /Annot /Subtype /Widget /FT /Tx /T (OBJEKT) /Rect [150 740 500 760] /P 3 0 R >>",
-                "<< /Type /Annot /Subtype /Widget /FT /Btn /Ff 65536 /T (LOGO_FIRMA) /Rect [150 600 300 700] /P 3 0 R >>",
-            };
-            var pdf = new System.Text.StringBuilder("%PDF-1.4\n");
-            var offsets = new List<int>();
-            for (int i = 0; i < objs.Length; i++)
-            {
-                offsets.Add(pdf.Length);
-                pdf.Append($"{i + 1} 0 obj\n{objs[i]}\nendobj\n");
-            }
-            int xref = pdf.Length;
-            pdf.Append($"xref\n0 {objs.Length + 1}\n0000000000 65535 f \n");
-            offsets.ForEach(o => pdf.Append($"{o:D10} 00000 n \n"));
-            pdf.Append($"trailer\n<< /Size {objs.Length + 1} /Root 1 0 R >>\nstartxref\n{xref}\n%%EOF\n");
-            string path = Path.Combine(vorlagen, "Logo.pdf");
-            File.WriteAllText(path, pdf.ToString(), System.Text.Encoding.ASCII);
-            return path;
+            var form = FormConfig.Load(Template("Pruefbericht.frm").FullName);
+            var group = new ContainerFormField { Name = "GRUPPE" };
+            group.AddItem(new RadioFormField { Name = "ART" }, -1);
+            form.Tabs[0].AddItem(group, -1);
+
+            var tree = new FormularTreeNode(form, FieldType.Config);
+            Assert.Equal(new[] { "ALLGEMEIN", "DIALOGE" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Name));
+            var tab = tree.Nodes[0].Nodes.Cast<FormularTreeNode>().ToList();
+            Assert.Equal(new[] { FieldType.Text, FieldType.Text, FieldType.Checkbox, FieldType.Container }, tab.Select(n => n.Type).ToArray());
+            Assert.Equal(FieldType.Radiobutton, ((FormularTreeNode)tab[3].Nodes["ART"]).Type);
+            Assert.Same(form.Tabs[1].Fields[0], ((FormularTreeNode)tree.Nodes[1].Nodes[0]).LinkedField);
         }
 
         [Fact]
         public void Job8_LogoImporterOffersTheImageFields()
         {
-            string logo = LogoPdf();
             var config = (PdfStructureModel)ctrl.GetViewModel(10007);
             config.Doctype = UnitTypeDefs.Doctype.Pdf;
-            Assert.Equal(new[] { "LOGO_FIRMA" }, config.GetImageControlNames(logo));
+            Assert.Equal(new[] { "LOGO_FIRMA" }, config.GetImageControlNames(Template("Befund.pdf").FullName));
             Assert.Equal(vorlagen, config.GetVorlagenDir().TrimEnd(Path.DirectorySeparatorChar));
         }
 

@@ -176,6 +176,19 @@ namespace Tests
     
 
         [Fact]
+        public void RenamedDeviceGetsItsCommandFile()
+        {
+            Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            Start();
+            var pda1 = ctrl.DevInfo.DbLoader.Anwender.Single(a => a.Name == "PDA1");
+            HandleActionResult result = null;
+            Assert.True(ctrl.HandleAction(ActionId.MOBILEDEVICE_ANLEGEN, new FullSyncParams { SyncArt = FullSyncParams.Syncart.ChangeDeviceName,
+                SelectedClients = new[] { pda1, new RecordAnwender { Name = "PDA7" }, null } }, ref result));
+            Assert.True(result.IsSuccess);
+            WaitFor(() => Directory.GetFiles(Path.Combine(data, "SDF"), "0_PDA1_*.new").Any(f => File.ReadAllText(f) == "ChangeDevicename:PDA1;PDA7;"));
+        }
+
+        [Fact]
         public void DeviceSettingsAreStoredAndSentAsCommandFile()
         {
             Start();

@@ -60,8 +60,9 @@ namespace JALVORO.Engine.Service
 		{
 			// Needs at least three selected clients, otherwise indexing throws. Entries that are
 			// null give null names.
-			this.Sync.AddSyncTask(new SyncTask(58, new[] { fullSyncParams.SelectedClients[0]?.Name, fullSyncParams.SelectedClients[1]?.Name, fullSyncParams.SelectedClients[2]?.Name }));
+			this.Sync.AddSyncTask(new SyncTask(SyncTask.ST_CHANGE_DEVICE_NAME, new[] { fullSyncParams.SelectedClients[0]?.Name, fullSyncParams.SelectedClients[1]?.Name, fullSyncParams.SelectedClients[2]?.Name }));
 			this.StartSync();
+			fullSyncParams.Ok = true;
 		}
 
 		/// <summary>

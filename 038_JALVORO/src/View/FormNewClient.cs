@@ -73,7 +73,11 @@ namespace JALVORO.View
                return false;
             if (lbClients.Items.Contains(newDev))
                return false;
-            return base.PrepareSyncParams(syncParams);
+            if (!base.PrepareSyncParams(syncParams))
+               return false;
+            // The service takes three names: the device, its new name and a third, none here.
+            syncParams.SelectedClients = new[] { syncParams.SelectedClients[0], new RecordAnwender { Name = newDev }, null };
+            return true;
          }
          // Android takes the typed key with the mask's group spaces removed; the Windows choices
          // set a fixed key instead.

@@ -228,6 +228,23 @@ namespace Tests
         }
 
         [Fact]
+        public void PdfFormsOfTheTemplateFolderAreListedAddedAndRemoved()
+        {
+            Start();
+            File.WriteAllText(Path.Combine(data, "Vorlagen", "Befund.pdf"), "%PDF-1.4");
+            var own = Path.Combine(db.Folder, "Eigene.pdf");
+            File.WriteAllText(own, "%PDF-1.4");
+            // "Eigene PDF laden" copies the file into the template folder.
+            Assert.True(ctrl.HandleAction(ActionId.PDF_COPY_VORLAGE, own));
+            var forms = (JALVORO.Engine.FrmVersionHandler)ctrl.DataProvider.GetDataModul("FrmVersionHandler");
+            forms.RefreshLocalFiles();
+            Assert.Equal(new[] { "Befund.pdf", "Eigene.pdf" }, forms.DirList.Formulars.Select(f => f.FileName).OrderBy(f => f));
+            forms.DeleteFromDevice(forms.DirList.Formulars.Where(f => f.FileName == "Befund.pdf").ToList());
+            forms.RefreshLocalFiles();
+            Assert.Equal(new[] { "Eigene.pdf" }, forms.DirList.Formulars.Select(f => f.FileName));
+        }
+
+        [Fact]
         public void ActionParametersTravelWithTheirType()
         {
             var dict = new SerializableDict<string, object> { { "MobileTimeIntervall", 10000 } };

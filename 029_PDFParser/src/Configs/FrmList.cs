@@ -55,6 +55,9 @@ namespace PDF.Parser.Configs
         public List<string> FileNames { get; set; } = new List<string>();
 
         public PropertyList Properties { get; set; }
+
+        /// <summary>As the form lists show it: the file and, in brackets, its version.</summary>
+        public override string ToString() => $"{FileName} ({Version})";
     }
 
     /// <summary>The per-company settings of the forms (UserConfig XML).</summary>

@@ -176,6 +176,19 @@ namespace Tests
     
 
         [Fact]
+        public void RenamedDeviceGetsItsCommandFile()
+        {
+            Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            Start();
+            var pda1 = ctrl.DevInfo.DbLoader.Anwender.Single(a => a.Name == "PDA1");
+            HandleActionResult result = null;
+            Assert.True(ctrl.HandleAction(ActionId.MOBILEDEVICE_ANLEGEN, new FullSyncParams { SyncArt = FullSyncParams.Syncart.ChangeDeviceName,
+                SelectedClients = new[] { pda1, new RecordAnwender { Name = "PDA7" }, null } }, ref result));
+            Assert.True(result.IsSuccess);
+            WaitFor(() => Directory.GetFiles(Path.Combine(data, "SDF"), "0_PDA1_*.new").Any(f => File.ReadAllText(f) == "ChangeDevicename:PDA1;PDA7;"));
+        }
+
+        [Fact]
         public void DeviceSettingsAreStoredAndSentAsCommandFile()
         {
             Start();
@@ -212,6 +225,23 @@ namespace Tests
             transfer.PrepareToSend(new List<string> { "Brief.rtf" }, false, false);
             Assert.True(ctrl.HandleAction(ActionId.MOBILEDEVICE_ANLEGEN, new FullSyncParams { SyncArt = FullSyncParams.Syncart.SendPdf, SelectedClients = pda1 }, ref result));
             Assert.Equal("RemovePdf:Brief.rtf", File.ReadAllText(Directory.GetFiles(Path.Combine(data, "LOG"), "0_PDA1_*.acc").Single(), System.Text.Encoding.Unicode).Trim());
+        }
+
+        [Fact]
+        public void PdfFormsOfTheTemplateFolderAreListedAddedAndRemoved()
+        {
+            Start();
+            File.WriteAllText(Path.Combine(data, "Vorlagen", "Befund.pdf"), "%PDF-1.4");
+            var own = Path.Combine(db.Folder, "Eigene.pdf");
+            File.WriteAllText(own, "%PDF-1.4");
+            // "Eigene PDF laden" copies the file into the template folder.
+            Assert.True(ctrl.HandleAction(ActionId.PDF_COPY_VORLAGE, own));
+            var forms = (JALVORO.Engine.FrmVersionHandler)ctrl.DataProvider.GetDataModul("FrmVersionHandler");
+            forms.RefreshLocalFiles();
+            Assert.Equal(new[] { "Befund.pdf", "Eigene.pdf" }, forms.DirList.Formulars.Select(f => f.FileName).OrderBy(f => f));
+            forms.DeleteFromDevice(forms.DirList.Formulars.Where(f => f.FileName == "Befund.pdf").ToList());
+            forms.RefreshLocalFiles();
+            Assert.Equal(new[] { "Eigene.pdf" }, forms.DirList.Formulars.Select(f => f.FileName));
         }
 
         [Fact]

@@ -62,6 +62,21 @@ namespace Tests
         }
 
         [Fact]
+        public void ClientMakesANewDeviceThroughTheServer()
+        {
+            Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            ctrl = new ControllerServer(new Adapter(db, new TcpConfig(this)), new SilentViewGenerator());
+            ctrl.RunApplication();
+            var clientStatus = new List<StatusChangedEventArgs>();
+            var client = StartClient(clientStatus);
+            WaitFor(() => { lock (clientStatus) return clientStatus.Any(e => e.Message != null && e.Message.StartsWith("Connected to")); });
+            // The device's parameters are larger than one read of the server.
+            var syncParams = new FullSyncParams { SyncArt = FullSyncParams.Syncart.NeuesDevice, DeviceKey = "WINDOWS", Jahr = (short)DateTime.Today.Year, SelectedClients = new[] { new RecordAnwender { Name = "PC3" } } };
+            Assert.True(client.HandleAction(ActionId.MOBILEDEVICE_ANLEGEN, syncParams));
+            WaitFor(() => "4".Equals(Scalar("SELECT TYP FROM ANWENDER WHERE NAME='PC3'")));
+        }
+
+        [Fact]
         public void ClientWithoutServerSaysSo()
         {
             var clientStatus = new List<StatusChangedEventArgs>();
@@ -248,12 +263,15 @@ namespace Tests
         public void ActionParametersTravelWithTheirType()
         {
             var dict = new SerializableDict<string, object> { { "MobileTimeIntervall", 10000 } };
-            foreach (var param in new object[] { null, "menSyncStarten", 5, dict })
+            var device = new FullSyncParams { SyncArt = FullSyncParams.Syncart.NeuesDevice, DeviceKey = "WINDOWS", SelectedClients = new[] { new RecordAnwender { Name = "PC1" } } };
+            foreach (var param in new object[] { null, "menSyncStarten", 5, dict, device })
             {
                 var action = new JALVORO.TcpHandler.JalvoroAction { ActionParam = param.ObjectToBase64(), ActionType = JALVORO.TcpHandler.JalvoroConvertActionParam.GetActionType(param) };
                 var back = JALVORO.TcpHandler.JalvoroConvertActionParam.ConvertActionParam(action.ObjectToBase64().FromBase64String<JALVORO.TcpHandler.JalvoroAction>());
                 if (param is SerializableDict<string, object>)
                     Assert.Equal(10000, ((SerializableDict<string, object>)back)["MobileTimeIntervall"]);
+                else if (param is FullSyncParams)
+                    Assert.Equal("PC1 ", back.ToString());
                 else
                     Assert.Equal(param, back);
             }

@@ -1,8 +1,11 @@
+using System;
+
 namespace MeldaVex.DBLoader
 {
     /// <summary>
     /// Where and as whom the database is opened.
     /// </summary>
+    [Serializable]
     public class DbParams
     {
         /// <summary>Path of the database file on the server.</summary>

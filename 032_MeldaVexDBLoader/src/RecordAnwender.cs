@@ -9,6 +9,7 @@ namespace MeldaVex.DBLoader
     /// <summary>
     /// Meldet sich der Anwender an der Datenbank an, wird der Satz anhand des Benutzernamens und des Kennwortes gelesen.
     /// </summary>
+    [Serializable]
     public class RecordAnwender : EAnwender
     {
 

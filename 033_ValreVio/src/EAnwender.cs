@@ -4,6 +4,7 @@ using MeldaVex.DBConnection;
 
 namespace ValreVio
 {
+    [Serializable]
     public class DiAnwender : DiId
     {
         [DbProperty]
@@ -91,6 +92,7 @@ namespace ValreVio
         public string Info { get; set; }
     }
 
+    [Serializable]
     public class EAnwender : RecordId
     {
         /// <summary>User types (ANWENDER.TYP) from which on a user is a mobile device.</summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
@@ -13,6 +14,7 @@ namespace Unclassified.Net
     public class WcTcpServer
     {
         private AsyncTcpListener server;
+        private readonly System.Collections.Concurrent.ConcurrentDictionary<AsyncTcpClient, byte[]> pending = new System.Collections.Concurrent.ConcurrentDictionary<AsyncTcpClient, byte[]>();
         private string host;
         private int port;
 
@@ -114,8 +116,16 @@ namespace Unclassified.Net
         private async Task ProcessIncomingMessage(AsyncTcpClient serverClient, int count)
         {
             // Takes exactly the reported count from the buffer, so each callback sees only its own
-            // new bytes.
+            // new bytes. A message that comes in several reads (a device's parameters are larger
+            // than one read) is kept until its closing tag has arrived.
             var bytes = serverClient.ByteBuffer.Dequeue(count);
+            if (pending.TryRemove(serverClient, out byte[] head))
+                bytes = head.Concat(bytes).ToArray();
+            if (!System.Text.Encoding.UTF8.GetString(bytes).TrimEnd().EndsWith("</WcTcpMessage>"))
+            {
+                pending[serverClient] = bytes;
+                return;
+            }
             InvokeReceivedMessage(bytes, out WcTcpMessage response, out bool closeTcp);
             bytes = await SendTcpMessage(serverClient, response);
             // The reply is sent before disconnecting, so a client asked to close still receives

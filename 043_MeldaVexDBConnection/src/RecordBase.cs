@@ -12,6 +12,7 @@ namespace MeldaVex.DBConnection
     /// loading from a data reader (LoadProperty/AfterLoadedProperties), values by name for the
     /// SQL parameters, sub-records and the context of the owning list.
     /// </summary>
+    [Serializable]
     public class RecordBase : IRecBase
     {
         public enum UpdateStates
@@ -51,19 +52,19 @@ namespace MeldaVex.DBConnection
         [XmlIgnore]
         public List<string> ChangedRecords { get; }
 
-        [XmlIgnore, System.ComponentModel.Browsable(false)]
+        [XmlIgnore, System.ComponentModel.Browsable(false)][field: NonSerialized]
         public TableDescription Table { get; set; }
 
         /// <summary>
         /// The list this record was loaded into or added to.
         /// </summary>
-        [XmlIgnore, System.ComponentModel.Browsable(false)]
+        [XmlIgnore, System.ComponentModel.Browsable(false)][field: NonSerialized]
         public RecordList RecordList { get; set; }
 
         /// <summary>
         /// The record whose detail list holds this record.
         /// </summary>
-        [XmlIgnore, System.ComponentModel.Browsable(false)]
+        [XmlIgnore, System.ComponentModel.Browsable(false)][field: NonSerialized]
         public RecordBase OwnerRecord { get; set; }
 
         public bool IsSelected => GetIsSelected();
@@ -301,6 +302,7 @@ namespace MeldaVex.DBConnection
     /// <summary>
     /// Record of a table with an integer key ID; where the id lives is up to the subclass.
     /// </summary>
+    [Serializable]
     public class RecordId : RecordBase
     {
         private int? id;

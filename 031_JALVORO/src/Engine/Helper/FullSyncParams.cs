@@ -8,6 +8,7 @@ namespace JALVORO.Engine.Helper
     /// <summary>
     /// Input and result of a sync run: callers read Ok and Message after the call.
     /// </summary>
+    [Serializable]
     public class FullSyncParams
     {
         public Syncart SyncArt { get; set; }

@@ -142,6 +142,36 @@ namespace Tests
             Assert.Equal("4", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='PC1'"));
         }
 
+        [Fact]
+        public void NewAndroidDeviceGetsItsConfigurationFilesAndThePumpedDatabase()
+        {
+            Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            Exec("DELETE FROM ANWENDER WHERE NAME='PDA1'");
+            Exec("INSERT INTO ADRESSE (ID, STRASSE, ORT) VALUES (600, 'Bahnhofstrasse', 1)");
+            StartFtp();
+            Start();
+            // An unknown key is refused; the device announces its key by a file on the server (not
+            // a 1_ file, which a pass would fetch).
+            var refused = NewDevice("PDA2", "ABCD1234");
+            Assert.False(refused.IsSuccess);
+            Assert.Equal("Das Gerät mit der Verbindungskennung ABCD1234 wurde nicht gefunden!", refused.Message);
+            DeviceFile("2_ABCD1234.inf", "ABCD1234");
+            var result = NewDevice("PDA2", "ABCD1234");
+            Assert.True(result.IsSuccess, result.Message);
+            // The data pump fills the template's tables; the device's copy and its configuration go to the server.
+            string ftpLog = Path.Combine(ftpDir, "LOG");
+            WaitFor(() => Synced("0_PDA2_PVellefen_*.db").Any(f => f.StartsWith(ftpLog)));
+            Assert.Equal("ABCD1234", Scalar("SELECT DEVICEID FROM ANWENDER WHERE NAME='PDA2'"));
+            using (var lite = new System.Data.SQLite.SQLiteConnection("Data Source=" + Directory.GetFiles(ftpLog, "0_PDA2_PVellefen_*.db").Single()))
+            {
+                lite.Open();
+                var cmd = lite.CreateCommand();
+                cmd.CommandText = "SELECT STRASSE FROM ADRESSE WHERE ID=600";
+                Assert.Equal("Bahnhofstrasse", cmd.ExecuteScalar());
+            }
+            WaitFor(() => Synced("0_ABCD1234_PDA2.inf").Any(f => f.StartsWith(ftpLog)));
+        }
+
         /// <summary>A file of the server's LOG folder or, once uploaded, of the FTP folders; a pass is started meanwhile.</summary>
         private string[] Synced(string mask)
         {

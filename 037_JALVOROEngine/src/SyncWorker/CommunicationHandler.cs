@@ -137,13 +137,16 @@ namespace JALVORO.Engine.SyncWorker
             });
 
             // A channel that is not ready for download is treated as a transfer in progress.
-            if (!this.serviceChannel.IsReady(TransferModes.Download))
+            lock (SrvChannelLock)
             {
-                return "Es findet gerade eine Datenübertragung statt. \nBitte warten Sie diese ab und drücken dann nochmals auf OK";
-            }
-            else if (!string.IsNullOrEmpty(deviceKey) && !this.serviceChannel.DeviceKeyAvailable(deviceKey))
-            {
-                return $"Das Gerät mit der Verbindungskennung {deviceKey} wurde nicht gefunden!";
+                if (!this.serviceChannel.IsReady(TransferModes.Download))
+                {
+                    return "Es findet gerade eine Datenübertragung statt. \nBitte warten Sie diese ab und drücken dann nochmals auf OK";
+                }
+                else if (!string.IsNullOrEmpty(deviceKey) && !this.serviceChannel.DeviceKeyAvailable(deviceKey))
+                {
+                    return $"Das Gerät mit der Verbindungskennung {deviceKey} wurde nicht gefunden!";
+                }
             }
 
             return null;

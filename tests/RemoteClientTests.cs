@@ -104,17 +104,16 @@ namespace Tests
         }
     
 
-        private HandleActionResult NewDevice(string name, string key)
+        private HandleActionResult NewDevice(string name, string key) =>
+            Anlegen(FullSyncParams.Syncart.NeuesDevice, key, (short)DateTime.Today.Year, new RecordAnwender { Name = name });
+
+        private HandleActionResult Anlegen(FullSyncParams.Syncart syncArt, string key, short jahr, params RecordAnwender[] clients)
         {
             HandleActionResult result = null;
             var end = DateTime.Now.AddSeconds(60);
             do
             {
-                var syncParams = new FullSyncParams
-                {
-                    SyncArt = FullSyncParams.Syncart.NeuesDevice, DeviceKey = key, Jahr = (short)DateTime.Today.Year,
-                    SelectedClients = new[] { new RecordAnwender { Name = name } }
-                };
+                var syncParams = new FullSyncParams { SyncArt = syncArt, DeviceKey = key, Jahr = jahr, SelectedClients = clients };
                 Assert.True(ctrl.HandleAction(ActionId.MOBILEDEVICE_ANLEGEN, syncParams, ref result));
                 // During a transfer the server asks to wait and press OK again.
             } while (result.Message != null && result.Message.StartsWith("Es findet gerade eine Datenübertragung statt") && DateTime.Now < end && Sleep());
@@ -170,6 +169,27 @@ namespace Tests
                 Assert.Equal("Bahnhofstrasse", cmd.ExecuteScalar());
             }
             WaitFor(() => Synced("0_ABCD1234_PDA2.inf").Any(f => f.StartsWith(ftpLog)));
+        }
+
+        [Fact]
+        public void NewYearGivesTheChosenDevicesTheirNewDatabase()
+        {
+            Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            Exec("UPDATE ANWENDER SET DEVICEID='ABCD1234' WHERE NAME='PDA1'");
+            const string old = "0_PDA1_PVellefen_20250101120000.db";
+            File.WriteAllText(Path.Combine(data, "LOG", old), "");
+            StartFtp();
+            Start();
+            short jahr = (short)(DateTime.Today.Year + 1);
+            var result = Anlegen(FullSyncParams.Syncart.NeuesJahr, null, jahr, ctrl.DevInfo.DbLoader.Anwender.Where(a => a.Name == "PDA1").ToArray());
+            Assert.True(result.IsSuccess, result.Message);
+            // The pumped database of the year goes to the device zipped; its earlier one is gone.
+            string ftpLog = Path.Combine(ftpDir, "LOG");
+            Func<string, string[]> entries = zip => { using (var zf = new ZipFile(zip)) return zf.Cast<ZipEntry>().Select(e => e.Name).ToArray(); };
+            WaitFor(() => Synced("0_PDA1_*_DB.zip").Where(f => f.StartsWith(ftpLog)).SelectMany(entries).Any(e => e.StartsWith("0_PDA1_PVellefen_") && e != old));
+            Assert.DoesNotContain(old, Directory.GetFiles(ftpLog, "*.zip").SelectMany(entries).Concat(Synced(old)));
+            Assert.Equal(jahr, Convert.ToInt16(Scalar("SELECT JAHR FROM ANWENDER WHERE NAME='PDA1'")));
+            Assert.Equal("ABCD1234", Scalar("SELECT DEVICEID FROM ANWENDER WHERE NAME='PDA1'"));
         }
 
         /// <summary>A file of the server's LOG folder or, once uploaded, of the FTP folders; a pass is started meanwhile.</summary>

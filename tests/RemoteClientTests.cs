@@ -216,6 +216,21 @@ namespace Tests
         }
 
         [Fact]
+        public void NewDeviceUnderAnExistingNameTakesOverItsEntryBeyondTheLicenceLimit()
+        {
+            Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            StartFtp();
+            Start();
+            // The program has no message of its own for a name in use: the device is replaced and
+            // does not count against the licence (0 while PDA1 exists).
+            var result = NewDevice("PDA1", "WINDOWS");
+            Assert.True(result.IsSuccess && string.IsNullOrEmpty(result.Message), result.Message);
+            WaitFor(() => Synced("0_PDA1_*_DB.zip").Any());
+            Assert.Equal("4", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='PDA1'"));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT IDRANGE FROM ANWENDER WHERE NAME='PDA1'")));
+        }
+
+        [Fact]
         public void DeletedDeviceGetsItsCommandFile()
         {
             Start();

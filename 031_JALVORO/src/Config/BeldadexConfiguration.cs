@@ -55,7 +55,7 @@ namespace JALVORO.Config
                     DbParams.Password = BlobParams.Password = value;
                     break;
                 case "DATENPFAD":
-                    SetDataPath(MhFunctions.EnsureDelimiter(value, "\\"));
+                    SetDataPath(MhFunctions.EnsureDelimiter(value, System.IO.Path.DirectorySeparatorChar.ToString()));
                     break;
                 case "PDFVORLAGEN":
                     pdfVorlagenPath = value;

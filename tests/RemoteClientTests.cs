@@ -119,17 +119,16 @@ namespace Tests
         }
     
 
-        private HandleActionResult NewDevice(string name, string key)
+        private HandleActionResult NewDevice(string name, string key) =>
+            Anlegen(FullSyncParams.Syncart.NeuesDevice, key, (short)DateTime.Today.Year, new RecordAnwender { Name = name });
+
+        private HandleActionResult Anlegen(FullSyncParams.Syncart syncArt, string key, short jahr, params RecordAnwender[] clients)
         {
             HandleActionResult result = null;
             var end = DateTime.Now.AddSeconds(60);
             do
             {
-                var syncParams = new FullSyncParams
-                {
-                    SyncArt = FullSyncParams.Syncart.NeuesDevice, DeviceKey = key, Jahr = (short)DateTime.Today.Year,
-                    SelectedClients = new[] { new RecordAnwender { Name = name } }
-                };
+                var syncParams = new FullSyncParams { SyncArt = syncArt, DeviceKey = key, Jahr = jahr, SelectedClients = clients };
                 Assert.True(ctrl.HandleAction(ActionId.MOBILEDEVICE_ANLEGEN, syncParams, ref result));
                 // During a transfer the server asks to wait and press OK again.
             } while (result.Message != null && result.Message.StartsWith("Es findet gerade eine Datenübertragung statt") && DateTime.Now < end && Sleep());
@@ -157,6 +156,57 @@ namespace Tests
             Assert.Equal("4", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='PC1'"));
         }
 
+        [Fact]
+        public void NewAndroidDeviceGetsItsConfigurationFilesAndThePumpedDatabase()
+        {
+            Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            Exec("DELETE FROM ANWENDER WHERE NAME='PDA1'");
+            Exec("INSERT INTO ADRESSE (ID, STRASSE, ORT) VALUES (600, 'Bahnhofstrasse', 1)");
+            StartFtp();
+            Start();
+            // An unknown key is refused; the device announces its key by a file on the server (not
+            // a 1_ file, which a pass would fetch).
+            var refused = NewDevice("PDA2", "ABCD1234");
+            Assert.False(refused.IsSuccess);
+            Assert.Equal("Das Gerät mit der Verbindungskennung ABCD1234 wurde nicht gefunden!", refused.Message);
+            DeviceFile("2_ABCD1234.inf", "ABCD1234");
+            var result = NewDevice("PDA2", "ABCD1234");
+            Assert.True(result.IsSuccess, result.Message);
+            // The data pump fills the template's tables; the device's copy and its configuration go to the server.
+            string ftpLog = Path.Combine(ftpDir, "LOG");
+            WaitFor(() => Synced("0_PDA2_PVellefen_*.db").Any(f => f.StartsWith(ftpLog)));
+            Assert.Equal("ABCD1234", Scalar("SELECT DEVICEID FROM ANWENDER WHERE NAME='PDA2'"));
+            using (var lite = new System.Data.SQLite.SQLiteConnection("Data Source=" + Directory.GetFiles(ftpLog, "0_PDA2_PVellefen_*.db").Single()))
+            {
+                lite.Open();
+                var cmd = lite.CreateCommand();
+                cmd.CommandText = "SELECT STRASSE FROM ADRESSE WHERE ID=600";
+                Assert.Equal("Bahnhofstrasse", cmd.ExecuteScalar());
+            }
+            WaitFor(() => Synced("0_ABCD1234_PDA2.inf").Any(f => f.StartsWith(ftpLog)));
+        }
+
+        [Fact]
+        public void NewYearGivesTheChosenDevicesTheirNewDatabase()
+        {
+            Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            Exec("UPDATE ANWENDER SET DEVICEID='ABCD1234' WHERE NAME='PDA1'");
+            const string old = "0_PDA1_PVellefen_20250101120000.db";
+            File.WriteAllText(Path.Combine(data, "LOG", old), "");
+            StartFtp();
+            Start();
+            short jahr = (short)(DateTime.Today.Year + 1);
+            var result = Anlegen(FullSyncParams.Syncart.NeuesJahr, null, jahr, ctrl.DevInfo.DbLoader.Anwender.Where(a => a.Name == "PDA1").ToArray());
+            Assert.True(result.IsSuccess, result.Message);
+            // The pumped database of the year goes to the device zipped; its earlier one is gone.
+            string ftpLog = Path.Combine(ftpDir, "LOG");
+            Func<string, string[]> entries = zip => { using (var zf = new ZipFile(zip)) return zf.Cast<ZipEntry>().Select(e => e.Name).ToArray(); };
+            WaitFor(() => Synced("0_PDA1_*_DB.zip").Where(f => f.StartsWith(ftpLog)).SelectMany(entries).Any(e => e.StartsWith("0_PDA1_PVellefen_") && e != old));
+            Assert.DoesNotContain(old, Directory.GetFiles(ftpLog, "*.zip").SelectMany(entries).Concat(Synced(old)));
+            Assert.Equal(jahr, Convert.ToInt16(Scalar("SELECT JAHR FROM ANWENDER WHERE NAME='PDA1'")));
+            Assert.Equal("ABCD1234", Scalar("SELECT DEVICEID FROM ANWENDER WHERE NAME='PDA1'"));
+        }
+
         /// <summary>A file of the server's LOG folder or, once uploaded, of the FTP folders; a pass is started meanwhile.</summary>
         private string[] Synced(string mask)
         {
@@ -178,6 +228,21 @@ namespace Tests
                 Assert.StartsWith("Die freigeschaltete Anzahl von Geräten (0) ist bereits erreicht!", result.Message);
                 Assert.Null(Scalar("SELECT NAME FROM ANWENDER WHERE NAME='PC1'"));
             }
+        }
+
+        [Fact]
+        public void NewDeviceUnderAnExistingNameTakesOverItsEntryBeyondTheLicenceLimit()
+        {
+            Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            StartFtp();
+            Start();
+            // The program has no message of its own for a name in use: the device is replaced and
+            // does not count against the licence (0 while PDA1 exists).
+            var result = NewDevice("PDA1", "WINDOWS");
+            Assert.True(result.IsSuccess && string.IsNullOrEmpty(result.Message), result.Message);
+            WaitFor(() => Synced("0_PDA1_*_DB.zip").Any());
+            Assert.Equal("4", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='PDA1'"));
+            Assert.Equal(1, Convert.ToInt32(Scalar("SELECT IDRANGE FROM ANWENDER WHERE NAME='PDA1'")));
         }
 
         [Fact]

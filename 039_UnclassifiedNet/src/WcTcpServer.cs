@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Concurrent;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Threading.Tasks;
 using System.Threading;
 
@@ -14,7 +16,7 @@ namespace Unclassified.Net
     public class WcTcpServer
     {
         private AsyncTcpListener server;
-        private readonly System.Collections.Concurrent.ConcurrentDictionary<AsyncTcpClient, byte[]> pending = new System.Collections.Concurrent.ConcurrentDictionary<AsyncTcpClient, byte[]>();
+        private readonly ConcurrentDictionary<AsyncTcpClient, byte[]> pending = new ConcurrentDictionary<AsyncTcpClient, byte[]>();
         private string host;
         private int port;
 
@@ -121,7 +123,7 @@ namespace Unclassified.Net
             var bytes = serverClient.ByteBuffer.Dequeue(count);
             if (pending.TryRemove(serverClient, out byte[] head))
                 bytes = head.Concat(bytes).ToArray();
-            if (!System.Text.Encoding.UTF8.GetString(bytes).TrimEnd().EndsWith("</WcTcpMessage>"))
+            if (!Encoding.UTF8.GetString(bytes).TrimEnd().EndsWith("</WcTcpMessage>"))
             {
                 pending[serverClient] = bytes;
                 return;

@@ -256,6 +256,60 @@ namespace Tests
         }
 
         [Fact]
+        public void TheCompanyNamesTheBillerAndTheServiceRefusesNoName()
+        {
+            var dm = Load(NewController());
+            dm.SyncToEib(Rechnung(dm, 1));
+            XNamespace eb = EibDokument.NsEbInterface;
+            var doc = XDocument.Load(Path.Combine(data, "EIB", "ebInterface_" + Rechnung(dm, 1).Kundendaten + ".xml"));
+            Assert.Equal("Rauchfangkehrer Muster GmbH", doc.Descendants(eb + "Biller").Descendants(eb + "Name").Single().Value);
+
+            Exec("UPDATE PERSON SET NAME1=NULL WHERE ID=201");
+            var ctrl = NewController();
+            SetPasswort(ctrl, "beldadex");
+            dm = Load(ctrl);
+            dm.SendImmediately = true;
+            dm.SyncToEib(Rechnung(dm, 2));
+            Assert.Equal(2, Status(1002));
+            Assert.Contains("Name des Rechnungsstellers fehlt", Message(1002));
+        }
+
+        [Fact]
+        public void SyncAllLeavesAnAcceptedInvoiceAsItIs()
+        {
+            var ctrl = NewController();
+            SetPasswort(ctrl, "beldadex");
+            var dm = Load(ctrl);
+            dm.SendImmediately = true;
+            dm.SyncToEib(Rechnung(dm, 1));
+            var message = Message(1001);
+            dm.SyncToEib();
+            Assert.Equal(new[] { 4, 4, 1 }, new[] { Status(1001), Status(1002), Status(1003) });
+            Assert.Equal(message, Message(1001));
+
+            dm = Load(ctrl, 0, 1, 2, 4);
+            dm.SendImmediately = true;
+            dm.SyncToEib();
+            Assert.Equal(new[] { 4, 4 }, new[] { Status(1001), Status(1004) });
+            Assert.Equal("Rechnung angenommen", Message(1004));
+            Assert.Equal(2, service.Eingebracht.Count);
+        }
+
+        [Fact]
+        public void ItalianNumbersGoOnlyToWrittenFiles()
+        {
+            Exec("UPDATE OPTIONS SET WERT='0' WHERE NAME='LAND'");
+            Exec("UPDATE RECHNUNG SET RECHNUNGSBETRAG=100 WHERE ID=1001");
+            var dm = Load(NewController());
+            dm.SyncToEib();
+
+            Assert.Equal(new[] { "ITMSTRCH70A01H501X_00001.xml", "ITMSTRCH70A01H501X_00002.xml" }, Directory.GetFiles(Path.Combine(data, "EIB")).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal("Rauchfangkehrer Muster GmbH", XDocument.Load(Path.Combine(data, "EIB", "ITMSTRCH70A01H501X_00001.xml")).Descendants("Denominazione").First().Value);
+            Assert.Equal(new[] { 1, 3, 3 }, new[] { Status(1001), Status(1002), Status(1003) });
+            Assert.Equal(2, Convert.ToInt32(Scalar("SELECT EIBLFDNR FROM FIRMA WHERE BEZEICHNUNG=1")));
+        }
+
+        [Fact]
         public void SyncCurrentSendsOnlyThatInvoice()
         {
             var ctrl = NewController();

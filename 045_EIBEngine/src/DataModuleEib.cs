@@ -166,10 +166,13 @@ namespace EIB.Engine
             debug = on;
         }
 
-        /// <summary>Turns all loaded invoices into e-invoices.</summary>
+        /// <summary>
+        /// Turns the loaded invoices into e-invoices that the status filters still select (an
+        /// invoice synced alone since may have left them); an accepted invoice is not sent again.
+        /// </summary>
         public void SyncToEib()
         {
-            Sync(Rechnungen.ToList());
+            Sync(Rechnungen.Where(r => r.Eibstatus != StatusGesendet && LoadEibStatus.Contains(r.Eibstatus ?? StatusNeu)).ToList());
         }
 
         /// <summary>Turns one invoice into an e-invoice.</summary>
@@ -244,7 +247,7 @@ namespace EIB.Engine
                 var anhaenge = GetAnhaenge(rechnung);
                 if (Land == 0)
                 {
-                    var lfdNr = eibStamm.NextLfdNr(firmaRec);
+                    var lfdNr = firmaRec.Eiblfdnr + 1;
                     var doc = EibDokument.CreateFatturaPa(rechnung, firmaRec, lfdNr, anhaenge);
                     var name = EibDokument.GetFatturaPaName(firmaRec, lfdNr);
                     var text = EibWebService.ToText(doc);
@@ -258,6 +261,7 @@ namespace EIB.Engine
                     {
                         WriteFile(name, text);
                     }
+                    eibStamm.NextLfdNr(firmaRec);
                     return SetStatus(rechnung, StatusErstellt, 3, $"Rechnung {nr}: {name} erstellt", null);
                 }
                 var invoice = EibDokument.CreateEbInterface(rechnung, firmaRec);

@@ -103,6 +103,12 @@ namespace EIB.Engine
             return positionen;
         }
 
+        /// <summary>The company's name: title, first name and name of its person.</summary>
+        private static string Firmenname(RecordFirma firma)
+        {
+            return (firma.Titel + " " + firma.Vorname + " " + firma.Name1).Trim();
+        }
+
         public static string GetRechnungsnummer(RecordRechnung rechnung)
         {
             return string.IsNullOrEmpty(rechnung.Renr) ? rechnung.Rechnr.ToString() : rechnung.Renr;
@@ -154,7 +160,7 @@ namespace EIB.Engine
                 new XElement(eb + "Biller",
                     new XElement(eb + "VATIdentificationNumber", string.IsNullOrEmpty(firma.Uidnr) ? "00000000" : firma.Uidnr),
                     new XElement(eb + "InvoiceRecipientsBillerID", firma.EibLieferid),
-                    Adresse(eb, firma.Titelname, firma.StrAdresse, firma.Plz, firma.Ort, firma.Email)),
+                    Adresse(eb, Firmenname(firma), firma.StrAdresse, firma.Plz, firma.Ort, firma.Email)),
                 new XElement(eb + "InvoiceRecipient",
                     new XElement(eb + "VATIdentificationNumber", string.IsNullOrEmpty(rechnung.Kundeuidnr) ? "00000000" : rechnung.Kundeuidnr),
                     new XElement(eb + "OrderReference", new XElement(eb + "OrderID", auftrag)),
@@ -248,7 +254,7 @@ namespace EIB.Engine
                     new XElement("DatiAnagrafici",
                         new XElement("IdFiscaleIVA", new XElement("IdPaese", "IT"), new XElement("IdCodice", PartitaIva(firma.Uidnr))),
                         new XElement("CodiceFiscale", firma.Frei1),
-                        new XElement("Anagrafica", new XElement("Denominazione", firma.Titelname)),
+                        new XElement("Anagrafica", new XElement("Denominazione", Firmenname(firma))),
                         new XElement("RegimeFiscale", "RF01")),
                     Sede(firma.StrAdresse, firma.Plz, firma.Ort, firma.Bezirk),
                     rea),

@@ -171,6 +171,8 @@ namespace ERechnungBund
                 fehler.Add("Rechnungsdatum fehlt oder ist ungültig");
             if (string.IsNullOrEmpty(Value(invoice, ns + "Biller", ns + "InvoiceRecipientsBillerID")))
                 fehler.Add("Lieferantennummer fehlt");
+            if (string.IsNullOrEmpty(Value(invoice, ns + "Biller", ns + "Address", ns + "Name")))
+                fehler.Add("Name des Rechnungsstellers fehlt");
             if (string.IsNullOrEmpty(Value(invoice, ns + "InvoiceRecipient", ns + "OrderReference", ns + "OrderID")))
                 fehler.Add("Auftragsreferenz fehlt");
             var lines = invoice.Descendants(ns + "ListLineItem").ToList();

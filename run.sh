@@ -83,7 +83,7 @@ XML
 case $exe in
   MailSender)
     ini=$run/ini
-    mkdir -p "$ini" "$run/PDF/CONFIG" "$run/ftp/dms" "$run/ftp/support" "$run/mail"
+    mkdir -p "$ini" "$run/PDF/CONFIG" "$run/ftp/dms" "$run/ftp/support" "$run/mail" "$run/outlook"
     set_registry 'SOFTWARE\Beldadex\Config\Standard' IniPath "$ini/"
     [ -f "$ini/Beldadex.ini" ] || printf '[Pfade]\nPDFPFAD=%s\n' "$run/PDF" > "$ini/Beldadex.ini"
     [ -f "$ini/email.xml" ] || cat > "$ini/email.xml" <<XML
@@ -100,6 +100,17 @@ case $exe in
   <Body>Sehr geehrte(r) [Name], anbei Ihre Rechnung.</Body>
   <ProviderLimit>300</ProviderLimit>
 </EmailSettings>
+XML
+    # The Outlook stand-in's profile (stubs/NetOffice): the sender's account, sent mails into run/outlook/Outbox.
+    export OUTLOOK_PROFILE=$run/outlook/Profile.xml
+    [ -f "$OUTLOOK_PROFILE" ] || cat > "$OUTLOOK_PROFILE" <<XML
+<?xml version="1.0" encoding="utf-8"?>
+<OutlookProfile>
+  <Accounts>
+    <Account>buero@example.com</Account>
+  </Accounts>
+  <OutboxFolder>$run/outlook/Outbox</OutboxFolder>
+</OutlookProfile>
 XML
     ftp_account "$ini/Dms.xml" dms
     ftp_account "$ini/BeldadexSupport.xml" support

@@ -27,6 +27,7 @@ namespace Tests
         public string Gesendet => Path.Combine(DataPath, "GESENDET", DateTime.Today.ToString("yyyy.MM.dd"));
         public string MailDir => Path.Combine(Root, "mail");
         public string FtpDir => Path.Combine(Root, "ftp");
+        public string Outbox => Path.Combine(Root, "outlook");
         public EmailSettings Settings { get; }
 
         public MailFixture()
@@ -38,6 +39,9 @@ namespace Tests
             ftp = StartServer(ftpPort, $"-m pyftpdlib -i 127.0.0.1 -p {ftpPort} -w -d {FtpDir} -u beldadex -P beldadex");
             foreach (var name in new[] { "Dms.xml", "BeldadexSupport.xml" })
                 File.WriteAllText(Path.Combine(Root, name), $"<FtpParams><Username>beldadex</Username><Password>beldadex</Password><FtpServer>ftp://127.0.0.1</FtpServer><FtpRootDir>{(name == "Dms.xml" ? "dms" : "support")}</FtpRootDir><Port>{ftpPort}</Port></FtpParams>");
+            // The Outlook stand-in's profile: two accounts, sent mails into Outbox.
+            File.WriteAllText(Path.Combine(Root, "Outlook.xml"), $"<OutlookProfile><Accounts><Account>buero@example.com</Account><Account>info@example.com</Account></Accounts><OutboxFolder>{Outbox}</OutboxFolder></OutlookProfile>");
+            Environment.SetEnvironmentVariable("OUTLOOK_PROFILE", Path.Combine(Root, "Outlook.xml"));
             Settings = new EmailSettings
             {
                 Typ = EmailTyp.Mime, Server = "127.0.0.1", Port = smtpPort, User = "beldadex", Passwort = "beldadex",

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using MAILEngine;
 using MAILTypes;
 using Xunit;
@@ -193,16 +194,29 @@ namespace Tests
         }
 
         [Fact]
-        public void OutlookMailTypeSendsThroughItsHandler()
+        public void WithOutlookTheSettingsOfferItsAccountsAndTheChosenOneSends()
         {
             fx.AddPdf("RE_Hof_3.pdf", "b@example.com", "R3\nFrau\nHuber");
-            fx.Settings.Typ = EmailTyp.Outlook;
             using (var ctrl = fx.NewController())
             {
+                using (var form = new MAIL.View.FormMailSettings(ctrl))
+                {
+                    form.Show();
+                    var absender = (ComboBox)form.Controls.Find("cbAbsender", true)[0];
+                    Assert.Empty(absender.Items);
+                    absender.Parent.Controls.OfType<ComboBox>().First().SelectedItem = EmailTyp.Outlook;
+                    Assert.Equal(new[] { "buero@example.com", "info@example.com" }, absender.Items.Cast<string>());
+                    absender.SelectedItem = "info@example.com";
+                    form.AcceptButton.PerformClick();
+                }
+                ctrl.HandleAction(4, null);
                 ctrl.HandleAction(1, First(ctrl, "Hof"));
                 ctrl.HandleAction(6, null);
                 Assert.Equal(1, ctrl.MailHandler.CntOk);
             }
+            var mail = File.ReadAllText(Assert.Single(Directory.GetFiles(fx.Outbox)));
+            Assert.Contains("From: info@example.com", mail);
+            Assert.Contains("To: b@example.com", mail);
             Assert.True(File.Exists(Path.Combine(fx.Gesendet, "RE_Hof_3.pdf")));
         }
     }

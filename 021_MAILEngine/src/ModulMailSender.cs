@@ -351,7 +351,7 @@ namespace MAILEngine
             controller.InvokeNotifyChange((int)MailParams.NotifyChangeId.SendFinished);
         }
 
-        private DateTime lastSent = DateTime.Today;
+        private DateTime lastSent = DateTime.MinValue;
         /// <summary>
         /// The counters are copied on every event. The states are passed on as 0 (Start), 1
         /// (Running) and 2 (Finished).

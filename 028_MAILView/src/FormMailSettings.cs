@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using MAILEngine;
 using MAILTypes;
 using SharedViews;
 using WNClassLibrary;
@@ -13,8 +14,8 @@ namespace MAIL.View
   {
     private readonly EmailSettings settings;
     private TableLayoutPanel table;
-    private ComboBox cbTyp;
-    private TextBox edServer, edPort, edUser, edPasswort, edAbsender, edSubject, edBody, edAttachmentName, edProviderLimit;
+    private ComboBox cbTyp, cbAbsender;
+    private TextBox edServer, edPort, edUser, edPasswort, edSubject, edBody, edAttachmentName, edProviderLimit;
     private CheckBox cbSsl, cbLesebestaetigung;
 
     public FormMailSettings(ControllerBase contr) : base(contr)
@@ -27,12 +28,27 @@ namespace MAIL.View
       cbSsl.Checked = settings.Ssl;
       edUser.Text = settings.User;
       edPasswort.Text = settings.Passwort;
-      edAbsender.Text = settings.Absender;
+      cbAbsender.Text = settings.Absender;
       edSubject.Text = settings.Subject;
       edBody.Text = settings.Body;
       edAttachmentName.Text = settings.AttachmentName;
       cbLesebestaetigung.Checked = settings.Lesebestaetigung;
       edProviderLimit.Text = settings.ProviderLimit.ToString();
+      cbTyp.SelectedIndexChanged += CbTypChanged;
+      CbTypChanged(cbTyp, EventArgs.Empty);
+    }
+
+    /// <summary>
+    /// Outlook sends with the account whose name is the Absender: its accounts are offered.
+    /// </summary>
+    private void CbTypChanged(object sender, EventArgs e)
+    {
+      string absender = cbAbsender.Text;
+      cbAbsender.Items.Clear();
+      if (EmailTyp.Outlook.Equals(cbTyp.SelectedItem))
+        foreach (object account in OutlookParams.GetOutlookAccounts() ?? new object[0])
+          cbAbsender.Items.Add(account);
+      cbAbsender.Text = absender;
     }
 
     private void BtnOkClick(object sender, EventArgs e)
@@ -43,7 +59,7 @@ namespace MAIL.View
       settings.Ssl = cbSsl.Checked;
       settings.User = edUser.Text;
       settings.Passwort = edPasswort.Text;
-      settings.Absender = edAbsender.Text;
+      settings.Absender = cbAbsender.Text;
       settings.Subject = edSubject.Text;
       settings.Body = edBody.Text;
       settings.AttachmentName = edAttachmentName.Text;
@@ -74,7 +90,7 @@ namespace MAIL.View
       cbSsl = AddRow("SSL", new CheckBox());
       edUser = AddRow("Benutzer", new TextBox());
       edPasswort = AddRow("Passwort", new TextBox { UseSystemPasswordChar = true });
-      edAbsender = AddRow("Absender", new TextBox());
+      cbAbsender = AddRow("Absender", new ComboBox { Name = "cbAbsender" });
       edSubject = AddRow("Betreff", new TextBox());
       edBody = AddRow("Text", new TextBox { Multiline = true, Height = 80 });
       edAttachmentName = AddRow("Name des Anhangs", new TextBox());

@@ -1,6 +1,6 @@
 // Stand-in for NetOffice.OutlookApi.Application, NameSpace and Account of NetOffice (Outlook is a
-// host program, not here): a plain Outlook in this process whose accounts come from
-// NetOffice.OutlookProfile.
+// host program, not here): a plain Outlook in this process on the profile that
+// NetOffice.OutlookProfile reads when it starts.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,8 +12,11 @@ namespace NetOffice.OutlookApi
     {
         private static readonly List<Application> running = new List<Application>();
 
+        private readonly OutlookProfile profile = OutlookProfile.Load();
+
         public Application()
         {
+            Session = new NameSpace(profile);
             lock (running)
                 running.Add(this);
         }
@@ -29,11 +32,11 @@ namespace NetOffice.OutlookApi
             }
         }
 
-        public NameSpace Session { get; } = new NameSpace();
+        public NameSpace Session { get; }
 
         public object CreateItem(OlItemType itemType)
         {
-            return new MailItem();
+            return new MailItem(profile.OutboxFolder);
         }
 
         public void Dispose()
@@ -45,9 +48,16 @@ namespace NetOffice.OutlookApi
 
     public class NameSpace
     {
+        private readonly OutlookProfile profile;
+
+        internal NameSpace(OutlookProfile profile)
+        {
+            this.profile = profile;
+        }
+
         public IEnumerable<Account> Accounts
         {
-            get { return NetOffice.OutlookProfile.AccountNames.Select(n => new Account(n)).ToList(); }
+            get { return profile.Accounts.Select(n => new Account(n)).ToList(); }
         }
     }
 

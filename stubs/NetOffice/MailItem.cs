@@ -1,6 +1,7 @@
 // Stand-in for NetOffice.OutlookApi.MailItem, Attachments, Recipients and Recipient of NetOffice
 // (Outlook is a host program, not here): Send raises SendEvent and, unless cancelled, writes the
-// mail as an .eml file into NetOffice.OutlookProfile.OutboxFolder (MimeKit); Display shows nothing.
+// mail as an .eml file into the profile's outbox folder (NetOffice.OutlookProfile, MimeKit); Display
+// shows nothing.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,6 +14,13 @@ namespace NetOffice.OutlookApi
 
     public class MailItem
     {
+        private readonly string outboxFolder;
+
+        internal MailItem(string outboxFolder)
+        {
+            this.outboxFolder = outboxFolder;
+        }
+
         public event MailItem_SendEventHandler SendEvent;
 
         public string Subject { get; set; } = "";
@@ -35,8 +43,8 @@ namespace NetOffice.OutlookApi
             SendEvent?.Invoke(ref cancel);
             if (cancel)
                 return;
-            Directory.CreateDirectory(OutlookProfile.OutboxFolder);
-            string file = Path.Combine(OutlookProfile.OutboxFolder, DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + "_" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".eml");
+            Directory.CreateDirectory(outboxFolder);
+            string file = Path.Combine(outboxFolder, DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + "_" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".eml");
             ToMime().WriteTo(file);
         }
 

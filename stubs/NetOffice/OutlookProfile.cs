@@ -1,16 +1,30 @@
 // Stand-in for the Outlook profile behind NetOffice.OutlookApi (Outlook is a host program, not
-// here): the accounts the stand-in Application lists and the folder where MailItem.Send puts each
-// sent mail as an .eml file.
+// here): an XML file named by the environment variable OUTLOOK_PROFILE, read when the stand-in
+// Application starts, with the accounts it lists (display names, an address where they are one)
+// and the folder where MailItem.Send puts each sent mail as an .eml file. Without a profile the
+// Application does not start.
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Xml.Serialization;
 
 namespace NetOffice
 {
-    public static class OutlookProfile
+    [XmlRoot("OutlookProfile")]
+    public class OutlookProfile
     {
-        /// <summary>Display names of the accounts (an address where they are one); none at first.</summary>
-        public static List<string> AccountNames { get; } = new List<string>();
+        [XmlArrayItem("Account")]
+        public List<string> Accounts { get; set; } = new List<string>();
 
-        public static string OutboxFolder { get; set; } = Path.Combine(Path.GetTempPath(), "Outlook", "Outbox");
+        public string OutboxFolder { get; set; }
+
+        internal static OutlookProfile Load()
+        {
+            string file = Environment.GetEnvironmentVariable("OUTLOOK_PROFILE");
+            if (string.IsNullOrEmpty(file) || !File.Exists(file))
+                throw new InvalidOperationException("Kein Outlook-Profil (OUTLOOK_PROFILE): " + file);
+            using (var stream = File.OpenRead(file))
+                return (OutlookProfile)new XmlSerializer(typeof(OutlookProfile)).Deserialize(stream);
+        }
     }
 }

@@ -49,6 +49,7 @@ namespace MAIL.View
         foreach (object account in OutlookParams.GetOutlookAccounts() ?? new object[0])
           cbAbsender.Items.Add(account);
       cbAbsender.Text = absender;
+      cbAbsender.Select(0, 0);
     }
 
     private void BtnOkClick(object sender, EventArgs e)
@@ -79,7 +80,7 @@ namespace MAIL.View
 
     private void InitializeComponent()
     {
-      table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, AutoScroll = true };
+      table = new TableLayoutPanel { Dock = DockStyle.Top, ColumnCount = 2, AutoSize = true };
       table.ColumnStyles.Add(new ColumnStyle(SizeType.AutoSize));
       table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
       SuspendLayout();

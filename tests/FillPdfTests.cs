@@ -103,6 +103,8 @@ namespace Tests
 
         private object Scalar(string sql) => db.DbConn.ExecuteScalar(sql);
 
+        private void Exec(string sql) => Assert.True(db.DbConn.QuickExecuteCommand(new SqlCommand(sql)));
+
         [Fact]
         public void Job1_TemplatesWithFilterAndGrids()
         {
@@ -110,11 +112,13 @@ namespace Tests
             Assert.Equal(new[] { "Befund.pdf" }, Model.GetFilteredVorlagen("Bef").Select(f => f.Name));
             Assert.Equal(new[] { "OBJEKT", "FEUERSTAETTE" }, Model.GetMasterParams(Template("Befund.pdf")));
             Assert.Equal(new[] { "OBJEKT", "PARTEI" }, Model.GetMasterParams(Template("Pruefbericht.frm")));
+            Assert.Null(Model.GetMasterParams(null));
         }
 
         [Fact]
         public void Job2_SearchObjectsByNumberNameAndStreet()
         {
+            Exec("INSERT INTO JAHRESOBJEKTE (NUMMER, OBJEKT, ID, JAHR, NAME1) VALUES ('1001', '1001', 1001, EXTRACT(YEAR FROM CURRENT_DATE) - 1, 'Huber')");
             Assert.Equal(2, Model.Objekt("", "", "").Count);
             Assert.Equal(new[] { "1002" }, Model.Objekt("", "gru", "").Cast<DGObjekt>().Select(o => o.Nummer));
             Assert.Equal(new[] { "1001" }, Model.Objekt("1", "", "herren").Cast<DGObjekt>().Select(o => o.Nummer));
@@ -142,6 +146,30 @@ namespace Tests
                 new[] { "OBJEKT", "NAME", "STRASSE", "ORT", "FEUERSTAETTE" }.Select(n => doc.Form.Fields[n].Value));
             Assert.Equal("1002|Befund|PDF|1.pdf", string.Join("|", Scalar("SELECT OBJEKT FROM BEFUND WHERE ID=1"),
                 Scalar("SELECT NAME FROM BEFUND WHERE ID=1"), Scalar("SELECT ART FROM BEFUND WHERE ID=1"), Scalar("SELECT DATEINAME FROM BEFUND WHERE ID=1")).Trim());
+        }
+
+        [Fact]
+        public void Job3_FillTakesTheChosenFireplaceWithItsChimneyPartyAndMeasurement()
+        {
+            Exec("INSERT INTO RAUCHFANG (ID, OBJEKT, BEZEICHNUNG) VALUES (7203, '1001', 'R2')");
+            Exec("INSERT INTO PARTEI (ID, OBJEKT, PERSON, LFDNR) VALUES (7103, '1001', 702, 2)");
+            Exec("UPDATE FEUERSTAETTE SET RAUCHFANG='R2', PARTEIID=7103 WHERE ID=7302");
+            Exec("INSERT INTO EMISSION (ID, OBJEKT, DATUM) VALUES (1, '1001', CURRENT_TIMESTAMP)");
+            Exec("INSERT INTO EMISSION (ID, OBJEKT, DATUM) VALUES (2, '1001', CURRENT_TIMESTAMP - 30)");
+            var fi = Template("Befund.pdf");
+            Model.SwitchDataModul(fi);
+            var pdo = (ParserDataObjekt)ctrl.DataProvider.GetDataModul("ParserDataObjekt");
+            object First(string table, string field) => pdo.GetFieldValue(table + "." + field);
+
+            var f2 = Model.FeuerstaetteFromObjekt("1001").Cast<DGFeuerstaette>().Single(f => f.Bezeichnung == "F2");
+            var result = Model.FillPdf(fi, Path.Combine(data, "PDFDaten"), f2, null);
+            Assert.Equal("F2", new Xfinium.Pdf.PdfFixedDocument(result.Destination.ToString()).Form.Fields["FEUERSTAETTE"].Value);
+            Assert.Equal(new object[] { "R2", 7103 }, new[] { First("RAUCHFANG", "BEZEICHNUNG"), First("PARTEI", "PARTEIID") });
+
+            // The record of a pipe order "1;Befund.pdf;1001;7201;7301;2;-;-;7101;-".
+            Model.FillPdf(fi, Path.Combine(data, "PDFDaten"), new RecObj { Objekt = "1001", RauchfangId = 7201, FeuerstaetteId = 7301, MessungId = 2, ParteiId = 7101 }, null);
+            Assert.Equal(new object[] { "F1", "R1", 7101, 2 },
+                new[] { First("FEUERSTAETTE", "BEZEICHNUNG"), First("RAUCHFANG", "BEZEICHNUNG"), First("PARTEI", "PARTEIID"), First("MESSUNGEN", "ID") });
         }
 
         [Fact]
@@ -174,15 +202,18 @@ namespace Tests
         }
 
         [Fact]
-        public void Job5_ReadBackOfAPdfWithoutBefundNumberGoesToTheErrorFolder()
+        public void Job5_ReadBackOfAPdfWithoutBefundNumberOrRowGoesToTheErrorFolder()
         {
             File.Copy(Template("Befund.pdf").FullName, Path.Combine(data, "PDFDaten", "fremd.pdf"));
+            File.Copy(Template("Befund.pdf").FullName, Path.Combine(data, "PDFDaten", "999.pdf"));
             Model.ReloadLists();
 
             var log = Model.WriteBlobs(null);
 
             Assert.Contains("(fremd.pdf) wurde nicht übertragen", log);
+            Assert.Contains("(999.pdf) wurde nicht übertragen", log);
             Assert.True(File.Exists(Path.Combine(data, "PDFErr", "fremd.pdf")));
+            Assert.True(File.Exists(Path.Combine(data, "PDFErr", "999.pdf")));
         }
 
         [Fact]
@@ -210,8 +241,7 @@ namespace Tests
 
                 var store = (StoreFormEventHandler)typeof(FormFormular).GetField("OnStoreForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 Assert.True(store(form, new StoreFormEventArgs()));
-                var pdo = (ParserDataObjekt)ctrl.DataProvider.GetDataModul("ParserDataObjekt");
-                Assert.Equal("Anlage in Ordnung", pdo.Properties["BEFUND"]);
+                Assert.Equal("Anlage in Ordnung", Scalar("SELECT NOTIZ FROM FEUERSTAETTE WHERE ID=7301"));
             }
         }
 
@@ -325,12 +355,20 @@ namespace Tests
             Assert.Equal("1001", Call("[MasterRecord.Objekt]", null));
             Assert.Equal("unhandled", Call("[This.Fehlt]", new Data()));
             Assert.Equal("Herrengasse", Call("[OBJEKT.STRASSE]", null));
-            var f2 = (RecordFields)Call("FIND", null, "FEUERSTAETTE.BEZEICHNUNG", "F2");
+            var f2 = (RecordBase)Call("FIND", null, "FEUERSTAETTE.BEZEICHNUNG", "F2");
             Assert.Equal(7302, f2.GetValue("ID"));
             Assert.Equal(true, Call("SETVALUE", null, f2, "TYPBEZEICHNUNG", "Pelletskessel"));
             Assert.Equal("Pelletskessel", f2.GetValue("TYPBEZEICHNUNG"));
             Assert.Contains("TYPBEZEICHNUNG", f2.ChangedRecords);
             Assert.Equal(2, ((System.Collections.IList)Call("FILTER", null, "FEUERSTAETTE.RAUCHFANG", "R1")).Count);
+            var f3 = Call("CREATERECORD", null, "FEUERSTAETTE", null);
+            Call("SETVALUE", null, f3, "BEZEICHNUNG", "F3");
+            Assert.Equal(2, pdo.PostChanges().Count);
+            Assert.Equal("1001|Pelletskessel", (string)Scalar("SELECT F3.OBJEKT || '|' || F2.TYPBEZEICHNUNG FROM FEUERSTAETTE F3, FEUERSTAETTE F2 WHERE F3.BEZEICHNUNG='F3' AND F2.ID=7302"));
+            Call("CREATERECORD", null, "FEUERSTAETTE", null);
+            Call("SETVALUE", null, f2, "TYPBEZEICHNUNG", "Gastherme");
+            Assert.Throws<BefundException>(() => pdo.PostChanges());
+            Assert.Equal("Pelletskessel", Scalar("SELECT TYPBEZEICHNUNG FROM FEUERSTAETTE WHERE ID=7302"));
             Assert.Equal(true, Call("HANDLEACTION", null, "1107", "1002"));
             Assert.Equal("1002", ctrl.Objekt);
         }

@@ -131,6 +131,9 @@ namespace Tests
             Files.SaveUserConfig(Template("Befund.pdf"), dest);
             string xml = File.ReadAllText(dest);
             Assert.Contains("<FormularName>Befund.pdf</FormularName>", xml);
+            File.Delete(dest);
+            Files.SaveUserConfig(null, dest);
+            Assert.False(File.Exists(dest));
         }
 
         [Fact]

@@ -62,6 +62,8 @@ namespace Tests
             public void AddFunctionHandler(List<IScriptFunctionHandler> handlers) => handlers.Add(new Handler(this));
 
             public void PrepareTables(IEnumerable<PDF.Parser.Configs.ParserTable> tables) { }
+
+            public List<IRecBase> PostChanges() => new List<IRecBase>();
         }
 
         /// <summary>

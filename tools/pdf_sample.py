@@ -121,7 +121,7 @@ write("Pruefbericht.xml", """<?xml version="1.0" encoding="utf-8"?>
     <TemplatePage PageNr="0">
       <TemplateFields>
         <TemplateField TemplateName="NAME" Fieldtype="Text"><Script>VALUE = [OBJEKT.NAME1]</Script><WritebackScript>B = ADDPROPERTY('NAME', [This.Value])</WritebackScript></TemplateField>
-        <TemplateField TemplateName="BEFUND" Fieldtype="Text"><WritebackScript>B = ADDPROPERTY('BEFUND', [This.Value])</WritebackScript></TemplateField>
+        <TemplateField TemplateName="BEFUND" Fieldtype="Text"><Script>VALUE = [FEUERSTAETTE.NOTIZ]</Script><WritebackScript>B = SETVALUE(GETRECNO('FEUERSTAETTE', 0), 'NOTIZ', [This.Value])</WritebackScript></TemplateField>
         <TemplateField TemplateName="MAENGEL" Fieldtype="Button"><DocScript>DO_ACTION = 'R = HANDLEACTION(903)'</DocScript></TemplateField>
         <TemplateField TemplateName="ADRESSBUCH" Fieldtype="Button"><DocScript>DO_ACTION = 'R = HANDLEACTION(909)'</DocScript></TemplateField>
         <TemplateField TemplateName="PARTEI" Fieldtype="Button"><DocScript>DO_ACTION = 'R = HANDLEACTION(910)'</DocScript></TemplateField>

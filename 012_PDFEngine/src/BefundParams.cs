@@ -134,6 +134,7 @@ namespace PDF.Engine
                 AufgabenId = rO.AufgabenId;
                 RauchfangId = rO.RauchfangId;
                 FeuerstaetteId = rO.FeuerstaetteId;
+                MessungId = rO.MessungId;
                 return;
             }
 

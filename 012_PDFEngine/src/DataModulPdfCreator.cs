@@ -89,12 +89,15 @@ namespace PDF.Engine
 
         /// <summary>
         /// Reads a filled PDF back; when that succeeds, its file goes into the BEFUND row named by
-        /// the number of its file name and leaves the folder, else it is moved to the error folder.
+        /// the number of its file name and leaves the folder, else (also without such a row) it is
+        /// moved to the error folder.
         /// </summary>
         public bool SaveBefundBlob(FileInfo fileInfo, object progressHandler)
         {
             var id = GetIdFromFilename(fileInfo.Name);
-            if (id.HasValue && MoveData(fileInfo, progressHandler))
+            var befund = new TableDescription("BEFUND") { SqlSelect = "SELECT COUNT(*) FROM BEFUND WHERE ID=@Id" };
+            befund.GetParameterByName("@Id").Value = id;
+            if (id.HasValue && Convert.ToInt32(DbConn.ExecuteScalar(befund)) > 0 && MoveData(fileInfo, progressHandler))
             {
                 var cmd = new SqlCommand("UPDATE BEFUND SET DATEI=@Datei WHERE ID=@Id");
                 cmd.Parameters.Add(new SqlParameterData("@Datei", System.Data.DbType.Binary, (object)File.ReadAllBytes(fileInfo.FullName)));

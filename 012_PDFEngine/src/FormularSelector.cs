@@ -30,8 +30,10 @@ namespace PDF.Engine
             return DataParser as IParserModul;
         }
 
+        /// <summary>The /PARAMS of the template; none without a template.</summary>
         public List<string> GetMasterParams(FileInfo fi)
         {
+            if (fi == null) return null;
             GetParserModul(fi);
             return DataParser?.GetMasterParams(fi);
         }

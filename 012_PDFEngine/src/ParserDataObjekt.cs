@@ -30,14 +30,17 @@ namespace PDF.Engine.DataModuls
             dataFunctionHandler = new DataFunctionHandler(this);
             RecordSets = new List<RecordSet>
             {
-                new RecordSet(ctrl, this, PrepareLoad, null, "OBJEKT", "SELECT * FROM JAHRESOBJEKTE WHERE NUMMER=@Objekt"),
-                new RecordSet(ctrl, this, PrepareLoad, null, "PARTEI", "SELECT * FROM VW_PARTEI WHERE OBJEKT=@Objekt ORDER BY LFDNR"),
-                new RecordSet(ctrl, this, PrepareLoad, null, "FEUERSTAETTE", "SELECT * FROM FEUERSTAETTE WHERE OBJEKT=@Objekt ORDER BY ID"),
-                new RecordSet(ctrl, this, PrepareLoad, null, "RAUCHFANG", "SELECT * FROM RAUCHFANG WHERE OBJEKT=@Objekt ORDER BY ID"),
+                new RecordSet(ctrl, this, PrepareLoad, null, "OBJEKT", "SELECT * FROM JAHRESOBJEKTE WHERE NUMMER=@Objekt AND JAHR=@Jahr"),
+                // The master record's own party, fireplace, chimney and measurement come first: the
+                // scripts read a table's first row.
+                new RecordSet(ctrl, this, PrepareLoad, null, "PARTEI", "SELECT * FROM VW_PARTEI WHERE OBJEKT=@Objekt ORDER BY CASE WHEN PARTEIID=@ParteiId THEN 0 ELSE 1 END, LFDNR"),
+                new RecordSet(ctrl, this, PrepareLoad, null, "FEUERSTAETTE", RsFeuerstaette.Select, typeof(ValreVio.EFeuerstaette),
+                              ValreVio.TableFactory.GetTableFeuerstaette(ctrl.DevInfo.DbLoader.DbVersion)),
+                new RecordSet(ctrl, this, PrepareLoad, null, "RAUCHFANG", "SELECT * FROM RAUCHFANG WHERE OBJEKT=@Objekt ORDER BY CASE WHEN ID=@RauchfangId THEN 0 ELSE 1 END, ID"),
                 new RecordSet(ctrl, this, PrepareLoad, null, "MANGEL", "SELECT * FROM MANGEL WHERE OBJEKT=@Objekt ORDER BY ID", typeof(PMangel),
                               PDF.Records.TableEnhanced.TableFactoryPdf.GetTableMangel(ctrl.DevInfo.DbLoader.DbVersion)),
                 new RecordSet(ctrl, this, PrepareLoad, null, "MANGELINHALT", "SELECT * FROM MANGELINHALT ORDER BY NUMMER", typeof(ValreVio.EMangelinhalt)),
-                new RecordSet(ctrl, this, PrepareLoad, null, "MESSUNGEN", "SELECT * FROM EMISSION WHERE OBJEKT=@Objekt ORDER BY DATUM DESC", typeof(QuaneNo.Records.Anlage.EntityEnhanced.RecordMessung)),
+                new RecordSet(ctrl, this, PrepareLoad, null, "MESSUNGEN", "SELECT * FROM EMISSION WHERE OBJEKT=@Objekt ORDER BY CASE WHEN ID=@MessungId THEN 0 ELSE 1 END, DATUM DESC", typeof(QuaneNo.Records.Anlage.EntityEnhanced.RecordMessung)),
                 new RecordSet(ctrl, this, PrepareLoad, null, "MESSGERAET", "SELECT * FROM MESSGERAET ORDER BY NR", typeof(PMessgeraet))
             };
         }
@@ -100,6 +103,24 @@ namespace PDF.Engine.DataModuls
             }
         }
 
+        /// <summary>
+        /// Stores the rows of the loaded tables that the scripts changed or added (SETVALUE,
+        /// CREATERECORD) with the statements of their tables, in one transaction.
+        /// </summary>
+        public List<IRecBase> PostChanges()
+        {
+            var sets = RecordSets.Where(r => r.Loaded).ToList();
+            var changed = sets.SelectMany(r => r.Records.GetChangedRecords()).Cast<IRecBase>().ToList();
+            if (changed.Count == 0) return changed;
+            using (var conn = DbConn.OpenDataConnection())
+            using (var trans = conn.GetDataTransaction(false))
+            {
+                if (sets.All(r => trans.PostUpdates(r.Records))) return changed;
+                trans.Rollback();
+                throw new PDF.Parser.Parser.BefundException("DATA", trans.LastException?.Message);
+            }
+        }
+
         public RecordSet TableNameToRecordSet(string name)
         {
             return RecordSets.FirstOrDefault(r => string.Equals(r.Name, name, StringComparison.OrdinalIgnoreCase));
@@ -113,7 +134,8 @@ namespace PDF.Engine.DataModuls
             {
                 { "@Objekt", m?.Objekt }, { "@Id", m?.Id }, { "@ParteiId", m?.ParteiId }, { "@RauchfangId", m?.RauchfangId },
                 { "@FeuerstaetteId", m?.FeuerstaetteId }, { "@ObjektId", m?.ObjektId }, { "@AufgabenId", m?.AufgabenId },
-                { "@TerminId", m?.TerminId }, { "@ErledigtId", m?.ErledigtId }, { "@MessungId", m?.MessungId }, { "@KbId", m?.KbId }
+                { "@TerminId", m?.TerminId }, { "@ErledigtId", m?.ErledigtId }, { "@MessungId", m?.MessungId }, { "@KbId", m?.KbId },
+                { "@Jahr", DateTime.Today.Year }
             };
             foreach (var v in values.Where(v => set.Sql != null && set.Sql.IndexOf(v.Key, StringComparison.OrdinalIgnoreCase) >= 0))
             {

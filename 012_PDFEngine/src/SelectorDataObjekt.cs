@@ -17,12 +17,12 @@ namespace PDF.Engine.DataModuls
     {
         public SelectorDataObjekt(DbController ctrl) : base(ctrl) { }
 
-        /// <summary>Objects whose number, name and street begin with the given texts (empty = any).</summary>
+        /// <summary>Objects of the year whose number, name and street begin with the given texts (empty = any).</summary>
         public IRecordList LoadJahresobjekte(string nummer, string name, string strasse)
         {
             return Load<DGObjekt>("SELECT NUMMER, ID, NAME1, VORNAME, STRASSE, HNR, PLZ, ORT FROM JAHRESOBJEKTE " +
-                                  "WHERE UPPER(NUMMER) LIKE @Nummer AND UPPER(COALESCE(NAME1,'')) LIKE @Name AND UPPER(COALESCE(STRASSE,'')) LIKE @Strasse",
-                                  "ORDER BY NUMMER",
+                                  "WHERE JAHR=@Jahr AND UPPER(NUMMER) LIKE @Nummer AND UPPER(COALESCE(NAME1,'')) LIKE @Name AND UPPER(COALESCE(STRASSE,'')) LIKE @Strasse",
+                                  "ORDER BY NUMMER", ("@Jahr", DateTime.Today.Year),
                                   ("@Nummer", Like(nummer)), ("@Name", Like(name)), ("@Strasse", Like(strasse)));
         }
 

@@ -114,8 +114,8 @@ namespace PDF.ViewModel
         {
             var pc = Ctrl.PlattformAdapter.Configuration as IPdfConfiguration;
             // Checks PdfDaten although the work does not use it, so nothing is written while that
-            // setting is missing.
-            if (pc?.PdfDaten == null) return;
+            // setting is missing; nor without a template.
+            if (pc?.PdfDaten == null || fileInfo == null) return;
 
             new FrmListMaker(Ctrl.DataProvider).WriteUserConfig(fileInfo, destFileName);
         }

@@ -277,6 +277,7 @@ namespace PDF.View
                 // As instead.
                 btnCreateFrmFromPdf.Enabled = ((FileInfo) lbFiles.SelectedItem).Extension.ToUpper().Contains("PDF");
                 btnSaveAs.Enabled = !btnCreateFrmFromPdf.Enabled;
+                btnUserConfig.Enabled = true;
             }
             else
             {
@@ -284,6 +285,7 @@ namespace PDF.View
                 btnEdit.Text = @"Erstellen";
                 btnSaveAs.Enabled = false;
                 btnCreateFrmFromPdf.Enabled = false;
+                btnUserConfig.Enabled = false;
             }
         }
 

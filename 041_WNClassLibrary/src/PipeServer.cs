@@ -31,7 +31,14 @@ namespace MeldaVex.PlattformExtensions
             {
                 try
                 {
-                    using (current = new NamedPipeServerStream(pipeName, PipeDirection.In, 1))
+                    // A Dispose between the check above and the new server would leave that server
+                    // listening unseen: it took the next client's lines to a handler already gone.
+                    lock (this)
+                    {
+                        if (disposed) return;
+                        current = new NamedPipeServerStream(pipeName, PipeDirection.In, 1);
+                    }
+                    using (current)
                     {
                         current.WaitForConnection();
                         using (var reader = new StreamReader(current))
@@ -53,8 +60,11 @@ namespace MeldaVex.PlattformExtensions
 
         public void Dispose()
         {
-            disposed = true;
-            try { current?.Dispose(); } catch { }
+            lock (this)
+            {
+                disposed = true;
+                try { current?.Dispose(); } catch { }
+            }
         }
     }
 }

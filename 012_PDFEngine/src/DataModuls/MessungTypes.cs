@@ -33,8 +33,11 @@ namespace PDF.Engine.RecordSets
     /// <summary>The fireplaces of the object as boiler records; their requests for outside objects go to the module.</summary>
     public class RsFeuerstaette : RecordSet
     {
+        /// <summary>The fireplaces of the object, the master record's own first.</summary>
+        public const string Select = "SELECT * FROM FEUERSTAETTE WHERE OBJEKT=@Objekt ORDER BY CASE WHEN ID=@FeuerstaetteId THEN 0 ELSE 1 END, ID";
+
         public RsFeuerstaette(DbController controller, IParserData data, Action<RecordSet> prepareLoad, EventHandler<GetObjectEventArgs> getExternalObject, string name)
-            : base(controller, data, prepareLoad, getExternalObject, name, "SELECT * FROM FEUERSTAETTE WHERE OBJEKT=@Objekt ORDER BY ID", typeof(RecordKessel))
+            : base(controller, data, prepareLoad, getExternalObject, name, Select, typeof(RecordKessel))
         {
         }
     }

@@ -44,6 +44,8 @@ namespace PDF.Engine.RecordSets
 
         public RecordList Records => records ?? (records = Load());
 
+        public bool Loaded => records != null;
+
         public void Reset()
         {
             records = null;

@@ -112,6 +112,9 @@ namespace PDF.Parser.Interfaces
         void PrepareTables(IEnumerable<ParserTable> tables);
 
         void AddFunctionHandler(List<IScriptFunctionHandler> handlers);
+
+        /// <summary>Stores the rows the scripts changed or added and gives them.</summary>
+        List<IRecBase> PostChanges();
     }
 
     /// <summary>An opened template or filled document.</summary>

@@ -154,7 +154,8 @@ namespace PDF.Parser.Parser
             DestinationInfo = new ParserFileInfo { FormularName = Path.GetFileName(Doc?.TemplateFilename ?? ""), Success = ParserSucess.buildFailed };
             try
             {
-                WriteBack(preservedMasterRec ?? new RecObj(Doc));
+                var stored = WriteBack(preservedMasterRec ?? new RecObj(Doc));
+                recordsToRefresh?.AddRange(stored);
                 recordsToRefresh?.AddRange(Data.Properties.Values.OfType<IRecBase>());
             }
             catch (Exception ex)
@@ -169,7 +170,8 @@ namespace PDF.Parser.Parser
             return DestinationInfo;
         }
 
-        private void WriteBack(IBefundParams masterRec)
+        /// <summary>Runs the write-back scripts and stores the rows they changed or added; gives those rows.</summary>
+        private List<IRecBase> WriteBack(IBefundParams masterRec)
         {
             DestinationInfo.MasterRec = masterRec;
             PrepareScripts(masterRec);
@@ -184,8 +186,10 @@ namespace PDF.Parser.Parser
                     }
                 }
             }
+            var stored = Data.PostChanges();
             DestinationInfo.Properties = Data.Properties;
             DestinationInfo.Success = ParserSucess.buildSuccess;
+            return stored;
         }
 
         /// <summary>The template field of a control with its script run; null when the config has none.</summary>

@@ -268,6 +268,61 @@ namespace Tests
             Assert.Equal(DateTime.Today, Convert.ToDateTime(Scalar("SELECT WARNDATUM FROM MANGEL")));
         }
 
+        /// <summary>Clicks a button of a form control (hidden on its tab) as the user does.</summary>
+        private static void Click(object control, string button)
+        {
+            var b = (Button)control.GetType().GetField(button, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(control);
+            typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(b, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void Job6_SampleFormsDialogsHandTheirChoiceToTheForm()
+        {
+            var fi = Template("Pruefbericht.frm");
+            Model.SwitchDataModul(fi);
+            using (var form = new FormFormular(ctrl))
+            {
+                Model.SetFrmView(form);
+                Model.FillPdf(fi, form, Model.Objekt("1001", "", "").Cast<DGObjekt>().Single(), null);
+                form.Show();
+                Application.DoEvents();
+                var c = form.GetAllControls().ToDictionary(x => x.Name);
+
+                Click(c["MAENGEL"], "btnAdd");
+                var maengel = (VmMaengel)ctrl.GetViewModel(10015);
+                maengel.NewMangel(maengel.Mangelsuche("M", "Putz").Single().GetRecord());
+                maengel.AddMangel(maengel.CurrentMangel.Text, null, false, "", (short)WnMangelStatus.Offen);
+                Assert.Equal("1001|M01", (string)Scalar("SELECT OBJEKT || '|' || NUMMER FROM MANGEL"));
+                Assert.Equal("M01", ((UniListBox)c["MAENGEL"]).Items.Cast<PMangel>().Single().Nummer);
+
+                Click(c["PARTEI"], "button");
+                Assert.Same(c["PARTEI"], ctrl.ExchangeObject);
+                var partei = (VmPartei)ctrl.GetViewModel(10018);
+                partei.LoadPerson();
+                partei.Person.SPerson.Name1 = "Neumann";
+                Assert.True(partei.WriteData(), partei.ErrorMessage);
+                Assert.Equal("1001", Scalar("SELECT OBJEKT FROM PARTEI WHERE PERSON=" + partei.Person.SPerson.Id));
+                Assert.Equal(partei.Person.SPerson.Id.ToString(), c["PARTEI"].Value);
+
+                Click(c["ORT"], "button");
+                var suche = (VmSuche)ctrl.GetViewModel(10019);
+                suche.Laden();
+                suche.Auswahl(suche.Suche("li").Single());
+                Assert.Equal("Linz", c["ORT"].Value);
+                // The field is as high as its combo box below the label.
+                Assert.True(((Control)c["ORT"]).Height >= ((Control)c["ORT"].Control).Bottom);
+
+                Click(c["KESSEL"], "button");
+                var feuerstaette = (RecordFields)ctrl.ExchangeObject;
+                var sylefen = (VmSylefen)ctrl.GetViewModel(10020);
+                sylefen.Laden();
+                var hersteller = sylefen.SucheHersteller("heiz").Single();
+                sylefen.Auswahl(hersteller, sylefen.TypenVon(hersteller, "32").Single());
+                Assert.Equal("Kessel HK 32", feuerstaette.GetValue("TYPBEZEICHNUNG"));
+                Assert.Equal(new[] { 903, 910, 911, 912 }, views.Created);
+            }
+        }
+
         [Fact]
         public void Job7_PipeOrderBecomesTheFillNotification()
         {

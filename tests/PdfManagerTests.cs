@@ -140,6 +140,7 @@ namespace Tests
             var frm = FormConfig.Load(Path.Combine(vorlagen, "Befund.frm"));
             Assert.NotEmpty(frm.AllFields);
             Assert.Equal(frm.AllFields.Count(), Designer.Formconfig.AllFields.Count());
+            Assert.Equal(new[] { "OBJEKT", "FEUERSTAETTE" }, Files.GetMasterParams(new FileInfo(Path.Combine(vorlagen, "Befund.frm"))));
         }
 
         [Fact]
@@ -172,15 +173,18 @@ namespace Tests
             var field = config.GetTemplateField("BEMERKUNG");
             field.Script = "VALUE = 'geprüft'";
             field.Fieldtype = FieldType.Checkbox;
-            config.AddTable(new ParserTable("MANGEL", "OBJEKT = @Objekt", new List<ParserParameter> { new ParserParameter { Name = "@Objekt" } }), 0);
+            // As the table panel adds them ("SQL" and "Condition").
+            config.AddTable(new ParserTable("MANGEL", "SELECT * FROM MANGEL WHERE OBJEKT = @Objekt", new List<ParserParameter> { new ParserParameter { Name = "@Objekt" } }), 0);
+            config.AddTable(new ParserTable("RAUCHFANG", new List<ParserParameter>(), "OBJEKT = @Objekt"), 0);
             config.SaveConfig();
 
             string xml = File.ReadAllText(Path.Combine(vorlagen, "Befund.xml"));
             Assert.Contains("VALUE = 'geprüft'", xml);
-            Assert.Contains("MANGEL", xml);
             config.ReopenConfigs(Template("Befund.pdf"));
             Assert.Equal(FieldType.Checkbox, config.GetTemplateField("BEMERKUNG").Fieldtype);
-            Assert.Contains(config.GetConfig(0).ParserTables, t => t.TableName == "MANGEL" && t.Parameters.Single().Name == "@Objekt");
+            var tables = config.GetConfig(0).ParserTables;
+            Assert.Contains(tables, t => t.TableName == "MANGEL" && t.Sql == "SELECT * FROM MANGEL WHERE OBJEKT = @Objekt" && t.Condition == null && t.Parameters.Single().Name == "@Objekt");
+            Assert.Contains(tables, t => t.TableName == "RAUCHFANG" && t.Condition == "OBJEKT = @Objekt" && t.Sql == null);
         }
 
         [Fact]

@@ -95,10 +95,12 @@ write("Pruefbericht.frm", """<?xml version="1.0" encoding="utf-8"?>
     </FormTab>
     <FormTab Name="DIALOGE" Label="Dialoge">
       <Fields>
-        <FormField xsi:type="ButtonFormField" Name="MAENGEL" Label="Mängelliste" />
-        <FormField xsi:type="ButtonFormField" Name="ADRESSBUCH" Label="Adressbuch" />
-        <FormField xsi:type="ButtonFormField" Name="PARTEI" Label="Partei" />
-        <FormField xsi:type="ButtonFormField" Name="PERSON" Label="Person" />
+        <FormField xsi:type="ListBoxFormField" Name="MAENGEL" Label="Mängelliste">
+          <ListFields><ListItemProperty PropName="Nummer" Title="Nummer" /><ListItemProperty PropName="Text" Title="Mangel" /></ListFields>
+        </FormField>
+        <FormField xsi:type="ComboBoxFormField" Name="ADRESSBUCH" Label="Adressbuch" Searchable="true" />
+        <FormField xsi:type="ComboBoxFormField" Name="PARTEI" Label="Partei" Searchable="true" />
+        <FormField xsi:type="ComboBoxFormField" Name="PERSON" Label="Person" Searchable="true" />
         <FormField xsi:type="ButtonFormField" Name="KESSEL" Label="Kesselkatalog" />
         <FormField xsi:type="ComboBoxFormField" Name="ORT" Label="Ort" Searchable="true">
           <Values><Items>
@@ -122,11 +124,11 @@ write("Pruefbericht.xml", """<?xml version="1.0" encoding="utf-8"?>
       <TemplateFields>
         <TemplateField TemplateName="NAME" Fieldtype="Text"><Script>VALUE = [OBJEKT.NAME1]</Script><WritebackScript>B = ADDPROPERTY('NAME', [This.Value])</WritebackScript></TemplateField>
         <TemplateField TemplateName="BEFUND" Fieldtype="Text"><WritebackScript>B = ADDPROPERTY('BEFUND', [This.Value])</WritebackScript></TemplateField>
-        <TemplateField TemplateName="MAENGEL" Fieldtype="Button"><DocScript>DO_ACTION = 'R = HANDLEACTION(903)'</DocScript></TemplateField>
-        <TemplateField TemplateName="ADRESSBUCH" Fieldtype="Button"><DocScript>DO_ACTION = 'R = HANDLEACTION(909)'</DocScript></TemplateField>
-        <TemplateField TemplateName="PARTEI" Fieldtype="Button"><DocScript>DO_ACTION = 'R = HANDLEACTION(910)'</DocScript></TemplateField>
-        <TemplateField TemplateName="PERSON" Fieldtype="Button"><DocScript>DO_ACTION = 'R = HANDLEACTION(913)'</DocScript></TemplateField>
-        <TemplateField TemplateName="KESSEL" Fieldtype="Button"><DocScript>DO_ACTION = 'R = HANDLEACTION(912)'</DocScript></TemplateField>
+        <TemplateField TemplateName="MAENGEL" Fieldtype="Listbox"><Script>DATASOURCE = [MANGEL]</Script><DocScript>DO_ADD = 'R = HANDLEACTION(903)'</DocScript></TemplateField>
+        <TemplateField TemplateName="ADRESSBUCH" Fieldtype="Combobox"><DocScript>DO_ACTION = 'R = HANDLEACTION(909, [This])'</DocScript></TemplateField>
+        <TemplateField TemplateName="PARTEI" Fieldtype="Combobox"><DocScript>DO_ACTION = 'R = HANDLEACTION(910, [This])'</DocScript></TemplateField>
+        <TemplateField TemplateName="PERSON" Fieldtype="Combobox"><DocScript>DO_ACTION = 'R = HANDLEACTION(913, [This])'</DocScript></TemplateField>
+        <TemplateField TemplateName="KESSEL" Fieldtype="Button"><DocScript>DO_ACTION = 'R = HANDLEACTION(912, GETRECNO("FEUERSTAETTE", 0))'</DocScript></TemplateField>
         <TemplateField TemplateName="ORT" Fieldtype="Combobox"><DocScript>DO_ACTION = 'R = HANDLEACTION(911, [This])'</DocScript></TemplateField>
       </TemplateFields>
     </TemplatePage>

@@ -32,7 +32,7 @@ namespace PDF.Engine
 
         /// <summary>
         /// An FRM form made from the PDF's fields (a tab per page, a field of the fitting kind per
-        /// PDF field, the PDF's config XMLs), written to a temporary file.
+        /// PDF field, the PDF's config XMLs and grids (/PARAMS)), written to a temporary file.
         /// </summary>
         public FileInfo GetFrmDataFromPdf(FileInfo pdfFile)
         {
@@ -40,6 +40,8 @@ namespace PDF.Engine
             var config = new FormConfig { Name = Path.ChangeExtension(pdfFile.Name, ".frm") };
             var configFiles = doc.GetProperty("/CONFIGFILES")?.Value;
             if (configFiles != null) config.Properties.Add("/CONFIGFILES", configFiles);
+            var parameters = doc.GetProperty("/PARAMS")?.Value;
+            if (parameters != null) config.Properties.Add("/PARAMS", parameters);
             for (var i = 0; i < doc.Document.Pages.Count; i++)
             {
                 var tab = new FormTab { Name = "Seite" + (i + 1), Label = "Seite " + (i + 1) };

@@ -58,8 +58,10 @@ namespace PDF.Engine.DataModuls
             get { return masterRec; }
             set
             {
-                // The dialogs of the fill (defects, persons) work on this module's data.
+                // The dialogs of the fill (defects, persons) work on this module's data and on the
+                // master record's object (a new party's, as action 1107 sets it).
                 Ctrl.DataProvider.UsedDataModul = this;
+                Controller.Objekt = value?.Objekt;
                 masterRec = value;
                 RecordSets.ForEach(r => r.Reset());
                 Globals.Clear();
@@ -126,10 +128,14 @@ namespace PDF.Engine.DataModuls
             return TableNameToRecordSet(tableName)?.Records;
         }
 
-        /// <summary>"TABLE.FIELD" reads the first row of a table; a plain name a global.</summary>
+        /// <summary>
+        /// "TABLE.FIELD" reads the first row of a table, "TABLE" gives the table itself (a list's
+        /// DATASOURCE), another plain name a global.
+        /// </summary>
         public object GetFieldValue(string fieldName)
         {
             var parts = fieldName.Split('.');
+            if (parts.Length == 1 && TableNameToRecordSet(fieldName) != null) return GetTable(fieldName);
             if (parts.Length > 1 && TableNameToRecordSet(parts[0]) != null)
             {
                 var records = TableNameToRecordSet(parts[0]).Records;

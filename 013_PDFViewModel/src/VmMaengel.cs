@@ -65,10 +65,12 @@ namespace PDF.ViewModel
         }
 
         /// <summary>
-        /// Fills the current record from a catalogue entry; the record is not posted here.
+        /// Fills the current record from a catalogue entry; the record is not posted here. A new
+        /// defect belongs to the object of the fill.
         /// </summary>
         public void NewMangel(EMangelinhalt pmi)
         {
+            CurrentMangel.Objekt = pdo?.MasterRec?.Objekt;
             CurrentMangel.Nummer = pmi.Nummer;
             CurrentMangel.Erstelldatum = DateTime.Now;
             CurrentMangel.Beanstandung = true;

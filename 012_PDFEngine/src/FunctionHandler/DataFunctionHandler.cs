@@ -67,8 +67,15 @@ namespace PDF.Engine.FunctionHandler
                 }
                 else if ( funString.StartsWith("This", StringComparison.CurrentCultureIgnoreCase) )
                 {
+                    // "[This]" alone is the calling control itself, as "[Current]" is the record.
                     // Substring(5) skips "This" plus the separator, e.g. "This.Name" gives "Name".
                     // An unknown property returns false so other handlers can still try the call.
+                    if ( funString.Length == 4 )
+                    {
+                        result = caller;
+                        return true;
+                    }
+
                     var prop = caller.GetType().GetProperty(funString.Substring(5),
                                                             BindingFlags.IgnoreCase | BindingFlags.Instance | BindingFlags.Public);
 

@@ -29,17 +29,21 @@ namespace PDF.Parser.Configs
         {
         }
 
-        public ParserTable(string tableName, string condition, List<ParserParameter> parameters)
-        {
-            Name = tableName;
-            Condition = condition;
-            Parameters = parameters;
-        }
-
-        public ParserTable(string tableName, List<ParserParameter> parameters, string sqlSelect)
+        /// <summary>A table of a whole SELECT (the config editor's "SQL").</summary>
+        public ParserTable(string tableName, string sqlSelect, List<ParserParameter> parameters)
         {
             Name = tableName;
             Sql = sqlSelect;
+            SqlSelectSpecified = true;
+            Parameters = parameters;
+        }
+
+        /// <summary>A condition on the table of its name (the config editor's "Condition").</summary>
+        public ParserTable(string tableName, List<ParserParameter> parameters, string condition)
+        {
+            Name = tableName;
+            Condition = condition;
+            ConditionSpecified = true;
             Parameters = parameters;
         }
 

@@ -1,4 +1,5 @@
 using System.Collections;
+using MeldaVex.DBConnection;
 
 namespace PDF.Parser.Interfaces
 {
@@ -9,6 +10,6 @@ namespace PDF.Parser.Interfaces
 
         int SelectedIndex { get; set; }
 
-        object SelectedRecord { get; }
+        IRec SelectedRecord { get; }
     }
 }

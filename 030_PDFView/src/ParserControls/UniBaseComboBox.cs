@@ -14,7 +14,7 @@ namespace PDF.View.ParserControls
     /// <summary>
     /// Drop-down field holding DataItem entries directly in the ComboBox item collection.
     /// </summary>
-    public class UniBaseComboBox : UniBaseControl, IParserComboBoxControl
+    public class UniBaseComboBox : UniBaseControl, IParserComboBoxControl, IParserItemContainer
     {   
         public override FieldType FieldType => FieldType.Combobox;
 
@@ -46,7 +46,8 @@ namespace PDF.View.ParserControls
             comboBox.KeyDown += ComboBox_KeyDown;
             
             SetSpecialControl(comboBox);
-            AdjustSubControl(comboBox, false);
+            // The box goes on the row below the label, so the panel grows by its height.
+            AdjustSubControl(comboBox, true);
 
             // An entry with an empty display value shows its key instead.
             if (field.Values.Items.Any())

@@ -343,12 +343,12 @@ namespace Tests
                 Assert.True(((Control)c["ORT"]).Height >= ((Control)c["ORT"].Control).Bottom);
 
                 Click(c["KESSEL"], "button");
-                var feuerstaette = (RecordFields)ctrl.ExchangeObject;
+                var feuerstaette = (ValreVio.EFeuerstaette)ctrl.ExchangeObject;
                 var sylefen = (VmSylefen)ctrl.GetViewModel(10020);
                 sylefen.Laden();
                 var hersteller = sylefen.SucheHersteller("heiz").Single();
                 sylefen.Auswahl(hersteller, sylefen.TypenVon(hersteller, "32").Single());
-                Assert.Equal("Kessel HK 32", feuerstaette.GetValue("TYPBEZEICHNUNG"));
+                Assert.Equal("Kessel HK 32", feuerstaette.Typbezeichnung);
                 Assert.Equal(new[] { 903, 910, 911, 912 }, views.Created);
             }
         }

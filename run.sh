@@ -130,7 +130,7 @@ XML
     ftp_account "$ini/Exchange.xml" ""
     start_server 2121 /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 2121 -w -d "$run/ftp" -u beldadex -P beldadex
     ;;
-  SyncToGoogle)
+  SyncToGoogle|RemoteService|RemoteClient)
     db_config "$@"
     # A database made before the calendar sync joined gets its tables.
     echo "SELECT 'GTAB', COUNT(*) FROM RDB\$RELATIONS WHERE RDB\$RELATION_NAME='GOOGLECALENDAR';" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'GTAB *0 *$' &&
@@ -152,7 +152,7 @@ XML
   <Events />
 </GoogleCalendar>
 XML
-    ;;
+    ;;&
   EIB)
     db_config "$@"
     # A database without invoices gets the sample company, customers and invoices (Austria).
@@ -205,6 +205,9 @@ XML
     # (pyftpdlib on 127.0.0.1:2122, folder run/ftp_remote with LOG and TMP) in ftp.xml.
     db_config "$@"
     bash db/create.sh "$run/db/blob.fdb" db/blob.sql
+    # The programs the service starts beside it: the calendar sync (its tables and stand-in account
+    # made above, as for SyncToGoogle) and FillPDF ("Befundprogramm öffnen").
+    for p in SyncToGoogle FillPDF; do dotnet build "start/$p/$p.csproj" -nologo -v q >/dev/null; done
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     grep -qs '^BLOBDATENBANK=' "$ini/Beldadex.ini" || printf 'BLOBDATENBANK=%s\n' "$run/db/blob.fdb" >> "$ini/Beldadex.ini"
     # gbak (firebird3.0-utils), its login and the password of the zipped device databases.

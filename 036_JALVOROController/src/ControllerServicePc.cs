@@ -102,6 +102,16 @@ namespace JALVORO.Controller
                         ViewGenerator.StartExternal(actionId, actionParam);
                         return true;
 
+                    case UserCommand.CMD_GoogleSettings:
+                        ViewGenerator.StartExternal(actionId, actionParam);
+                        return true;
+
+                    // "Synchronisation jetzt starten" and the sync timer run the calendar sync.
+                    case UserCommand.CMD_GoogleSyncStart:
+                    case (int)MyLocalUserAction.DoGoogleSync:
+                        ViewGenerator.StartExternal((int)MyLocalUserAction.DoGoogleSync, actionParam);
+                        return true;
+
                     case ActionId.DB_NEWVERSION:
                         ViewGenerator.ShowMessage("Es ist eine neue Datenbank vorhanden.\nBitte schließen Sie Beldadex um die Datenbank umzustellen", "Neue Datenbank", MessageTyp.Information ); 
                         return true;

@@ -44,7 +44,8 @@ namespace WNClassLibrary
         public static bool CheckRunningProcess(string exeName, StartingOption option, string args)
         {
             string name = Path.GetFileNameWithoutExtension(exeName);
-            if (Process.GetProcessesByName(name).Any())
+            if (Process.GetProcessesByName(name).Any()
+                || Process.GetProcessesByName("mono").Concat(Process.GetProcessesByName("mono-sgen")).Any(p => RunsAssembly(p, exeName)))
                 return true;
             string path = Path.Combine(MeldaVex.PlattformExtensions.MHWinExtensions.GetApplicationPath(), exeName);
             if (!File.Exists(path))
@@ -54,6 +55,23 @@ namespace WNClassLibrary
                 info.WindowStyle = ProcessWindowStyle.Minimized;
             Process.Start(info);
             return true;
+        }
+
+        /// <summary>
+        /// Under Mono a program runs as mono/mono-sgen with its exe on the command line
+        /// (/proc/&lt;id&gt;/cmdline).
+        /// </summary>
+        private static bool RunsAssembly(Process process, string exeName)
+        {
+            try
+            {
+                return File.ReadAllText("/proc/" + process.Id + "/cmdline").Split('\0')
+                    .Any(a => Path.GetFileName(a).Equals(exeName, StringComparison.OrdinalIgnoreCase));
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
     }
 

@@ -52,7 +52,7 @@ namespace WNInterfaces
 		public static class SyncAction
 		{
 			public const int Cleanup = ST_CLEANUP;
-			public const int NichtGesendeteAufbereiten = ST_RESEND_PENDING_CHANGES;
+			public const int NichtGesendeteAufbereiten = ST_REQUEST_PENDING_CHANGES;
 			public const int DbReadKalender = 70;
 			public const int CreateKontaktSendung = 71;
 			public const int EreignisAussenstehende = 72;

@@ -1,6 +1,6 @@
 /* Remote sync service (031-038): the change log the devices get (LOG_*), the sync settings of the
-   tables, the scripts, and the procedures of the sync pass. The office program logs its changes by
-   triggers; ADRESSE (table 2) carries one here. */
+   tables, the scripts, the tables of last year's appointments, and the procedures of the sync pass.
+   The office program logs its changes by triggers; ADRESSE (table 2) carries one here. */
 
 CREATE TABLE LOG_TABLES (
   TABID smallint NOT NULL PRIMARY KEY,
@@ -48,6 +48,47 @@ CREATE TABLE SCRIPT (
   ID integer NOT NULL PRIMARY KEY,
   TYP integer,
   DATA blob sub_type 1
+);
+
+/* The planned services of the properties, the pools of a year and their properties, and the sweep
+   book's appointments: what "Vorjahrestermine aktualisieren" (task 57) reads. */
+CREATE TABLE PLANLEISTUNG (
+  ID integer NOT NULL PRIMARY KEY,
+  OBJEKT varchar(10),
+  LFDNR smallint,
+  BEZEICHNUNG varchar(255),
+  TEXT varchar(255),
+  RECHNUNGSTEXT varchar(255),
+  KEHRUNGPLAN varchar(12),
+  JAHRESMODUS smallint,
+  JAHRNEXT smallint,
+  KUNDE varchar(255),
+  PARTEIID integer,
+  RAUCHFANG varchar(255),
+  FEUERSTAETTE varchar(255),
+  LETZTEKEHRUNG timestamp,
+  KURZTEXT varchar(255),
+  TEXTFELD1 varchar(255),
+  TEXTFELD2 varchar(255),
+  TEXTFELD3 varchar(255),
+  GRUPPE varchar(255)
+);
+
+CREATE TABLE POOL (
+  ID integer NOT NULL PRIMARY KEY,
+  JAHR smallint
+);
+
+CREATE TABLE POOLOBJEKT (
+  POOLID integer NOT NULL,
+  OBJEKT varchar(10) NOT NULL,
+  PRIMARY KEY (POOLID, OBJEKT)
+);
+
+CREATE TABLE KEHRBUCH_TERMIN (
+  KBID integer NOT NULL,
+  TERMINID integer NOT NULL,
+  PRIMARY KEY (KBID, TERMINID)
 );
 
 CREATE GENERATOR GEN_LOG_ACTIVITIES;
@@ -113,6 +154,42 @@ BEGIN
   UPDATE LOG_TOSYNC S SET STATUS = 1
     WHERE S.IDRANGE = :IDRANGE AND S.STATUS = 0
     AND EXISTS (SELECT 1 FROM LOG_ACTIVITIES LA WHERE LA.ID = S.ID AND LA.JAHR IS NOT NULL AND LA.JAHR <> :JAHR);
+END^
+
+/* The work status of a property's year (OBJEKT_JAHR.ARBEITSSTATUS, one digit a month) from its
+   active sweep book entries: 0 nothing planned in the month (KEHRUNGPLAN), 1 planned and not all
+   swept (KEHRUNG), 4 all swept. NULL: every property. */
+CREATE PROCEDURE REFRESH_OBJEKTSTATUS (OBJEKT varchar(10))
+AS
+DECLARE VARIABLE M smallint = 1;
+BEGIN
+  UPDATE OBJEKT_JAHR SET ARBEITSSTATUS = '' WHERE :OBJEKT IS NULL OR OBJEKT = :OBJEKT;
+  WHILE (M <= 12) DO
+  BEGIN
+    UPDATE OBJEKT_JAHR OJ SET ARBEITSSTATUS = ARBEITSSTATUS || (SELECT CASE WHEN COUNT(*) = 0 THEN '0'
+        WHEN COUNT(CASE WHEN TRIM(SUBSTRING(K.KEHRUNG FROM :M FOR 1)) <> '' THEN NULL ELSE 1 END) > 0 THEN '1' ELSE '4' END
+      FROM KEHRBUCH K JOIN PLANLEISTUNG P ON P.ID = K.PLANLEISTUNG
+      WHERE P.OBJEKT = OJ.OBJEKT AND K.JAHR = OJ.JAHR AND K.AKTIVIERT = 'J' AND TRIM(SUBSTRING(K.KEHRUNGPLAN FROM :M FOR 1)) <> '')
+      WHERE :OBJEKT IS NULL OR OJ.OBJEKT = :OBJEKT;
+    M = M + 1;
+  END
+END^
+
+/* The appointment status of a property's year (OBJEKT_JAHR.TERMINSTATUS, one digit for each
+   appointment kind 1-7, TERMIN.TERMINTYP): 0 none, 1 one not done (ERLEDIGTID), 4 all done. */
+CREATE PROCEDURE REFRESH_TERMINSTATUS (OBJEKT varchar(10))
+AS
+DECLARE VARIABLE T smallint = 1;
+BEGIN
+  UPDATE OBJEKT_JAHR SET TERMINSTATUS = '' WHERE :OBJEKT IS NULL OR OBJEKT = :OBJEKT;
+  WHILE (T <= 7) DO
+  BEGIN
+    UPDATE OBJEKT_JAHR OJ SET TERMINSTATUS = TERMINSTATUS || (SELECT CASE WHEN COUNT(*) = 0 THEN '0'
+        WHEN COUNT(CASE WHEN ERLEDIGTID IS NULL THEN 1 END) > 0 THEN '1' ELSE '4' END
+      FROM TERMIN WHERE OBJEKT = OJ.OBJEKT AND TERMINTYP = :T AND JAHR = OJ.JAHR)
+      WHERE :OBJEKT IS NULL OR OJ.OBJEKT = :OBJEKT;
+    T = T + 1;
+  END
 END^
 
 /* A device: its user row with the next free id range. */

@@ -35,8 +35,8 @@ namespace MeldaVex.DBLoader
     }
 
     /// <summary>
-    /// Reads the schema version (OPTIONS.DB_VERSION) and the users (ANWENDER) once, and hands
-    /// out ids from the device's id range.
+    /// Reads the schema version (OPTIONS.DB_VERSION) once and the users (ANWENDER) as the
+    /// database holds them, and hands out ids from the device's id range.
     /// </summary>
     /// <summary>The users of the database and whether it is the server's.</summary>
     public interface IDbLoaderAnwender
@@ -89,12 +89,14 @@ namespace MeldaVex.DBLoader
         {
             get
             {
-                if (anwender == null)
+                // Read again when the database holds other users than the list: a device made or
+                // deleted while the program runs.
+                if (anwender == null || !SameUsers(anwender))
                 {
-                    anwender = new RecordList<RecordAnwender>(dbConn, TableFactory.GetTableAnwender(DbVersion));
-                    anwender.Load();
+                    var list = new RecordList<RecordAnwender>(dbConn, TableFactory.GetTableAnwender(DbVersion));
+                    list.Load();
                     // Each user's work (the sync of a device) runs on this database, under this login.
-                    foreach (var user in anwender)
+                    foreach (var user in list)
                     {
                         user.Login.DbFile = config.DbParams.DbFile;
                         user.Login.ServerName = config.DbParams.ServerName;
@@ -102,9 +104,18 @@ namespace MeldaVex.DBLoader
                         user.Login.Username = config.DbParams.Username;
                         user.Login.Password = config.DbParams.Password;
                     }
+                    anwender = list;
                 }
                 return anwender;
             }
+        }
+
+        /// <summary>True when the database holds the users of the list (by name), or cannot be read.</summary>
+        private bool SameUsers(RecordList<RecordAnwender> list)
+        {
+            var names = dbConn.ExecuteScalar("SELECT COALESCE(LIST(NAME, ASCII_CHAR(9)), '') FROM ANWENDER") as string;
+            return names == null || names.Split(new[] { '\t' }, StringSplitOptions.RemoveEmptyEntries).OrderBy(n => n)
+                .SequenceEqual(list.Select(a => a.Name).OrderBy(n => n));
         }
 
         /// <summary>The user of the login.</summary>

@@ -70,10 +70,13 @@ namespace Tests
             var clientStatus = new List<StatusChangedEventArgs>();
             var client = StartClient(clientStatus);
             WaitFor(() => { lock (clientStatus) return clientStatus.Any(e => e.Message != null && e.Message.StartsWith("Connected to")); });
+            Assert.Equal(new[] { "PDA1" }, DialogDevices(client));
             // The device's parameters are larger than one read of the server.
             var syncParams = new FullSyncParams { SyncArt = FullSyncParams.Syncart.NeuesDevice, DeviceKey = "WINDOWS", Jahr = (short)DateTime.Today.Year, SelectedClients = new[] { new RecordAnwender { Name = "PC3" } } };
             Assert.True(client.HandleAction(ActionId.MOBILEDEVICE_ANLEGEN, syncParams));
             WaitFor(() => "4".Equals(Scalar("SELECT TYP FROM ANWENDER WHERE NAME='PC3'")));
+            // The client's device dialogs offer it, made by the server.
+            Assert.Equal(new[] { "PC3", "PDA1" }, DialogDevices(client).OrderBy(n => n));
         }
 
         [Fact]
@@ -154,6 +157,11 @@ namespace Tests
             // The gbak backup, zipped, goes to the device's FTP folder with a pass.
             WaitFor(() => Synced("0_PC1_*_DB.zip").Any(f => f.StartsWith(ftpDir)));
             Assert.Equal("4", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='PC1'"));
+            // The device dialogs offer the device made while the program runs, and no longer once
+            // the database has lost it.
+            Assert.Equal(new[] { "PC1" }, DialogDevices(ctrl));
+            Exec("DELETE FROM ANWENDER WHERE NAME='PC1'");
+            Assert.Empty(DialogDevices(ctrl));
         }
 
         [Fact]
@@ -172,11 +180,16 @@ namespace Tests
             DeviceFile("2_ABCD1234.inf", "ABCD1234");
             var result = NewDevice("PDA2", "ABCD1234");
             Assert.True(result.IsSuccess, result.Message);
-            // The data pump fills the template's tables; the device's copy and its configuration go to the server.
+            // The data pump fills the template's tables; the device's copy (zipped, as for a new year)
+            // and its configuration go to the server.
             string ftpLog = Path.Combine(ftpDir, "LOG");
-            WaitFor(() => Synced("0_PDA2_PVellefen_*.db").Any(f => f.StartsWith(ftpLog)));
+            WaitFor(() => Synced("0_PDA2_*_DB.zip").Any(f => f.StartsWith(ftpLog)));
             Assert.Equal("ABCD1234", Scalar("SELECT DEVICEID FROM ANWENDER WHERE NAME='PDA2'"));
-            using (var lite = new System.Data.SQLite.SQLiteConnection("Data Source=" + Directory.GetFiles(ftpLog, "0_PDA2_PVellefen_*.db").Single()))
+            string copy = Path.Combine(db.Folder, "PVellefen.db");
+            using (var zf = new ZipFile(Directory.GetFiles(ftpLog, "0_PDA2_*_DB.zip").Single()) { Password = "Schluessel" })
+            using (var f = File.Create(copy))
+                zf.GetInputStream(zf.Cast<ZipEntry>().Single(e => e.Name.StartsWith("0_PDA2_PVellefen_"))).CopyTo(f);
+            using (var lite = new System.Data.SQLite.SQLiteConnection("Data Source=" + copy))
             {
                 lite.Open();
                 var cmd = lite.CreateCommand();

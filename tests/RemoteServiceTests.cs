@@ -19,6 +19,8 @@ using MeldaVex.DBConnection;
 using MeldaVex.DBLoader;
 using MeldaVex.PdfEngine;
 using WNClassLibrary;
+using GoogleCalendar;
+using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace Tests
@@ -34,6 +36,7 @@ namespace Tests
         private readonly List<StatusChangedEventArgs> status = new List<StatusChangedEventArgs>();
         private readonly string ini, data, ftpDir;
         private readonly int ftpPort = MailFixture.FreePort();
+        private readonly string registry = Environment.GetEnvironmentVariable("MONO_REGISTRY_PATH");
         private Process ftp;
         private ControllerServer ctrl;
 
@@ -64,6 +67,9 @@ namespace Tests
             if (sync != null && Monitor.TryEnter(sync, 60000))
                 Monitor.Exit(sync);
             try { ftp?.Kill(); } catch { }
+            foreach (var p in Running("SyncToGoogle.exe"))
+                try { p.Kill(); } catch { }
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", registry);
             db.Dispose();
         }
 
@@ -355,6 +361,156 @@ namespace Tests
             Assert.Contains(208, notes);
         }
     
+        /// <summary>The main window's view generator without the window: it starts the programs beside the tests.</summary>
+        private class StartingViewGenerator : ViewGeneratorServiceWn
+        {
+            public override void RunApplication(object dm) { }
+        }
+
+        /// <summary>
+        /// What the calendar sync started beside the tests reads: the registry key Standard (MONO_REGISTRY_PATH,
+        /// which the started programs inherit) naming this ini folder, Beldadex.ini with the database and the
+        /// data folder, the stand-in's account (signed in) whose calendar is paired with staff member A, and
+        /// A's appointment in three days.
+        /// </summary>
+        private CalendarService GoogleAccount()
+        {
+            string key = Path.Combine(db.Folder, "registry", "LocalMachine", "software", "beldadex", "config", "standard");
+            Directory.CreateDirectory(key);
+            File.WriteAllText(Path.Combine(key, "values.xml"), $"<values>\n<value name=\"IniPath\"\ntype=\"string\">{ini}/</value>\n</values>\n");
+            File.WriteAllText(Path.Combine(ini, "Beldadex.ini"), $"[Datenbank]\nSERVER=localhost\nDATENBANK={db.Params.DbFile}\nBENUTZER=SYSDBA\nPASSWORT={db.Params.Password}\nDATENPFAD={data}\n");
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(db.Folder, "registry"));
+            var google = new CalendarService(Path.Combine(data, "GoogleCalendar.xml"));
+            google.SignIn();
+            Exec("INSERT INTO PERSON (ID, VORNAME, NAME1) VALUES (1, 'Karl', 'Kehrer')");
+            Exec("INSERT INTO MITARBEITER (BEZEICHNUNG, PERSON) VALUES ('A', 1)");
+            Exec("INSERT INTO GOOGLECALENDAR (ID, MITARBEITER, GOOGLENAME) VALUES (1, 'A', @p0)", google.InsertCalendar("Kalender Karl").Id);
+            var datum = DateTime.Today.AddDays(3).AddHours(9);
+            Exec("INSERT INTO TERMIN (ID, MITARBEITER, DATUM, BEZEICHNUNG, ZEIT, JAHR) VALUES (100, 'A', @p0, 'Kehrung', 60, @p1)", datum, (short)datum.Year);
+            return google;
+        }
+
+        /// <summary>The calendar sync has run: the pair's LASTSYNC is set and the appointment is in the calendar.</summary>
+        private void WaitForCalendarSync(CalendarService google)
+        {
+            WaitFor(() => Scalar("SELECT LASTSYNC FROM GOOGLECALENDAR WHERE ID=1") is DateTime, 120);
+            Assert.Equal(new[] { "Kehrung" }, google.ListEvents("c1", DateTime.MinValue, DateTime.MinValue).Select(e => e.Summary));
+        }
+
+        /// <summary>The programs running from the tests' folder under that name (Mono runs them as mono-sgen).</summary>
+        private static Process[] Running(string exe)
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe);
+            return Process.GetProcessesByName("mono-sgen").Concat(Process.GetProcessesByName("mono")).Where(p =>
+            {
+                try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0').Contains(path); }
+                catch (IOException) { return false; }
+            }).ToArray();
+        }
+
+        [Fact]
+        public void GoogleSyncFromTheMenuRunsTheCalendarSync()
+        {
+            var google = GoogleAccount();
+            Start(new StartingViewGenerator());
+            Assert.True(ctrl.HandleAction(ControllerService.UserCommand.CMD_GoogleSyncStart, null));
+            WaitForCalendarSync(google);
+        }
+
+        [Fact]
+        public void SyncTimerRunsTheCalendarSyncEveryGoogleTimeIntervallPasses()
+        {
+            var google = GoogleAccount();
+            File.WriteAllText(Path.Combine(ini, "Jalvoro.xml"), "<JalvoroSettings><MobileTimeIntervall>2000</MobileTimeIntervall><GoogleTimeIntervall>1</GoogleTimeIntervall></JalvoroSettings>");
+            Start(new StartingViewGenerator());
+            ctrl.SyncService.ReloadSettings();
+            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menSyncStarten"));
+            WaitForCalendarSync(google);
+        }
+
+        [Fact]
+        public void GoogleSettingsOpenTheCalendarSyncWindowOnce()
+        {
+            GoogleAccount();
+            Start(new StartingViewGenerator());
+            Assert.True(ctrl.HandleAction(ControllerService.UserCommand.CMD_GoogleSettings, null));
+            WaitFor(() => Running("SyncToGoogle.exe").Length == 1);
+            // The running program is found by its command line, not its process name (mono-sgen).
+            Assert.True(ctrl.HandleAction(ControllerService.UserCommand.CMD_GoogleSettings, null));
+            // A program just started shows its command line once it has replaced the forked copy.
+            Thread.Sleep(1000);
+            var running = Running("SyncToGoogle.exe");
+            Assert.Single(running);
+            Assert.DoesNotContain("DoSync", File.ReadAllText("/proc/" + running[0].Id + "/cmdline"));
+        }
+
+        private void SecondDevice() =>
+            Exec("INSERT INTO ANWENDER (NAME, AKTIV, IDRANGE, AKT_G, TYP, JAHR, ID, LASTSYNC) VALUES ('PDA2', 'J', 2, 0, '5', @p0, 3, CURRENT_TIMESTAMP)", (short)DateTime.Today.Year);
+
+        /// <summary>
+        /// The texts of a device's files on the FTP server, a zip's (files over 5000 bytes go zipped)
+        /// unpacked; a pass is started meanwhile.
+        /// </summary>
+        private string[] OnFtp(string device)
+        {
+            var texts = new List<string>();
+            // A pass replaces some files meanwhile (GetSettings.acc).
+            foreach (var f in Synced("0_" + device + "_*").Where(f => f.StartsWith(Path.Combine(ftpDir, "LOG"))))
+                try
+                {
+                    if (!f.EndsWith(".zip"))
+                        texts.Add(File.ReadAllText(f));
+                    else
+                        using (var zf = new ZipFile(f) { Password = "Schluessel" })
+                            texts.AddRange(zf.Cast<ZipEntry>().Select(e => new StreamReader(zf.GetInputStream(e)).ReadToEnd()));
+                }
+                catch (FileNotFoundException) { }
+            return texts.ToArray();
+        }
+
+        [Fact]
+        public void CatchingUpUnsentDataAsksEveryDeviceForItsPendingChanges()
+        {
+            SecondDevice();
+            StartFtp();
+            Start();
+            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menNichtGesendet"));
+            WaitFor(() => new[] { "PDA1", "PDA2" }.All(d => OnFtp(d).Any(t => t.Trim() == "Resend:0")));
+            Assert.Contains("Noch nicht übertragene Daten angefordert für PDA2", Messages);
+        }
+
+        [Fact]
+        public void WorkStatusAndLastYearsAppointmentsAreWrittenForEveryDevice()
+        {
+            SecondDevice();
+            short jahr = (short)DateTime.Today.Year;
+            Exec("INSERT INTO OBJEKT_JAHR (ID, OBJEKT, JAHR, OBJEKTID) VALUES (1, 'O1', @p0, 11)", jahr);
+            Exec("INSERT INTO PLANLEISTUNG (ID, OBJEKT, KEHRUNGPLAN, BEZEICHNUNG) VALUES (1, 'O1', 'X     X', 'Fang')");
+            // This year's sweep book entry: January swept, July planned; last year's, in a pool of
+            // last year and with an appointment of this year.
+            Exec("INSERT INTO KEHRBUCH (KBID, PLANLEISTUNG, JAHR, KEHRUNGPLAN, KEHRUNG, AKTIVIERT) VALUES (10, 1, @p0, 'X     X', 'K', 'J')", jahr);
+            Exec("INSERT INTO KEHRBUCH (KBID, PLANLEISTUNG, JAHR, TARIF, AKTIVIERT) VALUES (9, 1, @p0, 'T9', 'J')", (short)(jahr - 1));
+            Exec("INSERT INTO POOL (ID, JAHR) VALUES (1, @p0)", (short)(jahr - 1));
+            Exec("INSERT INTO POOLOBJEKT (POOLID, OBJEKT) VALUES (1, 'O1')");
+            Exec("INSERT INTO TERMIN (ID, OBJEKT, DATUM, TERMINTYP, JAHR) VALUES (200, 'O1', @p0, 2, @p1)", new DateTime(jahr, 3, 1), jahr);
+            Exec("INSERT INTO KEHRBUCH_TERMIN (KBID, TERMINID) VALUES (9, 200)");
+            StartFtp();
+            Start();
+            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menRewriteArbeitsStatus"));
+            // January swept (4), July planned (1); an open appointment of kind 2.
+            WaitFor(() => new[] { "PDA1", "PDA2" }.All(d => OnFtp(d).Any(t => t.Contains("Name=\"ARBEITSSTATUS\" Value=\"400000100000\""))));
+            Assert.Equal("0100000", Scalar("SELECT TERMINSTATUS FROM OBJEKT_JAHR WHERE ID=1"));
+            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menVorjahrestermine"));
+            WaitFor(() => new[] { "PDA1", "PDA2" }.All(d => OnFtp(d).Any(t => t.Contains("Name=\"TARIF\" Value=\"T9\""))));
+        }
+
+        /// <summary>The devices the dialog "Gerät löschen" offers.</summary>
+        private static string[] DialogDevices(ControllerBase c)
+        {
+            using (var form = new FormFullSync(c, FullSyncParams.Syncart.DeviceDelete))
+                return form.Controls.OfType<ListBox>().Single().Items.Cast<string>().ToArray();
+        }
+
         [Fact]
         public void EveryMenuDialogOpens()
         {

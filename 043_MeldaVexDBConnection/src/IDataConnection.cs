@@ -71,5 +71,11 @@ namespace MeldaVex.DBConnection
         {
             return record is RecordBase rb && trans.PostUpdates(rb);
         }
+
+        /// <summary>Reads the list, handing each loaded record to onLoad.</summary>
+        public static bool Fill<T>(this IDataTransaction trans, TableDescription td, RecordList<T> list, Action<T> onLoad) where T : RecordBase
+        {
+            return trans.Fill(td, list, r => onLoad((T)r));
+        }
     }
 }

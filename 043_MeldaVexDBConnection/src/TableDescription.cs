@@ -89,6 +89,12 @@ namespace MeldaVex.DBConnection
         public object Tag { get; set; }
 
         /// <summary>
+        /// Posts of this table are to log no change. The data layer here writes no change log (the
+        /// database's triggers do), so nothing reads it.
+        /// </summary>
+        public bool SuppressChangeLog { get; set; }
+
+        /// <summary>
         /// The parameters; for a layout without a complete list, one per column is added.
         /// </summary>
         public List<SqlParameterData> Parameters

@@ -221,7 +221,7 @@ namespace JALVORO.Engine.SyncWorker
             table.TableId = tabid;
             // Stops writing the change entries themselves from producing further change-log rows.
             table.SuppressChangeLog = true;
-            var list = new RecordList<RecordChange>(trans, table);
+            var list = new RecordList<RecordChange>(DbConn, table);
             return list;
         }
         private void AddChangeRecord(IDataTransaction trans, object dataItem, TableDescription table, RecordList<RecordChange> changes)

@@ -64,7 +64,7 @@ namespace JALVORO.Engine.Tables
                 SqlSelect = "SELECT * FROM Leistung",
                 SqlCondition = "WHERE Objekt=@Objekt AND Jahr=@Jahr",
                 AutoGenerateChangeSql = false,
-                RecordType = typeof(RecordLeistung),
+                RecordType = typeof(RecVwLeistung),
                 Parameters =
                 {
                     new SqlParameterData("@Objekt", DbType.String),

@@ -7,7 +7,7 @@ cd "$(dirname "$0")"
 need=()
 command -v mono >/dev/null || need+=(mono-devel)
 command -v xvfb-run >/dev/null || need+=(xvfb xauth)
-[ -e /usr/lib/libgdiplus.so ] || [ -e /usr/lib/libgdiplus.so.0 ] || ls /usr/lib/*/libgdiplus.so* >/dev/null 2>&1 || need+=(libgdiplus)
+ls /usr/lib/libgdiplus.so* /usr/lib/*/libgdiplus.so* 2>/dev/null | grep -q . || need+=(libgdiplus)
 [ -x /usr/sbin/fbguard ] || need+=(firebird3.0-server)
 [ -x /usr/bin/gbak ] || need+=(firebird3.0-utils)
 [ -d /usr/lib/python3/dist-packages/aiosmtpd ] || need+=(python3-aiosmtpd)

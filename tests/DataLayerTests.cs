@@ -159,7 +159,7 @@ namespace Tests
         {
             var config = new TestConfiguration(db.Params);
             var loader = new DevInfo(config, db.DbConn).DbLoader;
-            Assert.Equal(22101, loader.DbVersion.DbVersion);
+            Assert.Equal(30002, loader.DbVersion.DbVersion);
             Assert.Equal("SYSDBA", loader.DieserAnwender.Name);
 
             int first = 0, second = 0;

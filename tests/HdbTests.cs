@@ -209,6 +209,7 @@ namespace Tests
         {
             public object[] Firmen { get; private set; }
             public int Zeilen { get; private set; }
+            public string[] Log { get; private set; }
 
             public override void RunApplication(object dm)
             {
@@ -219,6 +220,7 @@ namespace Tests
                     var all = Flatten(form).ToList();
                     Firmen = all.OfType<ComboBox>().First().Items.Cast<object>().ToArray();
                     Zeilen = all.OfType<DataGridView>().First().Rows.Count;
+                    Log = all.OfType<ListBox>().First().Items.Cast<object>().Select(i => i.ToString()).ToArray();
                 }
             }
 
@@ -233,6 +235,7 @@ namespace Tests
 
             Assert.Equal(new object[] { (short)2, (short)3, (short)4 }, vg.Firmen);
             Assert.Equal(2, vg.Zeilen);
+            Assert.Empty(vg.Log);
         }
 
         [Fact]

@@ -85,7 +85,7 @@ case $exe in
     ini=$run/ini
     mkdir -p "$ini" "$run/PDF/CONFIG" "$run/ftp/dms" "$run/ftp/support" "$run/mail"
     set_registry 'SOFTWARE\Beldadex\Config\Standard' IniPath "$ini/"
-    [ -f "$ini/Beldadex.ini" ] || printf '[Pfade]\nPDFPFAD=%s\n' "$run/PDF" > "$ini/Beldadex.ini"
+    grep -qs '^PDFPFAD=' "$ini/Beldadex.ini" || printf '[Pfade]\nPDFPFAD=%s\n' "$run/PDF" >> "$ini/Beldadex.ini"
     [ -f "$ini/email.xml" ] || cat > "$ini/email.xml" <<XML
 <?xml version="1.0" encoding="utf-8"?>
 <EmailSettings>
@@ -171,8 +171,8 @@ XML
     ;;
   HDB)
     db_config "$@"
-    # A database without plants gets the sample companies, properties, boilers and measurements.
-    echo "SELECT 'PLANTS', COUNT(*) FROM FEUERSTAETTE;" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'PLANTS *0 *$' &&
+    # A database without the sample's plants gets the sample companies, properties, boilers and measurements.
+    echo "SELECT 'PLANTS', COUNT(*) FROM FEUERSTAETTE WHERE OBJEKT='B1';" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'PLANTS *0 *$' &&
       isql-fb -q -b -ch UTF8 -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/hdb_sample.sql
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     mkdir -p "$run/data"
@@ -193,12 +193,12 @@ XML
   FillPDF|PDFManager)
     db_config "$@"
     # A database without objects of the year gets the sample objects, parties, fireplaces, defect
-    # and boiler catalogues; the data folder the sample templates (PdfVorlagenPath = DATENPFAD/Vorlagen).
+    # and boiler catalogues; an empty template folder the sample templates (PdfVorlagenPath = DATENPFAD/Vorlagen).
     echo "SELECT 'OBJECTS', COUNT(*) FROM JAHRESOBJEKTE;" | isql-fb -q -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" | grep -q 'OBJECTS *0 *$' &&
       isql-fb -q -b -user SYSDBA -password "$pw" "localhost:$run/db/beldadex.fdb" -i tools/pdf_sample.sql
     grep -qs '^DATENPFAD=' "$ini/Beldadex.ini" || printf 'DATENPFAD=%s\n' "$run/data" >> "$ini/Beldadex.ini"
     mkdir -p "$run/data/PDFDaten" "$run/data/Protokolle" "$run/data/PDFErr"
-    [ -d "$run/data/Vorlagen" ] || python3 tools/pdf_sample.py "$run/data/Vorlagen"
+    [ -n "$(ls -A "$run/data/Vorlagen" 2>/dev/null)" ] || python3 tools/pdf_sample.py "$run/data/Vorlagen"
     ;;
   RemoteService|RemoteClient)
     # The main database and the blob database, the data folder tree, and the devices' FTP server

@@ -1,4 +1,4 @@
-/* Sample data of `bash run.sh FTPTransfer` for a new database: two staff members, the company,
+/* Sample data of `bash run.sh FTPTransfer` for a database without staff: two staff members, company 1 unless there is one,
    two properties of this year with their residents, and appointments from three days on. */
 INSERT INTO ORT (ID, PLZ, ORT) VALUES (101, '1010', 'Wien');
 INSERT INTO ADRESSE (ID, STRASSE, ORT) VALUES (101, 'Ringstrasse', 101);

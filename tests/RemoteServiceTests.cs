@@ -197,6 +197,64 @@ namespace Tests
             Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM CHANGES")));
             Assert.Contains("Unbekannter Befehl: Bogus:1", Messages);
         }
+
+        /// <summary>A change of PDA1 (transaction 7); its commander is chosen by the record's root element.</summary>
+        private static RecordChange DeviceChange(int id, short tabid, short state, int key, string table, params string[] properties) => new RecordChange
+        {
+            Id = id, Tabid = tabid, Transid = 7, State = state, Referenzid = key,
+            Data = "<" + table + ">\n" + string.Concat(properties.Select(p => "<property Name=\"" + p.Split('=')[0] + "\" Value=\"" + p.Split('=')[1] + "\" />\n")) + "</" + table + ">"
+        };
+
+        [Fact]
+        public void DeviceServiceLineLandsInTheSweepBookWithItsAppointment()
+        {
+            StartFtp();
+            string[] line = { "KBID=100000005", "OBJEKT=O1", "JAHR=2026", "KEHRUNGPLAN=  X", "BEZEICHNUNG=Fang", "MITARBEITER=A", "MONAT=3", "TERMINID=200" };
+            DeviceFile("1_PDA1_20260101120000.xml", ChangeList(DeviceChange(100000011, 202, 11, 100000005, "LEISTUNG", line.Concat(new[] { "TARIF=T1" }).ToArray()),
+                DeviceChange(100000012, 202, 12, 100000005, "LEISTUNG", line.Concat(new[] { "TARIF=T2" }).ToArray())));
+            Start();
+            // INSERT_TELEISTUNG (DB_VERSION 3.00.02, TERMINID and MONAT given), then CHANGE_LEISTUNG.
+            WaitFor(() => "T2".Equals(Scalar("SELECT TARIF FROM KEHRBUCH WHERE KBID=100000005")));
+            Assert.Equal("  A", Scalar("SELECT TRIM(TRAILING FROM MITARBEITER) FROM KEHRBUCH WHERE KBID=100000005"));
+            Assert.Equal("O1 Fang", Scalar("SELECT OBJEKT || ' ' || BEZEICHNUNG FROM PLANLEISTUNG P JOIN KEHRBUCH K ON K.PLANLEISTUNG=P.ID WHERE K.KBID=100000005"));
+            Assert.Equal("200/3", Scalar("SELECT TERMINID || '/' || MONAT FROM KEHRBUCH_TERMIN WHERE KBID=100000005"));
+            Assert.Equal(0, Convert.ToInt32(Scalar("SELECT COUNT(*) FROM CHANGES")));
+        }
+
+        [Fact]
+        public void DeviceSweepsAreEnteredInTheSweepBook()
+        {
+            StartFtp();
+            // A new line swept in March (INSERT_KEHRLEISTUNG), then a done sweeping appointment in May
+            // with the line (JSON record 600: TERMINERLEDIGT and KEHRUNG_EINTRAGEN2).
+            var sweep = DeviceChange(100000021, 202, 11, 100000006, "KEHRUNG", "KBID=100000006", "OBJEKT=O1", "JAHR=2026", "KEHRUNGPLAN=  X X",
+                "TERMINID=200", "DATUM=02.03.2026 09:00:00", "MITARBEITER=A", "MONAT=3", "KEHRSYMBOL=K");
+            var done = new RecordChange
+            {
+                Id = 100000022, Tabid = 600, Transid = 8, State = 11, Referenzid = 300,
+                Data = "{\"Id\":300,\"Objekt\":\"O1\",\"Datum\":\"2026-05-04T10:00:00\",\"Jahr\":2026,\"Mitarbeiter\":\"B\",\"Termintyp\":1,\"Monat\":5," +
+                    "\"DataLeistungen\":[{\"Kbid\":100000006,\"Objekt\":\"O1\",\"Jahr\":2026,\"Kehrungplan\":\"  X X\",\"Kehrung\":\"  K K\",\"Mitarbeiter\":\"  A\",\"Aktiviert\":true}]}"
+            };
+            DeviceFile("1_PDA1_20260101120000.xml", ChangeList(sweep, done));
+            Start();
+            WaitFor(() => "  A B".Equals(Scalar("SELECT TRIM(TRAILING FROM MITARBEITER) FROM KEHRBUCH WHERE KBID=100000006")));
+            Assert.Equal("  K K", Scalar("SELECT TRIM(TRAILING FROM KEHRUNG) FROM KEHRBUCH WHERE KBID=100000006"));
+            Assert.Equal("200/3 300/5", Scalar("SELECT LIST(TERMINID || '/' || MONAT, ' ') FROM (SELECT * FROM KEHRBUCH_TERMIN WHERE KBID=100000006 ORDER BY TERMINID)"));
+            Assert.Equal(new DateTime(2026, 5, 4, 10, 0, 0), Scalar("SELECT LETZTEKEHRUNG FROM PLANLEISTUNG WHERE ID=100000006"));
+            Assert.Equal("O1", Scalar("SELECT OBJEKT FROM TERMINERLEDIGT WHERE ID=300"));
+        }
+
+        [Fact]
+        public void DeviceDayListEntryIsWrittenAsAppointment()
+        {
+            StartFtp();
+            DeviceFile("1_PDA1_20260101120000.xml", ChangeList(DeviceChange(100000031, 73, 11, 400, "TAGESLISTE",
+                "REFERENZID=7", "DATUM=02.03.2026 08:00:00", "OBJEKT=O1", "MITARBEITER=A", "MONAT=3", "BEZEICHNUNG=Kehrung", "TEXT=Hund", "ZEIT=60", "JAHR=2026")));
+            Start();
+            // INSERTUPDATE_PLANTERMIN: the server has no table TAGESLISTE.
+            WaitFor(() => "Kehrung".Equals(Scalar("SELECT BEZEICHNUNG FROM TERMIN WHERE ID=400")));
+            Assert.Equal("7 O1 A Hund", Scalar("SELECT REFERENZID || ' ' || OBJEKT || ' ' || MITARBEITER || ' ' || CAST(TEXT AS varchar(20)) FROM TERMIN WHERE ID=400"));
+        }
     
         private static RecordChange Adresse(short state, string strasse = "Hauptplatz", string errorMess = null, short cnt = 0, int id = 100000001)
         {

@@ -22,10 +22,12 @@ namespace MeldaVex.DBConnection
     }
 
     /// <summary>
-    /// How a value is kept in the database. On a bool property: Bool = 'J'/'N' text.
+    /// How a value is kept in the database. On a bool property: Bool = 'J'/'N' text. None: no type
+    /// named ([DbProperty] alone), the value as it is.
     /// </summary>
     public enum DataBaseTypes
     {
+        None,
         Bool,
         Bit,
         Char,

@@ -240,8 +240,14 @@ namespace Tests
             Exec("UPDATE OPTIONS SET WERT='0' WHERE NAME='LAND'");
             var dm = Load(NewController());
             dm.StoreToZip = true;
-            dm.SyncToEib();
+            dm.AttachmentRequired = true;
+            File.Delete(Pdf(1));
+            dm.SyncToEib(Rechnung(dm, 1));
+            Assert.False(Directory.Exists(Path.Combine(data, "EIB")) && Directory.GetFiles(Path.Combine(data, "EIB"), "*.zip").Any());
+            Assert.DoesNotContain(notes, n => (n.Parameter as EibSyncState)?.Message.StartsWith("Zip-Datei") == true);
 
+            File.WriteAllText(Pdf(1), "%PDF-1.4\n%%EOF\n");
+            dm.SyncToEib();
             var zip = Directory.GetFiles(Path.Combine(data, "EIB"), "*.zip").Single();
             using (var archive = ZipFile.OpenRead(zip))
             {
@@ -258,13 +264,14 @@ namespace Tests
         [Fact]
         public void TheCompanyNamesTheBillerAndTheServiceRefusesNoName()
         {
+            Exec("UPDATE PERSON SET TITEL='Ing.' WHERE ID=201");
             var dm = Load(NewController());
             dm.SyncToEib(Rechnung(dm, 1));
             XNamespace eb = EibDokument.NsEbInterface;
             var doc = XDocument.Load(Path.Combine(data, "EIB", "ebInterface_" + Rechnung(dm, 1).Kundendaten + ".xml"));
-            Assert.Equal("Rauchfangkehrer Muster GmbH", doc.Descendants(eb + "Biller").Descendants(eb + "Name").Single().Value);
+            Assert.Equal("Ing. Rauchfangkehrer Muster GmbH", doc.Descendants(eb + "Biller").Descendants(eb + "Name").Single().Value);
 
-            Exec("UPDATE PERSON SET NAME1=NULL WHERE ID=201");
+            Exec("UPDATE PERSON SET TITEL=NULL, NAME1=NULL WHERE ID=201");
             var ctrl = NewController();
             SetPasswort(ctrl, "beldadex");
             dm = Load(ctrl);
@@ -300,11 +307,12 @@ namespace Tests
         {
             Exec("UPDATE OPTIONS SET WERT='0' WHERE NAME='LAND'");
             Exec("UPDATE RECHNUNG SET RECHNUNGSBETRAG=100 WHERE ID=1001");
+            Exec("UPDATE PERSON SET TITEL='Ing.' WHERE ID=201");
             var dm = Load(NewController());
             dm.SyncToEib();
 
             Assert.Equal(new[] { "ITMSTRCH70A01H501X_00001.xml", "ITMSTRCH70A01H501X_00002.xml" }, Directory.GetFiles(Path.Combine(data, "EIB")).Select(Path.GetFileName).OrderBy(n => n));
-            Assert.Equal("Rauchfangkehrer Muster GmbH", XDocument.Load(Path.Combine(data, "EIB", "ITMSTRCH70A01H501X_00001.xml")).Descendants("Denominazione").First().Value);
+            Assert.Equal("Ing. Rauchfangkehrer Muster GmbH", XDocument.Load(Path.Combine(data, "EIB", "ITMSTRCH70A01H501X_00001.xml")).Descendants("Denominazione").First().Value);
             Assert.Equal(new[] { 1, 3, 3 }, new[] { Status(1001), Status(1002), Status(1003) });
             Assert.Equal(2, Convert.ToInt32(Scalar("SELECT EIBLFDNR FROM FIRMA WHERE BEZEICHNUNG=1")));
         }

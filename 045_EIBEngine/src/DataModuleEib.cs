@@ -199,15 +199,18 @@ namespace EIB.Engine
                         break;
                     }
                     Ctrl.InvokeNotifyChange(NotifyRechnung, rechnung);
-                    if (Land == 0 && StoreToZip && zip == null)
-                    {
-                        Directory.CreateDirectory(AusgabePfad);
-                        zipName = Path.Combine(AusgabePfad, $"EIB_{Firma}_{DateTime.Now:yyyyMMdd_HHmmss}.zip");
-                        zip = ZipFile.Open(zipName, ZipArchiveMode.Create);
-                    }
                     try
                     {
-                        var state = Process(rechnung, zip);
+                        var state = Process(rechnung, () =>
+                        {
+                            if (StoreToZip && zip == null)
+                            {
+                                Directory.CreateDirectory(AusgabePfad);
+                                zipName = Path.Combine(AusgabePfad, $"EIB_{Firma}_{DateTime.Now:yyyyMMdd_HHmmss}.zip");
+                                zip = ZipFile.Open(zipName, ZipArchiveMode.Create);
+                            }
+                            return zip;
+                        });
                         rechnungen.Post();
                         if (state.MessId > 0) ok++; else fehler++;
                         Ctrl.InvokeNotifyChange(state.MessId > 0 ? NotifyStatus : -NotifyStatus, state);
@@ -234,9 +237,10 @@ namespace EIB.Engine
         }
 
         /// <summary>
-        /// Builds, sends or writes one invoice and sets its status and message.
+        /// Builds, sends or writes one invoice and sets its status and message; an Italian file goes
+        /// into the zip that getZip gives (opened with the first file), or none.
         /// </summary>
-        private EibSyncState Process(RecordRechnung rechnung, ZipArchive zip)
+        private EibSyncState Process(RecordRechnung rechnung, Func<ZipArchive> getZip)
         {
             var nr = EibDokument.GetRechnungsnummer(rechnung);
             var firmaRec = rechnung.Firma == null ? null : eibStamm.GetFirma(rechnung.Firma.Value);
@@ -252,6 +256,7 @@ namespace EIB.Engine
                     var name = EibDokument.GetFatturaPaName(firmaRec, lfdNr);
                     var text = EibWebService.ToText(doc);
                     Debug(name, text);
+                    var zip = getZip();
                     if (zip != null)
                     {
                         using (var writer = new StreamWriter(zip.CreateEntry(name).Open()))

@@ -106,7 +106,7 @@ namespace EIB.Engine
         /// <summary>The company's name: title, first name and name of its person.</summary>
         private static string Firmenname(RecordFirma firma)
         {
-            return (firma.Titel + " " + firma.Vorname + " " + firma.Name1).Trim();
+            return string.Join(" ", new[] { firma.Titel, firma.Vorname, firma.Name1 }.Where(t => !string.IsNullOrWhiteSpace(t)).Select(t => t.Trim()));
         }
 
         public static string GetRechnungsnummer(RecordRechnung rechnung)

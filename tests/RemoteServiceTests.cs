@@ -406,10 +406,16 @@ namespace Tests
             Assert.True(ctrl.HandleAction(ActionId.PDF_COPY_VORLAGE, source));
             Assert.True(File.Exists(Path.Combine(data, "Vorlagen", "Befund.pdf")));
 
-            // Stopping stores the activity log in the blob database; a day's history reads it back.
+            // Stopping and "Tag speichern" store the activity log in the blob database; a day's history reads it back.
+            var blob = new DbConnectionModulFirebird(new DbParams { DbFile = BlobFile, Username = db.Params.Username, Password = db.Params.Password });
             WaitFor(() => Messages.Any());
             Assert.True(ctrl.HandleAction(ActionId.STOP_TIMER, null));
-            Assert.Equal(1, Convert.ToInt32(new DbConnectionModulFirebird(new DbParams { DbFile = BlobFile, Username = db.Params.Username, Password = db.Params.Password }).ExecuteScalar("SELECT COUNT(*) FROM XMLLOG")));
+            Assert.Equal(1, Convert.ToInt32(blob.ExecuteScalar("SELECT COUNT(*) FROM XMLLOG")));
+            int count = Messages.Length;
+            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menSyncStarten"));
+            WaitFor(() => Messages.Length > count);
+            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "tagSpeichernToolStripMenuItem"));
+            Assert.Equal(2, Convert.ToInt32(blob.ExecuteScalar("SELECT COUNT(*) FROM XMLLOG")));
             var logging = (ModulStatusLog)ctrl.DataProvider.GetDataModul("StatusEntryLogger");
             int stored = logging.Entries.Count;
             var notes = new List<int>();

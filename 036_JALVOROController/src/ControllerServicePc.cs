@@ -160,6 +160,10 @@ namespace JALVORO.Controller
                 {
                     ViewGenerator.CreateView(this, ViewKey.TagLaden).ShowDlg();
                 }
+                else if (menuItemName.Equals("tagSpeichernToolStripMenuItem"))
+                {
+                    SyncPc.PcTasks.StoreLogging();
+                }
                 else if (menuItemName.Equals("menNewDevice"))
                 {
                     SyncService?.StartStopTimer(false);

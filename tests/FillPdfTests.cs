@@ -348,8 +348,11 @@ namespace Tests
                 sylefen.Laden();
                 var hersteller = sylefen.SucheHersteller("heiz").Single();
                 sylefen.Auswahl(hersteller, sylefen.TypenVon(hersteller, "32").Single());
-                Assert.Equal("Kessel HK 32", feuerstaette.Typbezeichnung);
                 Assert.Equal(new[] { 903, 910, 911, 912 }, views.Created);
+                // The form's OK stores the boiler type chosen.
+                var store = (StoreFormEventHandler)typeof(FormFormular).GetField("OnStoreForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Assert.True(store(form, new StoreFormEventArgs()));
+                Assert.Equal("Heizkessel GmbH|12|Kessel HK 32", (string)Scalar("SELECT KESSELHERSTELLER || '|' || KESATYPID || '|' || TYPBEZEICHNUNG FROM FEUERSTAETTE WHERE ID=" + feuerstaette.Id));
             }
         }
 

@@ -174,7 +174,11 @@ namespace PDF.Parser.Parser
         private List<IRecBase> WriteBack(IBefundParams masterRec)
         {
             DestinationInfo.MasterRec = masterRec;
-            PrepareScripts(masterRec);
+            // A form's own fill keeps its data: what its dialogs changed there is stored too.
+            if (Data?.MasterRec != masterRec)
+            {
+                PrepareScripts(masterRec);
+            }
             foreach (var tab in Doc.DocView.Tabs)
             {
                 foreach (var control in tab.GetAllControls())

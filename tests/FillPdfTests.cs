@@ -333,6 +333,13 @@ namespace Tests
                 Assert.True(partei.WriteData(), partei.ErrorMessage);
                 Assert.Equal("1001", Scalar("SELECT OBJEKT FROM PARTEI WHERE PERSON=" + partei.Person.SPerson.Id));
                 Assert.Equal(partei.Person.SPerson.Id.ToString(), c["PARTEI"].Value);
+                // The search button opens the chosen entry; OK changes its row.
+                Click(c["PARTEI"], "button");
+                partei.LoadPerson();
+                partei.Person.SPerson.Name1 = "Neubauer";
+                Assert.True(partei.WriteData(), partei.ErrorMessage);
+                Assert.Equal(1, ((UniBaseComboBox)c["PARTEI"]).Items.Count);
+                Assert.Equal("1|Neubauer", (string)Scalar("SELECT COUNT(*) || '|' || MAX(P.NAME1) FROM PARTEI T JOIN PERSON P ON P.ID=T.PERSON WHERE P.NAME1 STARTING 'Neu'"));
 
                 Click(c["ORT"], "button");
                 var suche = (VmSuche)ctrl.GetViewModel(10019);
@@ -348,7 +355,7 @@ namespace Tests
                 sylefen.Laden();
                 var hersteller = sylefen.SucheHersteller("heiz").Single();
                 sylefen.Auswahl(hersteller, sylefen.TypenVon(hersteller, "32").Single());
-                Assert.Equal(new[] { 903, 910, 911, 912 }, views.Created);
+                Assert.Equal(new[] { 903, 910, 910, 911, 912 }, views.Created);
                 // The form's OK stores the boiler type chosen.
                 var store = (StoreFormEventHandler)typeof(FormFormular).GetField("OnStoreForm", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
                 Assert.True(store(form, new StoreFormEventArgs()));

@@ -328,6 +328,7 @@ namespace PDF.ViewModel
         /// </summary>
         public void LoadPerson()
         {
+            creating = false;
             person = Ctrl.ExchangeObject as IRecPersonHolder;
 
             if (Person == null)

@@ -48,6 +48,8 @@ namespace PDF.Engine.DMHelper
                 if (isNew) SetNew(person, GetNextId(trans), true);
                 else if (person.UpdateState == RecordBase.UpdateStates.None) person.UpdateState = RecordBase.UpdateStates.Update;
                 if (!Post(trans, person, PdfTableFactoryPerson())) return false;
+                // Stored: the next OK changes its row.
+                person.AcceptChanges();
                 holder.SetPersonId(person.Id);
                 return true;
             }

@@ -4,7 +4,7 @@ using ValreVio;
 namespace PDF.Records.EntityEnhanced
 {
     /// <summary>A person with its address and town, edited in the person dialog (913).</summary>
-    public class PPerson : EPerson, IRecPersonHolder
+    public class PPerson : EPerson, IRecPersonHolder, IRec
     {
         private EAdresse adresse = new EAdresse();
         private EOrt ort = new EOrt();
@@ -29,7 +29,7 @@ namespace PDF.Records.EntityEnhanced
     }
 
     /// <summary>A party (flat) of an object with its person, edited in the party dialog (910).</summary>
-    public class PPartei : EPartei, IRecPersonHolder
+    public class PPartei : EPartei, IRecPersonHolder, IRec
     {
         private EPerson person = new EPerson();
         private EAdresse adresse = new EAdresse();
@@ -50,7 +50,7 @@ namespace PDF.Records.EntityEnhanced
     }
 
     /// <summary>An address-book entry with its person, edited in the address-book dialog (909).</summary>
-    public class PAdressbuch : EAdressbuch, IRecPersonHolder
+    public class PAdressbuch : EAdressbuch, IRecPersonHolder, IRec
     {
         private EPerson person = new EPerson();
         private EAdresse adresse = new EAdresse();

@@ -572,7 +572,7 @@ namespace EIB.View
         private void FormEibSync_KeyDown(object sender, KeyEventArgs e)
         {
             // Works anywhere on the form because KeyPreview is set.
-            if (e.KeyCode == Keys.F9)
+            if (e.KeyCode == Keys.F9 && btnLoad.Enabled)
             {
                 LoadRechnungen();
             }

@@ -15,8 +15,8 @@ namespace EventTypes {
             Category2 = new SyncCategory(cat2);
 
             // A missing or older LastSync is clamped to today minus 15 days, so a sync never
-            // reaches back further; null compares false and stays null.
-            var createNew = DateTime.Today.AddDays(-15) > lastSync;
+            // reaches back further; null is clamped as well.
+            var createNew = lastSync == null || DateTime.Today.AddDays(-15) > lastSync;
             LastSync = createNew ? DateTime.Today.AddDays(-15) : lastSync;
         }
 

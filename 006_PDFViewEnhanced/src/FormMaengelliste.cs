@@ -113,9 +113,10 @@ namespace PDF.View.Enhanced
             rbStatus4.Checked = rm.Status == 4;
             rbStatus5.Checked = rm.Status == 5;
             rbStatus6.Checked = rm.Status == 6;
-            // Only a deadline later than today is shown as set; a past or missing date leaves the
-            // box unchecked and resets the picker to today.
-            if (rm.Warndatum != null && rm.Warndatum > DateTime.Now.Date)
+            // A deadline later than today, or any stored deadline when editing, is shown as set;
+            // otherwise the box stays unchecked and the picker is reset to today.
+            if (rm.Warndatum != null &&
+                (rm.Warndatum > DateTime.Now.Date || frmModel.UpdateState == UpdateStates.Update))
             {
                 cbFrist.Checked = true;
                 dtpFrist.Value = (DateTime)rm.Warndatum;

@@ -192,9 +192,9 @@ namespace FTPTransfer.Engine
                             {
                                 builder.Append(MhConvert.VonZeit2TimeSpan(obj2.Vonzeit).ToString(@"hh\:mm") + "\";\"" + MhConvert.VonZeit2TimeSpan(obj2.Biszeit).ToString(@"hh\:mm") + "\";");
                                 builder.Append(";");
-                                // This assumes the staff list is not empty. With no staff this
-                                // throws, and the whole appointment export fails.
-                                string str = list[0].Bezeichnung;
+                                // With no staff loaded, the synthetic appointments carry an empty
+                                // staff field.
+                                string str = list.FirstOrDefault<RecordMitarbeiter>()?.Bezeichnung;
                                 for (int i = 0; i < 12; i++)
                                 {
                                     RecordFtpTermin record = new RecordFtpTermin

@@ -121,9 +121,10 @@ namespace GOOGLESync.Engine
             }
             catch (Exception exc)
             {
-                // On any failure the error is logged and swallowed, so the list may hold only the
-                // events added before the exception.
+                // On any failure the error is logged and rethrown, so an incomplete list is not
+                // used for syncing.
                 SingletonProvider<MhErrorLogger>.Instance.Add(exc, MhLogEntry.MessageStatus.Error, null);
+                throw;
             }
         }
 

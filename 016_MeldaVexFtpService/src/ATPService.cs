@@ -628,7 +628,6 @@ namespace MeldaVex.FtpService
         /// </summary>
         private List<FileInformation> CheckDownloadedFiles(FileInformation[] files, string destDir)
         {
-            canceled = false;
             List<FileInformation> outputfiles = new List<FileInformation>();
             foreach (FileInformation fileInformation in files)
             {
@@ -750,7 +749,6 @@ namespace MeldaVex.FtpService
                     }
                     catch (Exception ex)
                     {
-                        dloadCnt = 0;
                         foreach (var s in slice)
                         {
                             try

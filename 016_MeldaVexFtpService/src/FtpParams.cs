@@ -68,6 +68,9 @@ namespace MeldaVex.FtpService
         {
             get
             {
+                if (FtpServer == null)
+                    return null;
+
                 var strings = FtpServer.Split(new string[] { "//" }, StringSplitOptions.None);
 
                 if (strings.Length > 1)

@@ -111,14 +111,16 @@ namespace MeldaVex.FtpService
                         // Entries are stored under the bare file name, so two files with the same
                         // name in different folders collide.
                         commZip.AddFile(fileInfo.FullName, fileInfo.Name);
-                        if (deleteSourceFiles)
-                        {
-                            // The source file is deleted right after AddFile, before Close. If the
-                            // archive later fails to write, the source is already gone.
-                            fileInfo.Delete();
-                        }
                     }
                     commZip.Close();
+                }
+                if (deleteSourceFiles)
+                {
+                    // The source files are deleted only after Close, once the archive has been written.
+                    foreach (FileInfo fileInfo in files)
+                    {
+                        fileInfo.Delete();
+                    }
                 }
                 return true;
             }
@@ -148,11 +150,11 @@ namespace MeldaVex.FtpService
                     // Stores the file under archivFileName, not under its own name.
                     commZip.AddFile(fileInfo.FullName, archivFileName);
 
-                    if (deleteSourceFile)
-                    {
-                        fileInfo.Delete();
-                    }
                     commZip.Close();
+                }
+                if (deleteSourceFile)
+                {
+                    fileInfo.Delete();
                 }
                 return true;
             }

@@ -37,9 +37,9 @@ public class BodyLoader
         if (string.IsNullOrEmpty(firma))
             firma = "1";
 
-        // The file found last is reused when its name starts with the group, with or without the
-        // company suffix.
-        if ((bodyFile != null) && bodyFile.Name.StartsWith(ertragsGruppe + "."))
+        // The file found last is reused when its name starts with the group and the company
+        // suffix, or with the group alone when the company is the same as last time.
+        if ((bodyFile != null) && bodyFile.Name.StartsWith(ertragsGruppe + ".") && firma.Equals(lastFirma))
             return true;
         if ((bodyFile != null) && bodyFile.Name.StartsWith(ertragsGruppe + "_" + firma + "."))
             return true;
@@ -143,13 +143,15 @@ public class BodyLoader
     private string GetLineCondition(string line, PdfInfo pdfInfo)
     {
         int sp = line.IndexOf("{", StringComparison.Ordinal);
-        int ep = line.IndexOf("}", StringComparison.Ordinal);
+        int ep = line.IndexOf("}", sp, StringComparison.Ordinal);
         if (ep > sp)
         {
             string[] terms = line.Substring(sp + 1, ep - sp - 1).Split('|');
-            // The format is {name=value|then|else}. With fewer than two terms the line is returned
-            // untouched, which also ends the recursion.
-            if (terms.Length < 2) return line;
+            // The format is {name=value|then|else}. With fewer than two terms the braces are kept
+            // as text and only the text around them is expanded.
+            if (terms.Length < 2)
+                return GetBodyLine(line.Substring(0, sp), pdfInfo) + line.Substring(sp, ep - sp + 1) +
+                   GetBodyLine(line.Substring(ep + 1), pdfInfo);
 
             string sign = "=";
             string[] var = null;
@@ -178,7 +180,9 @@ public class BodyLoader
                 var = terms[0].Split(new string[] { sign }, StringSplitOptions.None);
                 if (var.Length > 1) break;
             }
-            if (var == null || var.Length < 2) return line;
+            if (var == null || var.Length < 2)
+                return GetBodyLine(line.Substring(0, sp), pdfInfo) + line.Substring(sp, ep - sp + 1) +
+                   GetBodyLine(line.Substring(ep + 1), pdfInfo);
             // Example: {Land=DE|Inland|Ausland} gives Inland when parameter Land is DE. The else
             // text is optional and defaults to empty.
             if (CheckCondition(pdfInfo.GetZusatzParameter(var[0]), var[1], sign))

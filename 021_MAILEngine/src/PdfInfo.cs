@@ -353,6 +353,7 @@ namespace MAILEngine
                     return Anrede;
             }
 
+            if (!loaded) LoadPdf();
             if (userProps.TryGetValue(param, out string prop)) return prop;
 
             string[] zeilen = (ZusatzInfo ?? "").Split('\n');

@@ -21,8 +21,7 @@ namespace WNDataPump
         private SQLiteConnection sqliteConnection;
 
         /// <summary>
-        /// Resolved on first use and cached; may be null, so the public flow calls it with ?. while
-        /// FillPVellefen calls it directly.
+        /// Resolved on first use and cached; may be null, so every use calls it with ?.
         /// </summary>
         protected StatusEventHandler Sh => sh ?? (sh = Ctrl.DataProvider.GetDataModul(nameof(StatusEventHandler)) as StatusEventHandler);
 
@@ -47,10 +46,13 @@ namespace WNDataPump
             {
                 if (ConnectToPVellefen(pVellefenFile))
                 {
-                    // A failed fill returns without closing the SQLite connection and without a
-                    // status message here; FillPVellefen has already reported which table failed.
+                    // A failed fill closes the SQLite connection and returns without a status
+                    // message here; FillPVellefen has already reported which table failed.
                     if (!FillPVellefen(jahr))
+                    {
+                        sqliteConnection.Close();
                         return false;
+                    }
                     // Runs only after every table was filled, because the DumpSQL table it drops
                     // is the source of the queries.
                     ShrinkSqLiteDatabase();
@@ -117,8 +119,8 @@ namespace WNDataPump
         }
 
         /// <summary>
-        /// Reads DumpSQL ordered by ID, so tables are filled in that order. Rows are appended to
-        /// pumpTables, so calling this twice on one instance would queue every table twice. An
+        /// Reads DumpSQL ordered by ID, so tables are filled in that order. pumpTables is cleared
+        /// first, so calling this again on one instance replaces the earlier entries. An
         /// empty DumpSQL still returns true and leads to a database with no filled tables.
         /// </summary>
         private bool FillDumpTable(SQLiteConnection conn)
@@ -132,6 +134,7 @@ namespace WNDataPump
                     cmd.CommandText = "SELECT ID, TableName, FBSQL, IgnoreErr FROM DumpSQL ORDER BY ID";
                     using (SQLiteDataReader dReader = cmd.ExecuteReader())
                     {
+                        pumpTables.Clear();
                         while (dReader.Read())
                         {
                             DataTablePumpParam p = new DataTablePumpParam(dReader);
@@ -167,13 +170,13 @@ namespace WNDataPump
 
                     foreach (DataTablePumpParam p in pumpTables)
                     {
-                        Sh.SendApplicationInfoMsg(this, new StatusChangedEventArgs { MessId = 2003, Message = "Neue AppVellefen-Datenbank erstellen", ZusatzInfo = $"{p.Id} - {p.Table}" });
+                        Sh?.SendApplicationInfoMsg(this, new StatusChangedEventArgs { MessId = 2003, Message = "Neue AppVellefen-Datenbank erstellen", ZusatzInfo = $"{p.Id} - {p.Table}" });
                         if (!p.FillTable(fbConnection, sqliteConnection, jahr))
                         {
                             // Skipped tables get neither an error message nor an OK message.
                             if (p.IgnoreErrors)
                                 continue;
-                            Sh.SendErrorMsg(this, new StatusChangedEventArgs
+                            Sh?.SendErrorMsg(this, new StatusChangedEventArgs
                             {
                                 MessId = 2003,
                                 Message = "Fehler beim Erstellen der AppVellefen-Datenbank ",
@@ -181,10 +184,10 @@ namespace WNDataPump
                             });
                             return false;
                         }
-                        Sh.SendApplicationInfoMsg(this, new StatusChangedEventArgs { MessId = 2003, Message = "Neue AppVellefen-Datenbank erstellen", ZusatzInfo = $"{p.Table} - OK" });
+                        Sh?.SendApplicationInfoMsg(this, new StatusChangedEventArgs { MessId = 2003, Message = "Neue AppVellefen-Datenbank erstellen", ZusatzInfo = $"{p.Table} - OK" });
                     }
 
-                    Sh.SendApplicationInfoMsg(this, new StatusChangedEventArgs { MessId = 2003, Message = "Neue AppVellefen-Datenbank erstellen", ZusatzInfo = "Appchim-Datenbank erfolgreich angelegt" });
+                    Sh?.SendApplicationInfoMsg(this, new StatusChangedEventArgs { MessId = 2003, Message = "Neue AppVellefen-Datenbank erstellen", ZusatzInfo = "Appchim-Datenbank erfolgreich angelegt" });
                     return true;
                 }
             }

@@ -133,9 +133,9 @@ namespace HDB.Engine.HdbClients
                     {"mehrere Räume", "2"},
                 }, feldHandler.GetValue("Beheizte Räume")?.ToString()) : "ERHG zur Beheizung";
                 case 26: return !isHeader ? GetFeuerungsanlage(d, feldHandler) : "Feuerungsanlage";
-                // Filled only when column 26 comes back empty; it depends on what
+                // Filled only when column 26 comes back as the "SONST" fallback; it depends on what
                 // GetFeuerungsanlage returns.
-                case 27: return !isHeader ? (string.IsNullOrEmpty(GetColumn(i - 1, d, zugangsdaten)) ? feldHandler.GetValue("ADB_NEUERRICHT")?.ToString() : "") : "Sonstige Feuerungsanlage";
+                case 27: return !isHeader ? (GetColumn(i - 1, d, zugangsdaten) == "SONST" ? feldHandler.GetValue("ADB_NEUERRICHT")?.ToString() : "") : "Sonstige Feuerungsanlage";
                 case 28: return !isHeader ? WcConvertBGLD.MapToHDB(new Dictionary<string, string>
                 {
                     {"9_4", "§ 9 Abs.4"},

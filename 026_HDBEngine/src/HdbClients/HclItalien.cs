@@ -61,14 +61,13 @@ namespace HDB.Engine.HdbClients
 
 		private static string GetColumn(int i, RecordKessel d, RecordMessung messung)
 		{
-			// With no boiler the columns yield their caption texts instead of values, but line 181
-			// still reads the boiler.
+			// With no boiler the columns yield their caption texts instead of values.
 			bool flag = d == null;
 			if (messung == null || !((EEmission)messung).Datum.HasValue)
 				return (string)null;
 			// Reference value passed to the CO and NOx calculations: 11 for fuel type "F",
 			// otherwise 3.
-			int num = ((EFeuerstaette)d).Brennstoffart == "F" ? 11 : 3;
+			int num = !flag && ((EFeuerstaette)d).Brennstoffart == "F" ? 11 : 3;
 			switch (i)
 			{
 				case 0:

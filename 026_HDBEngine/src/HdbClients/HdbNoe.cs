@@ -863,8 +863,8 @@ namespace HDB.Engine.HdbClients
                 }
             }
 
-            // Without a separate burner, or with an empty maker, the burner type is set to "A".
-            if (blatt.brennergetrennt && !string.IsNullOrWhiteSpace(blatt.brenner.fabrikat))
+            // Without a separate burner the burner type is set to "A".
+            if (blatt.brennergetrennt)
             {
                 if (!string.IsNullOrWhiteSpace(blatt.brenner.fabrikat))
                 {

@@ -599,9 +599,9 @@ namespace HDB.Engine.HdbClients
                 d.Notiz = anlage.bemerkungen.bemerkungen;
 
 
-            // A separate burner counts only when it has a manufacturer text. Otherwise the burner
-            // type falls back to atmospheric and the other burner fields are left as they are.
-            if (anlage.brennergetrennt && !string.IsNullOrWhiteSpace(anlage.brenner.fabrikat))
+            // A separate burner counts whenever it is flagged. Otherwise the burner type falls
+            // back to atmospheric and the other burner fields are left as they are.
+            if (anlage.brennergetrennt)
             {
                 if (!string.IsNullOrWhiteSpace(anlage.brenner.fabrikat))
                 {

@@ -547,9 +547,9 @@ namespace HDB.Engine.HdbHandler
             if (!string.IsNullOrWhiteSpace(resp.bemerkungen?.bemerkungen)) d.Notiz = resp.bemerkungen.bemerkungen;
 
 
-            // Burner fields are taken over only for a separate burner with a maker. Otherwise the
-            // local burner type is set to "A".
-            if (resp.brennergetrennt && !string.IsNullOrWhiteSpace(resp.brenner.fabrikat))
+            // Burner fields are taken over for a separate burner, with or without a maker. Otherwise
+            // the local burner type is set to "A".
+            if (resp.brennergetrennt)
             {
                 if (!string.IsNullOrWhiteSpace(resp.brenner.fabrikat))
                 {

@@ -114,10 +114,11 @@ namespace HDB.Engine
                 {
                     foreach (RecordMessung messung in d.Messungen)
                     {
-                        // ok keeps the result of the last measurement only; an earlier failure
-                        // followed by a success leaves AlleMessungenOk true.
-                        ok = this.AbgasmessungImport(messung, d.Anlnr);
-                        if (ok)
+                        // ok stays false once any measurement fails, so AlleMessungenOk reflects
+                        // every import.
+                        bool importiert = this.AbgasmessungImport(messung, d.Anlnr);
+                        ok = ok && importiert;
+                        if (importiert)
                         {
                             // Takes the link value of every successful import, so the last
                             // successful measurement sets it.
@@ -601,10 +602,14 @@ namespace HDB.Engine
                 return false;
             }
 
-            // Without a local number, the first search hit is matched to this record; the response
-            // is expected to contain at least one hit.
+            // Without a local number, the first search hit is matched to this record; with no hit
+            // the installation counts as not present.
             if (string.IsNullOrEmpty(d.Anlnr))
             {
+                if (!res.anlage.Any())
+                {
+                    return false;
+                }
                 if (this.AnlageZuordnen(d, res.anlage[0]))
                 {
                     anlage = res.anlage[0];
@@ -959,7 +964,7 @@ namespace HDB.Engine
             if (standort.verfuegungsberechtigter != null && !HDB.Engine.Helper.AdressChecker.IsSame(standort.verfuegungsberechtigter, ch.Feuerstaette.Verfueger))
             {
                 // Creates a new person when the record has no authorised person. The new person is
-                // assigned to Benutzer, so Verfueger may still be null on the lines below.
+                // assigned to Benutzer, which Verfueger returns while the record has no resident.
                 if (ch.Feuerstaette.Verfueger == null)
                 {
                     if (ch.Feuerstaette.Partei == null)

@@ -48,8 +48,9 @@ namespace QuaneNo.Records.Anlage.EntityEnhanced
             set => RegisterSubRecord("HAINSPEKTION", value);
         }
 
-        /// <summary>The person with the right of disposal: the flat's user, else the object's resident.</summary>
-        public EPersonendaten Verfueger => Benutzer?.Id != null ? Benutzer : Bewohner;
+        /// <summary>The person with the right of disposal: the flat's user, else the object's resident;
+        /// a user without id while there is no resident.</summary>
+        public EPersonendaten Verfueger => Benutzer?.Id != null || Bewohner == null ? Benutzer : Bewohner;
 
         /// <summary>The owner (EIGENTUEMERID), read from PERSONENDATEN on first use.</summary>
         public EPersonendaten Eigentuemer

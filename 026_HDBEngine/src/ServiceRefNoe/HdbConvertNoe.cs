@@ -263,7 +263,7 @@ namespace HDB.Engine.ServiceRefNoe
                         b.Append("PL;");
                         break;
                     case energietraegerType.sonstiges:
-                        b.Append(sonstigerBrennstoff + ";");
+                        b.Append((string.IsNullOrEmpty(sonstigerBrennstoff) ? "SO" : sonstigerBrennstoff) + ";");
                         break;
                     case energietraegerType.scheitholz:
                         b.Append("SH;");

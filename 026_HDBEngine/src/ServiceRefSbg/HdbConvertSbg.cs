@@ -409,8 +409,8 @@ namespace HDB.Engine.ServiceRefSbg
                     case energietraegerType.fluessiggas: sb.Append("FL;"); break;
                     // sonstiges writes the free text, not "SO". [erdgas, sonstiges] with "XY"
                     // gives "EG;XY;", which ConvertBrennstoffliste(string) reads back to the same
-                    // array. A null text leaves only ';', which the split drops.
-                    case energietraegerType.sonstiges: sb.Append(sonstigerBrennstoff + ";"); break;
+                    // array. A null or empty text writes "SO".
+                    case energietraegerType.sonstiges: sb.Append((string.IsNullOrEmpty(sonstigerBrennstoff) ? "SO" : sonstigerBrennstoff) + ";"); break;
                     default: break;
                 }
             }

@@ -211,7 +211,7 @@ namespace HDB.Engine.hdbServiceReference
             if (string.IsNullOrEmpty(waermePumpeKennung))
                 return;
             // Order matters: "B" passes this block and the next one, so the second block
-            // overwrites the first and "B" ends with warm water false and heating true. The
+            // keeps warm water only for "B", so "B" ends with warm water and heating true. The
             // reverse overload maps warm water plus heating back to "B".
             if (waermePumpeKennung.Equals("W") || waermePumpeKennung.Equals("B"))
             {
@@ -224,7 +224,7 @@ namespace HDB.Engine.hdbServiceReference
             if (waermePumpeKennung.Equals("H") || waermePumpeKennung.Equals("B"))
             {
                 sonstige.waermepumpe = true;
-                sonstige.waermepumpewarmwasser = false;
+                sonstige.waermepumpewarmwasser = waermePumpeKennung.Equals("B");
                 sonstige.waermepumpewarmwasserSpecified = true;
                 sonstige.waermepumpeheizung = true;
                 sonstige.waermepumpeheizungSpecified = true;
@@ -616,8 +616,8 @@ namespace HDB.Engine.hdbServiceReference
         {
             StringBuilder sb = new StringBuilder();
             // Each entry gets a trailing ';', for example "SH;EG;". A null array throws. For
-            // sonstiges, the free text is written in place of "SO", and a null text gives just
-            // ";".
+            // sonstiges, the free text is written in place of "SO", and a null or empty text
+            // gives "SO;".
             foreach(energietraegerType et in brennstoffliste)
             {
                 switch(et)
@@ -631,7 +631,7 @@ namespace HDB.Engine.hdbServiceReference
                     case energietraegerType.heizoelleicht:sb.Append("HL;");break;
                     case energietraegerType.erdgas: sb.Append("EG;"); break;
                     case energietraegerType.fluessiggas:sb.Append("FL;");break;
-                    case energietraegerType.sonstiges: sb.Append(sonstigerBrennstoff + ";"); break;
+                    case energietraegerType.sonstiges: sb.Append((string.IsNullOrEmpty(sonstigerBrennstoff) ? "SO" : sonstigerBrennstoff) + ";"); break;
                 }
             }            
             return sb.ToString();

@@ -63,13 +63,19 @@ namespace PDF.Parser.Interfaces
                 }
                 catch
                 {
-                    if (pg[1].Trim().ToUpper().StartsWith("P"))
+                    try
                     {
-                        var separator = pg[1].Trim().IndexOf("/", StringComparison.Ordinal);
-                        var recPage = Convert.ToInt32(pg[1].Trim().Substring(1, separator - 1)) - 1;
-                        var recPageCount = Convert.ToInt32(pg[1].Trim().Substring(separator+1));
-                        this.RecordNo = currentPage * recPageCount + recPage;
+                        if (pg[1].Trim().ToUpper().StartsWith("P"))
+                        {
+                            var separator = pg[1].Trim().IndexOf("/", StringComparison.Ordinal);
+                            var recPage = Convert.ToInt32(pg[1].Trim().Substring(1, separator - 1)) - 1;
+                            var recPageCount = Convert.ToInt32(pg[1].Trim().Substring(separator+1));
+                            this.RecordNo = currentPage * recPageCount + recPage;
 
+                        }
+                    }
+                    catch
+                    {
                     }
                 }
             }

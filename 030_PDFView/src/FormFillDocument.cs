@@ -203,7 +203,10 @@ namespace PDF.View
 					// parameter list.
 					int idx = this.masterParameterList.IndexOf("OBJEKT");
 
-					this.gridviews[idx].DataSource = this.pdfFrmModel.Objekt(msgString[2] /* objekt */, null, null);
+					if (idx >= 0)
+					{
+						this.gridviews[idx].DataSource = this.pdfFrmModel.Objekt(msgString[2] /* objekt */, null, null);
+					}
 
 					if (!(this.lbPdfs.SelectedItem is FileInfo selection))
 					{
@@ -421,6 +424,10 @@ namespace PDF.View
 		private void BtnSucheClick(object sender, EventArgs e)
 		{
 			int idx = this.masterParameterList.IndexOf("OBJEKT");
+			if (idx < 0)
+			{
+				return;
+			}
 			this.gridviews[idx].DataSource = this.pdfFrmModel.Objekt(this.tbNummer.Text, this.tbName.Text, this.tbStrasse.Text);
 			HideRows(this.gridviews[idx]);
 		}

@@ -613,7 +613,7 @@ namespace PDF.View
             {
                 MandatorySubControls.Add(sender);
             }
-            else if (MandatorySubControls.Contains(sender))
+            else if (!stillmandatory && MandatorySubControls.Contains(sender))
             {
                 MandatorySubControls.Remove(sender);
             }

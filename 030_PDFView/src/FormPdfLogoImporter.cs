@@ -350,6 +350,7 @@ namespace PDF.View
 		{
 			// pbLogo and pbLogoInside each get their own clone, so logo stays the unmodified
 			// source for FillWithWhiteSpace.
+			Array.Clear(this.crop, 0, this.crop.Length);
 			this.logo = this.LoadImage(filename);
 			this.pbLogo.SizeMode = PictureBoxSizeMode.StretchImage;
 			this.pbLogo.Image = (Image)this.logo.Clone();
@@ -369,8 +370,8 @@ namespace PDF.View
 			using (Stream stream = File.OpenRead(path))
 			{
 				image = Image.FromStream(stream);
+				return new Bitmap(image);
 			}
-			return new Bitmap(image);
 		}
 
 		/// <summary>
@@ -390,11 +391,19 @@ namespace PDF.View
 			Graphics graphics = Graphics.FromImage(bitmap2);
 			graphics.Clear(Color.White);
 			graphics.DrawImage(bitmap, new Rectangle(this.crop[0], this.crop[1], bitmap.Width, bitmap.Height));
+			graphics.Dispose();
 			bitmap.Dispose();
 			// The preview shows the whole padded image, so an earlier mouse crop is discarded
 			// here.
+			Image oldImage = this.pbLogo.Image;
+			Image oldInside = this.pbLogoInside.Image;
 			this.pbLogo.Image = bitmap2;
 			this.pbLogoInside.Image = this.pbLogo.Image;
+			oldImage.Dispose();
+			if (oldInside != null && oldInside != oldImage)
+			{
+				oldInside.Dispose();
+			}
 			this.ChangeLogoSize(bitmap2.Width, bitmap2.Height);
 			// The factor has just changed, so the old selection no longer matches the image and is
 			// cleared.
@@ -533,6 +542,7 @@ namespace PDF.View
 				this.LoadFile(Path.Combine(this.pdfStructModel.GetVorlagenDir(), ((ComboBoxText)this.cbFields.SelectedItem).File));
 				return;
 			}
+			this.init = false;
 			this.pbLogo.Image = null;
 			this.ChangeLogoSize(100, 100);
 			this.pbLogoInside.Image = null;

@@ -45,9 +45,8 @@ namespace PDF.View.ParserControls
             using (Stream bmpStream = System.IO.File.OpenRead(path))
             {
                 temp = Image.FromStream(bmpStream);
+                return new Bitmap(temp);
             }
-
-            return new Bitmap(temp);
         }
 
         public override object Value

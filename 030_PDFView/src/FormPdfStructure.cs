@@ -388,6 +388,11 @@ namespace PDF.View
         /// </summary>
         private void InitContextMenu()
         {
+            if (this.docMenu != null)
+            {
+                return;
+            }
+
             this.docMenu = new ContextMenuStrip();
             this.deleteLabel.MouseDown += (sender, args) =>
             {
@@ -1059,7 +1064,7 @@ namespace PDF.View
             }
 
             // Checking usage for a whole config is offered only for configs under EXTRA.
-            if (e.Node is MainFieldTreeNode node33 && node33.Parent.Name.Equals("EXTRA"))
+            if (e.Node is MainFieldTreeNode node33 && node33.Parent != null && node33.Parent.Name.Equals("EXTRA"))
             {
                 this.docMenu.Items.Add(this.dependencyLabel);
                 this.tvFields.SelectedNode = e.Node;
@@ -2074,10 +2079,10 @@ namespace PDF.View
                 return "";
             }
 
-            // Runs of one or more "\n" become a single "\r\n" so that a multiline TextBox shows
+            // Runs of one or more "\n" or "\r\n" become a single "\r\n" so that a multiline TextBox shows
             // line breaks. Blank lines are merged. For example, "a\n\nb" becomes "a\r\nb". Null
             // gives an empty string.
-            var lineBreaks = new Regex("(\n)+");
+            var lineBreaks = new Regex("(\r?\n)+");
             script = lineBreaks.Replace(script, "\r\n");
 
             return script;

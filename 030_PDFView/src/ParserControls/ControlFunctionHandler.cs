@@ -87,6 +87,7 @@ namespace PDF.View.ParserControls
         public void ExecuteScriptFunction(ScriptExecuter se, string function, INJECTIONTYPE itype)
         {
             ref bool isflag = ref GetInjectionFlag(itype);
+            bool wasSet = isflag;
             try
             {
                 if (!isflag)
@@ -106,7 +107,8 @@ namespace PDF.View.ParserControls
             }
             finally
             {
-                isflag = false;
+                if (!wasSet)
+                    isflag = false;
             }
         }
 
@@ -117,6 +119,7 @@ namespace PDF.View.ParserControls
         public void ExecuteScriptFunction(ScriptExecuter se, string function, object sender, INJECTIONTYPE itype)
         {
             ref bool isflag = ref GetInjectionFlag(itype);
+            bool wasSet = isflag;
             try
             {
                 if (!isflag)
@@ -134,7 +137,8 @@ namespace PDF.View.ParserControls
             }
             finally
             {
-                isflag = false;
+                if (!wasSet)
+                    isflag = false;
             }
         }
     }

@@ -530,6 +530,10 @@ namespace PDF.View.ParserControls
         {
             specialControl.TextChanged += (object e, EventArgs g) =>
             {
+                if (isInChange)
+                {
+                    return;
+                }
                 try
                 {
                     // Skips a change raised while this control's own change script runs, e.g. when
@@ -605,7 +609,7 @@ namespace PDF.View.ParserControls
                 }
                 if (parameter.Count >= 2 && "LOAD".Equals(parameter[0]?.ToString(), StringComparison.InvariantCultureIgnoreCase))
                 {
-                    DoOnLoad(se, function);
+                    ExecuteLoad();
                     return;
                 }
                 controlFunctionHandler.ExecuteScriptFunction(se, function, INJECTIONTYPE.DO_EXTERN);

@@ -191,12 +191,12 @@ namespace PDF.View.ParserControls
         private bool isInAdd;
         private void ExecuteAdd(ScriptExecuter se, IScriptData data, IList<string> param)
         {
+            // The flag blocks re-entry while the add script runs, for example when the script
+            // fires ADD again through an extern call. The finally block clears it even if the
+            // script throws.
+            if (isInAdd) return;
             try
             {
-                // The flag blocks re-entry while the add script runs, for example when the script
-                // fires ADD again through an extern call. The finally block clears it even if the
-                // script throws.
-                if (isInAdd) return;
                 isInAdd = true;
                 items.Insert(param);
                 data.ExchangeObject = items;
@@ -230,9 +230,9 @@ namespace PDF.View.ParserControls
         private bool isInEdit;
         private void ExecuteEdit(ScriptExecuter se, IScriptData data, IList<string> param = null)
         {
+            if (isInEdit) return;
             try
             {
-                if (isInEdit) return;
                 isInEdit = true;
                 // Without a current row, sel is null and is still passed to Edit and to the
                 // script.
@@ -262,9 +262,9 @@ namespace PDF.View.ParserControls
         private bool isInDelete;
         private void ExecuteDelete(ScriptExecuter se, IScriptData data, IList<string> param = null)
         {
+            if (isInDelete) return;
             try
             {
-                if (isInDelete) return;
                 isInDelete = true;
                 IRecBase rec = null;
                 if (param == null)
@@ -314,11 +314,11 @@ namespace PDF.View.ParserControls
 
         private void ExecuteInit()
         {
+            // isInInit is shared with ExecuteCheckMandatory, so init and the mandatory check
+            // never run inside each other.
+            if (isInInit) return;
             try
             {
-                // isInInit is shared with ExecuteCheckMandatory, so init and the mandatory check
-                // never run inside each other.
-                if (isInInit) return;
                 if (Items == null) return;
                 if (CurrentScriptData == null) return;
                 isInInit = true;
@@ -366,9 +366,9 @@ namespace PDF.View.ParserControls
         private bool isInCheck;
         private void ExecuteCheck(DataGridViewCellEventArgs e, ScriptExecuter se, IScriptData data)
         {
+            if(isInCheck) return;
             try
             {
-                if(isInCheck) return;
                     isInCheck = true;
                 // Only checkbox cells run scripts. The return still goes through finally, so text
                 // edits also refresh the row and the mandatory state.
@@ -555,11 +555,11 @@ namespace PDF.View.ParserControls
 
         private bool ExecuteCheckMandatory()
         {
+            // While init or another check is running, the result is true, so the list counts
+            // as valid and no nested script call is made.
+            if (isInInit) return true;
             try
             {
-                // While init or another check is running, the result is true, so the list counts
-                // as valid and no nested script call is made.
-                if (isInInit) return true;
                 if (Items == null) return true;
                 if (CurrentScriptData == null) return true;
                 isInInit = true;

@@ -132,10 +132,8 @@ namespace PDF.View.ParserControls
 
             foreach (CheckBox cb in Controls.OfType<CheckBox>())
             {
-                // Only sets boxes listed in the value; boxes already checked stay checked unless
-                // the value is null.
-                if (clicked.FirstOrDefault(x => x.Equals(cb.Tag)) != null)
-                    cb.Checked = true;
+                // Checks the boxes listed in the value and clears all others.
+                cb.Checked = clicked.FirstOrDefault(x => x.Equals(cb.Tag)) != null;
             }
         }
 

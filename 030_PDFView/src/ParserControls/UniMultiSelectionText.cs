@@ -152,9 +152,9 @@ namespace PDF.View.ParserControls
             foreach (var cb in Controls.OfType<CheckBox>())
             {
                 var check = values.FirstOrDefault(x => x.Equals(cb.Tag));
+                cb.Checked = check != null;
                 if (check != null)
                 {
-                    cb.Checked = true;
                     // Only the first equal entry is removed; a duplicate stays behind as leftover.
                     values.Remove(check);
                     if (cb == cbSonstige)

@@ -130,7 +130,15 @@ namespace JALVORO.View
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            this.SaveFields();
+            try
+            {
+                this.SaveFields();
+            }
+            catch (Exception ex)
+            {
+                this.Ctrl.DisplayMessage(ex.Message, "Fehler", UnitTypeDefs.MessageTyp.Error);
+                return;
+            }
             this.Close();
         }
 

@@ -35,7 +35,7 @@ namespace JALVORO.Engine.ViewModels
 
         /// <summary>
         /// When Settings.xml is missing, settings and oldSettings stay null, and SaveSettings later
-        /// ends in its empty catch without writing anything.
+        /// fails and passes the exception on to its caller.
         /// </summary>
         private void LoadSettings()
         {
@@ -86,8 +86,7 @@ namespace JALVORO.Engine.ViewModels
                 // defaults.
                 settings.BerechtigungenExternGesetzt = true;
                 var ser = new XmlSerializer(Settings.GetType());
-                // Any exception, including a missing device folder, is swallowed, so a failed save
-                // gives the caller no sign.
+                // Any exception, including a missing device folder, is passed on to the caller.
                 using (StreamWriter sw = new StreamWriter(
                     Path.Combine(Path.Combine(Path.Combine(Controller.DevInfo.Config.DataPath, "CONF"), deviceName),
                         "Settings.xml")))
@@ -99,6 +98,7 @@ namespace JALVORO.Engine.ViewModels
             }
             catch (Exception)
             {
+                throw;
             }
         }
 

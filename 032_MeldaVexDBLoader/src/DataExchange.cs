@@ -128,6 +128,8 @@ namespace MeldaVex.DBLoader
                 return value.ToString().Replace(',', '.');
             if (value is double)
                 return value.ToString().Replace(',', '.');
+            if (value is decimal)
+                return value.ToString().Replace(',', '.');
 
             using (var xmlBuilder = new StringWriter())
             using (var writer = new XmlTextWriter(xmlBuilder) { Formatting = System.Xml.Formatting.Indented })

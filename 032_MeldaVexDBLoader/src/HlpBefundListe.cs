@@ -44,15 +44,16 @@ namespace MeldaVex.DBLoader
     {
       try
       {
-        var ldChanges = GetChangedBefunde(dataPath) ?? new List<BefundChanges>();
+        var ldChanges = GetChangedBefunde(dataPath);
+        if (ldChanges == null)
+          return;
         // The duplicate check uses Id only; a null id is compared as null, which never equals a
         // stored int, so null-id calls always add a new entry.
         if (ldChanges.FirstOrDefault(p => p.Id == id) == null)
         {
           ldChanges.Add(new BefundChanges(name, fileName, id, objekt));
         }
-        // If reading failed, the list still starts empty and the rewrite replaces the existing
-        // file with the single new entry.
+        // If reading failed, nothing is written and the existing file is kept.
         WriteNewBefundList(dataPath, ldChanges);
       }
       catch(Exception e) {
@@ -94,19 +95,21 @@ namespace MeldaVex.DBLoader
       try
       {
         string filePath = Path.Combine(dataPath, @"BefundChanges.xml");
-        // The old file is deleted first, so an empty list leaves no file behind, and a failed
-        // write loses the earlier list.
-        if (File.Exists(filePath))
-          File.Delete(filePath);
-
+        // An empty list leaves no file behind; otherwise the list is first written to a temporary
+        // file, and the old file is only replaced once that write has succeeded.
         if (newList != null && newList.Any())
         {
+          string tempPath = filePath + ".tmp";
           XmlSerializer serializer = new XmlSerializer(typeof(List<BefundChanges>));
-          using (StreamWriter str = new StreamWriter(filePath))
+          using (StreamWriter str = new StreamWriter(tempPath))
           {
             serializer.Serialize(str, newList);
           }
+          File.Copy(tempPath, filePath, true);
+          File.Delete(tempPath);
         }
+        else if (File.Exists(filePath))
+          File.Delete(filePath);
       }
       catch (Exception e)
       {

@@ -282,10 +282,8 @@ namespace ValreVio
 
             table.Properties.Add(new RecordProperty("ID", "integer", 4, "W$ID", true, false, false, null));
             table.Properties.Add(new RecordProperty("OBJEKT", "varchar", 10, "W$OBJNR", false, true, false, null));
-            // DATUM is described here as varchar 80, while the parameter @Datum is DateTime. The
-            // converted description and the fixed statements therefore disagree on this column's
-            // type.
-            table.Properties.Add(new RecordProperty("DATUM", "varchar", 80, "W$DATUM_NOW", false, true, false, null));
+            // DATUM is described here as timestamp, matching the parameter @Datum of type DateTime.
+            table.Properties.Add(new RecordProperty("DATUM", "timestamp", 8, "W$DATUM_NOW", false, true, false, null));
             table.Properties.Add(new RecordProperty("BLOBTYP", "integer", 4, "", false, false, false, null));
             table.Properties.Add(new RecordProperty("NAME", "varchar", 255, "", false, true, false, null));
             table.Properties.Add(new RecordProperty("EXTENSION", "varchar", 10, "W$EXTENSION", false, true, false, null));

@@ -109,7 +109,7 @@ namespace QuaneNo.Records
             if ((Zuschlag.GetValueOrDefault() == -100f) || (stk <= 0.0))
                 return;
 
-            this.Hlpreis = (Einzelpreis / (1 + (Zuschlag ?? 0) / 100.0) / (1 + (Ustproz ?? 0) / 100.0) - (this.Nlpreis * (double?)this.Gm).GetValueOrDefault()).ToCurrency();
+            this.Hlpreis = ((Einzelpreis / (1 + (Zuschlag ?? 0) / 100.0) - (this.Nlpreis * (double?)this.Gm).GetValueOrDefault()) / (1 + (Ustproz ?? 0) / 100.0)).ToCurrency();
 
             // zuerst : EP = Nlpreis * GM + Hlpreis netto
             // auf Brutto gerechnet : (Nlpreis * GM + Hlpreis) * (1 + UstProz/100) - mit UST wird auf 2 Stellen gerundet

@@ -102,6 +102,7 @@ namespace QuaneNo.Records
                 if (datei.Equals(Dateiname)) return;
                 Dateiname = Path.GetFileName(datei);
                 file = null;
+                dateiVorhanden = null;
                 var dirname = Path.GetDirectoryName(datei);
                 if (!string.IsNullOrEmpty(dirname))
                 {

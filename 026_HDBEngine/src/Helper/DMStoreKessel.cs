@@ -195,9 +195,9 @@ namespace HDB.Engine.Helper
    private void StoreVerfuegerId(IDataTransaction trans, RecordKessel d, int? id)
    {
       SqlCommand cmd;
-      // With a party the occupant goes on the party row; without one it goes on the object row,
-      // which also gets the current year.
-      if (d.Partei != null)
+      // When the flat has a user the occupant goes on the party row; otherwise on the object's
+      // row of the current year, which the boiler select reads.
+      if (d.Benutzer?.Id != null)
       {
          d.Partei.Person = id;
          cmd = new SqlCommand("UPDATE Partei SET Person=@PersonId WHERE Objekt=@Objekt AND Id=@Id");
@@ -208,7 +208,7 @@ namespace HDB.Engine.Helper
       else
       {
          d.Objektdaten.Bewohner = id;
-         cmd = new SqlCommand("UPDATE Objekt SET Bewohner=@PersonId, Jahr=@Jahr WHERE Nummer=@Objekt");
+         cmd = new SqlCommand("UPDATE Objekt_Jahr SET Bewohner=@PersonId WHERE Objekt=@Objekt AND Jahr=@Jahr");
          cmd.Parameters.Add(new SqlParameterData("@PersonId", System.Data.DbType.Int32,  id));
          cmd.Parameters.Add(new SqlParameterData("@Objekt",   System.Data.DbType.String, d.Objekt));
          cmd.Parameters.Add(new SqlParameterData("@Jahr",     System.Data.DbType.Int32,  (object)DateTime.Today.Year));

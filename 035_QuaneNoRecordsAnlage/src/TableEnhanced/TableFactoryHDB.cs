@@ -56,10 +56,10 @@ namespace QuaneNo.Records.Anlage.TableEnhanced
         public const string CHANGE_EIGENTUEMER = "UPDATE Feuerstaette SET EigentuemerId=@EigentuemerId WHERE Objekt=@Objekt AND Bezeichnung=@Bezeichnung";
         public const string CHANGE_PARTEI = "UPDATE Partei SET Person=@PersonId WHERE Objekt=@Objekt AND Id=@Id";
         /// <summary>
-        /// Resident and year are written together; setting one without the other leaves the row
-        /// inconsistent with the year used in the select.
+        /// The resident is written to the per-year row of the object, the same row the select reads
+        /// for that year.
         /// </summary>
-        public const string CHANGE_BEWOHNER = "UPDATE Objekt SET Bewohner=@PersonId, Jahr=@Jahr WHERE Nummer=@Objekt";
+        public const string CHANGE_BEWOHNER = "UPDATE Objekt_Jahr SET Bewohner=@PersonId WHERE Objekt=@Objekt AND Jahr=@Jahr";
         #endregion
 
         /// <summary>

@@ -43,7 +43,7 @@ namespace JALVORO.Controller
 
         protected override bool InternalHandleAction ( int actionId, object actionParam, ref HandleActionResult actionResult )
         {
-            // This inverts the base result. Only actions the local chain did not handle are sent,
+            // Actions the local chain handles report true. Only actions it did not handle are sent,
             // and a forwarded action always reports true, even when sending failed.
             if (!base.InternalHandleAction(actionId, actionParam, ref actionResult))
             {
@@ -51,7 +51,7 @@ namespace JALVORO.Controller
 
                 return true;
             }
-            return false;
+            return true;
         }
 
         /// <summary>

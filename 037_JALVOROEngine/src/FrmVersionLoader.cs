@@ -122,6 +122,7 @@ namespace JALVORO.Engine
 		{
 			// Names that would land outside the form folder are filtered out before download.
 			// Success means at least one file arrived, not all of them.
+			if (ftpService == null) { return false; }
 			int cnt = ftpService.DownloadFiles(frmVersionHandler.FilesToInstall.Where(IsInFrmPath).ToArray(), "FRM", frmPath);
 
 			return cnt > 0;

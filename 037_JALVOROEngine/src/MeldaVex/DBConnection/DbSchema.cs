@@ -121,7 +121,7 @@ public class DbSchema : DataModulBase {
       // binaryInfo is one string of "tableId.FIELD;" entries, taken from the log table row with Id
       // 0. For example, table 30 and field BILD match only if "30.BILD;" is present. The trailing
       // ';' stops "30.BI" from matching "30.BILD".
-      return binaryInfo.Contains(tableId + "." + fieldname + ";");
+      return binaryInfo != null && (";" + binaryInfo).Contains(";" + tableId + "." + fieldname + ";");
     }
 
     /// <summary>

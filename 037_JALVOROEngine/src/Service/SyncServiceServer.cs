@@ -75,9 +75,9 @@ namespace JALVORO.Engine.Service
 			// Runs task 60 synchronously, so WorkDone is read from that run before the background
 			// sync changes it.
 			this.Sync.Execute(new SyncTask(60, fullSyncParams));
-			this.StartSync();
 			fullSyncParams.Ok = this.Sync.SyncState.WorkDone;
-			return this.Sync.SyncState.WorkDone;
+			this.StartSync();
+			return fullSyncParams.Ok;
 		}
 
 		/// <summary>

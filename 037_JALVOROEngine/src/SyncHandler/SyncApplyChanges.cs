@@ -144,6 +144,9 @@ namespace JALVORO.Engine.SyncHandler
                         // A failed record keeps its last digit and moves to the 90s (for example
                         // 23 becomes 93).
                         changed.State = (short)(changed.State % 10 + 90);
+                        changed.Cnt = (short)(changed.Cnt + 1);
+                        changed.LogStatus = 6;
+                        appliedChanges.Add(changed);
                       }
                     }
                     // appliedChanges grows across groups, so records from earlier groups are

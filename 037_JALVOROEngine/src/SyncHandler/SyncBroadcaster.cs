@@ -109,10 +109,9 @@ namespace JALVORO.Engine.SyncHandler
                 {
                     var folderPath = Path.Combine(DevInfo.Config.DataPath, "CONF");
                     folderPath = Path.Combine(folderPath, anwender.Name);
-                    // The first user without a CONF folder ends the whole loop, so later users are
-                    // not read either.
+                    // A user without a CONF folder is skipped, and later users are still read.
                     if (!Directory.Exists(folderPath))
-                        return;
+                        continue;
                     var devInfoPath = new FileInfo(Path.Combine(folderPath, "DeviceInformation.xml"));
                     if (devInfoPath.Exists)
                     {

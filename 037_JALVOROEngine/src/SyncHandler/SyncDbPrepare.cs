@@ -293,11 +293,11 @@ namespace JALVORO.Engine.SyncHandler
                 tabDesc.GetParameterByName("@Jahr").Value = anwender.Jahr;
                 DbConn.QuickFill(tabDesc, recList);
 
-                // As soon as one mobile client's query returns no rows, the method returns false.
-                // Clients later in the list then get no file, and the task reports no work done.
+                // A mobile client whose query returns no rows is skipped. Clients later in the
+                // list are still processed.
                 if (recList.Count == 0)
                 {
-                    return false;
+                    continue;
                 }
 
                 foreach (RecordObjektStatus objektStatus in recList)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using MHSingleton;
 using WNClassLibrary;
 using QuaneNo.Records;
 using WNInterfaces;
@@ -85,6 +86,10 @@ namespace JALVORO.Engine.SyncHandler
 			// Every report that is checked is rebuilt into a new list, and only that list is
 			// written back in the finally block.
 			var befundlist = HlpBefundListe.GetChangedBefunde(DevInfo.Config.DataPath);
+			if (befundlist == null)
+			{
+				return false;
+			}
 			var rememberlist = new List<BefundChanges>();
 			try
 			{
@@ -99,8 +104,19 @@ namespace JALVORO.Engine.SyncHandler
 						// again.
 						if (fi.LastWriteTime > befund.LastAccess)
 						{
-							this.PrepareForSend(befund, fi);
-							resend = true;
+							try
+							{
+								this.PrepareForSend(befund, fi);
+								resend = true;
+							}
+							catch (Exception ex)
+							{
+								SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.Failed);
+								// The report keeps its old LastAccess and stays in the list, so it
+								// is sent again on the next run.
+								rememberlist.Add(befund);
+								continue;
+							}
 						}
 
 						// Only reports accessed in the last three hours stay in the list. For

@@ -76,9 +76,9 @@ namespace JALVORO.Engine.SyncHandler
 						}
 					}
 
-					if (!generateExceptionGeraet)
+					if (generateExceptionGeraet)
 					{
-						// Error is set when generateExceptionGeraet is still false after the loop.
+						// Error is set when generateExceptionGeraet is true after the loop.
 						this.SyncState.Error = true;
 					}
 				}

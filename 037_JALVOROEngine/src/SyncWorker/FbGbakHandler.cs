@@ -201,7 +201,7 @@ namespace JALVORO.Engine.SyncWorker
 				return;
 			var fi = new FileInfo(backupFile);
 			// With a non-zero exit code there is no callback and no message, but the backup file
-			// is still deleted unless the mode is DO_BACKUPONLY.
+			// is still deleted unless the mode is DO_BACKUPONLY or a restore failed.
 			if (exeProcess.ExitCode == 0)
 			{
 				if (mode == DO_BACKUP)
@@ -249,8 +249,8 @@ namespace JALVORO.Engine.SyncWorker
 				doOnGbakFinished?.Invoke(mode);
 			}
 			// The restore source was already deleted above, so this mainly removes the temporary
-			// backup after a plain backup or a failed run.
-			if (mode == DO_BACKUPONLY)
+			// backup after a plain backup or a failed backup run.
+			if (mode == DO_BACKUPONLY || (mode == DO_RESTORE && exeProcess.ExitCode != 0))
 				return;
 			try
 			{

@@ -73,9 +73,9 @@ namespace JALVORO.Engine.SyncWorker
                 var androidClients = fullSyncParams.SelectedClients.Where(p => p.IsAndroidClient).ToList();
                 if (androidClients.Any())
                 {
-                    // This overwrites the Firebird result, so when both client kinds are present,
-                    // the final ok reflects only the Android build.
-                    ok = MakeSdf(androidClients);
+                    // The Android build runs even after a failed Firebird build; ok stays true
+                    // only when both builds succeed.
+                    ok = MakeSdf(androidClients) && ok;
                 }
                 if (ok)
                 {
@@ -157,7 +157,7 @@ namespace JALVORO.Engine.SyncWorker
 
         /// <summary>
         /// Maps each client's Typ, then calls PREPARE_MOBILECLIENT for each client inside one
-        /// transaction. Only the result of the last client's call is returned.
+        /// transaction. Returns true only when every client's call succeeded.
         /// </summary>
         private bool PrepareFbDatabase(FullSyncParams fullSyncParams)
         {
@@ -202,7 +202,7 @@ namespace JALVORO.Engine.SyncWorker
                             .Replace("@OPTIONS", "'" + client.Options?.Replace("'", "''") + "'")
                             .Replace("@MITARBEITER", "NULL")
                             .Replace("@INFO", "NULL"));
-                        ok = trans.ExecuteCommand(prepareMobilClient , false);
+                        ok = trans.ExecuteCommand(prepareMobilClient , false) && ok;
                         client.Lastsync = DateTime.Now;
                     } // foreach
                     // Posts the changed Typ, Deviceid, Jahr and Lastsync values of the loaded

@@ -104,11 +104,15 @@ namespace JALVORO.Engine.SyncWorker
             // appointment.
             var termintyp = istKehrung ? "Termintyp=1" : "Termintyp>1";
             var table = tables.GetTableDescription("TERMINERLEDIGT");
-            // The Datum form reads tokens[3], so it needs four tokens even though only three are
-            // checked. If the second token is neither "Datum" nor "Objekt", the table's existing
+            // The Datum form reads tokens[3], so it needs four tokens and returns without them.
+            // If the second token is neither "Datum" nor "Objekt", the table's existing
             // condition is left unchanged.
             if (tokens[1].Equals("Datum", StringComparison.CurrentCultureIgnoreCase))
             {
+                if (tokens.Length < 4)
+                {
+                    return;
+                }
                 table.SqlCondition = "WHERE Datum>=@VonDatum AND Datum<=@BisDatum AND " + termintyp  + " AND ID>=@VonId AND ID<@BisId";
                 table.GetParameterByName("@VonDatum").Value = DateTime.Parse(tokens[2]);
                 // Adding 23 hours extends the end day so that entries during that day are

@@ -470,7 +470,8 @@ namespace JALVORO.Engine.SyncWorker
         {
             try
             {
-                SqlCommand up = new SqlCommand("EXECUTE PROCEDURE CHECK_SYNCYEAR (@Idrange, @Jahr)".Replace("@Idrange", anwender.Idrange.ToString()).Replace("@Jahr", anwender.Jahr.ToString()));
+                int idrange = this.DevInfo.IsServer ? anwender.Idrange.GetValueOrDefault() : 0;
+                SqlCommand up = new SqlCommand("EXECUTE PROCEDURE CHECK_SYNCYEAR (@Idrange, @Jahr)".Replace("@Idrange", idrange.ToString(CultureInfo.InvariantCulture)).Replace("@Jahr", anwender.Jahr.ToString()));
                 trans.ExecuteCommand(up, false);
             }
             catch (System.Exception ex)

@@ -49,7 +49,7 @@ namespace JALVORO.Engine
                              FROM DATEN_EPEN";
             tblDesc.SqlCondition = @"WHERE Daten_Epen_PDF_ID=@Id";
             tblDesc.SqlUpdate = @"UPDATE DATEN_EPEN 
-                           SET Daten_Epen_PDF_ID=@Id, Page_ID=@PageId, Objekt_NR=@ObjektNr, Seite_Datum=@SeiteDatum, Seite_Nr=@SeiteNr,
+                           SET Daten_Epen_PDF_ID=@DatenEpenPdfId, Page_ID=@PageId, Objekt_NR=@ObjektNr, Seite_Datum=@SeiteDatum, Seite_Nr=@SeiteNr,
                                     Merge_Hash=@MergeHash, XML=@XmlData, PNG=@Png, Objekt=@Objekt, TerminID=@TerminId, Datum=@Datum, Status=@Status
                            WHERE Daten_Epen_Id=@Id";
             tblDesc.SqlInsert = @"INSERT INTO DATEN_EPEN 

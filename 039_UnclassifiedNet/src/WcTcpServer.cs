@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -107,9 +108,20 @@ namespace Unclassified.Net
             // Clients are written one after another, so a slow client delays all later ones.
             foreach (var client in server.Clients.Keys)
             {
-                if (client.Client.Connected)
+                if (client.Client?.Connected == true)
                 {
-                    await client.GetStream().WriteAsync(data.Array, data.Offset, data.Count);
+                    try
+                    {
+                        await client.GetStream().WriteAsync(data.Array, data.Offset, data.Count);
+                    }
+                    catch (IOException)
+                    {
+                        // The client went away during the write; continue with the others.
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The client was closed or disposed before the write; continue with the others.
+                    }
                 }
             }
         }

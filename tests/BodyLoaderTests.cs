@@ -29,6 +29,10 @@ namespace Tests
             Assert.Equal("Gruppe und Firma\r\nHuber\r\n".Replace("\r\n", System.Environment.NewLine), loader.GetBodyText(pdf));
             Assert.Equal(BodyLoader.BodyType.Html, new BodyLoader(fx.Settings).GetBodyType("1", "Wartung"));
             Assert.Equal(BodyLoader.BodyType.Text, new BodyLoader(fx.Settings).GetBodyType("1", "Kehrung"));
+            // One loader serves all mails: the group's template found for firma 1 is not taken for firma 2.
+            var shared = new BodyLoader(fx.Settings);
+            Assert.Equal(BodyLoader.BodyType.Html, shared.GetBodyType("1", "Wartung"));
+            Assert.Equal(BodyLoader.BodyType.Text, shared.GetBodyType("2", "Wartung"));
         }
 
         [Fact]
@@ -41,6 +45,12 @@ namespace Tests
             Assert.Equal("Österreich", loader.GetBodyLine("{Land>A|Österreich}", pdf));
             Assert.Equal("Rechnung RE_Hof_3.pdf", loader.GetSubjectText("Rechnung", pdf));
             Assert.Equal("Rechnung R3", loader.GetSubjectText("Rechnung [0]", pdf));
+            // Braces that are no condition, as in a style block, stay and the placeholders after them are filled.
+            Assert.Equal("<style>p { color: red; }</style>Guten Tag Huber",
+                loader.GetBodyLine("<style>p { color: red; }</style>Guten Tag [Name]", pdf));
+            Assert.Equal("@media print { p { a: b; } } h1 { c: d; } Huber",
+                loader.GetBodyLine("@media print { p { a: b; } } h1 { c: d; } [Name]", pdf));
+            Assert.Equal("Huber", Pdf("R3\nFrau\nHuber").GetZusatzParameter("Name"));
         }
     }
 }

@@ -296,6 +296,15 @@ namespace Tests
 
             Assert.Equal("1001|M01|J|Dichtung erneuern", (string)Scalar("SELECT OBJEKT || '|' || NUMMER || '|' || LEBENSGEFAHR || '|' || ZUSATZ FROM MANGEL"));
             Assert.Equal(DateTime.Today, Convert.ToDateTime(Scalar("SELECT WARNDATUM FROM MANGEL")));
+
+            // Loaded again and edited in the dialog, the stored deadline of today stays.
+            FillBefund("1001");
+            list = new EditList((IRecordList)pdo.GetTable("MANGEL"));
+            list.Edit(list.Src[0]);
+            pdo.ExchangeObject = list;
+            using (var form = new PDF.View.Enhanced.FormMaengelliste(ctrl))
+                Click(form, "btnAdd");
+            Assert.Equal(DateTime.Today, Convert.ToDateTime(Scalar("SELECT WARNDATUM FROM MANGEL")));
         }
 
         /// <summary>Clicks a button of a form control (hidden on its tab) as the user does.</summary>

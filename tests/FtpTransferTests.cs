@@ -200,6 +200,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ExportWithoutStaffStillWritesTheAppointments()
+        {
+            Exec("DELETE FROM MITARBEITER");
+            FtpAccount("beldadex", startServer: false);
+            Export();
+
+            Assert.Equal(new[] { 1, -2, 3, 4, -6, 10 }, Codes);
+            Assert.Equal(4, File.ReadAllLines(Path.Combine(Exc, "Kehrtermine.csv"), Encoding.Unicode).Length);
+        }
+
+        [Fact]
         public void ExportFilesHoldStaffAndAppointmentsInTheirFormats()
         {
             FtpAccount("beldadex", startServer: false);

@@ -178,6 +178,16 @@ namespace Tests
         }
 
         [Fact]
+        public void NewPairTakesTheAppointmentsOfTheLastFifteenDays()
+        {
+            Termin(104, "A", Day(-5, 9), "Nachkehrung");
+            var vm = Model(NewController());
+            vm.SetCombination(Pair(vm, "A", karl));
+            vm.ExecuteSync();
+            Assert.Equal(new[] { "Nachkehrung", "Kehrung", "Messung" }, Events(karl).Select(e => e.Summary));
+        }
+
+        [Fact]
         public void DoSyncSyncsAllPairsWithoutWindow()
         {
             var vm = Model(NewController());

@@ -170,6 +170,8 @@ namespace Tests
             Assert.Equal(90, b1.Length);
             Assert.Equal(new[] { "601", "ZH", "Maria Huber", "7000", "Domgasse 12", "Eisenstadt", "", "Eisenstadt" }, b1.Take(8));
             Assert.Equal("15", b1[88]);
+            // ADB_NEUERRICHT "Biomasse" has no code: column 26 falls back to SONST and column 27 names it.
+            Assert.Equal(new[] { "SONST", "Biomasse" }, b1.Skip(26).Take(2));
             // B2's plant number has 9 characters, the Burgenland rules ask for 10.
             Assert.Equal(new[] { "601|3|", "602|2|" + "Die Anlagennummer muss mindestens 10 Zeichen lang sein" },
                 Query("SELECT ID, HDBSTATUS, HDBERRMESS FROM FEUERSTAETTE WHERE OBJEKT STARTING WITH 'B' ORDER BY ID"));
@@ -331,7 +333,8 @@ namespace Tests
         [Fact]
         public void StandortIsBuiltFromThePlantsAddressAndKeepsContactsMarkedKeep()
         {
-            var dm = NewModule();
+            var ctrl = NewController();
+            var dm = (DataModuleHdb)ctrl.DataProvider.GetDataModul("HDB");
             dm.Firma = 2;
             dm.GisCheckState = DataModuleHdb.GisCheckStateType.Both;
             var b1 = dm.KesselListe(dm.GisCheckState).Single(k => k.Objekt == "B1");
@@ -356,6 +359,13 @@ namespace Tests
             HDB.Engine.Helper.StandortHandler.TakeHdbAdresse(b1.Bewohner, hdbKontakt);
             Assert.Equal(new[] { "Huber-Berger", "12a" }, new[] { b1.Bewohner.Name1, b1.Bewohner.Hausnr });
             Assert.True(b1.Bewohner.Updated);
+
+            // Stored, the taken address is the resident of the year that the plant list reads.
+            using (var conn = db.DbConn.OpenDataConnection())
+            using (var tr = conn.GetDataTransaction(false))
+                new HDB.Engine.Helper.DMStoreKessel(ctrl).PostKessel(tr, b1);
+            dm.Clear();
+            Assert.Equal("Huber-Berger", dm.KesselListe(dm.GisCheckState).Single(k => k.Objekt == "B1").Bewohner.Name1);
         }
 
         [Fact]

@@ -191,6 +191,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ScriptLineBreaksSurviveSaving()
+        {
+            // Saving and loading a field pass its script through FormatScript.
+            var format = typeof(FormPdfStructure).GetMethod("FormatScript", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+            var form = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(FormPdfStructure));
+            string saved = (string)format.Invoke(form, new object[] { "A = 1\r\nB = 2" });
+            Assert.Equal("A = 1\r\nB = 2", saved);
+            Assert.Equal(saved, (string)format.Invoke(form, new object[] { saved }));
+        }
+
+        [Fact]
         public void Job7_DesignerAddsTabAndFieldAndSaves()
         {
             Files.LoadFieldsForConfigCreation(Template("Pruefbericht.frm"));

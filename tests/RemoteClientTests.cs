@@ -80,6 +80,17 @@ namespace Tests
         }
 
         [Fact]
+        public void ClientCopiesATemplateItselfAndReportsItDone()
+        {
+            var client = StartClient(new List<StatusChangedEventArgs>());
+            string source = Path.Combine(db.Folder, "Eigene.pdf");
+            File.WriteAllText(source, "%PDF-1.4");
+            // "Eigene PDF laden" on the client: its own chain copies the file, and the form reports success on true.
+            Assert.True(client.HandleAction(ActionId.PDF_COPY_VORLAGE, source));
+            Assert.True(File.Exists(Path.Combine(data, "Vorlagen", "Eigene.pdf")));
+        }
+
+        [Fact]
         public void ClientWithoutServerSaysSo()
         {
             var clientStatus = new List<StatusChangedEventArgs>();

@@ -568,6 +568,20 @@ namespace Tests
             WaitFor(() => new[] { "PDA1", "PDA2" }.All(d => OnFtp(d).Any(t => t.Contains("Name=\"TARIF\" Value=\"T9\""))));
         }
 
+        [Fact]
+        public void WorkStatusReachesADeviceListedAfterOneWithoutRowsForItsYear()
+        {
+            SecondDevice();
+            short jahr = (short)DateTime.Today.Year;
+            // PDA1 works in last year, which has no object rows; PDA2 in this year.
+            Exec("UPDATE ANWENDER SET JAHR=@p0 WHERE NAME='PDA1'", (short)(jahr - 1));
+            Exec("INSERT INTO OBJEKT_JAHR (ID, OBJEKT, JAHR, OBJEKTID) VALUES (1, 'O1', @p0, 11)", jahr);
+            StartFtp();
+            Start();
+            Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menRewriteArbeitsStatus"));
+            WaitFor(() => OnFtp("PDA2").Any(t => t.Contains("Name=\"OBJEKTID\" Value=\"11\"")));
+        }
+
         /// <summary>The devices the dialog "Gerät löschen" offers.</summary>
         private static string[] DialogDevices(ControllerBase c)
         {

@@ -102,7 +102,7 @@ namespace PDF.Engine
             if (id.HasValue && Convert.ToInt32(DbConn.ExecuteScalar(befund)) > 0 && MoveData(fileInfo, progressHandler))
             {
                 var cmd = new SqlCommand("UPDATE BEFUND SET DATEI=@Datei WHERE ID=@Id");
-                cmd.Parameters.Add(new SqlParameterData("@Datei", System.Data.DbType.Binary, (object)File.ReadAllBytes(fileInfo.FullName)));
+                cmd.Parameters.Add(new SqlParameterData("@Datei", System.Data.DbType.Binary, File.ReadAllBytes(fileInfo.FullName)));
                 cmd.Parameters.Add(new SqlParameterData("@Id", System.Data.DbType.Int32, (object)id.Value));
                 bool stored;
                 using (var conn = DbConn.OpenDataConnection())

@@ -90,8 +90,8 @@ namespace GOOGLESync.Engine
                 Parameters =
                 {
                     new SqlParameterData("@Combi", DbType.Int32, (object)combi),
-                    new SqlParameterData("@Mitarbeiter", DbType.String, (object)staff),
-                    new SqlParameterData("@Von", DbType.DateTime, (object)(from ?? DateTime.Today).Date)
+                    new SqlParameterData("@Mitarbeiter", DbType.String, staff),
+                    new SqlParameterData("@Von", DbType.DateTime, (from ?? DateTime.Today).Date)
                 }
             };
             td.AddSubTable(new TableDescription("Person") { RecordType = typeof(RecPerson), FirstFieldName = "PERSONID" });
@@ -190,12 +190,12 @@ namespace GOOGLESync.Engine
         {
             var cmd = new SqlCommand(sql);
             cmd.Parameters.Add(new SqlParameterData("@Id", DbType.Int32, (object)id));
-            cmd.Parameters.Add(new SqlParameterData("@Datum", DbType.DateTime, (object)item.StartTime));
+            cmd.Parameters.Add(new SqlParameterData("@Datum", DbType.DateTime, item.StartTime));
             cmd.Parameters.Add(new SqlParameterData("@Zeit", DbType.Int16, (object)item.Zeit));
-            cmd.Parameters.Add(new SqlParameterData("@Bezeichnung", DbType.String, (object)item.Bezeichnung));
-            cmd.Parameters.Add(new SqlParameterData("@Text", DbType.String, (object)item.Contents));
-            cmd.Parameters.Add(new SqlParameterData("@Objekt", DbType.String, (object)item.Objekt));
-            cmd.Parameters.Add(new SqlParameterData("@Mitarbeiter", DbType.String, (object)item.Mitarbeiter));
+            cmd.Parameters.Add(new SqlParameterData("@Bezeichnung", DbType.String, item.Bezeichnung));
+            cmd.Parameters.Add(new SqlParameterData("@Text", DbType.String, item.Contents));
+            cmd.Parameters.Add(new SqlParameterData("@Objekt", DbType.String, item.Objekt));
+            cmd.Parameters.Add(new SqlParameterData("@Mitarbeiter", DbType.String, item.Mitarbeiter));
             cmd.Parameters.Add(new SqlParameterData("@Jahr", DbType.Int16, (object)(short)item.StartTime.Year));
             cmd.Parameters.Add(new SqlParameterData("@Monat", DbType.Int16, (object)(short)item.StartTime.Month));
             Check(trans, trans.ExecuteCommand(cmd));

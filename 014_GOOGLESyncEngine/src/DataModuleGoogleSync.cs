@@ -71,7 +71,7 @@ namespace GOOGLESync.Engine
         public void SetLastSync(SyncCombination syncItem, DateTime lastSync)
         {
             var cmd = new SqlCommand("UPDATE GOOGLECALENDAR SET LASTSYNC=@Lastsync WHERE ID=@Id");
-            cmd.Parameters.Add(new SqlParameterData("@Lastsync", DbType.DateTime, (object)lastSync));
+            cmd.Parameters.Add(new SqlParameterData("@Lastsync", DbType.DateTime, lastSync));
             cmd.Parameters.Add(new SqlParameterData("@Id", DbType.Int32, (object)syncItem.Id));
             if (!DbConn.QuickExecuteCommand(cmd))
                 throw new InvalidOperationException("LASTSYNC kann nicht gespeichert werden");

@@ -130,7 +130,7 @@ namespace MeldaVex.DBLoader
         {
             var user = DieserAnwender;
             var up = new SqlCommand("UPDATE ANWENDER SET AKT_G=COALESCE(AKT_G,0)+1 WHERE NAME=@Name");
-            up.Parameters.Add(new SqlParameterData("@Name", DbType.String, (object)user.Name));
+            up.Parameters.Add(new SqlParameterData("@Name", DbType.String, user.Name));
             trans.ExecuteCommand(up);
             var td = new TableDescription("Anwender") { SqlSelect = "SELECT AKT_G FROM ANWENDER WHERE NAME=@Name" };
             td.GetParameterByName("@Name").Value = user.Name;

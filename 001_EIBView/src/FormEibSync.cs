@@ -189,26 +189,26 @@ namespace EIB.View
             switch (e.ChangeId)
             {
                 // neue Daten in ViewModel
-                case 10001:
-                    // 10001 can come for other view models on the same controller. Only our own
-                    // triggers a rebind.
+                case DataModuleEib.NotifyViewModel:
+                    // NotifyViewModel can come for other view models on the same controller. Only
+                    // our own triggers a rebind.
                     if (e.Parameter != ViewModel) return;
                     RefreshView();
                     break;
-                case 40002:
-                case -40002:
+                case DataModuleEib.NotifyStatus:
+                case -DataModuleEib.NotifyStatus:
                     DisplayStatusMessage(e.Parameter);
                     break;
-                case 40003:
+                case DataModuleEib.NotifyStart:
                     SwitchRunningState(true);
                     break;
-                case 40004:
+                case DataModuleEib.NotifyFinish:
                     SwitchRunningState(false);
                     break;
-                case 40005:
+                case DataModuleEib.NotifyRechnung:
                     ShowCurrentRecord(e.Parameter as IRechnung);
                     break;
-                case 40006:
+                case DataModuleEib.NotifyError:
                     MyListBoxItem item = new MyListBoxItem(Color.Red, e.Parameter.ToString());
                     lbMessages.Items.Add(item);
                     break;
@@ -389,7 +389,7 @@ namespace EIB.View
                 // into Data even when cancelling.
                 if (btnSync.Text.Equals(@"Abbruch"))
                 {
-                    // Stays disabled until notification 40004 calls SwitchRunningState(false),
+                    // Stays disabled until notification NotifyFinish calls SwitchRunningState(false),
                     // which re-enables it.
                     btnSync.Enabled = false;
                     Data.StopSync();

@@ -20,9 +20,9 @@ namespace MAILController
         private const int IdEditPostMail         = 5;
         private const int IdSendMail             = 6;
         private const int IdSendAll              = 7;
-        private const int IdSendStorno           = 8;
+        private const int IdSendTest             = 8;
         private const int IdNewMail              = 9;
-        private const int IdDeleteAllSentMails   = 11;
+        private const int IdOpenMail             = 11;
         private const int IdDeleteMail           = 12;
         private const int IdSendFtp              = 13;
         private const int IdSendAllFtp           = 14;
@@ -150,8 +150,8 @@ namespace MAILController
 
                     return true;
 
-                case IdSendStorno:
-                    // Storno reuses the single-send path with the flag set to true.
+                case IdSendTest:
+                    // A test send takes the single-send path with the test flag set.
                     mailHandler.SendSingle( true );
                     return true;
 
@@ -159,7 +159,7 @@ namespace MAILController
                     mailHandler.SendAll();
                     return true;
 
-                case IdDeleteAllSentMails:
+                case IdOpenMail:
                     mailHandler.OpenMail();
                     return true;
 

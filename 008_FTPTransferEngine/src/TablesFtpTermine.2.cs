@@ -17,8 +17,8 @@ namespace FTPTransfer.Engine
                   FROM Mitarbeiter M 
                   JOIN Person P ON M.Person=P.ID";
 
-      TableDescription OSatz = this.AddNewItem("FTPOBJE" + "KTE");
-      OSatz.SqlSelect = @"SELECT O.ID, O.Kennung SUCHFELD, O.Objekt, O.VonZeit, O.BisZeit, P.SMSIndex, P.Anrede, P.Titel, P.Vorname, P.Name1, P.Name2, P.Name3, 
+      TableDescription objekteSatz = this.AddNewItem("FTPOBJE" + "KTE");
+      objekteSatz.SqlSelect = @"SELECT O.ID, O.Kennung SUCHFELD, O.Objekt, O.VonZeit, O.BisZeit, P.SMSIndex, P.Anrede, P.Titel, P.Vorname, P.Name1, P.Name2, P.Name3, 
                          PLZ, Ort.Ort, Strasse, P.HNR, P.HnrTxt, 
                          P.Email, P.Tel1, P.Tel2, P.Tel3,
                          bin_and(PE.Emailpermission, 129) EmailPermission
@@ -30,34 +30,34 @@ namespace FTPTransfer.Engine
                   LEFT JOIN Person PE ON K.Person = PE.ID";
       // Only residents with a positive SMSIndex in the requested year are exported, and only for
       // objects that have at least one appointment that year.
-      OSatz.SqlCondition = @"WHERE P.SMSIndex>0 AND O.Jahr=@Jahr
+      objekteSatz.SqlCondition = @"WHERE P.SMSIndex>0 AND O.Jahr=@Jahr
                               AND EXISTS (SELECT  * FROM Termin T
                                           WHERE T.Objekt=O.Objekt AND T.Jahr=O.Jahr)";
-      OSatz.SqlOrder = "ORDER BY Objekt";
+      objekteSatz.SqlOrder = "ORDER BY Objekt";
 
-      OSatz.Parameters.Add(new SqlParameterData("@Jahr", DbType.Int16));
+      objekteSatz.Parameters.Add(new SqlParameterData("@Jahr", DbType.Int16));
 
-      TableDescription AutobahnSatz = this.AddNewItem("FTPTERMINE");
-      AutobahnSatz.SqlSelect = @"SELECT ID, Objekt, Datum, Mitarbeiter, HK, ParteiId, VonZeit, BisZeit
+      TableDescription termineSatz = this.AddNewItem("FTPTERMINE");
+      termineSatz.SqlSelect = @"SELECT ID, Objekt, Datum, Mitarbeiter, HK, ParteiId, VonZeit, BisZeit
                   FROM Termin";
       // Adding one day keeps appointments dated today in the set until the day is over; completed
       // ones (ErledigtID set) are dropped.
-      AutobahnSatz.SqlCondition = "WHERE  DATEADD(DAY, 1, Datum)>'now' AND Jahr<=@Jahr AND ErledigtID IS NULL";
-      AutobahnSatz.SqlOrder = "ORDER BY Objekt, Datum";
+      termineSatz.SqlCondition = "WHERE  DATEADD(DAY, 1, Datum)>'now' AND Jahr<=@Jahr AND ErledigtID IS NULL";
+      termineSatz.SqlOrder = "ORDER BY Objekt, Datum";
 
-      AutobahnSatz.Parameters.Add(new SqlParameterData("@Jahr", DbType.Int16));
+      termineSatz.Parameters.Add(new SqlParameterData("@Jahr", DbType.Int16));
       // The condition never uses @Objekt, so it has no effect on this query's result.
-      AutobahnSatz.Parameters.Add(new SqlParameterData("@Objekt", DbType.String, 10));
+      termineSatz.Parameters.Add(new SqlParameterData("@Objekt", DbType.String, 10));
 
       // Uses inner joins, so a company whose person lacks an address or town is left out.
-      TableDescription HausmeisterSatz = this.AddNewItem("FTP" + "FIRMA");
-      HausmeisterSatz.SqlSelect = @"Select F.ID, F.Bezeichnung Objekt, SMSIndex, Anrede, Titel, Vorname, Name1, Name2, Name3, PLZ, Ort.Ort,
+      TableDescription firmaSatz = this.AddNewItem("FTP" + "FIRMA");
+      firmaSatz.SqlSelect = @"Select F.ID, F.Bezeichnung Objekt, SMSIndex, Anrede, Titel, Vorname, Name1, Name2, Name3, PLZ, Ort.Ort,
                   Strasse, HNR, HnrTxt, Email, Tel1, Tel2, Tel3
                   FROM Firma F
                   JOIN Person P ON F.Person=P.ID 
                   JOIN Adresse A ON P.Adresse=A.ID 
                   JOIN Ort ON A.Ort=Ort.ID";
-      HausmeisterSatz.SqlCondition = "WHERE P.SmsIndex > 0";
+      firmaSatz.SqlCondition = "WHERE P.SmsIndex > 0";
     }
   }
 }

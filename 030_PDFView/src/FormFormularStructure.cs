@@ -1552,27 +1552,27 @@ namespace PDF.View {
             decimal digits, decimal minVal, decimal maxVal,
             DateTimePickerFormat minDateFormat, DateTimePickerFormat maxDateFormat, DateTime minDate, DateTime maxDate,
             Validationtype type) {
-            NumericUpDown num = (NumericUpDown) GetExtraChild("nudDigits");
-            NumericUpDown nux = (NumericUpDown) GetExtraChild("nudMaxValue");
-            NumericUpDown num2 = (NumericUpDown) GetExtraChild("nudMinValue");
-            NumericUpDown nur = (NumericUpDown) GetExtraChild("nudRowCount");
-            NumericUpDown nul = (NumericUpDown) GetExtraChild("nudMaxLength");
-            DateTimePicker dtp = (DateTimePicker) GetExtraChild("dtpMaxDate");
-            DateTimePicker dtp2 = (DateTimePicker) GetExtraChild("dtpMinDate");
-            TextBox tb = (TextBox) GetExtraChild("tbUnit");
+            NumericUpDown nudDigits = (NumericUpDown) GetExtraChild("nudDigits");
+            NumericUpDown nudMaxValue = (NumericUpDown) GetExtraChild("nudMaxValue");
+            NumericUpDown nudMinValue = (NumericUpDown) GetExtraChild("nudMinValue");
+            NumericUpDown nudRowCount = (NumericUpDown) GetExtraChild("nudRowCount");
+            NumericUpDown nudMaxLength = (NumericUpDown) GetExtraChild("nudMaxLength");
+            DateTimePicker dtpMaxDate = (DateTimePicker) GetExtraChild("dtpMaxDate");
+            DateTimePicker dtpMinDate = (DateTimePicker) GetExtraChild("dtpMinDate");
+            TextBox tbUnit = (TextBox) GetExtraChild("tbUnit");
 
-            nul.Value = maxLength;
-            nur.Value = rowcount;
-            num.Value = digits;
-            nux.Value = maxVal;
-            num2.Value = minVal;
-            dtp.Format = maxDateFormat;
-            tb.Text = unit;
-            dtp.CustomFormat = type == Validationtype.Time ? "HH:mm" : "yyyy";
-            dtp2.CustomFormat = type == Validationtype.Time ? "HH:mm" : "yyyy";
-            dtp2.Format = minDateFormat;
-            dtp.Value = maxDate;
-            dtp2.Value = minDate;
+            nudMaxLength.Value = maxLength;
+            nudRowCount.Value = rowcount;
+            nudDigits.Value = digits;
+            nudMaxValue.Value = maxVal;
+            nudMinValue.Value = minVal;
+            dtpMaxDate.Format = maxDateFormat;
+            tbUnit.Text = unit;
+            dtpMaxDate.CustomFormat = type == Validationtype.Time ? "HH:mm" : "yyyy";
+            dtpMinDate.CustomFormat = type == Validationtype.Time ? "HH:mm" : "yyyy";
+            dtpMinDate.Format = minDateFormat;
+            dtpMaxDate.Value = maxDate;
+            dtpMinDate.Value = minDate;
         }
 
         /// <summary>

@@ -107,11 +107,11 @@ namespace PDF.View
 				DataSource = bindingList
 			};
 			this.cbFields.DataSource = dataSource;
-			this.pbLogo.MouseUp += new MouseEventHandler(this.pictureBox1_MouseUp);
-			this.scLogoPdf.Panel1.MouseUp += new MouseEventHandler(this.pictureBox1_MouseUp);
-			this.pbLogo.MouseDown += new MouseEventHandler(this.pictureBox1_MouseDown);
-			this.pbLogo.MouseMove += new MouseEventHandler(this.pictureBox1_MouseMove);
-			this.pbLogo.Paint += new PaintEventHandler(this.pictureBox1_Paint);
+			this.pbLogo.MouseUp += new MouseEventHandler(this.pbLogo_MouseUp);
+			this.scLogoPdf.Panel1.MouseUp += new MouseEventHandler(this.pbLogo_MouseUp);
+			this.pbLogo.MouseDown += new MouseEventHandler(this.pbLogo_MouseDown);
+			this.pbLogo.MouseMove += new MouseEventHandler(this.pbLogo_MouseMove);
+			this.pbLogo.Paint += new PaintEventHandler(this.pbLogo_Paint);
 		}
 
 		private void FormPdfLogoImporter_FormClosed(object sender, FormClosedEventArgs e)
@@ -227,7 +227,7 @@ namespace PDF.View
 			return image.Clone(cropArea, image.PixelFormat);
 		}
 
-		private void pictureBox1_MouseDown(object sender, MouseEventArgs e)
+		private void pbLogo_MouseDown(object sender, MouseEventArgs e)
 		{
 			// Selection is ignored until LoadFile has set init.
 			if (!this.init)
@@ -239,7 +239,7 @@ namespace PDF.View
 			base.Invalidate();
 		}
 
-		private void pictureBox1_MouseMove(object sender, MouseEventArgs e)
+		private void pbLogo_MouseMove(object sender, MouseEventArgs e)
 		{
 			if (!this.init)
 			{
@@ -268,7 +268,7 @@ namespace PDF.View
 			this.pbLogo.Invalidate();
 		}
 
-		private void pictureBox1_Paint(object sender, PaintEventArgs e)
+		private void pbLogo_Paint(object sender, PaintEventArgs e)
 		{
 			if (this.pbLogo.Image != null && this.Rect.Width > 0 && this.Rect.Height > 0)
 			{
@@ -276,7 +276,7 @@ namespace PDF.View
 			}
 		}
 
-		private void pictureBox1_MouseUp(object sender, MouseEventArgs e)
+		private void pbLogo_MouseUp(object sender, MouseEventArgs e)
 		{
 			if (!this.init)
 			{
@@ -564,7 +564,7 @@ namespace PDF.View
 		/// within 0.1% of the field's ratio. Example: for a 2:1 field and a 100x100 logo, 50 rounds
 		/// add 50 columns on each side, giving 200x100.
 		/// </summary>
-		private void button1_Click(object sender, EventArgs e)
+		private void btnAutoSize_Click(object sender, EventArgs e)
 		{
 			if (this.pbLogo.Image == null || this.logo == null)
 			{
@@ -696,7 +696,7 @@ namespace PDF.View
 			this.btnAutoSize.TabIndex = 27;
 			this.btnAutoSize.Text = "Größe automatisch anpassen";
 			this.btnAutoSize.UseVisualStyleBackColor = true;
-			this.btnAutoSize.Click += new System.EventHandler(this.button1_Click);
+			this.btnAutoSize.Click += new System.EventHandler(this.btnAutoSize_Click);
 			// 
 			// lblPreview
 			// 

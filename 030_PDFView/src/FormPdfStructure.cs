@@ -984,13 +984,13 @@ namespace PDF.View
             this.goToLabels.Clear();
 
             // if node is a pagefield, a context-menu for deleting and moving fields is initialized
-            if (e.Node is TemplateFieldNode { Type: NodeType.Pagefield or NodeType.Globalfield } node)
+            if (e.Node is TemplateFieldNode { Type: NodeType.Pagefield or NodeType.Globalfield })
             {
                 this.docMenu.Items.Add(this.deleteLabel);
                 this.tvFields.SelectedNode = e.Node;
             }
 
-            if (e.Node is TemplateFieldNode { Type: NodeType.ExtraPagefield or NodeType.ExtraGlobalfield } node2)
+            if (e.Node is TemplateFieldNode { Type: NodeType.ExtraPagefield or NodeType.ExtraGlobalfield })
             {
                 this.docMenu.Items.Add(this.deleteLabel);
                 this.docMenu.Items.Add(this.cutLabel);
@@ -998,15 +998,15 @@ namespace PDF.View
                 this.tvFields.SelectedNode = e.Node;
             }
 
-            if (e.Node is TemplateFieldNode node3)
+            if (e.Node is TemplateFieldNode fieldNode)
             {
                 // The list for this name was rebuilt by RefreshAcceptedList when the node was
                 // clicked. Each accepted config other than the node's own gets a "go to" entry.
-                foreach (var configName in this.acceptedConfigs[node3.Name])
+                foreach (var configName in this.acceptedConfigs[fieldNode.Name])
                 {
                     // This assumes the field is three levels below its config node, the depth of
                     // pagefields.
-                    if (!node3.Parent.Parent.Parent.Name.Equals(configName))
+                    if (!fieldNode.Parent.Parent.Parent.Name.Equals(configName))
                     {
                         var goToLabel = new ToolStripMenuItem()
                         {
@@ -1024,7 +1024,7 @@ namespace PDF.View
                                 // The target config node is found by its text, and the field by
                                 // its text within it.
                                 var section = this.tvFields.FlattenTree().FirstOrDefault(x => x.Text.Equals(goToLabel.Name));
-                                var tnParent = section?.Nodes.FlattenTree().FirstOrDefault(x => x.Text.Equals(node3.Name));
+                                var tnParent = section?.Nodes.FlattenTree().FirstOrDefault(x => x.Text.Equals(fieldNode.Name));
 
                                 if (section != null)
                                 {
@@ -1056,7 +1056,7 @@ namespace PDF.View
 
             // Paste is offered on extra pages, and is enabled only while a cut field is on the
             // clipboard.
-            if (e.Node is PageTreeNode { Type: NodeType.ExtraTopfield } node22)
+            if (e.Node is PageTreeNode { Type: NodeType.ExtraTopfield })
             {
                 this.docMenu.Items.Add(this.pasteLabel);
                 this.pasteLabel.Enabled = Clipboard.ContainsData(this.clipboardKey);
@@ -1064,7 +1064,7 @@ namespace PDF.View
             }
 
             // Checking usage for a whole config is offered only for configs under EXTRA.
-            if (e.Node is MainFieldTreeNode node33 && node33.Parent != null && node33.Parent.Name.Equals("EXTRA"))
+            if (e.Node is MainFieldTreeNode mainFieldNode && mainFieldNode.Parent != null && mainFieldNode.Parent.Name.Equals("EXTRA"))
             {
                 this.docMenu.Items.Add(this.dependencyLabel);
                 this.tvFields.SelectedNode = e.Node;

@@ -156,7 +156,7 @@ namespace JALVORO.View
         /// Mirrors the slider value in lbWert. It fires only on a change, so the label stays empty
         /// until the value first changes.
         /// </summary>
-        private void trackBar1_ValueChanged(object sender, EventArgs e)
+        private void tbFotoQualitaet_ValueChanged(object sender, EventArgs e)
         {
             this.lbWert.Text = this.tbFotoQualitaet.Value.ToString();
         }
@@ -257,7 +257,7 @@ namespace JALVORO.View
             this.tbFotoQualitaet.Size = new System.Drawing.Size(275, 45);
             this.tbFotoQualitaet.TabIndex = 20;
             this.tbFotoQualitaet.Value = 80;
-            this.tbFotoQualitaet.ValueChanged += new System.EventHandler(this.trackBar1_ValueChanged);
+            this.tbFotoQualitaet.ValueChanged += new System.EventHandler(this.tbFotoQualitaet_ValueChanged);
             // 
             // groupBox1
             // 

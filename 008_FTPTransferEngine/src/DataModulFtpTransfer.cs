@@ -62,13 +62,12 @@ namespace FTPTransfer.Engine
                 return null;
             }
             StringBuilder builder = new StringBuilder();
-            string str = telnr;
-            for (int i = 0; i < str.Length; i++)
+            for (int i = 0; i < telnr.Length; i++)
             {
-                char ch = str[i];
+                char ch = telnr[i];
                 if ("1234567890".IndexOf(ch) >= 0)
                 {
-                    builder = builder.Append(ch);
+                    builder.Append(ch);
                 }
             }
             return builder.ToString();
@@ -87,10 +86,10 @@ namespace FTPTransfer.Engine
             {
                 // Kept outside the load so that company rows can later be told apart from property
                 // rows by the table description each record carries.
-                TableDescription table = this.tableDefinition.GetTableDescription("FTPFIRMA");
-                RecordList<RecordMitarbeiter> list = new RecordList<RecordMitarbeiter>();
-                RecordList<RecordObjekt> list2 = new RecordList<RecordObjekt>();
-                RecordList<RecordFtpTermin> list3 = new RecordList<RecordFtpTermin>();
+                TableDescription firmaTable = this.tableDefinition.GetTableDescription("FTPFIRMA");
+                RecordList<RecordMitarbeiter> mitarbeiterListe = new RecordList<RecordMitarbeiter>();
+                RecordList<RecordObjekt> objekte = new RecordList<RecordObjekt>();
+                RecordList<RecordFtpTermin> termine = new RecordList<RecordFtpTermin>();
                 try
                 {
                     using (IDataConnection connection = base.DbConn.OpenDataConnection())
@@ -101,28 +100,28 @@ namespace FTPTransfer.Engine
                         }
                         using (IDataTransaction transaction = connection.GetDataTransaction(false))
                         {
-                            transaction.Fill<RecordMitarbeiter>(this.tableDefinition.GetTableDescription("FTPMITARBEITER"), list);
+                            transaction.Fill<RecordMitarbeiter>(this.tableDefinition.GetTableDescription("FTPMITARBEITER"), mitarbeiterListe);
                             // The company row goes into the same list as the properties, so it is
                             // exported as an ordinary line and gets synthetic appointments below.
-                            transaction.Fill<RecordObjekt>(table, list2);
-                            TableDescription description2 = this.tableDefinition.GetTableDescription("FTPOBJEKTE");
-                            description2.GetParameterByName("@Jahr").Value = DateTime.Now.Year;
-                            transaction.Fill<RecordObjekt>(description2, list2);
+                            transaction.Fill<RecordObjekt>(firmaTable, objekte);
+                            TableDescription objekteTable = this.tableDefinition.GetTableDescription("FTPOBJEKTE");
+                            objekteTable.GetParameterByName("@Jahr").Value = DateTime.Now.Year;
+                            transaction.Fill<RecordObjekt>(objekteTable, objekte);
                             // The company row is already in the list, so this catches only a
                             // failed load of both sources, not the lack of properties.
-                            if (!list2.Any<RecordObjekt>())
+                            if (!objekte.Any<RecordObjekt>())
                             {
                                 return false;
                             }
-                            TableDescription description3 = this.tableDefinition.GetTableDescription("FTPTERMINE");
+                            TableDescription termineTable = this.tableDefinition.GetTableDescription("FTPTERMINE");
                             // In December the appointments come from next year, so the export
                             // already shows upcoming sweeps at the turn of the year. For example,
                             // a run on 15.12.2024 requests 2025.
-                            description3.GetParameterByName("@Jahr").Value = (DateTime.Today.Month == 12) ? (DateTime.Now.Year + 1) : DateTime.Now.Year;
-                            transaction.Fill<RecordFtpTermin>(description3, list3);
+                            termineTable.GetParameterByName("@Jahr").Value = (DateTime.Today.Month == 12) ? (DateTime.Now.Year + 1) : DateTime.Now.Year;
+                            transaction.Fill<RecordFtpTermin>(termineTable, termine);
                             // With no appointments at all, nothing is written and nothing is
                             // uploaded.
-                            if (!list3.Any<RecordFtpTermin>())
+                            if (!termine.Any<RecordFtpTermin>())
                             {
                                 return false;
                             }
@@ -136,7 +135,7 @@ namespace FTPTransfer.Engine
                     return false;
                 }
                 Directory.CreateDirectory(Path.Combine(base.DevInfo.Config.DataPath, "EXC"));
-                if (list.Any<RecordMitarbeiter>())
+                if (mitarbeiterListe.Any<RecordMitarbeiter>())
                 {
                     try
                     {
@@ -145,15 +144,15 @@ namespace FTPTransfer.Engine
                         using (StreamWriter writer = new StreamWriter($"{base.DevInfo.Config.DataPath}EXC\\Mitarbeiter.csv", false, UnicodeEncoding.Unicode))
                         {
                             writer.WriteLine("Kennung;Anrede;Titelname;");
-                            foreach (RecordMitarbeiter record in list)
+                            foreach (RecordMitarbeiter record in mitarbeiterListe)
                             {
                                 writer.WriteLine("\"" + record.Bezeichnung + "\";\"" + record.Anrede + "\";\"" + record.Titelname + "\"");
                             }
                         }
-                        XmlSerializer serializer = new XmlSerializer(list.GetType());
-                        using (StreamWriter writer2 = new StreamWriter(Path.Combine(Path.Combine(base.DevInfo.Config.DataPath, "EXC"), "Mitarbeiter.xml")))
+                        XmlSerializer serializer = new XmlSerializer(mitarbeiterListe.GetType());
+                        using (StreamWriter mitarbeiterXml = new StreamWriter(Path.Combine(Path.Combine(base.DevInfo.Config.DataPath, "EXC"), "Mitarbeiter.xml")))
                         {
-                            serializer.Serialize(writer2, list);
+                            serializer.Serialize(mitarbeiterXml, mitarbeiterListe);
                         }
                         this.InvokeStatusChangedEvent(this, new StatusChangedEventArgs(2, "Mitarbeiterdatei erstellt", "Ftp-Transfer", "FTPTransfer", DateTime.Now));
                     }
@@ -170,37 +169,37 @@ namespace FTPTransfer.Engine
                 this.InvokeStatusChangedEvent(this, new StatusChangedEventArgs(3, "Vorbereitung Erstellung Kehrtermine", "Ftp-Transfer", "FTPTransfer", DateTime.Now));
                 try
                 {
-                    using (StreamWriter writer3 = new StreamWriter($"{base.DevInfo.Config.DataPath}EXC\\Kehrtermine.csv", false, UnicodeEncoding.Unicode))
+                    using (StreamWriter termineCsv = new StreamWriter($"{base.DevInfo.Config.DataPath}EXC\\Kehrtermine.csv", false, UnicodeEncoding.Unicode))
                     {
                         // The header lists twelve Termin/Mitarb pairs. Property rows can hold more
                         // or fewer pairs than that, because every matching appointment is
                         // appended.
-                        writer3.WriteLine("Nummer;ID;Kennung;SmsIndex;EmailPermission;Anrede;TitelName;Name2;Name3;PLZ;Ort;Strasse;HNR;HNRTxt;Adresse;EMail;Tel1;Tel2;Tel3;VonZeit;BisZeit;HKTermin;Termin1;Mitarb1;Termin2;Mitarb2;Termin3;Mitarb3;Termin4;Mitarb4;Termin5;Mitarb5;Termin6;Mitarb6;Termin7;Mitarb7;Termin8;Mitarb8;Termin9;Mitarb9;Termin10;Mitarb10;Termin11;Mitarb11;Termin12;Mitarb12;");
-                        foreach (RecordObjekt obj2 in list2)
+                        termineCsv.WriteLine("Nummer;ID;Kennung;SmsIndex;EmailPermission;Anrede;TitelName;Name2;Name3;PLZ;Ort;Strasse;HNR;HNRTxt;Adresse;EMail;Tel1;Tel2;Tel3;VonZeit;BisZeit;HKTermin;Termin1;Mitarb1;Termin2;Mitarb2;Termin3;Mitarb3;Termin4;Mitarb4;Termin5;Mitarb5;Termin6;Mitarb6;Termin7;Mitarb7;Termin8;Mitarb8;Termin9;Mitarb9;Termin10;Mitarb10;Termin11;Mitarb11;Termin12;Mitarb12;");
+                        foreach (RecordObjekt objekt in objekte)
                         {
                             StringBuilder builder = new StringBuilder();
                             // Only the low four bits of Smsindex are written. E-mail permission
                             // becomes "1" only for a positive value and "0" for null or zero.
-                            builder.Append("\"" + obj2.Objekt + "\";\"" + obj2.Id + "\";\"" + obj2.Suchfeld + "\";\"" + (obj2.Smsindex & 15) + "\";\"" + ((obj2.Emailpermission.GetValueOrDefault() > 0) && obj2.Emailpermission.HasValue ? "1" : "0") + "\";\"" + obj2.Anrede + "\";\"" + obj2.Titelname + "\";\"" + obj2.Name2 + "\";\"" + obj2.Name3 + "\";\"" + obj2.Plz + "\";\"" + obj2.Ort + "\";\"" + obj2.Strasse + "\";\"" + obj2.Hnr + "\";\"" + obj2.Hnrtxt + "\";\"" + obj2.Adresse + "\";\"" + obj2.Email + "\";\"" + this.FormatTelNr(obj2.Tel1) + "\";\"" + this.FormatTelNr(obj2.Tel2) + "\";\"" + this.FormatTelNr(obj2.Tel3) + "\";\"");
+                            builder.Append("\"" + objekt.Objekt + "\";\"" + objekt.Id + "\";\"" + objekt.Suchfeld + "\";\"" + (objekt.Smsindex & 15) + "\";\"" + (objekt.Emailpermission > 0 ? "1" : "0") + "\";\"" + objekt.Anrede + "\";\"" + objekt.Titelname + "\";\"" + objekt.Name2 + "\";\"" + objekt.Name3 + "\";\"" + objekt.Plz + "\";\"" + objekt.Ort + "\";\"" + objekt.Strasse + "\";\"" + objekt.Hnr + "\";\"" + objekt.Hnrtxt + "\";\"" + objekt.Adresse + "\";\"" + objekt.Email + "\";\"" + this.FormatTelNr(objekt.Tel1) + "\";\"" + this.FormatTelNr(objekt.Tel2) + "\";\"" + this.FormatTelNr(objekt.Tel3) + "\";\"");
                             RecordTerminExchange item = new RecordTerminExchange();
-                            item.CopyPerson(obj2);
-                            item.Objekt = obj2.Objekt;
+                            item.CopyPerson(objekt);
+                            item.Objekt = objekt.Objekt;
                             // The company row carries no real appointments. It gets today plus the
                             // next eleven days, all under the first loaded staff member,
                             // presumably as test entries for the messaging service.
-                            if (obj2.Table == table)
+                            if (objekt.Table == firmaTable)
                             {
-                                builder.Append(MhConvert.VonZeit2TimeSpan(obj2.Vonzeit).ToString(@"hh\:mm") + "\";\"" + MhConvert.VonZeit2TimeSpan(obj2.Biszeit).ToString(@"hh\:mm") + "\";");
+                                builder.Append(MhConvert.VonZeit2TimeSpan(objekt.Vonzeit).ToString(@"hh\:mm") + "\";\"" + MhConvert.VonZeit2TimeSpan(objekt.Biszeit).ToString(@"hh\:mm") + "\";");
                                 builder.Append(";");
                                 // With no staff loaded, the synthetic appointments carry an empty
                                 // staff field.
-                                string str = list.FirstOrDefault<RecordMitarbeiter>()?.Bezeichnung;
+                                string ersterMitarbeiter = mitarbeiterListe.FirstOrDefault<RecordMitarbeiter>()?.Bezeichnung;
                                 for (int i = 0; i < 12; i++)
                                 {
                                     RecordFtpTermin record = new RecordFtpTermin
                                     {
                                         Datum = DateTime.Today.AddDays(i),
-                                        Mitarbeiter = str
+                                        Mitarbeiter = ersterMitarbeiter
                                     };
                                     builder.Append("\"" + record.DatumStr + "\";\"");
                                     builder.Append(record.Mitarbeiter+"\";");
@@ -211,88 +210,82 @@ namespace FTPTransfer.Engine
                             {
                                 // Linear scan per property, so the cost grows with properties
                                 // times appointments.
-                                List<RecordFtpTermin> list4 = (from p in list3
-                                   where p.Objekt.Equals(obj2.Objekt)
+                                List<RecordFtpTermin> objektTermine = (from p in termine
+                                   where p.Objekt.Equals(objekt.Objekt)
                                    select p).ToList<RecordFtpTermin>();
                                 // The main-sweep (Hk) appointment also goes into the HKTermin
                                 // column, before the date list.
-                                RecordFtpTermin termin = list4.FirstOrDefault<RecordFtpTermin>(q => q.Hk);
+                                RecordFtpTermin hkTermin = objektTermine.FirstOrDefault<RecordFtpTermin>(q => q.Hk);
                                 // The time window comes from the first appointment whenever it has
                                 // a positive start or end time. Otherwise the property's own
                                 // window is used.
-                                if (list4.Any<RecordFtpTermin>() &&
-                                    ((list4[0].VonZeit.GetValueOrDefault() > 0) && list4[0].VonZeit.HasValue ||
-                                    (list4[0].Biszeit.GetValueOrDefault() > 0) && list4[0].Biszeit.HasValue))
+                                if (objektTermine.Any<RecordFtpTermin>() &&
+                                    (objektTermine[0].VonZeit > 0 || objektTermine[0].Biszeit > 0))
                                 {
-                                    builder.Append(MhConvert.VonZeit2TimeSpan(list4[0].VonZeit).ToString(@"hh\:mm") + "\";\"" + MhConvert.VonZeit2TimeSpan(list4[0].Biszeit).ToString(@"hh\:mm") + "\";");
+                                    builder.Append(MhConvert.VonZeit2TimeSpan(objektTermine[0].VonZeit).ToString(@"hh\:mm") + "\";\"" + MhConvert.VonZeit2TimeSpan(objektTermine[0].Biszeit).ToString(@"hh\:mm") + "\";");
                                 }
                                 else
                                 {
-                                    builder.Append(MhConvert.VonZeit2TimeSpan(obj2.Vonzeit).ToString(@"hh\:mm") + "\";\"" + MhConvert.VonZeit2TimeSpan(obj2.Biszeit).ToString(@"hh\:mm") + "\";");
+                                    builder.Append(MhConvert.VonZeit2TimeSpan(objekt.Vonzeit).ToString(@"hh\:mm") + "\";\"" + MhConvert.VonZeit2TimeSpan(objekt.Biszeit).ToString(@"hh\:mm") + "\";");
                                 }
-                                if (termin != null)
+                                if (hkTermin != null)
                                 {
-                                    builder.Append("\"" + termin.DatumStr + "\";");
+                                    builder.Append("\"" + hkTermin.DatumStr + "\";");
                                 }
                                 else
                                 {
                                     builder.Append(";");
                                 }
-                                foreach (RecordFtpTermin termin2 in list4)
+                                foreach (RecordFtpTermin termin in objektTermine)
                                 {
                                     // When SmsIndexNurHk is set, other appointments are listed
                                     // only when they belong to this property's own party, matched
                                     // on equal ids with both null counting as a match. Main-sweep
                                     // appointments are always listed.
-                                    if (obj2.SmsIndexNurHk && !termin2.Hk)
+                                    if (objekt.SmsIndexNurHk && !termin.Hk)
                                     {
-                                        if (obj2.SmsIndexNurHk)
+                                        if (termin.Parteiid == objekt.Id)
                                         {
-                                            int? parteiid = termin2.Parteiid;
-                                            int? id = obj2.Id;
-                                            if ((parteiid.GetValueOrDefault() == id.GetValueOrDefault()) && (parteiid.HasValue == id.HasValue))
-                                            {
-                                                builder.Append("\"" + termin2.DatumStr+"\";\"");
-                                                builder.Append(termin2.Mitarbeiter + "\";");
-                                                item.Termine.Add(termin2);
-                                            }
+                                            builder.Append("\"" + termin.DatumStr+"\";\"");
+                                            builder.Append(termin.Mitarbeiter + "\";");
+                                            item.Termine.Add(termin);
                                         }
                                     }
                                     else
                                     {
-                                        builder.Append("\"" + termin2.DatumStr+"\";\"");
-                                        builder.Append(termin2.Mitarbeiter + "\";");
-                                        item.Termine.Add(termin2);
+                                        builder.Append("\"" + termin.DatumStr+"\";\"");
+                                        builder.Append(termin.Mitarbeiter + "\";");
+                                        item.Termine.Add(termin);
                                     }
                                     // When several main-sweep appointments exist, the last one in
                                     // sort order wins.
-                                    if (termin2.Hk)
+                                    if (termin.Hk)
                                     {
-                                        item.HkTermin = termin2;
+                                        item.HkTermin = termin;
                                     }
                                 }
                             }
-                            writer3.WriteLine(builder.ToString());
+                            termineCsv.WriteLine(builder.ToString());
                             data.Add(item);
                         }
                     }
-                    XmlSerializer serializer2 = new XmlSerializer(data.GetType());
-                    using (StreamWriter writer4 = new StreamWriter(Path.Combine(Path.Combine(base.DevInfo.Config.DataPath, "EXC"), "Kehrtermine.xml")))
+                    XmlSerializer termineSerializer = new XmlSerializer(data.GetType());
+                    using (StreamWriter termineXml = new StreamWriter(Path.Combine(Path.Combine(base.DevInfo.Config.DataPath, "EXC"), "Kehrtermine.xml")))
                     {
-                        serializer2.Serialize(writer4, data);
+                        termineSerializer.Serialize(termineXml, data);
                     }
                     this.InvokeStatusChangedEvent(this, new StatusChangedEventArgs(4, "Datei für Kehrtermine erstellt", "Ftp-Transfer", "FTPTransfer", DateTime.Now));
                     return true;
                 }
-                catch (Exception exception2)
+                catch (Exception exception)
                 {
                     this.InvokeStatusChangedEvent(this, new StatusChangedEventArgs(-4, "Fehler beim Erstellen der Datei für die Kehrtermine", "Ftp-Transfer", "FTPTransfer", DateTime.Now));
-                    SingletonProvider<MhErrorLogger>.Instance.Add(exception2, MhLogEntry.MessageStatus.Exception, null);
+                    SingletonProvider<MhErrorLogger>.Instance.Add(exception, MhLogEntry.MessageStatus.Exception, null);
                 }
             }
-            catch (Exception exception3)
+            catch (Exception exception)
             {
-                SingletonProvider<MhErrorLogger>.Instance.Add(exception3, MhLogEntry.MessageStatus.Exception, null);
+                SingletonProvider<MhErrorLogger>.Instance.Add(exception, MhLogEntry.MessageStatus.Exception, null);
                 return false;
             }
             return false;

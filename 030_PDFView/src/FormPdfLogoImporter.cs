@@ -157,12 +157,12 @@ namespace PDF.View
 		/// </summary>
 		private void ChangeLogoSize(int width, int height)
 		{
-			int num = (int)((double)this.scLogoPdf.Panel1.Width * 0.7);
-			int num2 = (int)((double)this.scLogoPdf.Panel1.Height * 0.3);
-			float num3 = (float)width / num;
-			float num4 = (float)height / num2;
+			int maxWidth = (int)((double)this.scLogoPdf.Panel1.Width * 0.7);
+			int maxHeight = (int)((double)this.scLogoPdf.Panel1.Height * 0.3);
+			float widthRatio = (float)width / maxWidth;
+			float heightRatio = (float)height / maxHeight;
 			// The larger ratio is taken so that both sides fit.
-			this.factor = (num3 > num4) ? num3 : num4;
+			this.factor = (widthRatio > heightRatio) ? widthRatio : heightRatio;
 			this.lblZoom.Text = "Zoom: " + ((int)(1 / this.factor * 100)).ToString() + "%";
 			this.pbLogo.ClientSize = new Size((int)(width / this.factor), (int)(height / this.factor));
 			this.scLogoPdf.Panel1MinSize = Math.Max(this.cbFields.Width + this.btnImportFile.Width + this.lblStepsize.Width + this.nudStepsize.Width + 40, Math.Max(4 * this.btnLeftLeft.Width + 40 + this.pbLogo.Width, this.pbLogoInside.Width + 10));
@@ -494,19 +494,19 @@ namespace PDF.View
 				this.documentView.Document.Viewers[0].PageNumber = viewInfos.Page;
 				// Height of one page, assuming all pages have the same height. It gives the scroll
 				// offset of viewInfos.Page.
-				int num = this.documentView.Document.Viewers[0].ContentSize.Height / this.documentView.Document.Pages.Count;
+				int pageHeight = this.documentView.Document.Viewers[0].ContentSize.Height / this.documentView.Document.Pages.Count;
 				this.documentView.Document.Viewers[0].ContentPosition = new Point(0, 0);
-				int num2 = (int)(-20d * zoom / 100);
-				if (num2 < 0)
+				int offset = (int)(-20d * zoom / 100);
+				if (offset < 0)
 				{
-					num2 = 0;
+					offset = 0;
 				}
 				// Keeps the scroll position from going past the end of the content.
-				if (num2 + viewInfos.Page * num > this.documentView.Document.Viewers[0].ContentSize.Height)
+				if (offset + viewInfos.Page * pageHeight > this.documentView.Document.Viewers[0].ContentSize.Height)
 				{
-					num2 = this.documentView.Document.Viewers[0].ContentSize.Height - viewInfos.Page * num;
+					offset = this.documentView.Document.Viewers[0].ContentSize.Height - viewInfos.Page * pageHeight;
 				}
-				this.documentView.Document.Viewers[0].ContentPosition = new Point(0, num2 + viewInfos.Page * num);
+				this.documentView.Document.Viewers[0].ContentPosition = new Point(0, offset + viewInfos.Page * pageHeight);
 			}
 			catch
 			{
@@ -523,15 +523,13 @@ namespace PDF.View
 			this.logo = null;
 			if (viewInfos != null)
 			{
-				int num3 = viewInfos.PointEnd.X - viewInfos.PointStart.X;
-				int num4 = viewInfos.PointEnd.Y - viewInfos.PointStart.Y;
-				float width = (float)num3;
-				float height = (float)num4;
+				int fieldWidth = viewInfos.PointEnd.X - viewInfos.PointStart.X;
+				int fieldHeight = viewInfos.PointEnd.Y - viewInfos.PointStart.Y;
 				// The preview box takes the field's exact size, so its shape is the aspect ratio
 				// the logo must match.
-				this.pbLogoInside.ClientSize = new Size((int)width, (int)height);
+				this.pbLogoInside.ClientSize = new Size(fieldWidth, fieldHeight);
 				this.pbLogoInside.Location = new Point(5, this.btnSave.Location.Y - 5 - this.pbLogoInside.Size.Height);
-				this.lblNewSize.Text = "Vorlagengröße: " + num3.ToString() + "x" + num4.ToString() + " Pixel | Verhältnis: " + this.GetVerhaeltnis(num3, num4);
+				this.lblNewSize.Text = "Vorlagengröße: " + fieldWidth.ToString() + "x" + fieldHeight.ToString() + " Pixel | Verhältnis: " + this.GetVerhaeltnis(fieldWidth, fieldHeight);
 				this.lblNewSize.Location = new Point(5, this.pbLogoInside.Location.Y - 5 - this.lblNewSize.Size.Height);
 				this.scLogoPdf.Panel1MinSize = Math.Max(this.cbFields.Width + this.btnImportFile.Width + 30, Math.Max(4 * this.btnLeftLeft.Width + 40 + this.pbLogo.Width, this.pbLogoInside.Width + 10));
 			}
@@ -570,14 +568,14 @@ namespace PDF.View
 			{
 				return;
 			}
-			float num = (float)this.pbLogoInside.ClientSize.Width / (float)this.pbLogoInside.ClientSize.Height;
-			float num2 = (float)this.pbLogo.Image.Size.Width / (float)this.pbLogo.Image.Size.Height;
-			int num3 = 0;
+			float fieldRatio = (float)this.pbLogoInside.ClientSize.Width / (float)this.pbLogoInside.ClientSize.Height;
+			float imageRatio = (float)this.pbLogo.Image.Size.Width / (float)this.pbLogo.Image.Size.Height;
+			int rounds = 0;
 			// Stops after 10000 rounds. Each round redraws the whole image, so large gaps take a
 			// long time.
-			while (num3 < 10000 && ((double)(num / num2) > 1.001 || (double)(num / num2) < 0.999))
+			while (rounds < 10000 && (fieldRatio / imageRatio > 1.001 || fieldRatio / imageRatio < 0.999))
 			{
-				if (num > num2)
+				if (fieldRatio > imageRatio)
 				{
 					this.crop[0] = this.crop[0] + 1;
 					this.crop[2] = this.crop[2] + 1;
@@ -588,9 +586,9 @@ namespace PDF.View
 					this.crop[3] = this.crop[3] + 1;
 				}
 				this.FillWithWhiteSpace();
-				num = (float)this.pbLogoInside.ClientSize.Width / (float)this.pbLogoInside.ClientSize.Height;
-				num2 = (float)this.pbLogo.Image.Size.Width / (float)this.pbLogo.Image.Size.Height;
-				num3++;
+				fieldRatio = (float)this.pbLogoInside.ClientSize.Width / (float)this.pbLogoInside.ClientSize.Height;
+				imageRatio = (float)this.pbLogo.Image.Size.Width / (float)this.pbLogo.Image.Size.Height;
+				rounds++;
 			}
 		}
 

@@ -1320,10 +1320,7 @@ namespace PDF.View {
                             case Validationtype.No_validation:
                                 ((RadioButton) GetExtraChild("rbValidateNone")).Checked = true;
                                 // A stored row count of 0 or less is shown as 1.
-                                int rowc = tf.RowCount > 0 ? tf.RowCount : 1;
-                                string un = tf.Unit;
-                                var dv = v.MaxLength;
-                                SetTextValidation(rowc, un, dv ?? 256, 0, 0, 0,
+                                SetTextValidation(tf.RowCount > 0 ? tf.RowCount : 1, tf.Unit, v.MaxLength ?? 256, 0, 0, 0,
                                     DateTimePickerFormat.Short,
                                     DateTimePickerFormat.Short, new DateTime(1900, 1, 1),
                                     new DateTime(2200, 1, 1), Validationtype.No_validation);
@@ -1331,10 +1328,7 @@ namespace PDF.View {
 
                             case Validationtype.Number:
                                 ((RadioButton) GetExtraChild("rbValidateNumber")).Checked = true;
-                                var rowcount = 1;
-                                string unit = tf.Unit;
-                                var d = v.MaxLength;
-                                SetTextValidation(rowcount, unit, d ?? 256, v.Digits.Value, (decimal) v.MinValue,
+                                SetTextValidation(1, tf.Unit, v.MaxLength ?? 256, v.Digits.Value, (decimal) v.MinValue,
                                     (decimal) v.MaxValue, DateTimePickerFormat.Short,
                                     DateTimePickerFormat.Short, new DateTime(1900, 1, 1),
                                     new DateTime(2200, 1, 1), Validationtype.Number);
@@ -1342,20 +1336,14 @@ namespace PDF.View {
 
                             case Validationtype.Time:
                                 ((RadioButton) GetExtraChild("rbValidateTime")).Checked = true;
-                                var rowC = 1;
-                                string un2 = tf.Unit;
-                                var dv2 = v.MaxLength;
-                                SetTextValidation(rowC, un2, dv2 ?? 256, 0, 0, 0,
+                                SetTextValidation(1, tf.Unit, v.MaxLength ?? 256, 0, 0, 0,
                                     DateTimePickerFormat.Custom,
                                     DateTimePickerFormat.Custom, (DateTime) v.MinValue, (DateTime) v.MaxValue,
                                     Validationtype.Time);
                                 break;
                             case Validationtype.Date:
                                 ((RadioButton) GetExtraChild("rbValidateDate")).Checked = true;
-                                var rownC = 1;
-                                string ug = tf.Unit;
-                                var dv3 = v.MaxLength;
-                                SetTextValidation(rownC, ug, dv3 ?? 256, 0, 0, 0,
+                                SetTextValidation(1, tf.Unit, v.MaxLength ?? 256, 0, 0, 0,
                                     DateTimePickerFormat.Short,
                                     DateTimePickerFormat.Short, (DateTime) v.MinValue, (DateTime) v.MaxValue,
                                     Validationtype.Date);

@@ -106,7 +106,7 @@ namespace Tests
         private void Exec(string sql) => Assert.True(db.DbConn.QuickExecuteCommand(new SqlCommand(sql)));
 
         [Fact]
-        public void Job1_TemplatesWithFilterAndGrids()
+        public void TemplatesWithFilterAndGrids()
         {
             Assert.Equal(new[] { "Pruefbericht.frm", "Befund.pdf" }, Model.PdfVorlagen.Select(f => f.Name));
             Assert.Equal(new[] { "Befund.pdf" }, Model.GetFilteredVorlagen("Bef").Select(f => f.Name));
@@ -116,7 +116,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job2_SearchObjectsByNumberNameAndStreet()
+        public void SearchObjectsByNumberNameAndStreet()
         {
             Exec("INSERT INTO JAHRESOBJEKTE (NUMMER, OBJEKT, ID, JAHR, NAME1) VALUES ('1001', '1001', 1001, EXTRACT(YEAR FROM CURRENT_DATE) - 1, 'Huber')");
             Assert.Equal(2, Model.Objekt("", "", "").Count);
@@ -134,7 +134,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job3_FillPdfWritesTheDocumentAndItsBefund()
+        public void FillPdfWritesTheDocumentAndItsBefund()
         {
             var result = FillBefund("1002");
 
@@ -149,7 +149,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job3_FillTakesTheChosenFireplaceWithItsChimneyPartyAndMeasurement()
+        public void FillTakesTheChosenFireplaceWithItsChimneyPartyAndMeasurement()
         {
             Exec("INSERT INTO RAUCHFANG (ID, OBJEKT, BEZEICHNUNG) VALUES (7203, '1001', 'R2')");
             Exec("INSERT INTO PARTEI (ID, OBJEKT, PERSON, LFDNR) VALUES (7103, '1001', 702, 2)");
@@ -173,7 +173,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job3_ObjectWithoutDataAndTemplateWithoutConfig()
+        public void ObjectWithoutDataAndTemplateWithoutConfig()
         {
             var fi = Template("Befund.pdf");
             Model.SwitchDataModul(fi);
@@ -187,7 +187,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job5_ReadBackStoresTheFilledPdfsAsBlobs()
+        public void ReadBackStoresTheFilledPdfsAsBlobs()
         {
             FillBefund("1001");
             Model.ReloadLists();
@@ -202,7 +202,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job5_ReadBackOfAPdfWithoutBefundNumberOrRowGoesToTheErrorFolder()
+        public void ReadBackOfAPdfWithoutBefundNumberOrRowGoesToTheErrorFolder()
         {
             File.Copy(Template("Befund.pdf").FullName, Path.Combine(data, "PDFDaten", "fremd.pdf"));
             File.Copy(Template("Befund.pdf").FullName, Path.Combine(data, "PDFDaten", "999.pdf"));
@@ -217,7 +217,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job4_FormOpensWithTabsChecksMandatoryFieldsAndStores()
+        public void FormOpensWithTabsChecksMandatoryFieldsAndStores()
         {
             var fi = Template("Pruefbericht.frm");
             Model.SwitchDataModul(fi);
@@ -246,7 +246,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job6_DialogActionsOpenTheirViewsAndReturnTheChoice()
+        public void DialogActionsOpenTheirViewsAndReturnTheChoice()
         {
             foreach (var action in new[] { 903, 909, 910, 911, 912, 913 })
                 Assert.True(ctrl.HandleAction(action, null));
@@ -281,7 +281,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job6_DefectDialogStoresTheDefectChosenFromTheCatalogue()
+        public void DefectDialogStoresTheDefectChosenFromTheCatalogue()
         {
             FillBefund("1001");
             var pdo = (ParserDataObjekt)ctrl.DataProvider.GetDataModul("ParserDataObjekt");
@@ -315,7 +315,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job6_SampleFormsDialogsHandTheirChoiceToTheForm()
+        public void SampleFormsDialogsHandTheirChoiceToTheForm()
         {
             var fi = Template("Pruefbericht.frm");
             Model.SwitchDataModul(fi);
@@ -373,7 +373,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job7_PipeOrderBecomesTheFillNotification()
+        public void PipeOrderBecomesTheFillNotification()
         {
             const string order = "1;Befund.pdf;1001;7201;7301;-;-;-;7101;-";
             using (var client = new NamedPipeClientStream(".", "FillPDF", PipeDirection.Out))
@@ -388,7 +388,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job8_LogoImportAndFeuerbeschauOpenTheirViews()
+        public void LogoImportAndFeuerbeschauOpenTheirViews()
         {
             Assert.True(ctrl.HandleAction((int)ControllerBase.ActionProcedureType.STARTPROCEDURE, (int)ControllerBase.ObjectsEnum.PdfImportLogo));
             Assert.True(ctrl.HandleAction((int)ControllerBase.ActionProcedureType.STARTPROCEDURE, (int)ControllerBase.ObjectsEnum.PdfFeuerbeschau));

@@ -95,7 +95,7 @@ namespace Tests
         private FrmStructureModel Designer => (FrmStructureModel)ctrl.GetViewModel(10014);
 
         [Fact]
-        public void Job1_NewFrmWithItsXmlAndOpenFrmAndPdf()
+        public void NewFrmWithItsXmlAndOpenFrmAndPdf()
         {
             Files.CreateNewFile("Neu.frm");
             Assert.True(File.Exists(Path.Combine(vorlagen, "Neu.frm")));
@@ -115,7 +115,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job2_SaveFrmUnderANewName()
+        public void SaveFrmUnderANewName()
         {
             string dest = Path.Combine(vorlagen, "Kopie.frm");
             Files.SaveAs(Template("Pruefbericht.frm"), dest);
@@ -125,7 +125,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job3_WriteUserConfig()
+        public void WriteUserConfig()
         {
             string dest = Path.Combine(db.Folder, "user.xml");
             Files.SaveUserConfig(Template("Befund.pdf"), dest);
@@ -137,7 +137,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job4_FrmFromThePdfsFields()
+        public void FrmFromThePdfsFields()
         {
             Files.OpenPdfForFormsCreation(Template("Befund.pdf"));
             var frm = FormConfig.Load(Path.Combine(vorlagen, "Befund.frm"));
@@ -147,7 +147,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job5_FormListWithVersions()
+        public void FormListWithVersions()
         {
             Files.CreateFrmList();
             var list = FrmListMaker.LoadFrmList(Path.Combine(vorlagen, "FrmList.xml"));
@@ -155,7 +155,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job6_PreviewMarksTheField()
+        public void PreviewMarksTheField()
         {
             Files.LoadFieldsForConfigCreation(Template("Befund.pdf"));
             var config = (PdfStructureModel)ctrl.GetViewModel(10007);
@@ -168,7 +168,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job6_EditFieldAndTableAndSaveConfig()
+        public void EditFieldAndTableAndSaveConfig()
         {
             Files.LoadFieldsForConfigCreation(Template("Befund.pdf"));
             var config = (PdfStructureModel)ctrl.GetViewModel(10007);
@@ -202,7 +202,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job7_DesignerAddsTabAndFieldAndSaves()
+        public void DesignerAddsTabAndFieldAndSaves()
         {
             Files.LoadFieldsForConfigCreation(Template("Pruefbericht.frm"));
             Designer.Doctype = UnitTypeDefs.Doctype.Form;
@@ -236,7 +236,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job8_LogoImporterOffersTheImageFields()
+        public void LogoImporterOffersTheImageFields()
         {
             var config = (PdfStructureModel)ctrl.GetViewModel(10007);
             config.Doctype = UnitTypeDefs.Doctype.Pdf;

@@ -22,7 +22,7 @@ namespace Tests
     /// </summary>
     public class PdfParserTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "h14-pdf-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "pdfparser_" + Guid.NewGuid().ToString("N"));
 
         public PdfParserTests()
         {

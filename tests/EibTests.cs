@@ -195,10 +195,10 @@ namespace Tests
             Assert.StartsWith("Rechnung 2", Message(1001));
             Assert.Equal(2, service.Eingebracht.Count);
             var ids = notes.Select(n => n.ChangeId).ToList();
-            Assert.Equal(40003, ids.First());
-            Assert.Equal(40004, ids.Last());
-            Assert.Equal(3, ids.Count(i => i == 40005));
-            Assert.Contains(-40002, ids);
+            Assert.Equal(DataModuleEib.NotifyStart, ids.First());
+            Assert.Equal(DataModuleEib.NotifyFinish, ids.Last());
+            Assert.Equal(3, ids.Count(i => i == DataModuleEib.NotifyRechnung));
+            Assert.Contains(-DataModuleEib.NotifyStatus, ids);
         }
 
         [Fact]
@@ -208,7 +208,7 @@ namespace Tests
             SetPasswort(ctrl, "beldadex");
             var dm = Load(ctrl);
             dm.SendImmediately = true;
-            ctrl.OnNotifyChange += (s, e) => { if (e.ChangeId == 40005) dm.StopSync(); };
+            ctrl.OnNotifyChange += (s, e) => { if (e.ChangeId == DataModuleEib.NotifyRechnung) dm.StopSync(); };
             dm.SyncToEib();
 
             Assert.Equal(new[] { 4, 0, 0 }, new[] { Status(1001), Status(1002), Status(1003) });
@@ -385,7 +385,7 @@ namespace Tests
             ctrl.HandleAction((int)ActionTypeDefs.A_SHOW_MESSAGE, "EIB");
             Assert.Equal("Modul EIB ist nicht lizensiert", vg.LastMessage);
 
-            ctrl.HandleAction(1, null);
+            ctrl.HandleAction((int)ActionTypeDefs.A_APPSTART, null);
             Assert.Equal(1, vg.CreatedView);
         }
 

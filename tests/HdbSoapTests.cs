@@ -136,6 +136,30 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void NoePlantEnteredInTheDatabaseFirstKeepsItsRow()
+        {
+            using (var service = NoeMitAnlagen(out var dm))
+            {
+                // Entered in the heating database first: locally not yet synced. Its data sheet is merged in before it is sent.
+                Sql("UPDATE FEUERSTAETTE SET HDBDATUM=NULL, HDBSTATUS=1, HDBERRMESS=NULL WHERE ID=611;");
+                Upload(dm, 4, "N1");
+                Assert.Equal(new[] { "611|3100-0001|3" }, Query("SELECT ID, ANLNR, HDBSTATUS FROM FEUERSTAETTE WHERE ID=611"));
+            }
+        }
+
+        [Fact]
+        public void NoeMeasurementNotOkFlagsTheCoDefectByItsMgValue()
+        {
+            using (var service = NoeMitAnlagen(out var dm))
+            {
+                // 600 ppm CO at 8 % O2: 462 ppm, 577 mg/m³ at the pellets' 11 %; their limit is 500 mg/m³.
+                Sql("UPDATE EMISSION SET HDBSTATUS=1, OK='N', EM_CO=600 WHERE ID=711;");
+                Upload(dm, 4, "N1");
+                Assert.Equal("true", V(service.Anlagen["3100-0001"].Messungen.Last(), "maengel/luftreinhaltung/coemission"));
+            }
+        }
+
         /// <summary>Uploads company 4's plants to a fresh Lower Austria stand-in (AGWR: one unit per house).</summary>
         private HdbService NoeMitAnlagen(out DataModuleHdb dm)
         {
@@ -236,8 +260,13 @@ namespace Tests
                 dm.Firma = 6;
                 Assert.True(Connect(dm));
 
+                // A measurement whose consumption is given without unit.
+                Sql("INSERT INTO EMISSION (ID, OBJEKT, FEUERSTAETTE, DATUM, PRUEFER, ANLASS, HDBSTATUS, EM_ABGASTEMP, EM_HEIZRAUMTEMP, EM_O2, EM_CO2, EM_CO, EM_NOX, "
+                    + "EM_RUSSZAHL, VERLUST, OK, MESSGERAET1, FREI1, FREI2) VALUES (713, 'S1', '1', CURRENT_DATE, 801, 'wiederkehrend', '1', 110, 20, 8.0, 9.4, 70, 55, 0, 7.1, 'J', 1, 'EG', '1500');");
                 Upload(dmSbg, 5, "S1");
                 Assert.NotNull(sbg.Anlagen.Values.Single().Datenblatt);
+                // 1500 with the unit of natural gas.
+                Assert.Equal("1500m3", V(sbg.Anlagen.Values.Single().Messungen.Single(), "brennstoffe/verbrauch"));
                 // The Salzburg request: fuel kind, customer number, the data sheet's fuel list.
                 Assert.Equal(new[] { "gasfoermig", "S1/1", "erdgas" }, new[] { V(sbg.Anlagen.Values.Single().Daten, "brennstoff"),
                     V(sbg.Anlagen.Values.Single().Daten, "kundennummer"), V(sbg.Anlagen.Values.Single().Datenblatt, "heizkessel/brennstoffe") });

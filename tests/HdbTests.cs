@@ -201,7 +201,7 @@ namespace Tests
             Assert.Equal(new[]
             {
                 "Kontrolleur------------5678",
-                "004711" + "001" + DateTime.Today.AddDays(-5).ToString("ddMMyyyy") + "1" + "1" + "3" + "096" + "18" + "04.2" + "0034" + "0054"
+                "004711" + "001" + DateTime.Today.AddDays(-5).ToString("ddMMyyyy") + "1" + "1" + "3" + "096" + "18" + "04.2" + "0034" + "0088"
                     + "09.1" + "05.2" + "000" + "0" + "-00000000"
             }, lines);
         }

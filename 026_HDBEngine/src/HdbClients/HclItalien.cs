@@ -106,7 +106,7 @@ namespace HDB.Engine.HdbClients
 					return "CO";
 				case 10:
 					if (!flag)
-						return string.Format("{0:0000}", (object)messung.CalcValue.NoxBezug(num).CoToMg().GetValueOrDefault());
+						return string.Format("{0:0000}", (object)messung.CalcValue.NoxBezug(num).NoxToMg().GetValueOrDefault());
 					return "NO";
 				case 11:
 					if (!flag)

@@ -196,7 +196,7 @@ namespace HDB.Engine.HdbClients
 
                     // GrenzValue.O2Bezug.Value throws when the limit set has no reference oxygen,
                     // which aborts the import.
-                    if (d.CalcValue.CoBezug(d.Kessel.GrenzValue.O2Bezug.Value) > d.Kessel.GrenzValue.CoMg)
+                    if (EmissionConvert.CoToMg(d.CalcValue.CoBezug(d.Kessel.GrenzValue.O2Bezug.Value)) > d.Kessel.GrenzValue.CoMg)
                         mangel.luftreinhaltung.coemission = true;
 
                     pb.maengel = mangel;
@@ -271,7 +271,7 @@ namespace HDB.Engine.HdbClients
 
                         if (datenblatt.success)
                         {
-                            var vorhandenerKessel = new RecordKessel();
+                            var vorhandenerKessel = new RecordKessel { Anlnr = d.Anlnr };
                             StoreAnlageDatenblattToRecord(datenblatt.anlagedatenblatt, vorhandenerKessel);
                             d.Merge(vorhandenerKessel);
                         }

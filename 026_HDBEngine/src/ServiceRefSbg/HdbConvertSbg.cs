@@ -212,7 +212,7 @@ namespace HDB.Engine.ServiceRefSbg
         }
         private static void SetBrennstoffVerbrauch(brennstoffverbrauchType brennstoff, string verbrauch)
         {
-            // A value with no letter at all, e.g. "120", sets nothing. The unit always comes from
+            // A value with no letter at all, e.g. "120", is taken whole. The unit always comes from
             // the fuel type, never from the letters in the text. decimal.Parse uses the current
             // culture, so the decimal separator depends on it.
             if (string.IsNullOrEmpty(verbrauch)) return;
@@ -223,6 +223,8 @@ namespace HDB.Engine.ServiceRefSbg
                     brennstoff.verbrauch = new einheit_string() { Value = decimal.Parse(verbrauch.Substring(0, index)), einheit = ConvertEinheit(brennstoff.brennstoff) };
                 }
             }
+            if (brennstoff.verbrauch == null)
+                brennstoff.verbrauch = new einheit_string() { Value = decimal.Parse(verbrauch), einheit = ConvertEinheit(brennstoff.brennstoff) };
         }
         /// <summary>
         /// Unit per fuel for the consumption value. sonstiges and any unlisted fuel get "*".

@@ -300,8 +300,8 @@ namespace HDB.Engine.hdbServiceReference
 
         }
         /// <summary>
-        /// Expects a number followed by letters, for example "1500l". The number before the first
-        /// letter is kept and the letters are discarded. The unit written out comes from the fuel,
+        /// Expects a number, alone or followed by letters, for example "1500" or "1500l". The number
+        /// before the first letter is kept and the letters are discarded. The unit written out comes from the fuel,
         /// not from those letters.
         /// </summary>
         static void SetBrennstoffVerbrauch(brennstoffverbrauchType brennstoff, string verbrauch)
@@ -313,7 +313,7 @@ namespace HDB.Engine.hdbServiceReference
             {
                 // There is no break after a match, so every letter reassigns the value. For
                 // "1500kg", i=4 and i=5 both parse "1500", so the result is unchanged. A value
-                // with no letter, such as "1500", sets nothing.
+                // with no letter, such as "1500", is taken whole below.
                 if (char.IsLetter(verbrauch[i]))
                 {
                     brennstoff.verbrauch = new einheit_string()
@@ -322,6 +322,8 @@ namespace HDB.Engine.hdbServiceReference
                     };
                 }
             }
+            if (brennstoff.verbrauch == null)
+                brennstoff.verbrauch = new einheit_string() { Value = decimal.Parse(verbrauch), einheit = ConvertEinheit(brennstoff.brennstoff) };
         }
         /// <summary>
         /// Fixed unit per fuel. "*" marks fuels with no defined unit.

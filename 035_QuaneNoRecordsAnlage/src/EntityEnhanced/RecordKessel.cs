@@ -173,12 +173,12 @@ namespace QuaneNo.Records.Anlage.EntityEnhanced
                 prop.SetValue(this, value);
         }
 
-        /// <summary>Takes the values of a plant already in the database that this one replaces.</summary>
+        /// <summary>Takes the values this plant lacks from the same plant as the database holds it.</summary>
         public void Merge(RecordKessel vorhanden)
         {
             if (vorhanden == null)
                 return;
-            Id = vorhanden.Id;
+            Id = Id ?? vorhanden.Id;
             Anlnr = Anlnr ?? vorhanden.Anlnr;
             Hdbbetrieb = Hdbbetrieb ?? vorhanden.Hdbbetrieb;
             Frei15 = Frei15 ?? vorhanden.Frei15;

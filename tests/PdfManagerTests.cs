@@ -220,6 +220,23 @@ namespace Tests
         }
 
         [Fact]
+        public void DesignerMovesAFieldDownInTheSavedOrder()
+        {
+            Files.LoadFieldsForConfigCreation(Template("Pruefbericht.frm"));
+            using (var view = new FormFormularStructure(ctrl))
+            {
+                const System.Reflection.BindingFlags priv = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                var tree = (TreeView)typeof(FormFormularStructure).GetField("tvFrmFields", priv).GetValue(view);
+                var fields = Designer.Formconfig.Tabs[0].Fields;
+                var names = fields.Select(f => f.Name).ToList();
+                tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+                typeof(FormFormularStructure).GetMethod("btnRbDown_Click", priv).Invoke(view, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { names[1], names[0] }, tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Take(2).Select(n => n.Name));
+                Assert.Equal(new[] { names[1], names[0] }.Concat(names.Skip(2)), fields.Select(f => f.Name));
+            }
+        }
+
+        [Fact]
         public void DesignerTreeHoldsTabsGroupsAndFields()
         {
             var form = FormConfig.Load(Template("Pruefbericht.frm").FullName);

@@ -335,6 +335,20 @@ namespace Tests
             public IDataModul UsedDataModul { get; set; }
         }
 
+        private class Stop : IProgressHandler
+        {
+            public int CheckProgress(string message) => -1;
+            public void Finish() { }
+        }
+
+        [Fact]
+        public void PreviewStoppedByTheProgressHandlerReleasesTheTemplate()
+        {
+            var template = MakeTemplate("Vorschau.pdf");
+            Assert.Null(new PdfParser(new Provider(), dir).DocumentToBitmap(new FileInfo(template), 72, new Stop()));
+            using (new FileStream(template, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+        }
+
         [Fact]
         public void FormListHoldsVersionsAndTheFilesEachFormNeeds()
         {

@@ -176,6 +176,7 @@ namespace PDF.View
 						}
 
 						this.pdfFrmModel.SwitchDataModul(selection);
+						this.cts = new CancellationTokenSource();
 						this.FillPdf(selection, destination, this.savedMasterParam, this.cts.Token);
 					}
 				}

@@ -1725,13 +1725,12 @@ namespace PDF.View {
         /// <summary>
         /// Swaps the selected node with its next sibling. After both are removed, next is
         /// reinserted at its old index minus one and current right after it. The data model entry
-        /// of current moves to that same index minus one.
+        /// of current moves to next's old index, behind next.
         /// </summary>
         private void btnRbDown_Click(object sender, EventArgs e) {
             if (tvFrmFields.SelectedNode?.NextNode != null) {
                 int previndex = -1;
-                if (tvFrmFields.SelectedNode?.Parent?.Nodes.IndexOfKey(tvFrmFields.SelectedNode?.NextNode?.Name) <
-                    tvFrmFields.SelectedNode?.Parent?.Nodes.Count) {
+                if (tvFrmFields.SelectedNode?.Parent?.Nodes.IndexOfKey(tvFrmFields.SelectedNode?.NextNode?.Name) >= 0) {
                     previndex = tvFrmFields.SelectedNode.Parent.Nodes.IndexOfKey(tvFrmFields.SelectedNode.NextNode.Name);
                 } else {
                     return;
@@ -1745,7 +1744,7 @@ namespace PDF.View {
                 parent.Nodes.Insert(previndex, current);
 
                 ((IParserPage) ((FormularTreeNode) current.Parent).LinkedField).DeleteItem(current.LinkedField);
-                ((IParserPage) ((FormularTreeNode) current.Parent).LinkedField).AddItem(current.LinkedField, previndex - 1);
+                ((IParserPage) ((FormularTreeNode) current.Parent).LinkedField).AddItem(current.LinkedField, previndex);
                 UnsavedChanges = true;
                 SelectNode(current);
             }

@@ -54,9 +54,10 @@ namespace PDF.Parser.Parser
         public List<object> DocumentToBitmap(FileInfo file, double dpi, IProgressHandler iph)
         {
             var result = new List<object>();
+            FileStream file1 = null;
             try
             {
-                var file1 = new FileStream(file.FullName, FileMode.Open);
+                file1 = new FileStream(file.FullName, FileMode.Open);
                 var doc = new PdfFixedDocument(file1);
 
                 var currentPage = 0;
@@ -80,6 +81,10 @@ namespace PDF.Parser.Parser
             catch (Exception ex)
             {
                 SingletonProvider<MhErrorLogger>.Instance.Add(ex);
+            }
+            finally
+            {
+                file1?.Close();
             }
 
             return result;

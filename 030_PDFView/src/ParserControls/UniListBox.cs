@@ -267,7 +267,7 @@ namespace PDF.View.ParserControls
             {
                 isInDelete = true;
                 IRecBase rec = null;
-                if (param == null)
+                if (param == null || param.Count == 0)
                 {
                     rec = Dg.CurrentRow?.DataBoundItem as IRecBase;
                     items.Delete(rec);

@@ -566,6 +566,8 @@ namespace Tests
             Assert.Equal("0100000", Scalar("SELECT TERMINSTATUS FROM OBJEKT_JAHR WHERE ID=1"));
             Assert.True(ctrl.HandleAction(ActionId.MENUITEMCLICK, "menVorjahrestermine"));
             WaitFor(() => new[] { "PDA1", "PDA2" }.All(d => OnFtp(d).Any(t => t.Contains("Name=\"TARIF\" Value=\"T9\""))));
+            // Once from the pool pass and once from the appointment pass, each pass with its own rows.
+            Assert.All(new[] { "PDA1", "PDA2" }, d => Assert.Equal(2, OnFtp(d).Sum(t => t.Split(new[] { "Name=\"TARIF\" Value=\"T9\"" }, StringSplitOptions.None).Length - 1)));
         }
 
         [Fact]
@@ -602,6 +604,19 @@ namespace Tests
                 view.Show();
                 view.Close();
             }
+        }
+
+        /// <summary>The transfer's FTP listing, as the server's directory lines give it.</summary>
+        private class Listing : MeldaVex.FtpService.FtpAccount
+        {
+            public Listing(params string[] lines) : base(new MeldaVex.FtpService.FtpParams()) { ResultStrings.AddRange(lines); PrepareFileList(); }
+        }
+
+        [Fact]
+        public void FtpListingKeepsTheSizeOfAFileOfTwoGigabytes()
+        {
+            var listing = new Listing("drwxr-xr-x 2 ftp ftp 4096 Dec 17 10:15 LOG", "-rw-r--r-- 1 ftp ftp 2147483648 Dec 17 10:15 0_PDA1_.zip");
+            Assert.Equal(2147483648L, listing.GetDirFileSize("0_PDA1_.zip"));
         }
     }
 }

@@ -355,13 +355,14 @@ namespace JALVORO.Engine.SyncHandler
                 Sh.SendProgressMsg(this, new StatusChangedEventArgs() { ClientName = anwender.Name, WorkFlowKey = SyncState.TaskId.ToString(), Message = "Vorjahrestermine aktualisieren" });
 
                 RecordList<RecVwLeistung> recVwLeistungList = new RecordList<RecVwLeistung>();
-                // Two passes fill the same list: pool services first, then appointment services.
+                // Two passes refill the same list: pool services first, then appointment services.
                 // The change list collects records from both passes into one file per client.
                 for (int tabFile = 0; tabFile < 2; tabFile++)
                 {
                     TablesChanges vorjahresTermine = new TablesChanges(DevInfo.Config.IsPc);
                     TableDescription tabDesc = tabFile == 0 ? vorjahresTermine.GetTableDescription("REWRITEPOOLLEISTUNG") : vorjahresTermine.GetTableDescription("REWRITETERMINLEISTUNG");
                     tabDesc.GetParameterByName("@Jahr").Value = anwender.Jahr;
+                    recVwLeistungList.Clear();
                     DbConn.QuickFill(tabDesc, recVwLeistungList);
 
                     // An empty result only skips this pass. The second query still runs.

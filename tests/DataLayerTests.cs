@@ -83,6 +83,16 @@ namespace Tests
             read.Delete(read[0]);
             Assert.True(read.Post());
             Assert.Empty(Load(TableFactory.GetTableKalenderFix(), 201));
+
+            // A measurement's draft, as the fixed emission statements write and read it.
+            var emission = new RecordList<EEmission>(db.DbConn, TableFactory.GetTableEmissionFix());
+            emission.Add(new EEmission { Id = 301, Objekt = "O1", Feuerstaette = "1", Fs_zug = 12.5f });
+            Assert.True(emission.Post());
+            emission = new RecordList<EEmission>(db.DbConn, TableFactory.GetTableEmissionFix());
+            emission.Table.SqlCondition = "WHERE ID=@Id";
+            emission.Table.GetParameterByName("@Id").Value = 301;
+            Assert.True(emission.Load());
+            Assert.Equal(12.5f, Assert.Single(emission).Fs_zug);
         }
 
         [Fact]

@@ -27,7 +27,7 @@ namespace QuaneNo.Records.Anlage.MessungHandler
             new Messeinheit(3, "UNIT_VOL_PERCENT", "Volumen-%"),
             new Messeinheit(4, "UNIT_PPM", "ppm"),
             new Messeinheit(5, "UNIT_MG", "mg"),
-            new Messeinheit(6, "UNIT_MG_M3", "kg/m³"),
+            new Messeinheit(6, "UNIT_MG_M3", "mg/m³"),
             new Messeinheit(7, "UNIT_KG_KG", "kg/kg"),
             new Messeinheit(8, "UNIT_KG_M3", "kg/m³"),
             new Messeinheit(9, "UNIT_MBAR", "mbar"),

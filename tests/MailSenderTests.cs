@@ -77,6 +77,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AClosedWindowTakesNoMoreNotifications()
+        {
+            using (var ctrl = fx.NewController())
+            {
+                var handlers = typeof(WNClassLibrary.ControllerBase).GetField("OnNotifyChange", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                int Count() => ((Delegate)handlers.GetValue(ctrl))?.GetInvocationList().Length ?? 0;
+                int before = Count();
+                using (new MAIL.View.FormMailSender(ctrl))
+                    Assert.True(Count() > before);
+                Assert.Equal(before, Count());
+            }
+        }
+
+        [Fact]
         public void ASecondSendAfterTheWindowReloadedSendsNothingAndKeepsTheArchivedPdf()
         {
             fx.AddPdf("RE_Hof_3.pdf", "b@example.com", "R3\nFrau\nHuber");

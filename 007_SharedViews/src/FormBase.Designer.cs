@@ -20,6 +20,8 @@ namespace SharedViews
       {
         components.Dispose();
       }
+      // The controller outlives its forms; a disposed form takes no more notifications.
+      if (disposing && ctrl != null) ctrl.OnNotifyChange -= ControllerOnNotifyChange;
       base.Dispose(disposing);
     }
 

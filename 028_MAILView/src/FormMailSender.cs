@@ -30,7 +30,6 @@ namespace MAIL.View
     {
       ctrl = controller;
       InitializeComponent();
-      ctrl.OnNotifyChange += CtrlOnNotifyChange;
       RefreshLists();
     }
 
@@ -65,7 +64,7 @@ namespace MAIL.View
       lbSupport.Items.AddRange(ctrl.Support.GetFileList().Cast<object>().ToArray());
     }
 
-    private void CtrlOnNotifyChange(object sender, ControllerBase.NotifyChangeEventArgs e)
+    protected override void ControllerOnNotifyChange(object sender, ControllerBase.NotifyChangeEventArgs e)
     {
       switch (e.ChangeId)
       {

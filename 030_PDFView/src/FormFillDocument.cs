@@ -176,7 +176,6 @@ namespace PDF.View
 						}
 
 						this.pdfFrmModel.SwitchDataModul(selection);
-						this.cts = new CancellationTokenSource();
 						this.FillPdf(selection, destination, this.savedMasterParam, this.cts.Token);
 					}
 				}

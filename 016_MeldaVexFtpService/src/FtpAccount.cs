@@ -134,8 +134,7 @@ namespace MeldaVex.FtpService
                 {
                     fi.Date = DateTime.Parse("1.1.1900");
                 }
-                // Fewer than 5 fields throw. Names that contain
-                // spaces keep only their last word.
+                // Fewer than 5 fields throw. Names that contain spaces keep only their last word.
                 fi.IsDirectory = fileInfo[0][0] == 'd';
                 fi.Size = fi.IsDirectory ? 0 : long.Parse(fileInfo[4]);
                 fi.Filename = fileInfo[fileInfo.Length - 1];

@@ -301,8 +301,8 @@ namespace HDB.Engine.hdbServiceReference
         }
         /// <summary>
         /// Expects a number, alone or followed by letters, for example "1500" or "1500l". The number
-        /// before the first letter is kept and the letters are discarded. The unit written out comes from the fuel,
-        /// not from those letters.
+        /// before the first letter is kept and the letters are discarded. The unit written out
+        /// comes from the fuel, not from those letters.
         /// </summary>
         static void SetBrennstoffVerbrauch(brennstoffverbrauchType brennstoff, string verbrauch)
         {

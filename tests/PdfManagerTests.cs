@@ -219,20 +219,61 @@ namespace Tests
             Assert.Equal(form.Tabs[1].Fields.Count, saved.Tabs[1].Fields.Count);
         }
 
+        /// <summary>Calls a handler of the designer window as its control would.</summary>
+        private static void Call(FormFormularStructure view, string method, params object[] args) =>
+            typeof(FormFormularStructure).GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(view, args);
+
+        private static TreeView Tree(FormFormularStructure view) =>
+            (TreeView)typeof(FormFormularStructure).GetField("tvFrmFields", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(view);
+
         [Fact]
-        public void DesignerMovesAFieldDownInTheSavedOrder()
+        public void DesignerMovesFieldsInTheSavedOrderAndKeepsThoseItCannotPlace()
         {
             Files.LoadFieldsForConfigCreation(Template("Pruefbericht.frm"));
             using (var view = new FormFormularStructure(ctrl))
             {
-                const System.Reflection.BindingFlags priv = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
-                var tree = (TreeView)typeof(FormFormularStructure).GetField("tvFrmFields", priv).GetValue(view);
-                var fields = Designer.Formconfig.Tabs[0].Fields;
-                var names = fields.Select(f => f.Name).ToList();
+                var tree = Tree(view);
+                var tabs = Designer.Formconfig.Tabs;
+                var names = tabs[0].Fields.Select(f => f.Name).ToList();
                 tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0];
-                typeof(FormFormularStructure).GetMethod("btnRbDown_Click", priv).Invoke(view, new object[] { null, EventArgs.Empty });
+                Call(view, "btnRbDown_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { names[1], names[0] }, tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Take(2).Select(n => n.Name));
-                Assert.Equal(new[] { names[1], names[0] }.Concat(names.Skip(2)), fields.Select(f => f.Name));
+                Assert.Equal(new[] { names[1], names[0] }.Concat(names.Skip(2)), tabs[0].Fields.Select(f => f.Name));
+
+                // A field dropped on the root stays where it was.
+                Call(view, "DragSingleNode", tree.Nodes[0].Nodes[0].Nodes[0], tree.Nodes[0]);
+                Assert.Equal(names[1], tree.Nodes[0].Nodes[0].Nodes[0].Name);
+                Assert.Equal(names[1], tabs[0].Fields[0].Name);
+                // The button dropped on the list goes before it, like any field.
+                Call(view, "DragSingleNode", tree.Nodes[0].Nodes[1].Nodes["KESSEL"], tree.Nodes[0].Nodes[1].Nodes["MAENGEL"]);
+                Assert.Equal(new[] { "KESSEL", "MAENGEL" }, tabs[1].Fields.Take(2).Select(f => f.Name));
+                Assert.Equal("KESSEL", tree.Nodes[0].Nodes[1].Nodes[0].Name);
+                // A double click on the root asks for no field.
+                tree.SelectedNode = tree.Nodes[0];
+                Call(view, "tvFrmFields_MouseDoubleClick", tree, null);
+            }
+        }
+
+        [Fact]
+        public void DesignerMarksADeletedGroupUnsavedAndSavesComboValuesOnce()
+        {
+            Files.LoadFieldsForConfigCreation(Template("Pruefbericht.frm"));
+            var group = new ContainerFormField { Name = "GRUPPE" };
+            group.AddItem(new TextFormField { Name = "ZUSATZ" }, -1);
+            Designer.Formconfig.Tabs[1].AddItem(group, 0);
+            using (var view = new FormFormularStructure(ctrl))
+            {
+                var tree = Tree(view);
+                // A group with its field, deleted with nothing else changed.
+                tree.SelectedNode = tree.Nodes[0].Nodes[1].Nodes["GRUPPE"];
+                Call(view, "TvFrmFieldsKeyDown", tree, new KeyEventArgs(Keys.Delete));
+                Assert.True(view.UnsavedChanges);
+
+                var ort = tree.Nodes[0].Nodes[1].Nodes["ORT"];
+                tree.SelectedNode = ort;
+                Call(view, "TvFrmFieldsAfterSelect", tree, new TreeViewEventArgs(ort));
+                Call(view, "BtnSaveClick", null, EventArgs.Empty);
+                Assert.Equal(new[] { "Graz", "Linz", "Wien" }, ((ComboBoxFormField)Designer.Formconfig.Tabs[1].Fields.Single(f => f.Name == "ORT")).Values.Items.Select(i => i.Key));
             }
         }
 

@@ -354,7 +354,8 @@ namespace PDF.View {
                 || ft2 == FieldType.Listbox
                 || ft2 == FieldType.Radiobutton
                 || ft2 == FieldType.Text
-                || ft2 == FieldType.Image) {
+                || ft2 == FieldType.Image
+                || ft2 == FieldType.Button) {
                 return true;
             }
 
@@ -362,8 +363,8 @@ namespace PDF.View {
         }
 
         /// <summary>
-        /// A tab may only be dropped onto another tab, where it becomes a sibling. All other type
-        /// pairs are allowed here and sorted out by DragSingleNode.
+        /// A tab may only be dropped onto another tab, where it becomes a sibling, and nothing onto
+        /// the root. All other type pairs are allowed here and sorted out by DragSingleNode.
         /// </summary>
         private bool DragOk(FormularTreeNode draggedNode, FormularTreeNode targetNode) {
             if (draggedNode.Type == targetNode.Type
@@ -371,7 +372,7 @@ namespace PDF.View {
                 return true;
             }
 
-            if (draggedNode.Type == FieldType.Tab) {
+            if (draggedNode.Type == FieldType.Tab || targetNode.Type == FieldType.Config) {
                 return false;
             }
 
@@ -1008,11 +1009,11 @@ namespace PDF.View {
                 var cbf = (ComboBoxFormField) ff;
                 cbf.Editable = ((CheckBox) this.GetExtraChild("cbComboEditable")).Checked;
                 cbf.Searchable = ((CheckBox) this.GetExtraChild("cbSearchable")).Checked;
+                // Combobox values are rebuilt from the list box, like the radio and list fields below.
+                cbf.Values?.Items.Clear();
                 foreach (var property in ((ListBox) this.GetExtraChild("lbCbValues")).Items) {
                     PropertyItem pi = property as PropertyItem;
                     if (pi != null) {
-                        // Combobox entries are added to the existing values without clearing them
-                        // first, unlike the radio and list fields below.
                         cbf.Values?.Add(pi.Key, pi.Value);
                     }
                 }
@@ -1229,9 +1230,9 @@ namespace PDF.View {
 
                     Ctrl.HandleAction(712, ((FormField)ntn.LinkedField).MappingName);
                 }
-                // The unsaved flag reflects only this delete. If nothing could be removed from the
-                // config, the save button goes back to disabled.
-                UnsavedChanges = deleted;
+                // A delete that removed something from the config marks the layout unsaved; one that
+                // removed nothing keeps the earlier state.
+                if (deleted) UnsavedChanges = true;
             } catch (Exception ex) {
                 SingletonProvider<MhErrorLogger>.Instance.Add(ex, MhLogEntry.MessageStatus.Error, null);
             }
@@ -1244,11 +1245,12 @@ namespace PDF.View {
             // node's current parent.
             bool deleted = frmModel.Formconfig.DeleteItem(field);
             ftn.Remove();
-            // Deleting a group also removes every field nested in it from the config. The first
-            // failure aborts with false, even though the node is already gone from the tree.
+            // Deleting a group also removes every field nested in it from the config. A field that
+            // left with its group is no failure; the first other failure aborts with false, even
+            // though the node is already gone from the tree.
             if (ftn.Type == FieldType.Container) {
                 foreach (var item in ((IParserPage)ftn.LinkedField).GetAllFields()) {
-                    if (!frmModel.Formconfig.DeleteItem(item)) return false;
+                    if (!frmModel.Formconfig.DeleteItem(item) && frmModel.Formconfig.GetAllFields().Contains(item)) return false;
                 }
             }
 
@@ -1759,12 +1761,12 @@ namespace PDF.View {
         }
 
         /// <summary>
-        /// A double click asks the controller to show the selected field by mapping name. Tabs and
-        /// groups are not FormField, so the cast fails for them.
+        /// A double click asks the controller to show the selected field by mapping name. The root
+        /// is not a FormField and asks for nothing.
         /// </summary>
         private void tvFrmFields_MouseDoubleClick(object sender, MouseEventArgs e) {
             FormularTreeNode ftn = (FormularTreeNode) tvFrmFields.SelectedNode;
-            Ctrl.HandleAction(711, ((FormField) ftn.LinkedField).MappingName);
+            if (ftn.LinkedField is FormField field) Ctrl.HandleAction(711, field.MappingName);
         }
 
         protected override Point GetFormLocation() => Settings.Default.StructureLocation;

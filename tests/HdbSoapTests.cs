@@ -211,6 +211,9 @@ namespace Tests
         {
             using (var service = NoeMitAnlagen(out var dm))
             {
+                // A separate burner; no own warm-water preparation.
+                Sql("UPDATE FEUERSTAETTE SET BRENNERHERSTELLER='Weishaupt', V_TYPE='WL5', HDBSTATUS=1 WHERE ID=611;");
+                Upload(dm, 4, "N1");
                 Extern(service, "3100-0001", "6");
                 Extern(service, "3100-0002", "7");
                 var changes = Changes(dm, DateTime.Today.AddDays(-1));
@@ -230,6 +233,8 @@ namespace Tests
                 Assert.True(single.Ok, single.ErrorMess);
 
                 Assert.Equal(new[] { "611|6|3", "612|7|3" }, Query("SELECT ID, ANLAGENSTATUS, HDBSTATUS FROM FEUERSTAETTE WHERE OBJEKT STARTING WITH 'N' ORDER BY ID"));
+                // The data sheet read back gives the burner and the warm water as they were sent.
+                Assert.Equal(new[] { "Weishaupt|WL5|" }, Query("SELECT BRENNERHERSTELLER, V_TYPE, STRINGFELD FROM FEUERSTAETTE WHERE ID=611"));
             }
         }
 

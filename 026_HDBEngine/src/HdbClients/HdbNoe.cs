@@ -854,10 +854,10 @@ namespace HDB.Engine.HdbClients
 
             if (blatt.heizkessel.warmwasserbereitungSpecified)
             {
-                if (blatt.heizkessel.warmwasserbereitung)
+                if (!blatt.heizkessel.warmwasserbereitung)
                 {
-                    // Only a true flag is written back locally as "J" together with its hot-water
-                    // systems; false leaves both fields untouched.
+                    // Only a false flag is written back locally as "J" together with its hot-water
+                    // systems, the reverse of what is sent; true leaves both fields untouched.
                     d.FieldHandler.SetValue("Warmwasserbereitung", "J");
                     d.FieldHandler.SetValue("Warmwasser", HdbConvertNoe.ConvertWarmwasser(blatt.heizkessel.warmwasserbereitungsanlagen));
                 }
@@ -869,9 +869,9 @@ namespace HDB.Engine.HdbClients
                 if (!string.IsNullOrWhiteSpace(blatt.brenner.fabrikat))
                 {
                     string[] brennerdaten = ConvKesselType.KesselBez2Type(blatt.brenner.fabrikat);
-                    // The burner maker field gets the whole fabrikat string, while V_type gets
-                    // only the type part of the split.
-                    d.Brennerhersteller = blatt.brenner.fabrikat;
+                    // The combined maker and type string is split back into its two fields, as
+                    // for the boiler.
+                    d.Brennerhersteller = brennerdaten[0];
                     d.V_type = brennerdaten[1];
                 }
                 d.Brennertyp = HdbConvertNoe.ConvertBrennerTyp(blatt.brenner.art);

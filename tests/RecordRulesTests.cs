@@ -104,5 +104,13 @@ namespace Tests
             var keys = new[] { Key(tag.AddDays(30), 800), Key(tag, null), Key(tag.AddDays(30), null), Key(null, 700), Key(null, null) };
             Assert.Equal(keys.OrderBy(k => k), keys);
         }
+
+        [Fact]
+        public void ArbeitslisteHidesADatedEntryWhoseTemplateShowsNothing()
+        {
+            // Month status 5 gives the template that shows nothing.
+            var eintrag = new RecordArbeitsliste { Datum = new DateTime(2026, 5, 4), Arbeitsstatus = "555555555555", Monat = 1 };
+            Assert.False(eintrag.WirdAngezeigt(false, false, false, 1));
+        }
     }
 }

@@ -472,8 +472,8 @@ namespace QuaneNo.Records
 	            return true;
 	        }
 
-	        // Dated entries that were not loaded in addition use <= NichtsAnzeigen, so an entry at
-	        // exactly NichtsAnzeigen is still shown. The undated path below uses <.
+	        // Dated entries that were not loaded in addition are shown below NichtsAnzeigen, as on
+	        // the undated path below.
 	        if (Datum != null && !TerminDazugeladen)
 	        {
 	            if (erledigte)
@@ -489,7 +489,7 @@ namespace QuaneNo.Records
 	                return true;
 	            }
 
-	            return GetTemplateIndex(listenTyp) <= (int)EnumTemplatePointer.NichtsAnzeigen;
+	            return GetTemplateIndex(listenTyp) < (int)EnumTemplatePointer.NichtsAnzeigen;
 	        }
 
 	        // Each flag only lifts its own filter. GetTemplateIndex is evaluated again for each

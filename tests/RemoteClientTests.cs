@@ -159,6 +159,9 @@ namespace Tests
         public void NewWindowsDeviceGetsItsEntryAndItsDatabaseAsEncryptedZipOnTheFtpServer()
         {
             Directory.CreateDirectory(Path.Combine(data, "SDF"));
+            // A file of another device whose name begins with the new one's.
+            string other = Path.Combine(data, "SDF", "0_PC10_20260101.db");
+            File.WriteAllText(other, "");
             Exec("DELETE FROM ANWENDER WHERE NAME='PDA1'");
             StartFtp();
             Start();
@@ -168,6 +171,7 @@ namespace Tests
             // The gbak backup, zipped, goes to the device's FTP folder with a pass.
             WaitFor(() => Synced("0_PC1_*_DB.zip").Any(f => f.StartsWith(ftpDir)));
             Assert.Equal("4", Scalar("SELECT TYP FROM ANWENDER WHERE NAME='PC1'"));
+            Assert.True(File.Exists(other));
             // The device dialogs offer the device made while the program runs, and no longer once
             // the database has lost it.
             Assert.Equal(new[] { "PC1" }, DialogDevices(ctrl));

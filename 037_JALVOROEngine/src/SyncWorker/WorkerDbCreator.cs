@@ -239,34 +239,34 @@ namespace JALVORO.Engine.SyncWorker
                             break;
                     }
                     DirectoryInfo di = new DirectoryInfo(Path.Combine(DevInfo.Config.DataPath, dirName));
-                    // The name is used as a prefix, so client "A" also matches files belonging to
+                    // The name is followed by "_", so client "A" does not match the files of
                     // client "AB".
-                    var oldFiles = di.GetFiles("0_" + clientName + "*.sdf");
+                    var oldFiles = di.GetFiles("0_" + clientName + "_*.sdf");
                     foreach (FileInfo file in oldFiles)
                     {
                         file.Delete();
                     }
-                    oldFiles = di.GetFiles("0_" + clientName + "*.db");
+                    oldFiles = di.GetFiles("0_" + clientName + "_*.db");
                     foreach (FileInfo file in oldFiles)
                     {
                         file.Delete();
                     }
-                    oldFiles = di.GetFiles("0_" + clientName + "*.inf");
+                    oldFiles = di.GetFiles("0_" + clientName + "_*.inf");
                     foreach (FileInfo file in oldFiles)
                     {
                         file.Delete();
                     }
-                    oldFiles = di.GetFiles("0_" + clientName + "*.inp");
+                    oldFiles = di.GetFiles("0_" + clientName + "_*.inp");
                     foreach (FileInfo file in oldFiles)
                     {
                         file.Delete();
                     }
-                    oldFiles = di.GetFiles("0_" + clientName + "*.xml");
+                    oldFiles = di.GetFiles("0_" + clientName + "_*.xml");
                     foreach (FileInfo file in oldFiles)
                     {
                         file.Delete();
                     }
-                    oldFiles = di.GetFiles("0_" + clientName + "*.zip");
+                    oldFiles = di.GetFiles("0_" + clientName + "_*.zip");
                     foreach (FileInfo file in oldFiles)
                     {
                         file.Delete();

@@ -484,6 +484,10 @@ namespace Tests
                 Assert.False(radio.RequiresValue);
 
                 var list = new UniListBox(new ListBoxFormField { Name = "MAENGEL" }, form) { Mandatory = true };
+                // Scripts handed over to a list that has no data: its buttons have nothing to change.
+                var notizen = new UniListBox(new ListBoxFormField { Name = "NOTIZEN" }, form);
+                notizen.DoOn(INJECTIONTYPE.DO_MANDATORYCHECK, null, null, "R = TRUE");
+                typeof(UniListBox).GetMethod("ExecuteAdd", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(notizen, new object[] { null, null, null });
                 Assert.True(list.RequiresValue);
                 var rows = new RecordList<PMangel>();
                 rows.Add(new PMangel { Nummer = "M01" });

@@ -104,7 +104,7 @@ namespace PDF.View.ParserControls
             // The source is cleared first so the grid rebinds even when the same list instance is
             // assigned again. An empty list leaves the grid unbound.
             Dg.DataSource =null; 
-            if (Items.Count > 0) Dg.DataSource = Items;
+            if (Items?.Count > 0) Dg.DataSource = Items;
 
             ExecuteLoad();
             // The mandatory state is refreshed after load, because HasValue may run the
@@ -193,8 +193,8 @@ namespace PDF.View.ParserControls
         {
             // The flag blocks re-entry while the add script runs, for example when the script
             // fires ADD again through an extern call. The finally block clears it even if the
-            // script throws.
-            if (isInAdd) return;
+            // script throws. A list that never got data has nothing to add to.
+            if (isInAdd || items == null) return;
             try
             {
                 isInAdd = true;
@@ -230,7 +230,7 @@ namespace PDF.View.ParserControls
         private bool isInEdit;
         private void ExecuteEdit(ScriptExecuter se, IScriptData data, IList<string> param = null)
         {
-            if (isInEdit) return;
+            if (isInEdit || items == null) return;
             try
             {
                 isInEdit = true;
@@ -262,7 +262,7 @@ namespace PDF.View.ParserControls
         private bool isInDelete;
         private void ExecuteDelete(ScriptExecuter se, IScriptData data, IList<string> param = null)
         {
-            if (isInDelete) return;
+            if (isInDelete || items == null) return;
             try
             {
                 isInDelete = true;
